@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace Torritix.Scv.Measurement.Wmi {
+    /// <summary>
+    /// Wmi class to get the list of disk drives.
+    /// </summary>
+    public class WmiDiskDrives : IWmiDiskDrives, IDisposable {
+        /// <summary>
+        /// WMI namespace for searching.
+        /// </summary>
+        private const string WmiNamespace = @"root\cimv2";
+
+        /// <summary>
+        /// WMI class name for searching.
+        /// </summary>
+        private const string DiskDriveWmiClassName = "Win32_DiskDrive";
+
+        /// <summary>
+        /// English locale.
+        /// </summary>
+        private const string EnglishLocale = @"en-US";
+
+        /// <summary>
+        /// Reference object to WMI.
+        /// </summary>
+        private readonly ManagementObjectSearcher searcher;
+
+        /// <summary>
+        /// Flag to track multiple calls to dispose.
+        /// </summary>
+        private bool disposedValue;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WmiDiskDrives"/> class.
+        /// </summary>
+        public WmiDiskDrives() {
+            // Requesting en-US keeps localized text in the results independent of the machine's
+            // display language.
+            ConnectionOptions wmiConnectionOptions = new ConnectionOptions() {
+                Locale = WmiDiskDrives.EnglishLocale
+            };
+            var wmiScope = new ManagementScope(WmiDiskDrives.WmiNamespace, wmiConnectionOptions);
+            var wmiQuery = new ObjectQuery($"SELECT * FROM {WmiDiskDrives.DiskDriveWmiClassName}");
+            // The searcher is built once and reused; WMI is queried only when Get runs, once per
+            // GetDiskDrives call.
+            this.searcher = new ManagementObjectSearcher() {
+                Scope = wmiScope,
+                Query = wmiQuery
+            };
+        }
+
+        /// <summary>
+        /// Get the <see cref="WmiDiskDriveData"/>.
+        /// </summary>
+        /// <returns><see cref="WmiDiskDriveData"/>. Empty if none were found.</returns>
+        public IEnumerable<WmiDiskDriveData> GetDiskDrives() {
+            var diskDrives = new List<WmiDiskDriveData>();
+            // OfType skips any result that is not a ManagementObject.
+            foreach (ManagementObject manObj in this.searcher.Get().OfType<ManagementObject>()) {
+                // A property that is missing or not a string becomes null through the as casts.
+                diskDrives.Add(new WmiDiskDriveData() {
+                    Manufacturer = manObj["Manufacturer"] as string,
+                    MediaType = manObj["MediaType"] as string,
+                    Model = manObj["Model"] as string,
+                    PnpDeviceId = manObj["PNPDeviceID"] as string,
+                    SerialNumber = manObj["SerialNumber"] as string
+                });
+            }
+
+            return diskDrives;
+        }
+
+        /// <summary>
+        /// Dispose of this class.
+        /// </summary>
+        /// <param name="disposing">Guard on whether we want to Dispose Managed objects.</param>
+        protected virtual void Dispose(bool disposing) {
+            // Calls after the first do nothing.
+            if (!this.disposedValue) {
+                if (disposing) {
+                    this.searcher.Dispose();
+                }
+
+                this.disposedValue = true;
+            }
+        }
+
+        /// <summary>
+        /// Dispose of this class.
+        /// </summary>
+        public void Dispose() {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.Interfaces
+{
+    /// <summary>
+    /// event arguments for updating Registry Key
+    /// </summary>
+    public class RegistryKeyUpdatedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.InteropServices;
+using Torritix.TrustedDevice.Common;
+using wscapiimp;
+
+namespace Torritix.TrustedDevice.Agent.Plugin.SSDataCollector.BaseClasses
+{
+    public class WscProductListFactory
+    {
+        /// <summary>
+        /// Returns null when the COM class cannot be created; GetStatusFromSecurityCenter accepts
+        /// null and reports an empty, unsuccessful result.
+        /// </summary>
+        public IWSCProductList Create(ILogHelper logHelper)
+        {
+            IWSCProductList wscProductList = null;
+            try
+            {
+                // Fixed CLSID used to create the Security Center product list COM object.
+                Guid clsid = new Guid("17072F7B-9ABE-4A74-A261-1EB76B55107A");
+                wscProductList = (WSCProductList)Activator.CreateInstance(Marshal.GetTypeFromCLSID(clsid));
+            }
+            catch (COMException wscException)
+            {
+                logHelper?.LogWarning("This machine does not support COM so data collection will be limited error = " + wscException.Message);
+            }
+
+            return wscProductList;
+        }
+    }
+}

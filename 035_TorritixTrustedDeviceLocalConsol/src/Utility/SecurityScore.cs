@@ -1,0 +1,25 @@
+namespace Torritix.TrustedDevice.LocalConsole.Common.Utility
+{
+    /// <summary>
+    /// Each class holds one grade string, bound by the lower-case name grade in the score JSON.
+    /// </summary>
+    public class Antivirus
+    {
+        public string grade { get; set; }
+    }
+
+    public class Firewall
+    {
+        public string grade { get; set; }
+    }
+
+    public class DiskEncryption
+    {
+        public string grade { get; set; }
+    }
+
+    public class Tpm
+    {
+        public string grade { get; set; }
+    }
+}

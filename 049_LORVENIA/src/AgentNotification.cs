@@ -1,0 +1,9 @@
+/// <summary>
+/// Declared in the global namespace, outside DaldeLix.Agent.
+/// </summary>
+public enum AgentNotification
+{
+    PluginsLoaded = 0,
+    StartedPlugins = 1,
+    StoppingPlugins = 2,
+};

@@ -1,0 +1,14 @@
+namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
+{
+    /// <summary>
+    /// Flags: values combine, e.g. NetcoreApp plus SystemImage is 3.
+    /// </summary>
+    [Flags]
+    public enum EnumFirmwareUpdateContainerType
+    {
+        Unknown = 0,
+        NetcoreApp = 1,
+        SystemImage = 2,
+        Certificate = 4,
+    }
+}

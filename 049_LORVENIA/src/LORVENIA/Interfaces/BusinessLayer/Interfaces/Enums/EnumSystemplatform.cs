@@ -1,0 +1,11 @@
+namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
+{
+    public enum EnumSystemplatform
+    {
+        /// <summary>
+        /// KaroTX is first, so it is the default value 0.
+        /// </summary>
+        KaroTX,
+        KaroTXRenesas
+    }
+}

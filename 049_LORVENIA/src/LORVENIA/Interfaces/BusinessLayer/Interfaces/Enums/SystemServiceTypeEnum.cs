@@ -1,0 +1,14 @@
+namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
+{
+    public enum SystemServiceTypeEnum
+    {
+        /// <summary>
+        /// Values after Ssh count up: Ftp 1, Ping 2.
+        /// </summary>
+        Ssh = 0,
+
+        Ftp,
+
+        Ping,
+    }
+}

@@ -1,0 +1,18 @@
+namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
+{
+    /// <summary>
+    /// Information types; the mobile values run from 2 to 5.
+    /// </summary>
+    public enum InformationTypeEnum
+    {
+        Unknown = 0,
+
+        System = 1,
+
+        MobilfunkAllVerbindungStatus = 2,
+        MobilfunkVerbindungStatus = 3,
+        MobilfunkSimStatus = 4,
+        MobilfunkRssi = 5
+
+    }
+}

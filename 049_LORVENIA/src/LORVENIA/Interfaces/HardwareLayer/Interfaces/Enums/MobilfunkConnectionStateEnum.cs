@@ -1,0 +1,18 @@
+using System;
+
+namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
+{
+    /// <summary>
+    /// Enum for the mobile connection state
+    /// </summary>
+    public enum MobilfunkConnectionStateEnum
+    {
+        /// <summary>
+        /// Unknown is 0, so it is the default when no state has been set.
+        /// </summary>
+        Unknown = 0,
+        Online = 1,
+        Offline = 2,
+        Connecting = 3,
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
+{
+    /// <summary>
+    /// Flags: values are powers of two so they can combine, for example 3 means both modes. There
+    /// is no 0 member, so 0 means no mode.
+    /// </summary>
+    [Flags]
+    public enum WirelessLanAuthenticationmodeEnum
+    {
+        Wpa2 = 1,
+        Wpa3Personal = 2
+    }
+}

@@ -1,0 +1,169 @@
+using LORVENIA.Interfaces.BusinessLayer.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
+using Microsoft.AspNetCore.Http.Extensions;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.Controllers;
+using Microsoft.AspNetCore.Mvc.Filters;
+using Microsoft.AspNetCore.Routing;
+using System;
+using System.Linq;
+using Unity;
+
+namespace LORVENIA.Devicecontroller.WebApp.Authorization
+{
+    public class AuthFilterAttribute : ActionFilterAttribute
+    {
+        protected const string COOCKIE_NAME = ".CTIAUTH";
+        protected const double _MaxMinutesAfterLastAction = 60;
+
+        #region Redirect2LoginPage
+
+        protected void Redirect2LoginPage<T>(T AIFilterContext) where T : FilterContext
+        {
+            var urlBuilder = new UriBuilder(AIFilterContext.HttpContext.Request.GetEncodedUrl());
+            var returnUrl = urlBuilder.Uri;
+            var urlParams = new RouteValueDictionary(new { AILoginController = LoginController, AILoginAction = LoginAction, AIReturnUrl = returnUrl });
+            var redirectResult = new RedirectToRouteResult(urlParams);
+
+            typeof(T).GetProperty("Result").SetValue(AIFilterContext, redirectResult);
+        }
+
+        #endregion Redirect2LoginPage
+
+        public AuthFilterAttribute(string AILoginController, string AILoginAction)
+        {
+            if (string.IsNullOrEmpty(AILoginController))
+            {
+                throw new ArgumentNullException(nameof(AILoginController));
+            }
+
+            if (string.IsNullOrEmpty(AILoginAction))
+            {
+                throw new ArgumentNullException(nameof(AILoginAction));
+            }
+
+            this.LoginController = AILoginController;
+            this.LoginAction = AILoginAction;
+        }
+
+        public string LoginController { get; set; }
+
+        public string LoginAction { get; set; }
+
+        #region OnActionExecuting
+
+        public override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (filterContext.ActionDescriptor is not ControllerActionDescriptor ReflectedDescriptor)
+            {
+                return;
+            }
+
+            if (ReflectedDescriptor.MethodInfo.GetCustomAttributes(typeof(WithoutAuthenticationAttribute), false).Any())
+            {
+                return;
+            }
+
+            var ControllerName = ReflectedDescriptor.ControllerName;
+            var ActionName = ReflectedDescriptor.ActionName;
+
+            if (ActionName == "UploadBerechtigungsProfil" && ControllerName == "BerechtigungsProfil")
+            {
+                return;
+            }
+
+            //Authorization überspringen falls der Code von zkdesktop kommt => keine CookieInfos zum Authentifizieren vorhanden
+            if (ActionName is "GetAll" or "DeleteEreignisse")
+            {
+                if (ControllerName == "Ereignisse")
+                {
+                    return;
+                }
+            }
+
+            if (ActionName is "GetSystemInfo" or "GetIsAvailable" or "GetSystemStatus")
+            {
+                if (ControllerName == "About")
+                {
+                    return;
+                }
+            }
+
+            if (ActionName == LoginAction && ControllerName == LoginController)
+            {
+                _LastActionDateTime = DateTime.Now;
+                return;
+            }
+
+            if (!AuthorizeUser(filterContext))
+            {
+                return;
+            }
+            else
+            {// Bei erfolgreicher Anmeldung den Scope an die View übergeben
+                if (filterContext.Controller is not Controller _Controller)
+                {
+                    return;
+                }
+
+                _Controller.ViewBag.UserName = filterContext.HttpContext.User.AsTCUser().LoginName;
+            }
+        }
+
+        #endregion OnActionExecuting
+
+        #region AuthorizeUser
+
+        protected static DateTime _LastActionDateTime = DateTime.Now;
+
+        protected bool AuthorizeUser<T>(T filterContext) where T : FilterContext
+        {
+            // prüfe letzten ActionTimeout
+            if (DateTime.Now > _LastActionDateTime.AddMinutes(_MaxMinutesAfterLastAction))
+            {
+                AuthCookie.RemoveValue(filterContext.HttpContext.Request, filterContext.HttpContext.Response);
+                Redirect2LoginPage(filterContext);
+                return false;
+            }
+            else
+            {
+                _LastActionDateTime = DateTime.Now;
+            }
+
+            var AuthCookieContent = AuthCookie.GetValue(filterContext.HttpContext.Request);
+            if (string.IsNullOrEmpty(AuthCookieContent))
+            {
+                Redirect2LoginPage(filterContext);
+                return false;
+            }
+
+            // prüfe Authorization
+            var _AuthorizationService = Configuration.UnityConfigWebApp.GetConfiguredContainer().Resolve<IAuthorizationService>();
+            if (_AuthorizationService is null)
+            {
+                throw new ApplicationException("AuthorizationService not available");
+            }
+            var NewPrincipalModel = _AuthorizationService.Authorize(AuthCookieContent);
+            if (NewPrincipalModel is null)
+            {
+                Redirect2LoginPage(filterContext);
+                return false;
+            }
+            else
+            {
+                // create new Principal !!
+                var NewPrincipal = new AuthPrincipal(NewPrincipalModel);
+
+                // set new Principal in Context
+                filterContext.HttpContext.User = NewPrincipal;
+            }
+            return true;
+        }
+
+        #endregion AuthorizeUser
+    }
+
+    public class WithoutAuthenticationAttribute : Attribute
+    {
+    }
+}

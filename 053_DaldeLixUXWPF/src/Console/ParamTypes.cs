@@ -1,0 +1,9 @@
+namespace DaldeLix.UX.WPF.Console
+{
+    public enum ParamTypes
+    {
+        InValid,
+        Encoded,
+        UnEncoded,
+    }
+}

@@ -1,0 +1,9 @@
+namespace DaldeLix.UX.WPF.Controls
+{
+    internal enum ButtonType
+    {
+        Back,
+        Next,
+        Done,
+    }
+}

@@ -1,0 +1,9 @@
+namespace DaldeLix.UX.WPF.Controls
+{
+    public enum IconPositionType
+    {
+        IconLeft,
+        IconRight,
+        IconOnly,
+    }
+}

@@ -1,0 +1,8 @@
+namespace DaldeLix.UX.WPF.Controls
+{
+    public enum OSTransparencyEnum
+    {
+        Disabled,
+        Enabled,
+    }
+}

@@ -1,0 +1,10 @@
+namespace DaldeLix.UX.WPF.Controls
+{
+    internal enum UXActionBarType
+    {
+        OneButton,
+        TwoButtons,
+        ThreeButtons,
+        FourButtons
+    }
+}

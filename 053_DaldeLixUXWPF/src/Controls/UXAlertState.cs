@@ -1,0 +1,9 @@
+namespace DaldeLix.UX.WPF.Controls
+{
+    public enum UXAlertState
+    {
+        None,
+        Single,
+        Multiple
+    }
+}

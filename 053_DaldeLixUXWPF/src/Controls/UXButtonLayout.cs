@@ -1,0 +1,10 @@
+using System.Windows;
+
+namespace DaldeLix.UX.WPF.Controls
+{
+    public enum UXButtonLayout
+    {
+        Flex,
+        Block
+    }
+}

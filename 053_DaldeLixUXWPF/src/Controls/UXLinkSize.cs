@@ -1,0 +1,10 @@
+namespace DaldeLix.UX.WPF.Controls
+{
+    public enum UXLinkSize
+    {
+        Medium,
+        Large,
+        Small,
+        Mini
+    }
+}

@@ -1,0 +1,10 @@
+namespace DaldeLix.UX.WPF.Controls
+{
+    public enum UXProgressButtonState
+    {
+        Normal,
+        Running,
+        Paused,
+        Completed
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Controls.Primitives;
+
+namespace DaldeLix.UX.WPF.Controls
+{
+    /// <summary>
+    /// Separate type so styles can target it. It adds no behaviour to ScrollBar.
+    /// </summary>
+    public class UXScrollBar : ScrollBar
+    {
+        public UXScrollBar()
+        {
+        }
+    }
+}

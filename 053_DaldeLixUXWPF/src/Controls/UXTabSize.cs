@@ -1,0 +1,9 @@
+namespace DaldeLix.UX.WPF.Controls
+{
+    public enum UXTabSize
+    {
+        Default,
+        Small,
+        Stretch
+    }
+}

@@ -1,0 +1,9 @@
+namespace DaldeLix.UX.WPF
+{
+    using Models;
+
+    public interface IConsoleIconProviderPlugin : IConsolePagePlugin
+    {
+        ConsoleIconModel? IconUpdateModel { get; }
+    }
+}

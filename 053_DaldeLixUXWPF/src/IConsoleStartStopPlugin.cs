@@ -1,0 +1,9 @@
+namespace DaldeLix.UX.WPF
+{
+    public interface IConsoleStartStopPlugin : IConsolePlugin
+    {
+        void OnStartPlugin();
+
+        void OnStopPlugin();
+    }
+}

@@ -1,0 +1,15 @@
+namespace DaldeLix.UX.WPF
+{
+    using System;
+
+    using Common;
+
+    public interface IFormLogCreator
+    {
+        [Obsolete("Use ILogFactory.CreateLogger")]
+        ILog Create(string subSystem);
+
+        [Obsolete("Use ILogFactory.CreateLogger")]
+        ILog Create(string subSystem, Type manfiestType);
+    }
+}

@@ -1,0 +1,7 @@
+namespace DaldeLix.UX.WPF
+{
+    public interface IWindowInformation
+    {
+        ReservedWindowSpace ReservedWindowSpace { get; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace DaldeLix.UX.WPF.Notification.Interfaces
+{
+    /// <summary>
+    /// Interface for exposing a toaster notification
+    /// </summary>
+    public interface IToasterNotificationExposer
+    {
+        /// <summary>
+        /// Metadata for the toast notification
+        /// </summary>
+        IToasterNotification ToasterNotification { get; }
+    }
+}

@@ -1,0 +1,1322 @@
+using System;
+using LORVENIA.Base.Service.DBContext.Configuration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+
+#nullable disable
+
+namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
+{
+    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
+    [Migration("20250912063443_Add_TAB_FirmwareUpdate")]
+    public partial class Add_TAB_FirmwareUpdate : Migration
+    {
+        /// <inheritdoc />
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            modelBuilder.HasAnnotation("ProductVersion", "8.0.19");
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBEinstellungModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<bool>("DefaultIsEnabled")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("DefaultWert")
+                        .HasColumnType("TEXT");
+
+                    b.Property<bool>("IsEnabled")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsRequired")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Scope")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Wert")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_EINSTELLUNG");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("23976042-9aa7-4f9a-854d-b469afe1b0e0"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2021, 10, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "Sprachausgabe",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("7a6a5641-a1b7-46e9-8478-df7fb4da5856"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2021, 12, 9, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "SysLogPermanent",
+                            Scope = 0
+                        },
+                        new
+                        {
+                            Id = new Guid("6bf43401-ca33-4f51-be15-9d1adbc4863b"),
+                            DefaultIsEnabled = true,
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2020, 3, 2, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "Initial",
+                            Name = "BookingWildcard",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("d425ec8b-a885-4945-98d8-0dd09082821b"),
+                            DefaultIsEnabled = true,
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2020, 3, 2, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "Initial",
+                            Name = "BookingRepeatedWarning",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("2a45cb93-2d5d-424b-bbee-24109c1cd0fd"),
+                            DefaultIsEnabled = true,
+                            DefaultWert = "5",
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2021, 6, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "Initial",
+                            Name = "BookingOkSeconds",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("a6df500f-133a-492e-81ea-910cb24b025c"),
+                            DefaultIsEnabled = false,
+                            DefaultWert = "5",
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2021, 6, 1, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "Initial",
+                            Name = "BookingRepeatedPreventSeconds",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("bab59299-8570-4868-85f7-dc6b96bf1ac3"),
+                            DefaultIsEnabled = false,
+                            DefaultWert = "WildcardCategory",
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2021, 9, 28, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "BookingWildcardCategory",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("e8ec0528-fe8c-4960-b156-a1c2ffccdd28"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2021, 8, 16, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "BerechtigungsManagementActive",
+                            Scope = 2
+                        },
+                        new
+                        {
+                            Id = new Guid("dff79194-a504-499b-bfcf-c2d9b03ddc7f"),
+                            DefaultIsEnabled = true,
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2022, 4, 19, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "UpdateZEProfileByNotification",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("128356d2-4a60-4be5-80b7-7dad8e886d00"),
+                            DefaultIsEnabled = true,
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2025, 2, 12, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "UpdateZKProfileByNotification",
+                            Scope = 2
+                        },
+                        new
+                        {
+                            Id = new Guid("5e13448d-8bf7-42d0-a7be-79e86f2791db"),
+                            DefaultIsEnabled = true,
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2022, 12, 6, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "UpdateEventsByNotification",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("98ed64b2-dd21-4f60-a181-bb9eee37eb64"),
+                            DefaultIsEnabled = true,
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2023, 1, 19, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "AutoSendSystemreport",
+                            Scope = 0
+                        },
+                        new
+                        {
+                            Id = new Guid("e94d2bca-c281-4150-b1d1-7e7a6486dc7b"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2023, 3, 8, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "ServerZeitzone",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("af933414-2a23-4ec4-a53c-cf478797b8be"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2023, 11, 9, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "BookingAutoOk",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("9e6cb1cd-7339-4716-aa13-9fe159c1985c"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2024, 2, 12, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "BookingDisplayAccountInfoOnConfirm",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("f9f1e051-872a-46e5-b2fc-d9c0dbe281ce"),
+                            DefaultIsEnabled = true,
+                            DefaultWert = ";",
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2024, 11, 13, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "BookingEventValueSeparator",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("6e66277d-4318-4d13-af51-12492596410f"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2025, 3, 12, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "DisableBeep",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("34cac67f-fe52-4028-b97f-a8875caaba8c"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2025, 6, 3, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "DisplayLanguage",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("04929ecd-8dab-4aec-85fb-9b48004d7746"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2025, 6, 3, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "HomeDisplayMessage",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("e13960c3-59cf-4048-9677-db87b117da6a"),
+                            DefaultIsEnabled = true,
+                            DefaultWert = "0",
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2025, 6, 3, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "PinIdentifikationMinLength",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("b8f3c77b-8ae3-43fa-9254-0239a85dcb5f"),
+                            DefaultIsEnabled = true,
+                            DefaultWert = "7",
+                            IsEnabled = true,
+                            IsRequired = false,
+                            LastChange = new DateTime(2025, 6, 3, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "PinIdentifikationMaxLength",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("a7ce48e7-dbe9-4462-8589-5f165d1a1f81"),
+                            DefaultIsEnabled = false,
+                            IsEnabled = false,
+                            IsRequired = false,
+                            LastChange = new DateTime(2025, 6, 13, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "PinIdentifikationPrimary",
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("1fa05cd4-7f4c-4e7c-bc68-8c2df0eb1d18"),
+                            DefaultIsEnabled = true,
+                            DefaultWert = "https://firmware.example/id/IDM.Service",
+                            IsEnabled = true,
+                            IsRequired = true,
+                            LastChange = new DateTime(2025, 9, 9, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EinstellungSeedData",
+                            Name = "FirmwareUpdateUrl",
+                            Scope = 0,
+                            Wert = "https://firmware.example/id/IDM.Service"
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBFirmwareUpdateModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<string>("EndTimeAutoUpdate")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ENDTIMEAUTOUPDATE");
+
+                    b.Property<string>("FeedNameAutoUpdate")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("FEEDNAMEAUTOUPDATE");
+
+                    b.Property<bool>("IsEnabledAutoUpdate")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER")
+                        .HasDefaultValue(false)
+                        .HasColumnName("ISENABLEDAUTOUPDATE");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("StartTimeAutoUpdate")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("STARTTIMEAUTOUPDATE");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_FIRMWAREUPDATE", (string)null);
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("9be6e1ea-f88b-455c-ba44-d0936d549eda"),
+                            EndTimeAutoUpdate = "23:59",
+                            FeedNameAutoUpdate = "stable",
+                            IsEnabledAutoUpdate = false,
+                            LastChange = new DateTime(2026, 9, 12, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "FirmwareUpdateData",
+                            StartTimeAutoUpdate = "22:00"
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBDordalixEinstellungenModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<int>("CardWriteType")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<bool?>("HasChanges")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<TimeSpan?>("ValidityDuration")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("ValidityType")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("WriteRetryCount")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_KFSEINSTELLUNGEN");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("c1680d18-0732-4f2c-9dcf-b9a7dd77bced"),
+                            CardWriteType = 0,
+                            LastChange = new DateTime(2021, 9, 22, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "DordalixEinstellungenSeedData",
+                            ValidityDuration = new TimeSpan(1, 0, 0, 0, 0),
+                            ValidityType = 0,
+                            WriteRetryCount = 3
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBMobilfunkMccMncModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<string>("IssuerLicenseTheMobileCountryCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("IssuerLicenseTheMobileNetworkCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_MOBILFUNKMCCMNC", (string)null);
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("0bc30c92-2a5e-467e-8cac-1c0238d0af6a"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "01",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("d5b591ae-3459-42ed-b7ce-9b24e685d962"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "02",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("7f368ee7-269f-4e18-8261-444ca56e26ab"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "03",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("8770fd0d-6433-4cf2-b156-43f0438f4e56"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "04",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("6c63b38a-8245-4cde-bb4e-806626b2185b"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "06",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("d90f2eb4-f68f-426e-8a1f-3d790c937466"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "07",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("30bec16a-e60d-4308-a4f4-82e670b0ceab"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "08",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("ef041a66-7166-48ba-a93d-2fc6e2a71d10"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "09",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("54d735f4-e1b1-4b68-8430-4cbfbc9cae6c"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "10",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("6ae40f1b-be68-4406-9874-5b0a3ae8e1fc"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "11",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("82a096d3-6d5b-4bb5-baa3-c80780c14037"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "12",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("d5f81ff6-1b22-450d-8045-54d3392cea97"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "13",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("f65be1be-b7db-4c7e-abe3-7b5e4ff691ad"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "14",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("635ac25e-6dce-4f5e-8bd0-6d73328ac7ac"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "15",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("2c705c70-2bb9-4ad0-a10a-e3b922744213"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "16",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("128709ce-e36b-4e51-809a-5674d4d1d238"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "17",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("147091a1-9576-46a3-a4fe-f51a670fcea7"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "18",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("b7c8835d-74c6-40aa-8112-3805bd5673ed"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "19",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        },
+                        new
+                        {
+                            Id = new Guid("184cc420-c545-4067-a670-64e38ab02d91"),
+                            IssuerLicenseTheMobileCountryCode = "262",
+                            IssuerLicenseTheMobileNetworkCode = "20",
+                            LastChange = new DateTime(2020, 3, 20, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "MobilFunkMccMncSeedData"
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBPasswortStatusModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<DateTimeOffset>("LastResetAdmin")
+                        .HasColumnType("TEXT");
+
+                    b.Property<bool>("LastResetAdminSuccess")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_PASSWORTSTATUS", (string)null);
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBProfilSignierungModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<string>("Key")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("KEY");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<DateTimeOffset>("LastKeyUpdate")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("LASTKEYUPDATE");
+
+                    b.Property<string>("LastKeySource")
+                        .HasMaxLength(512)
+                        .HasColumnType("TEXT")
+                        .HasColumnName("LASTKEYSOURCE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<int>("Mode")
+                        .HasColumnType("INTEGER")
+                        .HasColumnName("MODE");
+
+                    b.Property<int>("Scope")
+                        .HasColumnType("INTEGER")
+                        .HasColumnName("SCOPE");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_PROFILSIGNIERUNG", (string)null);
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("52c5b7ab-a067-43c0-a200-0530258064f9"),
+                            LastChange = new DateTime(2025, 2, 27, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastKeyUpdate = new DateTimeOffset(new DateTime(2000, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 1, 0, 0, 0)),
+                            LastModifier = "ProfilSignierungSeedData",
+                            Mode = 0,
+                            Scope = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("7fe9c2e2-fae1-4e0e-9d85-726fa3c5a56a"),
+                            LastChange = new DateTime(2025, 2, 27, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastKeyUpdate = new DateTimeOffset(new DateTime(2000, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 1, 0, 0, 0)),
+                            LastModifier = "ProfilSignierungSeedData",
+                            Mode = 1,
+                            Scope = 2
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBRebootEinstellungenModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<int?>("DayOfWeekSetting")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTimeOffset?>("HoursMinutes")
+                        .HasColumnType("TEXT");
+
+                    b.Property<bool>("IsEnabled")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_REBOOTEINSTELLUNGEN");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("0e9fb998-9205-4e4e-922f-e8ebccb164db"),
+                            DayOfWeekSetting = 0,
+                            HoursMinutes = new DateTimeOffset(new DateTime(2000, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 1, 0, 0, 0)),
+                            IsEnabled = false,
+                            LastChange = new DateTime(2021, 12, 13, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "RebootEinstellungenSeedData",
+                            Name = "WeeklyReboot"
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBRegisterDeviceModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<string>("DeviceAuthSecret")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("IdmMATToken")
+                        .IsRequired()
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasDefaultValue("");
+
+                    b.Property<bool>("IsActive_DisabledSslCertificateValidation")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsActive_GetDataFromManagement")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsActive_SendDataHubEvent")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantName")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<int>("RegisterDeviceState")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("ServiceUrl")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("ZkmTuercontrollerToken")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("ZwmZeiterfassungsgeraetToken")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_REGISTERDEVICE", (string)null);
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBScheduleModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<string>("Days")
+                        .HasMaxLength(512)
+                        .HasColumnType("TEXT")
+                        .HasColumnName("DAYS");
+
+                    b.Property<long?>("IntervalInTicks")
+                        .HasColumnType("INTEGER")
+                        .HasColumnName("INTERVALINTICKS");
+
+                    b.Property<bool>("IsSystemSchedule")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER")
+                        .HasDefaultValue(false)
+                        .HasColumnName("ISSYSTEMSCHEDULE");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasMaxLength(100)
+                        .HasColumnType("TEXT");
+
+                    b.Property<long?>("StartTimeInTicks")
+                        .HasColumnType("INTEGER")
+                        .HasColumnName("STARTTIMEINTICKS");
+
+                    b.Property<int>("Type")
+                        .HasColumnType("INTEGER")
+                        .HasColumnName("TYPE");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("Name")
+                        .IsUnique()
+                        .HasDatabaseName("I_TAB_SCHEDULE_NAME");
+
+                    b.ToTable("TAB_SCHEDULE", (string)null);
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("38b754ca-b3c9-40bb-a9c8-3c2923d6b8ee"),
+                            IntervalInTicks = 36000000000L,
+                            IsSystemSchedule = false,
+                            LastChange = new DateTime(2022, 4, 16, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ScheduleSeedData",
+                            Name = "SyncZKProfile",
+                            Type = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("529d2268-267a-4d33-a461-4a50f3a0d35d"),
+                            IntervalInTicks = 36000000000L,
+                            IsSystemSchedule = false,
+                            LastChange = new DateTime(2022, 4, 16, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ScheduleSeedData",
+                            Name = "SyncZEProfile",
+                            Type = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("4a1e35a0-f792-4cc2-88f9-582571875de9"),
+                            IntervalInTicks = 100000000L,
+                            IsSystemSchedule = false,
+                            LastChange = new DateTime(2022, 4, 16, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ScheduleSeedData",
+                            Name = "SyncEvents",
+                            Type = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("4055cb0b-91a9-4e79-a861-a7f381bac779"),
+                            IntervalInTicks = 36000000000L,
+                            IsSystemSchedule = true,
+                            LastChange = new DateTime(2022, 4, 16, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ScheduleSeedData",
+                            Name = "SendHeartbeat",
+                            Type = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("b45fc296-5ebb-462d-93b9-070a9e80b34b"),
+                            IntervalInTicks = 36000000000L,
+                            IsSystemSchedule = true,
+                            LastChange = new DateTime(2022, 4, 16, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ScheduleSeedData",
+                            Name = "CheckPasswordReset",
+                            Type = 1
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBSystemModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<string>("DeviceNameTC")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("DeviceNameZT")
+                        .HasColumnType("TEXT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("StandortTC")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("StandortZT")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_SYSTEM");
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBTransponderEinstellungenModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<bool>("IsActive")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsFallback")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("TransponderTyp")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_TRANSPONDEREINSTELLUNGEN");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("00000000-bbbb-0000-0000-000000000000"),
+                            Comment = "Allgemein",
+                            IsActive = false,
+                            IsFallback = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderEinstellungenSeedData",
+                            Name = "Allgemein",
+                            TransponderTyp = 0
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-bbbb-0000-0000-000000000001"),
+                            Comment = "EM",
+                            IsActive = false,
+                            IsFallback = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderEinstellungenSeedData",
+                            Name = "EM",
+                            TransponderTyp = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-bbbb-0000-0000-000000000002"),
+                            Comment = "Hitag",
+                            IsActive = false,
+                            IsFallback = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderEinstellungenSeedData",
+                            Name = "Hitag",
+                            TransponderTyp = 2
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-bbbb-0000-0000-000000000004"),
+                            Comment = "V4050",
+                            IsActive = false,
+                            IsFallback = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderEinstellungenSeedData",
+                            Name = "V4050",
+                            TransponderTyp = 4
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-bbbb-0000-0000-000000000005"),
+                            Comment = "Legic",
+                            IsActive = false,
+                            IsFallback = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderEinstellungenSeedData",
+                            Name = "Legic",
+                            TransponderTyp = 5
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-bbbb-0000-0000-000000000006"),
+                            Comment = "Mifare Classic",
+                            IsActive = false,
+                            IsFallback = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderEinstellungenSeedData",
+                            Name = "Mifare Classic",
+                            TransponderTyp = 6
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-bbbb-0000-0000-000000000007"),
+                            Comment = "Mifare DESFire",
+                            IsActive = false,
+                            IsFallback = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderEinstellungenSeedData",
+                            Name = "Mifare DESFire",
+                            TransponderTyp = 7
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBTransponderKonvertierungenModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<int>("OrderNr")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("RefIdTransponderEinstellungen")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("TransponderKonvertierungstyp")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("TransponderKonvertierungstypValue")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("RefIdTransponderEinstellungen");
+
+                    b.ToTable("TAB_TRANSPONDERKONVERTIERUNGEN");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("00000001-bbbb-0000-0000-000000000002"),
+                            Comment = "Hitag Nr. invers",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderKonvertierungenSeedData",
+                            OrderNr = 1,
+                            RefIdTransponderEinstellungen = new Guid("00000000-bbbb-0000-0000-000000000002"),
+                            TransponderKonvertierungstyp = 4,
+                            TransponderKonvertierungstypValue = 0
+                        },
+                        new
+                        {
+                            Id = new Guid("00000002-bbbb-0000-0000-000000000002"),
+                            Comment = "Hitag 10 Stellen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderKonvertierungenSeedData",
+                            OrderNr = 2,
+                            RefIdTransponderEinstellungen = new Guid("00000000-bbbb-0000-0000-000000000002"),
+                            TransponderKonvertierungstyp = 5,
+                            TransponderKonvertierungstypValue = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("00000004-bbbb-0000-0000-000000000006"),
+                            Comment = "Mifare 10 Stellen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderKonvertierungenSeedData",
+                            OrderNr = 1,
+                            RefIdTransponderEinstellungen = new Guid("00000000-bbbb-0000-0000-000000000006"),
+                            TransponderKonvertierungstyp = 5,
+                            TransponderKonvertierungstypValue = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("00000005-bbbb-0000-0000-000000000007"),
+                            Comment = "Desfire rechts abschneiden",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderKonvertierungenSeedData",
+                            OrderNr = 1,
+                            RefIdTransponderEinstellungen = new Guid("00000000-bbbb-0000-0000-000000000007"),
+                            TransponderKonvertierungstyp = 1,
+                            TransponderKonvertierungstypValue = 2
+                        },
+                        new
+                        {
+                            Id = new Guid("00000006-bbbb-0000-0000-000000000007"),
+                            Comment = "Desfire 10 Stellen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderKonvertierungenSeedData",
+                            OrderNr = 2,
+                            RefIdTransponderEinstellungen = new Guid("00000000-bbbb-0000-0000-000000000007"),
+                            TransponderKonvertierungstyp = 5,
+                            TransponderKonvertierungstypValue = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("00000007-bbbb-0000-0000-000000000005"),
+                            Comment = "Legic 10 Stellen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderKonvertierungenSeedData",
+                            OrderNr = 1,
+                            RefIdTransponderEinstellungen = new Guid("00000000-bbbb-0000-0000-000000000005"),
+                            TransponderKonvertierungstyp = 5,
+                            TransponderKonvertierungstypValue = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("00000008-bbbb-0000-0000-000000000004"),
+                            Comment = "V4050 10 Stellen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "TransponderKonvertierungenSeedData",
+                            OrderNr = 1,
+                            RefIdTransponderEinstellungen = new Guid("00000000-bbbb-0000-0000-000000000004"),
+                            TransponderKonvertierungstyp = 5,
+                            TransponderKonvertierungstypValue = 10
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBVerschluesselungValnemexCryptModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<bool>("IsValnemexCryptUsed")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("ValnemexCryptKey")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_VERSCHLUESSELUNG_PHGCRYPT");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("00000000-0000-0000-cccc-000000000001"),
+                            IsValnemexCryptUsed = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "VerschluesselungValnemexCryptSeedData"
+                        });
+                });
+
+            modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBTransponderKonvertierungenModel", b =>
+                {
+                    b.HasOne("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBTransponderEinstellungenModel", "DBTransponderEinstellungenModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdTransponderEinstellungen")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("DBTransponderEinstellungenModel");
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using LORVENIA.Base.Service.DBContext.Configuration;
+
+#nullable disable
+
+namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
+{
+    internal partial class DevicecontrollerConfigurationDBContextModelSnapshot : ModelSnapshot
+    {
+    }
+}

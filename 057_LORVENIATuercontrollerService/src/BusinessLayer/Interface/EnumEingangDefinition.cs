@@ -1,0 +1,15 @@
+namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Interface
+{
+    /// <summary>
+    /// Kinds of entrance; the values start at 1, so 0 is not a defined kind.
+    /// </summary>
+    public enum EnumEingangDefinition
+    {
+        Standard = 1,
+        ElektrSchliesszyl = 2,
+        EMApassiv = 3,
+        EMAaktiv = 4,
+        Fahrstuhl = 5,
+        Programmierstation = 6
+    }
+}

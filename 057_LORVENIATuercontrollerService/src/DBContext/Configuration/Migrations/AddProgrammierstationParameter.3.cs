@@ -1,0 +1,15 @@
+using LORVENIA.Tuercontroller.Service.DBContext.Configuration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+
+namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
+{
+    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
+    [Migration("20210908095332_AddProgrammierstationParameter")]
+    public partial class AddProgrammierstationParameter : Migration
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Migrations.Operations;
+using Microsoft.EntityFrameworkCore.Migrations.Operations.Builders;
+
+namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
+{
+    public partial class AddSeedData : Migration
+    {
+        /// <summary>
+        /// Parameterless constructor; EF Core's migrations assembly instantiates migration classes
+        /// through it when applying migrations.
+        /// </summary>
+        public AddSeedData()
+        {
+        }
+    }
+}

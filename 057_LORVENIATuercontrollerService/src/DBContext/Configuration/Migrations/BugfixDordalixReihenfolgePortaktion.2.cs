@@ -1,0 +1,4794 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
+{
+    public partial class BugfixDordalixReihenfolgePortaktion : Migration
+    {
+        /// <summary>
+        /// This method describes the model as it stands once this migration has been applied, and
+        /// EF Core reads it through Migration.TargetModel. It builds metadata only: it creates no
+        /// table, index or row.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            // This annotation records the EF Core version the metadata was produced with. It has
+            // no effect on tables or rows.
+            modelBuilder
+                .HasAnnotation("ProductVersion", "3.1.20");
+
+            // DBBMLPersonEingangModel links a DBBMLPersonModel to a DBEingangModel. The pair
+            // (GALSALIXPersonId, EingangId) has neither a unique index nor an alternate key, so the
+            // database accepts the same pair more than once.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBBMLPersonEingangModel", b =>
+                {
+                    // With ValueGeneratedOnAdd on a Guid key, EF Core assigns a new Guid on insert
+                    // when the value is still Guid.Empty. The SQLite provider stores Guid values
+                    // as TEXT, so raw SQL must compare this column as text. Every table in this
+                    // method uses the same Id setup.
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    // GALSALIXPersonId and EingangId have no HasColumnName, so their columns carry the
+                    // property names. Renaming either property renames the column in the next
+                    // migration. The same holds for every property here without HasColumnName.
+                    b.Property<Guid>("GALSALIXPersonId")
+                        .HasColumnType("TEXT");
+
+                    // Comment, LastChange, LastModifier and MandantToken map to the fixed column
+                    // names S_COMMENT, S_LASTCHANGE, S_LASTMODIFIER and S_MANDANTTOKEN in every
+                    // table. Raw SQL can address them the same way everywhere.
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<Guid>("EingangId")
+                        .HasColumnType("TEXT");
+
+                    // SQLite has no date type, so LastChange is stored as TEXT. The DateTimeKind
+                    // is not stored, which is why the seed values use Unspecified.
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    // IsRequired makes LastModifier NOT NULL in every table, so every insert, seed
+                    // rows included, must supply it. Each seed block puts its own tag string here.
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    // MandantToken is nullable and has no index in any table, so filtering by it
+                    // reads the whole table.
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.HasKey("Id");
+
+                    // Each of the two foreign keys gets its own index. No composite index covers
+                    // both, so a lookup by the pair uses one of these indexes and then filters.
+                    b.HasIndex("GALSALIXPersonId");
+
+                    b.HasIndex("EingangId");
+
+                    b.ToTable("TAB_GALSALIX_PERSON_EINGANG");
+                });
+
+            // DBBMLPersonModel holds a person with transponder data. Its links to entrances live
+            // in TAB_GALSALIX_PERSON_EINGANG and are removed with the person.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBBMLPersonModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    // Nachname and Vorname are optional, so a person can exist with only
+                    // transponder data.
+                    b.Property<string>("Nachname")
+                        .HasColumnType("TEXT");
+
+                    // TransponderAufdruck and TransponderCodierung are NOT NULL, so a person
+                    // cannot be stored without both.
+                    b.Property<string>("TransponderAufdruck")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("TransponderCodierung")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Vorname")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // TransponderCodierung is unique across all persons, and a second person with
+                    // the same value fails on insert. The comparison is case-sensitive, so "ab"
+                    // and "AB" count as different. TransponderAufdruck has no such rule.
+                    b.HasIndex("TransponderCodierung")
+                        .IsUnique();
+
+                    b.ToTable("TAB_GALSALIX_PERSON");
+                });
+
+            // DBEingangDefinitionModel is the seeded catalogue of entrance types. Eingang,
+            // EingangGeraeteDefinition, EingangParameterDefinition, EingangPortaktionDefinition
+            // and PortaktionsetDefinition all reference it with cascade delete. Removing one type
+            // removes everything configured for it, including the entrances built on it.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    // BL_Type holds an assembly-qualified type name of the form "Namespace.Type,
+                    // Assembly". If the class or assembly is renamed, the stored string no longer
+                    // matches it.
+                    b.Property<string>("BL_Type")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    // Nr has no index and no uniqueness rule in the database. The seeds number the
+                    // types 1 to 6.
+                    b.Property<int>("Nr")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // A type name must be unique, and uniqueness is case-sensitive.
+                    b.HasIndex("Name")
+                        .IsUnique();
+
+                    b.ToTable("TAB_EINGANGDEFINITION");
+
+                    // EF Core identifies seed rows by primary key. Editing any other value in a
+                    // row produces an update of that row in the next migration, and that includes
+                    // Comment or LastChange. Changing an Id produces a delete of the old row and
+                    // an insert of a new one. That delete falls under the cascade rules configured
+                    // at the end of this method. HasData needs explicit Ids even though Id is
+                    // ValueGeneratedOnAdd, and it takes foreign key values as plain Guids, not
+                    // navigations.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            BL_Type = "LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter.EingangAdapter, LORVENIA.Tuercontroller.EingangAdapters",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangDefinitionSeedData",
+                            Name = "Standard",
+                            Nr = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0000-0000-4000-000000000000"),
+                            BL_Type = "LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter.EingangAdapter_ElektrSchliesszyl, LORVENIA.Tuercontroller.EingangAdapters",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangDefinitionSeedData",
+                            Name = "Elektronischer Schließzylinder",
+                            Nr = 2
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            BL_Type = "LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter.EingangAdapter_EMApassiv, LORVENIA.Tuercontroller.EingangAdapters",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangDefinitionSeedData",
+                            Name = "EMA passiv",
+                            Nr = 3
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            BL_Type = "LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter.EingangAdapter_EMAaktiv, LORVENIA.Tuercontroller.EingangAdapters",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangDefinitionSeedData",
+                            Name = "EMA aktiv",
+                            Nr = 4
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0000-0000-4000-000000000000"),
+                            BL_Type = "LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter.EingangAdapter_Fahrstuhl, LORVENIA.Tuercontroller.EingangAdapters",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangDefinitionSeedData",
+                            Name = "Fahrstuhl",
+                            Nr = 5
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            BL_Type = "LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter.EingangAdapter_Programmierstation, LORVENIA.Tuercontroller.EingangAdapters",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangDefinitionSeedData",
+                            Name = "Programmierstation",
+                            Nr = 6
+                        });
+                });
+
+            // DBEingangGeraeteDefinitionModel lists which device definitions an entrance type
+            // accepts. Deleting either side removes the link.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangGeraeteDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<Guid>("RefIdEingangDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdGeraeteDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // Each foreign key has its own index, and the pair is not unique. The database
+                    // would accept the same type and device definition twice.
+                    b.HasIndex("RefIdEingangDefinition");
+
+                    b.HasIndex("RefIdGeraeteDefinition");
+
+                    b.ToTable("TAB_EINGANGGERAETEDEFINITION");
+
+                    // In the seeds, type Nr 1 and Nr 3 each accept three device definitions, Nr 4
+                    // and Nr 5 accept two, and Nr 2 and Nr 6 accept one. That makes twelve rows.
+                    // Each row's Comment repeats the name of the device definition it points to.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("e0100000-eedd-da10-0000-000000000001"),
+                            Comment = "Wandleser mit I/O-Box",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-eedd-da00-0000-000000000002"),
+                            Comment = "Wandleser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-eedd-d020-0000-000000000003"),
+                            Comment = "I/O-Box RS-485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-eedd-de10-0000-000000000004"),
+                            Comment = "Schließzylinder, Türdrücker oder Beschlag",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0200000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("de100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-eedd-da10-0000-000000000004"),
+                            Comment = "Wandleser mit I/O-Box",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-eedd-da00-0000-000000000004"),
+                            Comment = "Wandleser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-eedd-d020-0000-000000000004"),
+                            Comment = "I/O-Box RS-485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-eedd-da00-0000-000000000004"),
+                            Comment = "Wandleser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-eedd-d020-0000-000000000004"),
+                            Comment = "I/O-Box RS-485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-eedd-da00-0000-000000000004"),
+                            Comment = "Wandleser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-eedd-d020-0000-000000000004"),
+                            Comment = "I/O-Box RS-485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-eedd-da00-0000-000000000001"),
+                            Comment = "Wandleser",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangGeraeteDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        });
+                });
+
+            // DBEingangModel is a configured entrance inside one profile. Deleting its profile or
+            // its DBEingangDefinitionModel deletes it. That delete continues to its
+            // DBEingangParameterModel, DBEingangPortaktionModel and DBBMLPersonEingangModel rows.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Bezeichnung")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    // Name is required, and it is unique only per profile (see the index below).
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdEingangDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdProfilTuercontroller")
+                        .HasColumnType("TEXT");
+
+                    // RefTokenGlobalEingang, Symbol and Bezeichnung are optional and not indexed.
+                    b.Property<string>("RefTokenGlobalEingang")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Symbol")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // Both composite indexes put the profile id second. Lookups and cascades by
+                    // profile alone need this index.
+                    b.HasIndex("RefIdProfilTuercontroller");
+
+                    // An entrance name is unique within a profile, but the same name may exist in
+                    // another profile. A second entrance "X" in profile P1 fails, while "X" in P2
+                    // is accepted. Text comparison uses SQLite's default case-sensitive collation,
+                    // so "X" and "x" count as different.
+                    b.HasIndex("Name", "RefIdProfilTuercontroller")
+                        .IsUnique();
+
+                    // This index is not unique, so one profile may hold several entrances of the
+                    // same type. It leads with RefIdEingangDefinition and therefore covers that
+                    // foreign key, which is why that column has no single-column index.
+                    b.HasIndex("RefIdEingangDefinition", "RefIdProfilTuercontroller");
+
+                    b.ToTable("TAB_EINGANG");
+                });
+
+            // DBEingangParameterDefinitionModel states which parameter definitions apply to an
+            // entrance type.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangParameterDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<Guid>("RefIdEingangDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdParameterDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // The alternate key allows each parameter at most once per entrance type, and
+                    // it makes the pair unique and NOT NULL. EF Core refuses to change key
+                    // properties on an entity that has already been saved. To move a row to
+                    // another type or parameter, delete it and insert a new one. Because the key
+                    // leads with RefIdEingangDefinition, it also serves the foreign key to
+                    // DBEingangDefinitionModel, so that column gets no index of its own.
+                    b.HasAlternateKey("RefIdEingangDefinition", "RefIdParameterDefinition");
+
+                    b.HasIndex("RefIdParameterDefinition");
+
+                    b.ToTable("TAB_EINGANGPARAMETERDEFINITION");
+
+                    // In the seeds, type Nr 1 gets parameters 1 to 4, Nr 2 gets parameter 3, and
+                    // Nr 3 gets parameters 3 and 4. Types 4 to 6 get none. Which type a row
+                    // belongs to is decided by RefIdEingangDefinition, not by the look of its Id:
+                    // the last row's Id begins unlike the type it references.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("e0100000-0000-0000-bbbb-000000000001"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangParameterDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdParameterDefinition = new Guid("00000000-0001-0000-bbbb-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0000-0000-bbbb-000000000002"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangParameterDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdParameterDefinition = new Guid("00000000-0002-0000-bbbb-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0000-0000-bbbb-000000000003"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangParameterDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdParameterDefinition = new Guid("00000000-0003-0000-bbbb-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0000-0000-bbbb-000000000004"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangParameterDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdParameterDefinition = new Guid("00000000-0004-0000-bbbb-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0000-0000-bbbb-000000000003"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangParameterDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0200000-0000-0000-4000-000000000000"),
+                            RefIdParameterDefinition = new Guid("00000000-0003-0000-bbbb-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0000-0000-bbbb-000000000003"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangParameterDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdParameterDefinition = new Guid("00000000-0003-0000-bbbb-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0000-0000-bbbb-000000000003"),
+                            LastChange = new DateTime(2021, 9, 3, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangParameterDefinitionSeedData",
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdParameterDefinition = new Guid("00000000-0004-0000-bbbb-000000000000")
+                        });
+                });
+
+            // DBEingangParameterModel holds the value and active flag of one parameter on one
+            // entrance.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangParameterModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    // IsActive is stored as INTEGER 0 or 1.
+                    b.Property<bool>("IsActive")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<Guid>("RefIdEingang")
+                        .HasColumnType("TEXT");
+
+                    // The parameter references DBParameterDefinitionModel directly. The database
+                    // does not check that the parameter is one listed for the entrance's type in
+                    // TAB_EINGANGPARAMETERDEFINITION.
+                    b.Property<Guid>("RefIdParameterDefinition")
+                        .HasColumnType("TEXT");
+
+                    // Value is not checked against ValueMin and ValueMax of the referenced
+                    // definition. For parameter Nr 3 (range 1..3600), a Value of 0 or 5000 is
+                    // stored without error.
+                    b.Property<int>("Value")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // RefIdParameterDefinition is the second column of the unique index, so it
+                    // needs its own index for joins and for cascades from the definition table.
+                    b.HasIndex("RefIdParameterDefinition");
+
+                    // This allows one row per parameter per entrance, and a second insert of the
+                    // same pair fails. Because the index leads with RefIdEingang, it also serves
+                    // that foreign key.
+                    b.HasIndex("RefIdEingang", "RefIdParameterDefinition")
+                        .IsUnique();
+
+                    b.ToTable("TAB_EINGANGPARAMETER");
+                });
+
+            // DBEingangPortaktionDefinitionModel states which port actions an entrance type uses.
+            // It also gives how many ports each action may, must and by default does take, and the
+            // display order.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangPortaktionDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<int>("AutomappingAnzahl")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    // No check constraint ties MinAnzahl, AutomappingAnzahl and MaxAnzahl
+                    // together. Every seed row keeps 0 ≤ MinAnzahl ≤ AutomappingAnzahl ≤ MaxAnzahl
+                    // ≤ 2. For example, the action with MinAnzahl 0, AutomappingAnzahl 2 and
+                    // MaxAnzahl 2 may be left out, and may take up to two ports.
+                    b.Property<int>("MaxAnzahl")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("MinAnzahl")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("RefIdEingangDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdPortaktionDefinition")
+                        .HasColumnType("TEXT");
+
+                    // Sortierung has no unique index, and ties occur in the seeds. For Standard,
+                    // 0001 and 0003 both sort at 50, 0016 and 0017 at 100, and 0206 and 0208 at
+                    // 120. SQL returns tied rows in no defined order. 999 on the 0041 row of the
+                    // second type places it after all others.
+                    b.Property<int>("Sortierung")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // Each PortaktionDefinition can appear at most once per entrance type, and the
+                    // key cannot be altered after the row is saved. The leading column also covers
+                    // the foreign key to DBEingangDefinitionModel, which is why only
+                    // RefIdPortaktionDefinition gets its own index below.
+                    b.HasAlternateKey("RefIdEingangDefinition", "RefIdPortaktionDefinition");
+
+                    // RefIdPortaktionDefinition is the second column of the alternate key, so it
+                    // needs its own index for joins and for cascades from
+                    // DBPortaktionDefinitionModel.
+                    b.HasIndex("RefIdPortaktionDefinition");
+
+                    b.ToTable("TAB_EINGANGPORTAKTIONDEFINITION");
+
+                    // Rows with MaxAnzahl 2 and the text "1xHupe, 1xLED" belong to
+                    // PortaktionDefinition Nr 8. DBModulPortaktionDefinitionModel offers Nr 8 on
+                    // two reader ports, PortNr 2 ("LED rot") and PortNr 4 ("Hupe"), so two
+                    // assignments fit. The rows with MinAnzahl 1 (Ausweis lesen, Türrelais
+                    // schalten and a few others) are the ones a type cannot do without.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("e0100000-0101-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Ausweis lesen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000"),
+                            Sortierung = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0004-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Zutritt frei signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0004-0000-5000-000000000000"),
+                            Sortierung = 20
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0005-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Zutritt frei signalisieren (Seq)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0005-0000-5000-000000000000"),
+                            Sortierung = 30
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0008-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "Standardeingang Zutritt verweigert signalisieren (Seq) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000"),
+                            Sortierung = 40
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0001-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Türrelais schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0001-0000-5000-000000000000"),
+                            Sortierung = 50
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0108-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Sabotageport Wandleser überwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0108-0000-5000-000000000000"),
+                            Sortierung = 80
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0109-0000-6000-000000000000"),
+                            AutomappingAnzahl = 0,
+                            Comment = "Standardeingang Sabotageport IOBox überwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0109-0000-5000-000000000000"),
+                            Sortierung = 82
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0017-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "Standardeingang Alarm signalisieren (Seq)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0017-0000-5000-000000000000"),
+                            Sortierung = 100
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0016-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Alarm signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0016-0000-5000-000000000000"),
+                            Sortierung = 100
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0102-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Türrückmelder überwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0102-0000-5000-000000000000"),
+                            Sortierung = 60
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0106-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Tasterport überwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0106-0000-5000-000000000000"),
+                            Sortierung = 90
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0006-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Zutritt Dauerfrei signalisieren",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0006-0000-5000-000000000000"),
+                            Sortierung = 300
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0003-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Standardeingang Türrelais dauerfrei schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0003-0000-5000-000000000000"),
+                            Sortierung = 50
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0205-0000-6000-000000000000"),
+                            AutomappingAnzahl = 0,
+                            Comment = "Standardeingang Transponder-Schreiben erfolgreich signalisieren (Seq)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0205-0000-5000-000000000000"),
+                            Sortierung = 110
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0206-0000-6000-000000000000"),
+                            AutomappingAnzahl = 0,
+                            Comment = "Standardeingang Transponder-Schreiben erfolgreich signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0206-0000-5000-000000000000"),
+                            Sortierung = 120
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0208-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "Standardeingang Transponder-Schreiben fehlgeschlagen signalisieren (Seq) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0208-0000-5000-000000000000"),
+                            Sortierung = 120
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0209-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "Standardeingang Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (Zeitdauer) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0209-0000-5000-000000000000"),
+                            Sortierung = 130
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0101-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Eingang mit elektr. Schließzylinder Ausweis lesen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0200000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000"),
+                            Sortierung = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0008-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "Eingang mit elektr. Schließzylinder Zutritt verweigert signalisieren (Seq) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0200000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000"),
+                            Sortierung = 40
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0001-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Eingang mit elektr. Schließzylinder Türrelais schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0200000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0001-0000-5000-000000000000"),
+                            Sortierung = 50
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0041-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Eingang mit elektr. Schließzylinder Funkverbindung schließen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0200000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0041-0000-5000-000000000000"),
+                            Sortierung = 999
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0101-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv Ausweis lesen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000"),
+                            Sortierung = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0004-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv Zutritt frei signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0004-0000-5000-000000000000"),
+                            Sortierung = 20
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0005-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv Zutritt frei signalisieren (Seq)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0005-0000-5000-000000000000"),
+                            Sortierung = 30
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0008-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "EMApassiv Zutritt verweigert signalisieren (Seq) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000"),
+                            Sortierung = 40
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0001-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv Türrelais schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0001-0000-5000-000000000000"),
+                            Sortierung = 50
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0108-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv Sabotageport Wandleser überwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0108-0000-5000-000000000000"),
+                            Sortierung = 80
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0109-0000-6000-000000000000"),
+                            AutomappingAnzahl = 0,
+                            Comment = "Standardeingang Sabotageport IOBox überwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0109-0000-5000-000000000000"),
+                            Sortierung = 82
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0017-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "EMApassiv Alarm signalisieren (Seq)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0017-0000-5000-000000000000"),
+                            Sortierung = 100
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0016-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv Alarm signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0016-0000-5000-000000000000"),
+                            Sortierung = 100
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0106-0000-6000-000000000000"),
+                            AutomappingAnzahl = 0,
+                            Comment = "EMApassiv Tasterport überwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0106-0000-5000-000000000000"),
+                            Sortierung = 90
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0006-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv Zutritt Dauerfrei signalisieren",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0006-0000-5000-000000000000"),
+                            Sortierung = 300
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0003-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv Türrelais dauerfrei schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0003-0000-5000-000000000000"),
+                            Sortierung = 50
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0302-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv EMA Status ueberwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0302-0000-5000-000000000000"),
+                            Sortierung = 60
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0018-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMApassiv EMA scharf signalisieren ein (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0018-0000-5000-000000000000"),
+                            Sortierung = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0205-0000-6000-000000000000"),
+                            AutomappingAnzahl = 0,
+                            Comment = "EMApassiv Transponder-Schreiben erfolgreich signalisieren (Seq)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0205-0000-5000-000000000000"),
+                            Sortierung = 110
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0206-0000-6000-000000000000"),
+                            AutomappingAnzahl = 0,
+                            Comment = "EMApassiv Transponder-Schreiben erfolgreich signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0206-0000-5000-000000000000"),
+                            Sortierung = 120
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0208-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "EMApassiv Transponder-Schreiben fehlgeschlagen signalisieren (Seq) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0208-0000-5000-000000000000"),
+                            Sortierung = 120
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0209-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "EMApassiv Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (Zeitdauer) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0209-0000-5000-000000000000"),
+                            Sortierung = 130
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0101-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMAaktiv Ausweis lesen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000"),
+                            Sortierung = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0008-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "EMAaktiv Zutritt verweigert signalisieren (Seq) 1xHupe, 1xLED'",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000"),
+                            Sortierung = 40
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0302-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMAaktiv EMA Status ueberwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0302-0000-5000-000000000000"),
+                            Sortierung = 60
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0018-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMAaktiv EMA scharf signalisieren ein (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0018-0000-5000-000000000000"),
+                            Sortierung = 70
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0009-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMAaktiv EMA scharf schalten (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0009-0000-5000-000000000000"),
+                            Sortierung = 71
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0306-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "EMAaktiv EMA Meldelinie überwachen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0306-0000-5000-000000000000"),
+                            Sortierung = 72
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0101-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Fahrstuhl Ausweis lesen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000"),
+                            Sortierung = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0004-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Fahrstuhl Zutritt frei signalisieren (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0004-0000-5000-000000000000"),
+                            Sortierung = 20
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0031-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Fahrstuhl Fahrstuhlrelais ein (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0031-0000-5000-000000000000"),
+                            Sortierung = 30
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0006-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Fahrstuhl Zutritt Dauerfrei signalisieren",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0006-0000-5000-000000000000"),
+                            Sortierung = 40
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0033-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Fahrstuhl Fahrstuhlrelais dauerfrei schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0033-0000-5000-000000000000"),
+                            Sortierung = 50
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0101-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Programmierstation Ausweis lesen",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 1,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000"),
+                            Sortierung = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0205-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Programmierstation Transponder-Schreiben erfolgreich signalisieren (Seq)",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0205-0000-5000-000000000000"),
+                            Sortierung = 20
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0206-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Programmierstation Transponder-Schreiben erfolgreich signalisieren (Seq)",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0206-0000-5000-000000000000"),
+                            Sortierung = 30
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0208-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "Programmierstation Transponder-Schreiben fehlgeschlagen signalisieren (Seq) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0208-0000-5000-000000000000"),
+                            Sortierung = 50
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0209-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "Programmierstation Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (Zeitdauer) 1xHupe, 1xLED",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0209-0000-5000-000000000000"),
+                            Sortierung = 60
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0108-0000-6000-000000000000"),
+                            AutomappingAnzahl = 1,
+                            Comment = "Programmierstation Sabotageport Wandleser überwachen",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 1,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0108-0000-5000-000000000000"),
+                            Sortierung = 80
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0017-0000-6000-000000000000"),
+                            AutomappingAnzahl = 2,
+                            Comment = "Programmierstation Alarm signalisieren (Seq)",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "EingangPortaktionDefinitionSeedData",
+                            MaxAnzahl = 2,
+                            MinAnzahl = 0,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0017-0000-5000-000000000000"),
+                            Sortierung = 100
+                        });
+                });
+
+            // DBEingangPortaktionModel is one concrete assignment: an action of an entrance,
+            // carried out by a port action of a device, with its own duration.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangPortaktionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    // Dauer is a per-assignment integer with no check constraint. DauerMin and
+                    // DauerMax of the referenced DBModulPortaktionDefinitionModel (for example
+                    // 1..255 with a default of 5) are not enforced here.
+                    b.Property<int>("Dauer")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    // The four references (entrance, entrance action definition, device and module
+                    // port action) are separate foreign keys with no rule linking them. The
+                    // database does not check that the device and the entrance share a profile. It
+                    // does not check that the device's GeraeteDefinition owns the port behind
+                    // RefIdModulPortaktionDefinition. It does not check that both definitions name
+                    // the same PortaktionDefinition. Whatever writes these rows has to keep them
+                    // consistent.
+                    b.Property<Guid>("RefIdEingang")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdEingangPortaktionDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdGeraet")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdModulPortaktionDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // RefIdEingang, RefIdGeraet and RefIdModulPortaktionDefinition each get an
+                    // index for joins and cascades. RefIdEingangPortaktionDefinition is covered by
+                    // the two composite indexes below, whose leading column it is.
+                    b.HasIndex("RefIdEingang");
+
+                    b.HasIndex("RefIdGeraet");
+
+                    b.HasIndex("RefIdModulPortaktionDefinition");
+
+                    // Neither composite index is unique, so the same entrance action definition
+                    // may be assigned to one entrance, or to one device, more than once. Nothing
+                    // here limits the count to MaxAnzahl. These two composites lead with
+                    // RefIdEingangPortaktionDefinition and so also serve its foreign key.
+                    b.HasIndex("RefIdEingangPortaktionDefinition", "RefIdEingang");
+
+                    b.HasIndex("RefIdEingangPortaktionDefinition", "RefIdGeraet");
+
+                    b.ToTable("TAB_EINGANGPORTAKTION");
+                });
+
+            // DBGeraetModel is a device inside one profile, typed by a DBGeraeteDefinitionModel.
+            // Deleting either parent deletes the device and its DBEingangPortaktionModel rows.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBGeraetModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    // Adresse is required text, and it is unique per profile (see the index
+                    // below).
+                    b.Property<string>("Adresse")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Beschriftung")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Montageort")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdGeraeteDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdProfilTuercontroller")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // Both unique composites lead with Adresse or Name. The two foreign keys
+                    // therefore need these single-column indexes.
+                    b.HasIndex("RefIdGeraeteDefinition");
+
+                    b.HasIndex("RefIdProfilTuercontroller");
+
+                    // Two devices in one profile cannot share an address, but the same address may
+                    // be used again in another profile. Comparison is case-sensitive.
+                    b.HasIndex("Adresse", "RefIdProfilTuercontroller")
+                        .IsUnique();
+
+                    // Device names follow the same per-profile rule as addresses.
+                    b.HasIndex("Name", "RefIdProfilTuercontroller")
+                        .IsUnique();
+
+                    b.ToTable("TAB_GERAET");
+                });
+
+            // DBGeraeteDefinitionModel is the seeded catalogue of device definitions. Each
+            // definition belongs to one DBHardwareDefinitionModel and owns its
+            // DBModulPortDefinitionModel rows.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBGeraeteDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    // GeraeteTyp is a plain INTEGER. The seeds use 0, 1 and 2.
+                    b.Property<int>("GeraeteTyp")
+                        .HasColumnType("INTEGER");
+
+                    // IstAdresseFest is nullable, so it has three states: true, false and null.
+                    // The seeds leave both it and StandardAdresse null.
+                    b.Property<bool?>("IstAdresseFest")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Nr")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("RefIdHardwareDefinition")
+                        .HasColumnType("TEXT");
+
+                    // Sortierung is independent of Nr and not unique. The seeds order Nr 2, 3, 4,
+                    // 1 as 1, 2, 3, 4.
+                    b.Property<int>("Sortierung")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("StandardAdresse")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // Device definition names must be unique, and uniqueness is case-sensitive.
+                    b.HasIndex("Name")
+                        .IsUnique();
+
+                    b.HasIndex("RefIdHardwareDefinition");
+
+                    b.ToTable("TAB_GERAETEDEFINITION");
+
+                    // All four seeded definitions reference the single seeded RS485 hardware row.
+                    // Deleting that row cascades through every one of them.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("da100fff-ffff-0000-1000-000000000000"),
+                            GeraeteTyp = 2,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "GeraeteDefinitionSeedData",
+                            Name = "Wandleser mit I/O-Box",
+                            Nr = 1,
+                            RefIdHardwareDefinition = new Guid("a4850000-0000-0000-0000-000000000000"),
+                            Sortierung = 4
+                        },
+                        new
+                        {
+                            Id = new Guid("da000fff-ffff-0000-1000-000000000000"),
+                            GeraeteTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "GeraeteDefinitionSeedData",
+                            Name = "Wandleser",
+                            Nr = 2,
+                            RefIdHardwareDefinition = new Guid("a4850000-0000-0000-0000-000000000000"),
+                            Sortierung = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200fff-ffff-0000-1000-000000000000"),
+                            GeraeteTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "GeraeteDefinitionSeedData",
+                            Name = "I/O-Box RS-485",
+                            Nr = 3,
+                            RefIdHardwareDefinition = new Guid("a4850000-0000-0000-0000-000000000000"),
+                            Sortierung = 2
+                        },
+                        new
+                        {
+                            Id = new Guid("de100fff-ffff-0000-1000-000000000000"),
+                            GeraeteTyp = 2,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "GeraeteDefinitionSeedData",
+                            Name = "Schließzylinder, Türdrücker oder Beschlag",
+                            Nr = 4,
+                            RefIdHardwareDefinition = new Guid("a4850000-0000-0000-0000-000000000000"),
+                            Sortierung = 3
+                        });
+                });
+
+            // DBHardwareDefinitionModel is the root of the device catalogue. Every
+            // DBGeraeteDefinitionModel depends on a row here with cascade delete.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBHardwareDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    // HAL_Type holds an assembly-qualified type name, like BL_Type above. A
+                    // renamed class or assembly no longer matches the stored string.
+                    b.Property<string>("HAL_Type")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("Name")
+                        .IsUnique();
+
+                    b.ToTable("TAB_HARDWAREDEFINITION");
+
+                    // This is the only hardware row. Its removal would cascade to all four device
+                    // definitions, all 28 seeded port rows, their port actions, and every device
+                    // and assignment using them.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("a4850000-0000-0000-0000-000000000000"),
+                            Comment = "RS485 an Bus direkt am TC",
+                            HAL_Type = "LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter.HardwareAdapterRS485, LORVENIA.Tuercontroller.HardwareAdapter.RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "HardwareDefinitionSeedData",
+                            Name = "RS485"
+                        });
+                });
+
+            // DBModulPortDefinitionModel lists the ports of a device definition.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBModulPortDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("PortBeschreibung")
+                        .HasColumnType("TEXT");
+
+                    // PortNr has no index and no uniqueness rule, so the database would accept a
+                    // duplicate port number on one definition. In the seeds, port numbers are
+                    // unique per definition, and the same number repeats across definitions. For
+                    // example, PortNr 11 exists on three of them.
+                    b.Property<int>("PortNr")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("RefIdGeraeteDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("RefIdGeraeteDefinition");
+
+                    b.ToTable("TAB_MODULPORTDEFINITION");
+
+                    // The seeds give the first definition ports 0, 1, 2, 4, 25, 11, 12, 21 and 22;
+                    // the second 0, 1, 2, 4 and 25; the RS485 box 11 to 14 and 21 to 25; and the
+                    // last 0, 2, 4, 11 and 99.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("da100000-ffff-0000-3000-000000000000"),
+                            Comment = "EingabeIM an VoxioLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Ausweisleser",
+                            PortNr = 0,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100001-ffff-0000-3000-000000000000"),
+                            Comment = "LED grün an VoxioLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "LED gruen",
+                            PortNr = 1,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100002-ffff-0000-3000-000000000000"),
+                            Comment = "LED rot an VoxioLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "LED rot",
+                            PortNr = 2,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            Comment = "Hupe an VoxioLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Hupe",
+                            PortNr = 4,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100025-ffff-0000-3000-000000000000"),
+                            Comment = "Sabotagekontakt an VoxioLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Sabotagekontakt",
+                            PortNr = 25,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100011-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Ausgang 1 an I/O-Box I2C",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Relais 1 ST1 (1-3) I2C-Box",
+                            PortNr = 11,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100012-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Ausgang 2 an I/O-Box I2C",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Relais 2 ST2 (1-3) I2C-Box",
+                            PortNr = 12,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100021-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Eingang 1 an I/O-Box I2C",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Digitaler Eingang 1 ST2 (6,7) I2C-Box",
+                            PortNr = 21,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100022-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Eingang 2 an I/O-Box I2C",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Digitaler Eingang 2 ST1 (6,7) I2C-Box",
+                            PortNr = 22,
+                            RefIdGeraeteDefinition = new Guid("da100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000000-ffff-0000-3000-000000000000"),
+                            Comment = "EingabeIM an WandLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Ausweisleser",
+                            PortNr = 0,
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000001-ffff-0000-3000-000000000000"),
+                            Comment = "LED grün an WandLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "LED gruen",
+                            PortNr = 1,
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000002-ffff-0000-3000-000000000000"),
+                            Comment = "LED rot an WandLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "LED rot",
+                            PortNr = 2,
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            Comment = "Hupe an WandLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Hupe",
+                            PortNr = 4,
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000025-ffff-0000-3000-000000000000"),
+                            Comment = "Sabotagekontakt an WandLeser",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Sabotagekontakt",
+                            PortNr = 25,
+                            RefIdGeraeteDefinition = new Guid("da000fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200011-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Ausgang 1 an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Relais 1 (REL1 ST5)",
+                            PortNr = 11,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200012-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Ausgang 2 an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Relais 2 (REL2 ST6)",
+                            PortNr = 12,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200013-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Ausgang 3 an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Relais 3 (REL3 ST7)",
+                            PortNr = 13,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200014-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Ausgang 4 an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Relais 4 (REL4 ST8)",
+                            PortNr = 14,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200021-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Eingang 1 an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Digitaler Eingang 1 (E1 ST12)",
+                            PortNr = 21,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200022-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Eingang 2 an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Digitaler Eingang 2 (E2 ST11)",
+                            PortNr = 22,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200023-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Eingang 3 an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Digitaler Eingang 3 (E3 ST10)",
+                            PortNr = 23,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200024-ffff-0000-3000-000000000000"),
+                            Comment = "Dig. Eingang 4 an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Digitaler Eingang 4 (E4 ST9)",
+                            PortNr = 24,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200025-ffff-0000-3000-000000000000"),
+                            Comment = "Sabotagekontakt an I/O-Box RS485",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Sabotagekontakt",
+                            PortNr = 25,
+                            RefIdGeraeteDefinition = new Guid("d0200fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100000-ffff-0000-3000-000000000000"),
+                            Comment = "EingabeIM an elektr. Schließzylinder",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Ausweisleser",
+                            PortNr = 0,
+                            RefIdGeraeteDefinition = new Guid("de100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100011-ffff-0000-3000-000000000000"),
+                            Comment = "LED grün an elektr. Schließzylinder",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Kupplung",
+                            PortNr = 11,
+                            RefIdGeraeteDefinition = new Guid("de100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100002-ffff-0000-3000-000000000000"),
+                            Comment = "LED rot an elektr. Schließzylinder",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "LED rot",
+                            PortNr = 2,
+                            RefIdGeraeteDefinition = new Guid("de100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100004-ffff-0000-3000-000000000000"),
+                            Comment = "Hupe an elektr. Schließzylinder",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Hupe",
+                            PortNr = 4,
+                            RefIdGeraeteDefinition = new Guid("de100fff-ffff-0000-1000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100099-ffff-0000-3000-000000000000"),
+                            Comment = "Funkverbindung an elektr. Schließzylinder",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortDefinitionSeedData",
+                            PortBeschreibung = "Funkverbindung",
+                            PortNr = 99,
+                            RefIdGeraeteDefinition = new Guid("de100fff-ffff-0000-1000-000000000000")
+                        });
+                });
+
+            // DBModulPortaktionDefinitionModel states which port actions a port can carry out,
+            // with the duration bounds and default that apply to it.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBModulPortaktionDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    // No check constraint binds the three Dauer values. In the seeds, rows with
+                    // DauerTyp 0 carry 0 in all three. Rows with a non-zero range keep DauerMin ≤
+                    // DauerStandard ≤ DauerMax, for example 1 ≤ 5 ≤ 255, 1 ≤ 3 ≤ 6, 1 ≤ 3 ≤ 60 and
+                    // 0 ≤ 8 ≤ 50. Some rows with DauerTyp 1 or 3 also carry all zeros. The
+                    // DauerTyp values used are 0, 1, 3 and 4.
+                    b.Property<int>("DauerMax")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DauerMin")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DauerStandard")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("DauerTyp")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    // ModulAktionTyp is a plain INTEGER, and the seeds use only 0 and 1.
+                    b.Property<int>("ModulAktionTyp")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("RefIdModulPortDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdPortaktionDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // A port offers each action at most once, but one action may sit on many
+                    // ports. Nr 31 is offered on RS485 box ports 11, 12, 13 and 14. The key leads
+                    // with RefIdModulPortDefinition, so it also covers that foreign key. The key
+                    // values cannot be changed after save.
+                    b.HasAlternateKey("RefIdModulPortDefinition", "RefIdPortaktionDefinition");
+
+                    // RefIdPortaktionDefinition is the second key column, so it needs its own
+                    // index for joins and cascades.
+                    b.HasIndex("RefIdPortaktionDefinition");
+
+                    b.ToTable("TAB_MODULPORTAKTIONDEFINITION");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("da100011-0001-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 11 Türrelais schalten (Zeit)",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100011-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0001-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100011-0003-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 11 Türrelais Dauerfrei schalten",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100011-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0003-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100021-0102-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 21 Türrückmelder überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100021-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0102-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100021-0302-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 21 EMA Status ueberwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100021-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0302-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100012-0010-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 12 TuerOffenAlarm (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0010-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100012-0013-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 12 SabotageAlarm (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0013-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100012-0016-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 12 Alarm (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0016-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100012-0019-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 12 Port schalten (Zeit)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0019-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100012-0020-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 12 Port schalten (Seq)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0020-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100022-0106-0000-9000-000000000000"),
+                            Comment = "I/O-Box I2C Port 22 Taster überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("da100022-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0106-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100001-0004-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 1 Zuttritt frei (LED grün)",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100001-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0004-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100002-0008-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 Zuttritt verweigert (LED rot)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100002-0018-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 (LED rot) EMA scharf signalisieren ein (Zeitdauer)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0018-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-0005-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 Zuttritt frei (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 1,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0005-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-0008-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 Zuttritt verweigert (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100001-0006-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 1 Zuttritt Dauerfrei (LED grün)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100001-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0006-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100000-0101-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 0 Ausweis lesen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100000-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100025-0108-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 25 Sabotagekontakt Leser überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100025-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0108-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100002-0014-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 (LED rot) SabotageAlarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0014-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-0014-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 (Hupe) SabotageAlarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0014-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100002-0011-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 (LED rot) TuerOffenAlarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0011-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-0011-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 (Hupe) TuerOffenAlarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0011-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100002-0017-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 (LED rot) Alarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0017-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-0017-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 (Hupe) Alarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0017-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100001-0206-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Transponder-Schreiben erfolgreich signalisieren (Zeitdauer) (LED grün)",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100001-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0206-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-0205-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Transponder-Schreiben erfolgreich signalisieren (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 1,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0205-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100002-0208-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Transponder-Schreiben fehlgeschlagen signalisieren (LED rot)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 1,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0208-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-0208-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Transponder-Schreiben fehlgeschlagen signalisieren (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 1,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0208-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100002-0209-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (LED rot)",
+                            DauerMax = 60,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0209-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da100004-0209-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (Hupe)",
+                            DauerMax = 60,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0209-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200011-0001-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 11 Türrelais schalten",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200011-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0001-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200011-0003-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 11 Türrelais Dauerfrei schalten",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200011-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0003-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200021-0102-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 21 Türrückmelder überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200021-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0102-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200012-0010-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 12 TuerOffenAlarm (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0010-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200012-0013-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 12 SabotageAlarm  (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0013-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200012-0016-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 12 Alarm (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0016-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200012-0019-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 12 Port schalten (Zeit)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0019-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200012-0020-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 12 Port schalten (Seq)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0020-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200022-0106-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 22 Taster überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200022-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0106-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200013-0001-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 13 Türrelais schalten",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200013-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0001-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200013-0003-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 13 Türrelais Dauerfrei schalten",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200013-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0003-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200023-0102-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 23 Türrückmelder überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200023-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0102-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200014-0010-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 14 TuerOffenAlarm (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200014-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0010-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200014-0013-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 14 SabotageAlarm (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200014-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0013-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200014-0016-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 14 Alarm (Zeit) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200014-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0016-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200014-0019-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 14 Port schalten (Zeit)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200014-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0019-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200014-0020-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 14 Port schalten (Seq)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200014-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0020-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200024-0106-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 24 Taster überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200024-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0106-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200025-0109-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 25 Sabotagekontakt überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200025-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0109-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200021-0302-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 21 EMA Status ueberwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200021-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0302-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200023-0302-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 23 EMA Status ueberwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200023-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0302-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200024-0306-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 24 EMA Meldelinie ueberwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200024-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0306-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200013-0009-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 13 EMA scharf schalten",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200013-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0009-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200011-0031-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 11 Fahrstuhlrelais schalten",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200011-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0031-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200012-0031-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 12 Fahrstuhlrelais schalten",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0031-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200013-0031-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 13 Fahrstuhlrelais schalten",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200013-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0031-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200014-0031-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 14 Fahrstuhlrelais schalten",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200014-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0031-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200011-0033-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 11 Fahrstuhlrelais Dauerfrei schalten",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200011-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0033-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200012-0033-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 12 Fahrstuhlrelais Dauerfrei schalten",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200012-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0033-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200013-0033-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 13 Fahrstuhlrelais Dauerfrei schalten",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200013-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0033-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("d0200014-0033-0000-9000-000000000000"),
+                            Comment = "I/O-Box RS485 Port 14 Fahrstuhlrelais Dauerfrei schalten",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("d0200014-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0033-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000001-0004-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 1 Zuttritt frei (LED grün)",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000001-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0004-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000002-0008-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 Zuttritt verweigert (LED rot)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-0005-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 Zuttritt frei (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 1,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0005-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-0008-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 Zuttritt verweigert (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000000-0101-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 0 Ausweis lesen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000000-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000025-0108-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 25 Sabotagekontakt Leser überwachen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000025-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0108-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000001-0006-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 1 Zuttritt Dauerfrei (LED grün)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000001-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0006-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000002-0014-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 (LED rot) SabotageAlarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0014-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-0014-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 (Hupe) SabotageAlarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0014-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000002-0011-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 (LED rot) TuerOffenAlarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0011-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-0011-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 (Hupe) TuerOffenAlarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0011-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000002-0017-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 (LED rot) Alarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0017-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-0017-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 4 (Hupe) Alarm (Seq) signalisieren",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0017-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000002-0018-0000-9000-000000000000"),
+                            Comment = "VoxioLeser Port 2 (LED rot) EMA scharf signalisieren ein(Zeitdauer)",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0018-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000001-0206-0000-9000-000000000000"),
+                            Comment = "Transponder-Schreiben erfolgreich signalisieren (Zeitdauer) (LED grün)",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000001-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0206-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-0205-0000-9000-000000000000"),
+                            Comment = "Transponder-Schreiben erfolgreich signalisieren (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 1,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0205-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000002-0208-0000-9000-000000000000"),
+                            Comment = "Transponder-Schreiben fehlgeschlagen signalisieren (LED rot)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 1,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0208-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-0208-0000-9000-000000000000"),
+                            Comment = "Transponder-Schreiben fehlgeschlagen signalisieren (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 1,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0208-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000002-0209-0000-9000-000000000000"),
+                            Comment = "Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (LED rot)",
+                            DauerMax = 60,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0209-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("da000004-0209-0000-9000-000000000000"),
+                            Comment = "Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (Hupe)",
+                            DauerMax = 60,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("da000004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0209-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100011-0001-0000-9000-000000000000"),
+                            Comment = "Schließzylinder Port 11 Türrelais kuppeln",
+                            DauerMax = 255,
+                            DauerMin = 1,
+                            DauerStandard = 5,
+                            DauerTyp = 1,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 0,
+                            RefIdModulPortDefinition = new Guid("de100011-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0001-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100002-0008-0000-9000-000000000000"),
+                            Comment = "Schließzylinder Port 2 Zuttritt verweigert (LED rot)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("de100002-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100004-0008-0000-9000-000000000000"),
+                            Comment = "Schließzylinder Port 4 Zuttritt verweigert (Hupe)",
+                            DauerMax = 6,
+                            DauerMin = 1,
+                            DauerStandard = 3,
+                            DauerTyp = 3,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("de100004-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0008-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100000-0101-0000-9000-000000000000"),
+                            Comment = "Schließzylinder Port 0 Ausweis lesen",
+                            DauerMax = 0,
+                            DauerMin = 0,
+                            DauerStandard = 0,
+                            DauerTyp = 0,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("de100000-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0101-0000-5000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("de100099-0041-0000-9000-000000000000"),
+                            Comment = "Schließzylinder Funkverbindung schließen",
+                            DauerMax = 50,
+                            DauerMin = 0,
+                            DauerStandard = 8,
+                            DauerTyp = 4,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ModulPortaktionDefinitionSeedData",
+                            ModulAktionTyp = 1,
+                            RefIdModulPortDefinition = new Guid("de100099-ffff-0000-3000-000000000000"),
+                            RefIdPortaktionDefinition = new Guid("ffffffff-0041-0000-5000-000000000000")
+                        });
+                });
+
+            // DBParameterDefinitionModel is the seeded catalogue of configurable entrance
+            // parameters with their value ranges.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBParameterDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    // In the seeds every parameter has IsActivable true, and only Nr 1 has
+                    // IsActiveStandard true.
+                    b.Property<bool>("IsActivable")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<bool>("IsActiveStandard")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Nr")
+                        .HasColumnType("INTEGER");
+
+                    // No check constraint holds ValueStandard inside ValueMin..ValueMax. The seeds
+                    // keep it there, for example 1 ≤ 60 ≤ 3600 for Nr 3 and 0 ≤ 0 ≤ 600 for Nr 1.
+                    // Nr 4 carries all zeros with ValueTyp 0.
+                    b.Property<int>("ValueMax")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ValueMin")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ValueStandard")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("ValueTyp")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // Name and Nr are each unique across all parameter definitions.
+                    b.HasIndex("Name")
+                        .IsUnique();
+
+                    b.HasIndex("Nr")
+                        .IsUnique();
+
+                    b.ToTable("TAB_PARAMETERDEFINITION");
+
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("00000000-0001-0000-bbbb-000000000000"),
+                            IsActivable = true,
+                            IsActiveStandard = true,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ParameterDefinitionSeedData",
+                            Name = "Verzögere Alarm bei unberechtigter Türöffnung",
+                            Nr = 1,
+                            ValueMax = 600,
+                            ValueMin = 0,
+                            ValueStandard = 0,
+                            ValueTyp = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-0002-0000-bbbb-000000000000"),
+                            IsActivable = true,
+                            IsActiveStandard = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ParameterDefinitionSeedData",
+                            Name = "Türöffnungsdauer überwachen bei berechtigter Türöffnung",
+                            Nr = 2,
+                            ValueMax = 600,
+                            ValueMin = 1,
+                            ValueStandard = 30,
+                            ValueTyp = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-0003-0000-bbbb-000000000000"),
+                            IsActivable = true,
+                            IsActiveStandard = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ParameterDefinitionSeedData",
+                            Name = "Zutrittswiederholverzögerung",
+                            Nr = 3,
+                            ValueMax = 3600,
+                            ValueMin = 1,
+                            ValueStandard = 60,
+                            ValueTyp = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("00000000-0004-0000-bbbb-000000000000"),
+                            IsActivable = true,
+                            IsActiveStandard = false,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ParameterDefinitionSeedData",
+                            Name = "Programmierstation",
+                            Nr = 4,
+                            ValueMax = 0,
+                            ValueMin = 0,
+                            ValueStandard = 0,
+                            ValueTyp = 0
+                        });
+                });
+
+            // DBPortaktionDefinitionModel is the seeded catalogue of port actions. Nr is the
+            // stable number and Name the label.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBPortaktionDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Nr")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("Id");
+
+                    // Only Nr is unique; Name has no index, so two actions could carry the same
+                    // name. The seeded numbers are not contiguous: they run through 0–20 with
+                    // gaps, 31, 33, 41, 101–110, 205–209, 302 and 306.
+                    b.HasIndex("Nr")
+                        .IsUnique();
+
+                    b.ToTable("TAB_PORTAKTIONDEFINITION");
+
+                    // The order of rows inside HasData has no meaning, since rows are matched by
+                    // Id. Here 206 is listed before 205.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("ffffffff-0000-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Port aus",
+                            Nr = 0
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0001-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Tuerrelais Zeitdauer ein",
+                            Nr = 1
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0002-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Tuerrelais Sequenz ein",
+                            Nr = 2
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0003-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Tuerrelais Dauerfrei ein",
+                            Nr = 3
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0004-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Zutritt frei signalisieren ein (Zeitdauer)",
+                            Nr = 4
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0005-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Zutritt frei signalisieren ein (Sequenz)",
+                            Nr = 5
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0006-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Zutritt Dauerfrei signalisieren ein",
+                            Nr = 6
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0007-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Zutritt verweigert signalisieren ein (Zeitdauer)",
+                            Nr = 7
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0008-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Zutritt verweigert signalisieren ein (Sequenz)",
+                            Nr = 8
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0009-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "EMA scharf schalten",
+                            Nr = 9
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0010-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Tuer geoeffnet Alarm signalisieren ein (Zeitdauer)",
+                            Nr = 10
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0011-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Tuer geoeffnet Alarm signalisieren ein (Sequenz)",
+                            Nr = 11
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0013-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Sabotagealarm signalisieren ein (Zeitdauer)",
+                            Nr = 13
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0014-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Sabotagealarm signalisieren ein (Sequenz)",
+                            Nr = 14
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0016-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Alarm signalisieren ein (Zeitdauer)",
+                            Nr = 16
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0017-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Alarm signalisieren ein (Sequenz)",
+                            Nr = 17
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0018-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "EMA scharf signalisieren ein (Zeitdauer)",
+                            Nr = 18
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0019-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Port einschalten (Zeitdauer)",
+                            Nr = 19
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0020-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Port einschalten (Sequenz)",
+                            Nr = 20
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0031-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Fahrstuhlrelais ein (Zeitdauer)",
+                            Nr = 31
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0033-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Fahrstuhlrelais Dauerfrei ein",
+                            Nr = 33
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0041-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Verbindung schliessen",
+                            Nr = 41
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0101-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Ausweis lesen",
+                            Nr = 101
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0102-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Türrückmelder überwachen",
+                            Nr = 102
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0106-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Türtaster",
+                            Nr = 106
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0108-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Sabotage überwachen",
+                            Nr = 108
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0109-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Sabotage2 überwachen",
+                            Nr = 109
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0110-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Port auf geschlossen ueberwachen",
+                            Nr = 110
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0302-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "EMA Status ueberwachen",
+                            Nr = 302
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0306-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "EMA Meldelinie ueberwachen",
+                            Nr = 306
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0206-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Karte schreiben erfolgreich signalisieren (Zeitdauer)",
+                            Nr = 206
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0205-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Karte schreiben erfolgreich signalisieren (Seq)",
+                            Nr = 205
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0208-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Karte schreiben fehlgeschlagen signalisieren (Sequenz)",
+                            Nr = 208
+                        },
+                        new
+                        {
+                            Id = new Guid("ffffffff-0209-0000-5000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionDefinitionSeedData",
+                            Name = "Karte schreiben nach Wiederholung fehlgeschlagen signalisieren (Zeitdauer)",
+                            Nr = 209
+                        });
+                });
+
+            // DBPortaktionsetDefinitionEingangPortaktionDefinitionModel is the join table placing
+            // DBEingangPortaktionDefinitionModel rows into action sets.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBPortaktionsetDefinitionEingangPortaktionDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<Guid>("RefIdEingangPortaktionDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("RefIdPortaktionsetDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // An entrance action definition can belong to several sets, but only once per
+                    // set. In the seeds, 0016 of the third type is in both set Nr 3 and set Nr 4.
+                    // The key leads with RefIdEingangPortaktionDefinition, so it also covers that
+                    // foreign key.
+                    b.HasAlternateKey("RefIdEingangPortaktionDefinition", "RefIdPortaktionsetDefinition");
+
+                    // RefIdPortaktionsetDefinition is the second key column, so it needs its own
+                    // index.
+                    b.HasIndex("RefIdPortaktionsetDefinition");
+
+                    b.ToTable("TAB_PORTAKTIONSETDEFINITION_EINGANGPORTAKTIONDEFINITION");
+
+                    // The database does not check that a set and its member action belong to the
+                    // same EingangDefinition. In every seed row they do. The members of "Zutritt
+                    // frei ein" for Standard are 0001, 0004 and 0005.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("e0100000-0001-0001-8000-000000000000"),
+                            Comment = "Zutritt freigeben Türrelais schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0001-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0004-0001-8000-000000000000"),
+                            Comment = "Zutritt freigeben Zutritt frei signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0004-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0005-0001-8000-000000000000"),
+                            Comment = "Zutritt freigeben Zutritt frei signalisieren (Seq)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0005-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0008-0002-8000-000000000000"),
+                            Comment = "Zutritt verweigert signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0008-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0002-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0016-0003-8000-000000000000"),
+                            Comment = "Alarm (Zeit) signalisieren",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0016-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0003-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0017-0003-8000-000000000000"),
+                            Comment = "Alarm (Seq) signalisieren",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0017-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0003-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0006-0006-8000-000000000000"),
+                            Comment = "Dauerfrei Zutritt frei signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0006-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0006-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0003-0006-8000-000000000000"),
+                            Comment = "Dauerfrei Relais ein (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0003-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0006-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0205-0008-8000-000000000000"),
+                            Comment = "Transponder-Schreiben erfolgreich signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0205-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0008-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0208-0009-8000-000000000000"),
+                            Comment = "Transponder-Schreiben fehlgeschlagen signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0208-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0009-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-0209-0010-8000-000000000000"),
+                            Comment = "Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0100000-0209-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0100000-ffff-0010-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0001-0001-8000-000000000000"),
+                            Comment = "Zutritt freigeben Türrelais schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0200000-0001-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0200000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0008-0002-8000-000000000000"),
+                            Comment = "Zutritt verweigern Zutritt verweigert signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0200000-0008-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0200000-ffff-0002-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-0041-0002-8000-000000000000"),
+                            Comment = "Funkverbindung schließen",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0200000-0041-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0200000-ffff-0002-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0001-0001-8000-000000000000"),
+                            Comment = "Zutritt freigeben Türrelais schalten",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0001-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0004-0001-8000-000000000000"),
+                            Comment = "Zutritt freigeben Zutritt frei signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0004-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0005-0001-8000-000000000000"),
+                            Comment = "Zutritt freigeben Zutritt frei signalisieren (Seq)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0005-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0008-0002-8000-000000000000"),
+                            Comment = "Zutritt verweigern Zutritt verweigert signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0008-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0002-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0016-0003-8000-000000000000"),
+                            Comment = "Alarm (Zeit) signalisieren",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0016-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0003-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0017-0003-8000-000000000000"),
+                            Comment = "Alarm (Seq) signalisieren",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0017-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0003-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0016-0004-8000-000000000000"),
+                            Comment = "Alarm signalisieren ein nur Relaise (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0016-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0004-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0006-0006-8000-000000000000"),
+                            Comment = "Dauerfrei Zutritt frei signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0006-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0006-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0003-0006-8000-000000000000"),
+                            Comment = "Dauerfrei Relais ein (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0003-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0006-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0018-0007-8000-000000000000"),
+                            Comment = "EMA scharf signalisieren ein (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0018-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0007-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0205-0008-8000-000000000000"),
+                            Comment = "Transponder-Schreiben erfolgreich signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0205-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0008-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0209-0010-8000-000000000000"),
+                            Comment = "Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0209-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0010-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-0208-0009-8000-000000000000"),
+                            Comment = "Transponder-Schreiben fehlgeschlagen signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0300000-0208-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0300000-ffff-0009-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0008-0002-8000-000000000000"),
+                            Comment = "Zutritt verweigern Zutritt verweigert signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0400000-0008-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0400000-ffff-0002-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0009-0005-8000-000000000000"),
+                            Comment = "EMA scharf schalten (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0400000-0009-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0400000-ffff-0005-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-0018-0007-8000-000000000000"),
+                            Comment = "EMA scharf signalisieren ein (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0400000-0018-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0400000-ffff-0007-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0031-0001-8000-000000000000"),
+                            Comment = "Fahrstuhlrelais ein (Zeitdauer)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0500000-0031-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0500000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0004-0001-8000-000000000000"),
+                            Comment = "Zutritt frei signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0500000-0004-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0500000-ffff-0001-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0006-0006-8000-000000000000"),
+                            Comment = "Dauerfrei Zutritt frei signalisieren (Zeit)",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0500000-0006-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0500000-ffff-0006-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-0033-0006-8000-000000000000"),
+                            Comment = "Fahrstuhlrelais dauerfrei ein",
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0500000-0033-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0500000-ffff-0006-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0205-0008-8000-000000000000"),
+                            Comment = "Transponder-Schreiben erfolgreich signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0600000-0205-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0600000-ffff-0008-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0208-0009-8000-000000000000"),
+                            Comment = "Transponder-Schreiben fehlgeschlagen signalisieren (Seq) 2x",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0600000-0208-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0600000-ffff-0009-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0209-0010-8000-000000000000"),
+                            Comment = "Transponder-Schreiben nach Wiederholung fehlgeschlagen signalisieren (Zeitdauer)",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0600000-0209-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0600000-ffff-0010-7000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-0017-0003-8000-000000000000"),
+                            Comment = "Alarm (Seq) signalisieren",
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetPortaktionDefinitionSeedData",
+                            RefIdEingangPortaktionDefinition = new Guid("e0600000-0017-0000-6000-000000000000"),
+                            RefIdPortaktionsetDefinition = new Guid("e0600000-ffff-0003-7000-000000000000")
+                        });
+                });
+
+            // DBPortaktionsetDefinitionModel holds named groups of entrance actions per entrance
+            // type. Members are listed in TAB_PORTAKTIONSETDEFINITION_EINGANGPORTAKTIONDEFINITION.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBPortaktionsetDefinitionModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    // Name has no index. The same set name repeats across entrance types.
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("Nr")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<Guid>("RefIdEingangDefinition")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    // Nr is unique only together with RefIdEingangDefinition. Nr 1 "Zutritt frei
+                    // ein" exists for the first, second, third and fifth entrance types. The key
+                    // leads with Nr, so it does not serve lookups by entrance type.
+                    b.HasAlternateKey("Nr", "RefIdEingangDefinition");
+
+                    // The alternate key leads with Nr, so the foreign key to
+                    // DBEingangDefinitionModel needs this separate index for joins and cascade
+                    // deletes.
+                    b.HasIndex("RefIdEingangDefinition");
+
+                    b.ToTable("TAB_PORTAKTIONSETDEFINITION");
+
+                    // Each type gets only the sets it uses. The fourth type has Nr 2, 5 and 7, and
+                    // the sixth has Nr 3, 8, 9 and 10.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("e0100000-ffff-0001-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Zutritt frei ein",
+                            Nr = 1,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-ffff-0002-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Zutritt verweigern ein",
+                            Nr = 2,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-ffff-0003-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Alarm signalisieren ein",
+                            Nr = 3,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-ffff-0006-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Dauerfreigabe ein",
+                            Nr = 6,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-ffff-0008-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben erfolgreich",
+                            Nr = 8,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-ffff-0009-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben fehlgeschlagen",
+                            Nr = 9,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0100000-ffff-0010-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben nach Wiederholung fehlgeschlagen",
+                            Nr = 10,
+                            RefIdEingangDefinition = new Guid("e0100000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-ffff-0001-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Zutritt frei ein",
+                            Nr = 1,
+                            RefIdEingangDefinition = new Guid("e0200000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0200000-ffff-0002-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Zutritt verweigern ein",
+                            Nr = 2,
+                            RefIdEingangDefinition = new Guid("e0200000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0001-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Zutritt frei ein",
+                            Nr = 1,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0002-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Zutritt verweigern ein",
+                            Nr = 2,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0003-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Alarm signalisieren ein",
+                            Nr = 3,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0006-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Dauerfreigabe ein",
+                            Nr = 6,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0007-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "EMA scharf signalisieren ein",
+                            Nr = 7,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0004-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Alarm signalisieren nur Relaise",
+                            Nr = 4,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0008-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben erfolgreich",
+                            Nr = 8,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0009-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben fehlgeschlagen",
+                            Nr = 9,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0300000-ffff-0010-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben nach Wiederholung fehlgeschlagen",
+                            Nr = 10,
+                            RefIdEingangDefinition = new Guid("e0300000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-ffff-0002-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Zutritt verweigern ein",
+                            Nr = 2,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-ffff-0005-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Ema scharf schalten",
+                            Nr = 5,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0400000-ffff-0007-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "EMA scharf signalisieren ein",
+                            Nr = 7,
+                            RefIdEingangDefinition = new Guid("e0400000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-ffff-0001-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Zutritt frei ein",
+                            Nr = 1,
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0500000-ffff-0006-7000-000000000000"),
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Dauerfreigabe ein",
+                            Nr = 6,
+                            RefIdEingangDefinition = new Guid("e0500000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-ffff-0008-7000-000000000000"),
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben erfolgreich",
+                            Nr = 8,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-ffff-0009-7000-000000000000"),
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben fehlgeschlagen",
+                            Nr = 9,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-ffff-0010-7000-000000000000"),
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Transponder-Schreiben nach Wiederholung fehlgeschlagen",
+                            Nr = 10,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000")
+                        },
+                        new
+                        {
+                            Id = new Guid("e0600000-ffff-0003-7000-000000000000"),
+                            LastChange = new DateTime(2021, 2, 4, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "PortaktionsetDefinitionSeedData",
+                            Name = "Alarm signalisieren ein",
+                            Nr = 3,
+                            RefIdEingangDefinition = new Guid("e0600000-0000-0000-4000-000000000000")
+                        });
+                });
+
+            // DBProfilTuercontrollerModel is a profile grouping entrances and devices. Deleting a
+            // profile cascades to all of its DBEingangModel and DBGeraetModel rows, and from there
+            // to their parameters, assignments and person links.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBProfilTuercontrollerModel", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Bezeichnung")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    // IsStandard has no unique or filtered index, so the database does not limit
+                    // how many profiles are flagged true.
+                    b.Property<bool>("IsStandard")
+                        .HasColumnType("INTEGER");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.HasKey("Id");
+
+                    // Profile names must be unique, and uniqueness is case-sensitive.
+                    b.HasIndex("Bezeichnung")
+                        .IsUnique();
+
+                    b.ToTable("TAB_PROFIL_TUERCONTROLLER");
+
+                    // The single seeded profile is flagged IsStandard.
+                    b.HasData(
+                        new
+                        {
+                            Id = new Guid("00000000-0000-0000-c000-000000000001"),
+                            Bezeichnung = "Standard",
+                            IsStandard = true,
+                            LastChange = new DateTime(2020, 2, 17, 0, 0, 0, 0, DateTimeKind.Unspecified),
+                            LastModifier = "ProfilTuercontrollerSeedData"
+                        });
+                });
+
+            // The relationships bind to the Guid foreign key properties declared above, so no
+            // shadow properties are created. IsRequired keeps every foreign key NOT NULL, and
+            // Cascade applies both in the database and to tracked dependents when SaveChanges
+            // runs.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBBMLPersonEingangModel", b =>
+                {
+                    // The person side has the collection navigation Eingaenge. Deleting a person
+                    // deletes its link rows.
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBBMLPersonModel", "GalsalixPerson")
+                        .WithMany("Eingaenge")
+                        .HasForeignKey("GALSALIXPersonId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    // There is no inverse navigation on DBEingangModel. Deleting an entrance still
+                    // deletes its person links.
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangModel", "Eingang")
+                        .WithMany()
+                        .HasForeignKey("EingangId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // A link disappears when either the entrance type or the device definition is deleted.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangGeraeteDefinitionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangDefinitionModel", "DBEingangDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingangDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBGeraeteDefinitionModel", "DBGeraeteDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdGeraeteDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // An entrance is deleted with its type or with its profile.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangDefinitionModel", "DBEingangDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingangDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBProfilTuercontrollerModel", "DBProfilTuercontrollerModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdProfilTuercontroller")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Deleting a parameter definition removes it from every entrance type.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangParameterDefinitionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangDefinitionModel", "DBEingangDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingangDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBParameterDefinitionModel", "DBParameterDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdParameterDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Parameter values are deleted with the entrance or with the parameter definition.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangParameterModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangModel", "DBEingangModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingang")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBParameterDefinitionModel", "DBParameterDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdParameterDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Deleting a DBPortaktionDefinitionModel removes it from every entrance type. That
+            // delete continues to set memberships and concrete assignments.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangPortaktionDefinitionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangDefinitionModel", "DBEingangDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingangDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBPortaktionDefinitionModel", "DBPortaktionDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdPortaktionDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Each DBEingangPortaktionModel row hangs off four parents, and every one of them
+            // cascades. A profile reaches these rows along two paths: through DBEingangModel and
+            // through DBGeraetModel. SQLite accepts several cascade paths to one table. Deleting
+            // any single parent row (an entrance, a device, a DBEingangPortaktionDefinitionModel
+            // or a DBModulPortaktionDefinitionModel) removes every assignment that points at it.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangPortaktionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangModel", "DBEingangModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingang")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangPortaktionDefinitionModel", "DBEingangPortaktionDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingangPortaktionDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBGeraetModel", "DBGeraetModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdGeraet")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBModulPortaktionDefinitionModel", "DBModulPortaktionDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdModulPortaktionDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Deleting a device definition deletes every device of that definition in every
+            // profile.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBGeraetModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBGeraeteDefinitionModel", "DBGeraeteDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdGeraeteDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBProfilTuercontrollerModel", "DBProfilTuercontrollerModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdProfilTuercontroller")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Deleting a hardware definition cascades through device definitions to ports, port
+            // actions, devices and assignments.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBGeraeteDefinitionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBHardwareDefinitionModel", "DBHardwareDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdHardwareDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Ports are deleted with their device definition.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBModulPortDefinitionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBGeraeteDefinitionModel", "DBGeraeteDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdGeraeteDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // A port action is deleted with its port or with its DBPortaktionDefinitionModel.
+            // Either way, assignments using it go too.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBModulPortaktionDefinitionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBModulPortDefinitionModel", "DBModulPortDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdModulPortDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBPortaktionDefinitionModel", "DBPortaktionDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdPortaktionDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // A membership is deleted with either the set or the entrance action definition.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBPortaktionsetDefinitionEingangPortaktionDefinitionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangPortaktionDefinitionModel", "DBEingangPortaktionDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingangPortaktionDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBPortaktionsetDefinitionModel", "DBPortaktionsetDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdPortaktionsetDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            // Sets are deleted with their entrance type, and their memberships go with them.
+            modelBuilder.Entity("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBPortaktionsetDefinitionModel", b =>
+                {
+                    b.HasOne("LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels.DBEingangDefinitionModel", "DBEingangDefinitionModel")
+                        .WithMany()
+                        .HasForeignKey("RefIdEingangDefinition")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}

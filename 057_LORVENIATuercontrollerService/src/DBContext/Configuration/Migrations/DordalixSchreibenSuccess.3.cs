@@ -1,0 +1,12 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
+{
+    public partial class DordalixSchreibenSuccess : Migration
+    {
+
+    }
+}

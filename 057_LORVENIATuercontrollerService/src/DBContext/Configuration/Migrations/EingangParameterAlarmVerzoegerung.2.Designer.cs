@@ -1,0 +1,13 @@
+using LORVENIA.Tuercontroller.Service.DBContext.Configuration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
+{
+    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
+    [Migration("20210323055817_EingangParameterAlarmVerzoegerung")]
+    public partial class EingangParameterAlarmVerzoegerung : Migration
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
+{
+    public partial class InitialCreate : Migration
+    {
+    }
+}

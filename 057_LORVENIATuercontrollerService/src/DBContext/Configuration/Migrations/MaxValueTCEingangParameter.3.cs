@@ -1,0 +1,8 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
+{
+    public partial class MaxValueTCEingangParameter : Migration
+    {
+    }
+}

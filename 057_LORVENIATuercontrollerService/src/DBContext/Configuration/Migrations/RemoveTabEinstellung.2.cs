@@ -1,0 +1,10 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
+{
+    public partial class RemoveTabEinstellung : Migration
+    {
+    }
+}

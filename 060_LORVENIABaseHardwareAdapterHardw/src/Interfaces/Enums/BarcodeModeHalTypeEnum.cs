@@ -1,0 +1,13 @@
+using System.ComponentModel;
+
+namespace LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces.Enums;
+
+    /// <summary>
+    /// The zero value Default is the declared default. KeypressWithEnter is the only other mode.
+    /// </summary>
+    [DefaultValue(BarcodeModeHalTypeEnum.Default)]
+    public enum BarcodeModeHalTypeEnum
+    {
+        Default = 0,
+        KeypressWithEnter = 1
+    }

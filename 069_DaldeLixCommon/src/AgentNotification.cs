@@ -1,0 +1,14 @@
+namespace DaldeLix.Common
+{
+    /// <summary>
+    /// Agent lifecycle milestones that can be reported.
+    /// </summary>
+    public enum  AgentNotification
+    {
+        PluginsLoaded, 
+        StartedPlugins,
+        StoppingPlugins,
+        AgentStarted,
+        AgentStopped,
+    }
+}

@@ -1,0 +1,24 @@
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
+using Newtonsoft.Json;
+
+namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
+
+/// <summary>
+/// Dieses Model entspricht dem DBZEParameterModel (DB Datenbank Model) einelementunabhängigen
+/// System-Einstellung.
+/// </summary>
+[JsonObject(MemberSerialization.OptIn)]
+public class ZEParameterModel : StandardModel
+{
+	#region Public Members.
+	/// <summary>
+	/// Eindeutiger Schlüssel
+	/// </summary>
+	public string Key { get; set; }
+
+	/// <summary>
+	/// Wert
+	/// </summary>
+	public string Value { get; set; }
+	#endregion
+}

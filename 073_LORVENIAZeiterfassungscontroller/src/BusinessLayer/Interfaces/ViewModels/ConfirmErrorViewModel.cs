@@ -1,0 +1,24 @@
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
+
+namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.ViewModels {
+  public class ConfirmErrorViewModel {
+    public bool IsError { get; set; }
+    public string DisplayMessage { get; set; }
+    public bool IsRelaisSucceeded { get; set; }
+    public ZTEventModel ZTEventModel { get; set; }
+
+    /// <summary>
+    /// A blank message falls back to the default event text, so DisplayMessage is never blank.
+    /// </summary>
+    public static ConfirmErrorViewModel Create(string displayMessage, bool isError, ZTEventModel saveEventModel = null, bool isRelaisSchaltungSucceeded = false)
+    {
+      if (string.IsNullOrWhiteSpace(displayMessage))
+      {
+        displayMessage = ZTResourceModelText.QML_Message_EreignisDefaultText;
+      }
+
+      var ret = new ConfirmErrorViewModel { IsError = isError, DisplayMessage = displayMessage, IsRelaisSucceeded = isRelaisSchaltungSucceeded, ZTEventModel = saveEventModel };
+      return ret;
+    }
+  }
+}

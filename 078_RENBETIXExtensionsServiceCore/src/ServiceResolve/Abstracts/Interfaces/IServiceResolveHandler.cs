@@ -1,0 +1,13 @@
+using System.Threading.Tasks;
+
+namespace RENBETIX.Extensions.ServiceCore.ServiceResolve.Abstracts.Interfaces
+{
+    /// <summary>
+    /// Contract for resolving known endpoints and attempting to resolve per-service endpoints.
+    /// </summary>
+    public interface IServiceResolveHandler
+    {
+        Task TryResolveServiceEndpoints();
+        Task ResolveKnownEndpoints();
+    }
+}

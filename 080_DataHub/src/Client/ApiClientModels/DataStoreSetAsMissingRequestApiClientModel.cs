@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace DataHub.Client.ApiClientModels
+{
+    /// <summary>
+    /// DataStoreIds take the same Guid values that NotImportedItems return as DataStoreId.
+    /// </summary>
+    public class DataStoreSetAsMissingRequestApiClientModel
+    {
+        public string DataHubBaseUrl { get; set; }
+
+        public List<Guid> DataStoreIds { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Torritix.TrustedDevice.Sel.Interfaces
+{
+    /// <summary>
+    /// Indicates the event queue type
+    /// </summary>
+    public enum EventQueueType
+    {
+        /// <summary>
+        /// Supports event integrity and confidentiality 
+        /// </summary>
+        Secure = 0,
+
+        /// <summary>
+        /// JSON event log
+        /// </summary>
+        Insecure,
+    }
+}

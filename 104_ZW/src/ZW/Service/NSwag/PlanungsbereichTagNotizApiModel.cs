@@ -1,0 +1,29 @@
+using System;
+using RENBETIX.Extensions.ClientCore.Abstracts;
+using RENBETIX.Extensions.ClientCore;
+
+namespace ZW.Service.NSwag
+{
+    /// <summary>
+    /// Zusammenfassung des PlanungsbereichTagNotizApiModel.
+    /// </summary>
+#pragma warning disable
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
+    public class PlanungsbereichTagNotizApiModel : BaseApiModel
+    {
+        /// <summary>
+        /// Zusammenfassung des Date.
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty("Date", Required = Newtonsoft.Json.Required.Always)]
+        public System.DateTime Date { get; set; }
+        
+        /// <summary>
+        /// Zusammenfassung des RefIdPlanungsbereich.
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty("RefIdPlanungsbereich", Required = Newtonsoft.Json.Required.Always)]
+        public System.Guid RefIdPlanungsbereich { get; set; }
+        
+
+    }
+#pragma warning restore  
+}
