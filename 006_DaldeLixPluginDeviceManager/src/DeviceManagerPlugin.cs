@@ -25,6 +25,7 @@ namespace DaldeLix.Plugin.DeviceManager
     using DaldeLix.Security.Interfaces;
     using DaldeLix.Plugin.DeviceManager.Interfaces;
     using Tpm2Lib;
+    using Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification;
 
     /// <summary>
     /// Device Manager plugin main class
@@ -874,7 +875,7 @@ namespace DaldeLix.Plugin.DeviceManager
         /// </summary>
         /// <param name="data"></param>
         /// <returns>signature and public key handle</returns>
-        public async Task<(byte[] signature, byte[] publicKeyHandle)> Sign(byte[] data, string server)
+        public async Task<(byte[] Digest, byte[] Signature)> Sign(byte[] data, string server)
         {
             var context = this.GetDorranixDeviceManagerContext(server);
             if (context == null)
@@ -960,7 +961,7 @@ namespace DaldeLix.Plugin.DeviceManager
         /// </summary>
         /// <param name="data"></param>
         /// <returns>signature and public key handle</returns>
-        public async Task<(byte[] signature, byte[] publicKeyHandle)> Sign(byte[] data, string server, EnhancedRegistrationResourcePaths resourcePaths, List<string> certPinList)
+        public async Task<(byte[] Digest, byte[] Signature)> Sign(byte[] data, string server, EnhancedRegistrationResourcePaths resourcePaths, List<string> certPinList)
         {
             var context = this.GetCustomDeviceManagerContext(server, resourcePaths, certPinList);
             if (context == null)

@@ -215,7 +215,7 @@ namespace DaldeLix.Plugin.DeviceManager.Legacy
 
             // The caller's context is mapped back to the stored instance, so JWT settings land on
             // the registered context.
-            DeviceManagerContext dmContext = FindDeviceMangerContext(deviceManagerContext);
+            IDeviceContextManager dmContext = FindDeviceMangerContext(deviceManagerContext);
             dmContext.SetJwtParameters(signatureAlgorithm, authenticationSource);
         }
 
@@ -230,7 +230,7 @@ namespace DaldeLix.Plugin.DeviceManager.Legacy
             if (deviceManagerContext == null)
                 throw new ArgumentNullException(@"deviceManagerContext");
 
-            DeviceManagerContext dmContext = FindDeviceMangerContext(deviceManagerContext);
+            IDeviceContextManager dmContext = FindDeviceMangerContext(deviceManagerContext);
             return dmContext.GetDeviceClaimJwt();
         }
 

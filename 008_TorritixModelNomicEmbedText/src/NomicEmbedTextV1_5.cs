@@ -375,10 +375,10 @@ public class NomicEmbedTextV1_5 : BaseModel
 
     private async Task<TextEmbeddingOutput> RunImplAsync(TextEmbeddingInput inputs, CancellationToken ct)
     {
-        // Every non-default task prefix is accepted. The texts must already carry one, because
-        // this path adds only the empty Default prefix.
+        // Every task prefix but the empty Custom one is accepted. The texts must already carry
+        // one, because this path adds only the empty Custom prefix.
         var allowedPrefixes = _nomicTaskPrefix
-            .Where(kvp => kvp.Key != NomicTask.Default)
+            .Where(kvp => kvp.Key != NomicTask.Custom)
             .Select(kvp => kvp.Value)
             .ToArray();
 
@@ -389,12 +389,12 @@ public class NomicEmbedTextV1_5 : BaseModel
             throw new InvalidInputException($"The NomicEmbedTextV1_5 plugin requires the texts to start with one of {string.Join(", ", allowedPrefixes)}");
         }
 
-        var taskPrefix = GetTaskPrefix(NomicTask.Default);
+        var taskPrefix = GetTaskPrefix(NomicTask.Custom);
 
         ScaleModels(ComputeNumModels(inputs.Texts.Length));
 
         // Chunk ids are assigned as i % InitCount, so the ScaleModels call above must come first.
-        // The prefix for NomicTask.Default is empty, so these texts pass through unchanged apart
+        // The prefix for NomicTask.Custom is empty, so these texts pass through unchanged apart
         // from the prefix check.
         var chunks = inputs.Texts
             .Select(t => $"{taskPrefix}{t}")
@@ -412,11 +412,11 @@ public class NomicEmbedTextV1_5 : BaseModel
 
     private static readonly Dictionary<NomicTask, string> _nomicTaskPrefix = new()
     {
-        {NomicTask.Search, "search_query: "},
+        {NomicTask.Query, "search_query: "},
         {NomicTask.Document, "search_document: "},
         {NomicTask.Clustering, "clustering: "},
         {NomicTask.Classification, "classification: "},
-        {NomicTask.Default, ""}
+        {NomicTask.Custom, ""}
     };
 
     private string GetTaskPrefix(NomicTask task)

@@ -1,4 +1,5 @@
 using System;
+using DaldeLix.Common.Annotations;
 using DaldeLix.Interfaces;
 using Torritix.ModelManagement.Framework.Interfaces;
 using Torritix.ModelManagement.Framework.IntelOpenVINOGenAIRuntimeProvider.Common;
@@ -9,6 +10,8 @@ namespace Torritix.ModelManagement.Framework.IntelOpenVINOGenAINpuRuntimeProvide
     /// NPU variant of the shared OpenVINO GenAI provider. Everything is passed to the base; this
     /// type only fixes the device, the identity strings and the explicit interface mappings.
     /// </summary>
+    [Plugin("{FB579101-0265-430A-998B-208C797D26B3}", "OpenVINO NPU Provider", Version = "1.0.0.0",
+        Description = "Runtime provider for running OpenVINO GenAI models on the NPU")]
     public class IntelOpenVinoGenAINpuRuntimeProvider : IntelOpenVINOGenAIRuntimeProvider.Common.IntelOpenVinoGenAIRuntimeProvider, IIntelOpenVinoGenAINpuRuntimeProvider, IRuntimeProvider
     {
         /// <summary>

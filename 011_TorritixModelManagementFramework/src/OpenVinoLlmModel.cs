@@ -44,6 +44,27 @@ internal class OpenVinoLlmModel : IOpenVinoLlmModel, IDisposable, ITokenizer
         public nint LogError;
     }
 
+    /// <summary>
+    /// Loads the model on the device. The native side logs through the two callbacks, which the
+    /// handles keep alive for the life of the model.
+    /// </summary>
+    public OpenVinoLlmModel(string modelPath, int contextLength, OpenVinoDevice device, ILog log)
+    {
+        _log = log;
+        LogDelegate logInfo = LogInfo;
+        LogDelegate logError = LogError;
+        _logInfoHandle = GCHandle.Alloc(logInfo);
+        _logErrorHandle = GCHandle.Alloc(logError);
+        _logger = Marshal.AllocHGlobal(Marshal.SizeOf<LoggingFunctions>());
+        Marshal.StructureToPtr(new LoggingFunctions
+        {
+            LogInfo = Marshal.GetFunctionPointerForDelegate(logInfo),
+            LogError = Marshal.GetFunctionPointerForDelegate(logError)
+        }, _logger, false);
+        NativeMethods.InitializeModel(modelPath.ToUtf8(), (int)device, contextLength, out _model, _logger);
+        _config = new GenerationConfig(_model, NativeMethods, log);
+    }
+
     private class GenerationConfig(nint model, ILlmNativeMethods nativeMethods, ILog log) : ILlmGenerationConfig
     {
         private readonly nint _model = model;
@@ -426,6 +447,11 @@ internal class OpenVinoLlmModel : IOpenVinoLlmModel, IDisposable, ITokenizer
                 NativeMethods.FreeTokens(resultTokens);
             }
         }
+    }
+
+    private void LogInfo(string message)
+    {
+        _log.Info(message);
     }
 
     private void LogError(string message)

@@ -25,6 +25,28 @@ internal class OpenVinoWhisperModel : IOpenVinoWhisperModel, IDisposable
     private readonly WhisperGenerationConfig _config;
     public IWhisperGenerationConfig Config => _config;
 
+    /// <summary>
+    /// Loads the model on the device, as the LLM model does.
+    /// </summary>
+    public OpenVinoWhisperModel(string modelPath, OpenVinoDevice device, ILog log)
+    {
+        NativeMethods = WhisperNativeMethodsImpl.Instance;
+        _log = log;
+        _logInfoDelegate = LogInfo;
+        _logErrorDelegate = LogError;
+        _logInfoHandle = GCHandle.Alloc(_logInfoDelegate);
+        _logErrorHandle = GCHandle.Alloc(_logErrorDelegate);
+        _loggingFunctions = new LoggingFunctions
+        {
+            LogInfo = Marshal.GetFunctionPointerForDelegate(_logInfoDelegate),
+            LogError = Marshal.GetFunctionPointerForDelegate(_logErrorDelegate)
+        };
+        _logger = Marshal.AllocHGlobal(Marshal.SizeOf<LoggingFunctions>());
+        Marshal.StructureToPtr(_loggingFunctions, _logger, false);
+        NativeMethods.InitializeModel(modelPath, (int)device, out _model, _logger);
+        _config = new WhisperGenerationConfig(_model, NativeMethods, log);
+    }
+
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     private delegate void LogDelegate(string message);
 
@@ -191,7 +213,7 @@ internal class OpenVinoWhisperModel : IOpenVinoWhisperModel, IDisposable
         public long[] SuppressTokens
         {
             get => GetSuppressTokens();
-            set => NativeMethods.SetBeginSuppressTokens(_model, value, value.Length);
+            set => NativeMethods.SetSuppressTokens(_model, value, value.Length);
         }
 
         // 8 + 8 = 16 bytes
@@ -273,7 +295,7 @@ internal class OpenVinoWhisperModel : IOpenVinoWhisperModel, IDisposable
             int length = -1;
             try
             {
-                NativeMethods.GetBeginSuppressTokens(_model, out resultsPtr, out length);
+                NativeMethods.GetSuppressTokens(_model, out resultsPtr, out length);
                 if (length == 0)
                 {
                     return [];
@@ -290,7 +312,7 @@ internal class OpenVinoWhisperModel : IOpenVinoWhisperModel, IDisposable
             {
                 if (resultsPtr != IntPtr.Zero && length > 0)
                 {
-                    NativeMethods.FreeBeginSuppressTokens(resultsPtr);
+                    NativeMethods.FreeSuppressTokens(resultsPtr);
                 }
             }
         }
@@ -378,6 +400,11 @@ internal class OpenVinoWhisperModel : IOpenVinoWhisperModel, IDisposable
                 NativeMethods.FreeQueryResult(output);
             }
         }
+    }
+
+    private void LogInfo(string message)
+    {
+        _log.Info(message);
     }
 
     private void LogError(string message)

@@ -126,7 +126,7 @@ public interface IWhisperNativeMethods
     /// <param name="tokens"></param>
     /// <param name="numTokens"></param>
     /// <returns></returns>
-    int GetSuppressTokens(nint modelHandle, nint tokens, int numTokens);
+    int GetSuppressTokens(nint modelHandle, out nint tokens, out int numTokens);
 
     /// <summary>
     /// Sets the SuppressTokens.
@@ -217,7 +217,7 @@ internal class WhisperNativeMethodsImpl : IWhisperNativeMethods
     /// This takes the buffer and count as inputs, not as out parameters, so the native side fills
     /// memory that the caller supplies.
     /// </summary>
-    private delegate int DGetSuppressTokens(nint modelHandle, nint tokens, int numTokens);
+    private delegate int DGetSuppressTokens(nint modelHandle, out nint tokens, out int numTokens);
     private delegate int DSetSuppressTokens(nint modelHandle, long[] tokens, int numTokens);
     private delegate int DFreeSuppressTokens(nint result);
     private delegate int DCancel(nint modelHandle);
@@ -338,8 +338,8 @@ internal class WhisperNativeMethodsImpl : IWhisperNativeMethods
     /// <summary>
     /// tokens must point to caller-owned memory with room for numTokens values.
     /// </summary>
-    public int GetSuppressTokens(nint modelHandle, nint tokens, int numTokens)
-        => VerifySuccess(_GetSuppressTokens.Invoke(modelHandle, tokens, numTokens), "An error occurred while calling GetSuppressTokens");
+    public int GetSuppressTokens(nint modelHandle, out nint tokens, out int numTokens)
+        => VerifySuccess(_GetSuppressTokens.Invoke(modelHandle, out tokens, out numTokens), "An error occurred while calling GetSuppressTokens");
 
     public int SetSuppressTokens(nint modelHandle, long[] tokens, int numTokens)
         => VerifySuccess(_SetSuppressTokens.Invoke(modelHandle, tokens, numTokens), "An error occurred while calling SetSuppressTokens");

@@ -45,7 +45,7 @@ namespace Torritix.ModelManagement.Framework.ORTCpuRuntimeProvider
             PluginVersion = Version.Parse(_version);
             // Set by hand, so it must be kept in step with the ONNX Runtime package the plugin is
             // built against.
-            ProviderVersion = new Version(1, 21, 0);
+            ProviderVersion = new Version(1, 20, 1);
         }
 
         public PluginId PluginId { get; }

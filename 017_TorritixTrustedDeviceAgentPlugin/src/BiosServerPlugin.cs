@@ -105,7 +105,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOSServer
                 if (_policyPlugin == null)
                 {
                     LogHelper.LogError("Failed to locate the Policy Proxy plugin");
-                    SetManagerState(ManagerState.ERROR);
+                    SetManagerState(ManagerState.Error);
                     return;
                 }
 
@@ -126,7 +126,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOSServer
                 if (deviceManager == null)
                 {
                     LogHelper.LogError("Failed to locate the Device Manager plugin");
-                    SetManagerState(ManagerState.ERROR);
+                    SetManagerState(ManagerState.Error);
                     return;
                 }
 
@@ -150,7 +150,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOSServer
                     _coreLogic = new BiosServerLogic(LogHelper, _restProvider, PrimaryAction as IPrimaryActionDeviceRegistration);
                 }
 
-                SetManagerState(ManagerState.ACTIVE);
+                SetManagerState(ManagerState.Active);
 
                 LogHelper.LogDebug("InitializePlugin - (end)");
             });

@@ -13,7 +13,6 @@ using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;
 using Torritix.TrustedDevice.Common.Interfaces;
-using Torritix.TrustedDevice.Resources;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.DeviceMangementController
 {

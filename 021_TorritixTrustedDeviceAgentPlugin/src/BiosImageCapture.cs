@@ -16,7 +16,6 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture
     using Torritix.TrustedDevice.Sel.Interfaces;
     using Torritix.TrustedDevice.PolicyManager.Interfaces;
     using Torritix.TrustedDevice.SecureEventLog;
-    using Torritix.TrustedDevice.Resources;
     using Torritix.TrustedDevice.SelCrypt;
     using Torritix.TrustedDevice.SelCrypt.Interfaces;
     using System;

@@ -79,8 +79,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.MEDriver
                 PluginGuid = PluginGuid,
                 PluginVersion = ver,
                 PluginApiVersion = MEDriverPlugin.PluginVersion,
-                PluginDescription = Resources.Resources.PluginDescriptionMEDriver,
-                PluginState = Resources.Resources.ManagerStateActive,
+                PluginDescription = Resources.PluginDescriptionMEDriver,
+                PluginState = Resources.ManagerStateActive,
                 PoliciesEnforced = true,
                 PluginEnabled = true
             };

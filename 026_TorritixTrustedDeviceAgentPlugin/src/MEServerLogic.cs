@@ -57,7 +57,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.MEServer
             // The request is sent through the registration action, which leaves the reply on the
             // REST provider; the processing step below reads it back from there, so these two
             // calls must stay in this order.
-            _primaryAction.PerformDeviceRegistrationAction(_restProvider, new object[] { MERequests.MEFirmwareValidationRequest, _sysInfo.ServiceTag, _sysInfo.ImageId, _sysInfo.BiosVersion, validationRequest });
+            _primaryAction.PerformDeviceRegistrationAction(_restProvider, new object[] { MERequests.RequestValidation, _sysInfo.ServiceTag, _sysInfo.ImageId, _sysInfo.BiosVersion, validationRequest });
             return ProcessFirmwareValidationResponse(validationRequest);
         }
 
@@ -68,7 +68,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.MEServer
         public MECryptoAndFirmwareInfo RequestCryptoAndFirmwareInfo()
         {
             _logHelper.LogDebug("Requesting crypto & firmware info from server...");
-            _primaryAction.PerformDeviceRegistrationAction(_restProvider, new object[] { MERequests.MECryptoAndFirmwareRequest, _sysInfo.ServiceTag, _sysInfo.ImageId, _sysInfo.BiosVersion });            
+            _primaryAction.PerformDeviceRegistrationAction(_restProvider, new object[] { MERequests.RequestCryptoAndFirmwareInfo, _sysInfo.ServiceTag, _sysInfo.ImageId, _sysInfo.BiosVersion });            
             return ProcessCryptoAndFirmwareInfoResponse();
         }
 

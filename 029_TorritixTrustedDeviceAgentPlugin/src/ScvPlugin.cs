@@ -20,7 +20,6 @@ using Torritix.TrustedDevice.TorritixBVInterface;
 using Torritix.TrustedDevice.TorritixBVInterface.Interfaces;
 using Torritix.TrustedDevice.IPC;
 using Torritix.TrustedDevice.PolicyManager.Interfaces;
-using Torritix.TrustedDevice.Resources;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;

@@ -15,7 +15,6 @@ using Torritix.TrustedDevice.Common.Helpers;
 using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.IPC;
 using Torritix.TrustedDevice.PolicyManager.Interfaces;
-using Torritix.TrustedDevice.Resources;
 using Torritix.TrustedDevice.SelCrypt;
 using Torritix.TrustedDevice.SelCrypt.Interfaces;
 using Newtonsoft.Json;
@@ -78,8 +77,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration
                 PluginGuid = PluginGuid,
                 PluginVersion = fileVer,
                 PluginApiVersion = PluginVersion,
-                PluginDescription = Resources.Resources.PluginDescriptionSiemIntegration,
-                PluginState = Resources.Resources.ManagerStateActive,
+                PluginDescription = Resources.PluginDescriptionSiemIntegration,
+                PluginState = Resources.ManagerStateActive,
                 PoliciesEnforced = true,
                 PluginEnabled = true,
             };

@@ -31,7 +31,6 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher
 	using Torritix.TrustedDevice.TorritixBVInterface.Interfaces;
 	using Torritix.TrustedDevice.IPC;
 	using Torritix.TrustedDevice.PolicyManager.Interfaces;
-	using Torritix.TrustedDevice.Resources;
 	using Torritix.TrustedDevice.SelCrypt;
 	using Torritix.TrustedDevice.SelCrypt.Interfaces;
 	using Newtonsoft.Json;

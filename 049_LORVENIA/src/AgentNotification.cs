@@ -6,4 +6,6 @@ public enum AgentNotification
     PluginsLoaded = 0,
     StartedPlugins = 1,
     StoppingPlugins = 2,
+    AgentStarted = 3,
+    PluginReceivingNotificationRegistrationComplete = 4,
 };

@@ -167,7 +167,7 @@ public static class BerechtigungsprofilDokument
         catch (Exception e)
         {
             ValidationMsgList.Add(new ValidationMessage()
-                {Code = 1, Message = e.Message, Level = EnumValidationMessageLevel.ERROR});
+                {Code = 1, Message = e.Message, Level = EnumValidationMessageLevel.Error});
             return new LoadResult(null, ValidationMsgList);
         }
 
@@ -176,7 +176,7 @@ public static class BerechtigungsprofilDokument
         if (isEnabledSchemaValidation)
         {
             ValidationMsgList.AddRange(ValidateXDocument(xDocument));
-            if (ValidationMsgList.Count(vm => vm.Level == EnumValidationMessageLevel.ERROR) > 0)
+            if (ValidationMsgList.Count(vm => vm.Level == EnumValidationMessageLevel.Error) > 0)
                 return new LoadResult(null, ValidationMsgList);
         }
 
@@ -195,14 +195,14 @@ public static class BerechtigungsprofilDokument
             {
                 Code = 1,
                 Message = e.Message,
-                Level = EnumValidationMessageLevel.ERROR
+                Level = EnumValidationMessageLevel.Error
             });
         }
 
 
         // Any ERROR, from mapping or from the profile rules, discards the profile, even though it
         // was built.
-        if (ValidationMsgList.Count(vm => vm.Level == EnumValidationMessageLevel.ERROR) > 0)
+        if (ValidationMsgList.Count(vm => vm.Level == EnumValidationMessageLevel.Error) > 0)
             return new LoadResult(null, ValidationMsgList);
 
         return new LoadResult(profil, ValidationMsgList);
@@ -219,14 +219,14 @@ public static class BerechtigungsprofilDokument
             throw new ArgumentNullException("Save Berechtigungsprofil");
 
         List<ValidationMessage> ValidationMsgList = ValidateProfil(profil);
-        if (ValidationMsgList.Count(vm => vm.Level == EnumValidationMessageLevel.ERROR) > 0)
+        if (ValidationMsgList.Count(vm => vm.Level == EnumValidationMessageLevel.Error) > 0)
             return new SaveResult(null, ValidationMsgList);
 
         // The XSD is chosen from the Version attribute that CreateXDocument writes. A blank
         // profile version is written as "8.0", so it is validated against V8.
         var xDocument = CreateXDocument(profil);
         ValidationMsgList.AddRange(ValidateXDocument(xDocument));
-        if (ValidationMsgList.Count(vm => vm.Level == EnumValidationMessageLevel.ERROR) > 0)
+        if (ValidationMsgList.Count(vm => vm.Level == EnumValidationMessageLevel.Error) > 0)
             return new SaveResult(null, ValidationMsgList);
 
         byte[]? schema = null;
@@ -299,7 +299,7 @@ public static class BerechtigungsprofilDokument
             {
                 Code = 0,
                 Message = ex.Message,
-                Level = EnumValidationMessageLevel.ERROR
+                Level = EnumValidationMessageLevel.Error
             };
             _logger.Error("Error while adding up profiles", ex);
             return new SaveResult(null, new List<ValidationMessage>() { msg });
@@ -457,11 +457,11 @@ public static class BerechtigungsprofilDokument
             {
                 case XmlSeverityType.Error:
                     _SchemaValidationErrorMsgList!.Add(new ValidationMessage()
-                        { Level = EnumValidationMessageLevel.ERROR, Message = e.Message });
+                        { Level = EnumValidationMessageLevel.Error, Message = e.Message });
                         break;
                 case XmlSeverityType.Warning:
                     _SchemaValidationErrorMsgList!.Add(new ValidationMessage()
-                        { Level = EnumValidationMessageLevel.WARNING, Message = e.Message });
+                        { Level = EnumValidationMessageLevel.Warning, Message = e.Message });
                         break;
             }
         }
@@ -704,7 +704,7 @@ public static class BerechtigungsprofilDokument
                         // token give two messages.
                         if (eingaenge.FindAll(e => e.Token == eingang.Token && e.Region == eingang.Region).Count() > 1)
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EingangIdNotUnique, eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EingangIdNotUnique, eingang.Token)));
                         }
                         #endregion
 
@@ -713,7 +713,7 @@ public static class BerechtigungsprofilDokument
                         {
                             if (eingaenge.FindAll(e => e.DordalixId == eingang.DordalixId && e.Region == eingang.Region).Count() > 1)
                             {
-                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EingangDordalixIdNotUnique, eingang.DordalixId.Value, eingang.Token)));
+                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EingangDordalixIdNotUnique, eingang.DordalixId.Value, eingang.Token)));
                             }
 
                             #region Eingang DordalixId umfasst Wertebereich 16383
@@ -721,7 +721,7 @@ public static class BerechtigungsprofilDokument
                             // 0..255.
                             if (eingang.DordalixId.Value > 16383 || eingang.DordalixId.Value < 0)
                             {
-                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EingangDordalixIdNotInRange, eingang.DordalixId.Value, eingang.Token)));
+                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EingangDordalixIdNotInRange, eingang.DordalixId.Value, eingang.Token)));
                             }
                             #endregion
                         }
@@ -747,43 +747,43 @@ public static class BerechtigungsprofilDokument
                         // loaded can still be outside the enum. This check catches that.
                         if (!Enum.IsDefined(typeof(EnumBetriebsmodus), ezr.Betriebsmodus))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EnumBetriebsmodus, ezr.Betriebsmodus.ToString(), eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EnumBetriebsmodus, ezr.Betriebsmodus.ToString(), eingang.Token)));
                         }
                         #endregion
 
                         #region Zeit
                         if (!string.IsNullOrWhiteSpace(ezr.ZeitVon) && !IsValidZeitFormat(ezr.ZeitVon))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_ZeitVonEingangZeitRegel, ezr.ZeitVon, eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_ZeitVonEingangZeitRegel, ezr.ZeitVon, eingang.Token)));
                         }
 
                         if (!string.IsNullOrWhiteSpace(ezr.ZeitBis) && !IsValidZeitFormat(ezr.ZeitBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_ZeitBisEingangZeitRegel, ezr.ZeitBis, eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_ZeitBisEingangZeitRegel, ezr.ZeitBis, eingang.Token)));
                         }
 
                         // A missing bound counts as the open default (00:00 or 24:00), so a rule
                         // with only one bound is still compared.
                         if (!IsValidVonBisZeitFormat(ezr.ZeitVon, ezr.ZeitBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.WARNING, string.Format(Resources.ContractText.Msg_ZeitVonGroesserZeitBisEingangZeitRegel, ezr.ZeitVon, ezr.ZeitBis, eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Warning, string.Format(Resources.ContractText.Msg_ZeitVonGroesserZeitBisEingangZeitRegel, ezr.ZeitVon, ezr.ZeitBis, eingang.Token)));
                         }
                         #endregion
 
                         #region Gueltig
                         if (!string.IsNullOrWhiteSpace(ezr.GueltigVon) && !IsValidGueltigFormat(ezr.GueltigVon))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_GueltigVonEingangZeitRegel, ezr.GueltigVon, eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_GueltigVonEingangZeitRegel, ezr.GueltigVon, eingang.Token)));
                         }
 
                         if (!string.IsNullOrWhiteSpace(ezr.GueltigBis) && !IsValidGueltigFormat(ezr.GueltigBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_GueltigBisEingangZeitRegel, ezr.GueltigBis, eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_GueltigBisEingangZeitRegel, ezr.GueltigBis, eingang.Token)));
                         }
 
                         if (!IsValidVonBisGueltigFormat(ezr.GueltigVon, ezr.GueltigBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.WARNING, string.Format(Resources.ContractText.Msg_GueltigVonGroesserGueltigBisEingangZeitRegel, ezr.GueltigVon, ezr.GueltigBis, eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Warning, string.Format(Resources.ContractText.Msg_GueltigVonGroesserGueltigBisEingangZeitRegel, ezr.GueltigVon, ezr.GueltigBis, eingang.Token)));
                         }
                         #endregion
 
@@ -792,12 +792,12 @@ public static class BerechtigungsprofilDokument
                         // belong to the defined day set.
                         if (ezr.Wochentage != null && !EnumWochentage.FullAccess.HasFlag(ezr.Wochentage))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EnumWochentageEingangZeitRegel, ezr.Wochentage.ToString(), eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EnumWochentageEingangZeitRegel, ezr.Wochentage.ToString(), eingang.Token)));
                         }
 
                         if (ezr.Sondertage != null && !EnumSondertage.FullAccess.HasFlag(ezr.Sondertage))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EnumSondertageEingangZeitRegel, ezr.Sondertage.ToString(), eingang.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EnumSondertageEingangZeitRegel, ezr.Sondertage.ToString(), eingang.Token)));
                         }
                         #endregion
                     }
@@ -823,26 +823,26 @@ public static class BerechtigungsprofilDokument
                     #region Token eindeutig in einem Region
                         if (personen.FindAll(e => e.Token == person.Token && e.Region == person.Region).Count() > 1)
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_PersonIdNotUnique, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_PersonIdNotUnique, person.Token)));
                         }
                     #endregion
 
                         #region GueltigVon
                         if (!string.IsNullOrWhiteSpace(person.GueltigVon) && !IsValidGueltigFormat(person.GueltigVon))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_GueltigVonPerson, person.GueltigVon, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_GueltigVonPerson, person.GueltigVon, person.Token)));
                         }
                         #endregion
 
                         #region GueltigBis
                         if (!string.IsNullOrWhiteSpace(person.GueltigBis) && !IsValidGueltigFormat(person.GueltigBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_GueltigBisPerson, person.GueltigBis, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_GueltigBisPerson, person.GueltigBis, person.Token)));
                         }
 
                         if (!IsValidVonBisGueltigFormat(person.GueltigVon, person.GueltigBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.WARNING, string.Format(Resources.ContractText.Msg_GueltigVonGroesserGueltigBisEingangZeitRegel, person.GueltigVon, person.GueltigBis, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Warning, string.Format(Resources.ContractText.Msg_GueltigVonGroesserGueltigBisEingangZeitRegel, person.GueltigVon, person.GueltigBis, person.Token)));
                         }
 
                         #endregion
@@ -853,11 +853,11 @@ public static class BerechtigungsprofilDokument
                         {
                             if (im.Key == null)
                             {
-                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.WARNING, string.Format(Resources.ContractText.Msg_IdentMediumKeyNull, person.Token)));
+                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Warning, string.Format(Resources.ContractText.Msg_IdentMediumKeyNull, person.Token)));
                             }
                             else if (IdentMediumKeyDict.ContainsKey(im.Key + "@" + person.Region))
                             {
-                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.WARNING, string.Format(Resources.ContractText.Msg_IdentMediumKeyNotUnique, person.Token, IdentMediumKeyDict[im.Key + "@" + person.Region], im.Key)));
+                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Warning, string.Format(Resources.ContractText.Msg_IdentMediumKeyNotUnique, person.Token, IdentMediumKeyDict[im.Key + "@" + person.Region], im.Key)));
                             }
                             else
                             {
@@ -885,7 +885,7 @@ public static class BerechtigungsprofilDokument
                     {
                         if (im.Typ != null && !Enum.IsDefined(typeof(EnumIdentMediumTyp), im.Typ))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EnumIdentMediumTyp, im.Typ.ToString(), person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EnumIdentMediumTyp, im.Typ.ToString(), person.Token)));
                         }
                         
                     }
@@ -901,53 +901,53 @@ public static class BerechtigungsprofilDokument
                         #region TypToken
                         if (pzr.TypToken != null && !Enum.IsDefined(typeof(EnumTypToken), pzr.TypToken))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EnumTypGlobalIdPersonZeitRegel, pzr.TypToken.ToString(), person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EnumTypGlobalIdPersonZeitRegel, pzr.TypToken.ToString(), person.Token)));
                         }
                         #endregion
 
                         #region Zeit
                         if (!string.IsNullOrWhiteSpace(pzr.ZeitVon) && !IsValidZeitFormat(pzr.ZeitVon))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_ZeitVonPersonZeitRegel, pzr.ZeitVon, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_ZeitVonPersonZeitRegel, pzr.ZeitVon, person.Token)));
                         }
 
                         if (!string.IsNullOrWhiteSpace(pzr.ZeitBis) && !IsValidZeitFormat(pzr.ZeitBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_ZeitBisPersonZeitRegel, pzr.ZeitBis, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_ZeitBisPersonZeitRegel, pzr.ZeitBis, person.Token)));
                         }
 
                         if (!IsValidVonBisZeitFormat(pzr.ZeitVon, pzr.ZeitBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.WARNING, string.Format(Resources.ContractText.Msg_ZeitVonGroesserZeitBisPersonZeitRegel, pzr.ZeitVon, pzr.ZeitBis, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Warning, string.Format(Resources.ContractText.Msg_ZeitVonGroesserZeitBisPersonZeitRegel, pzr.ZeitVon, pzr.ZeitBis, person.Token)));
                         }
                         #endregion
 
                         #region Gueltig
                         if (!string.IsNullOrWhiteSpace(pzr.GueltigVon) && !IsValidGueltigFormat(pzr.GueltigVon))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_GueltigVonPersonZeitRegel, pzr.GueltigVon, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_GueltigVonPersonZeitRegel, pzr.GueltigVon, person.Token)));
                         }
 
                         if (!string.IsNullOrWhiteSpace(pzr.GueltigBis) && !IsValidGueltigFormat(pzr.GueltigBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_GueltigBisPersonZeitRegel, pzr.GueltigBis, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_GueltigBisPersonZeitRegel, pzr.GueltigBis, person.Token)));
                         }
 
                         if (!IsValidVonBisGueltigFormat(pzr.GueltigVon, pzr.GueltigBis))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.WARNING, string.Format(Resources.ContractText.Msg_GueltigVonGroesserGueltigBisPersonZeitRegel, pzr.GueltigVon, pzr.GueltigBis, person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Warning, string.Format(Resources.ContractText.Msg_GueltigVonGroesserGueltigBisPersonZeitRegel, pzr.GueltigVon, pzr.GueltigBis, person.Token)));
                         }
                         #endregion
 
                         #region Tage
                         if (pzr.Wochentage != null && !EnumWochentage.FullAccess.HasFlag(pzr.Wochentage))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EnumWochentageEingangZeitRegel, pzr.Wochentage.ToString(), person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EnumWochentageEingangZeitRegel, pzr.Wochentage.ToString(), person.Token)));
                         }
 
                         if (pzr.Sondertage != null && !EnumSondertage.FullAccess.HasFlag(pzr.Sondertage))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EnumSondertageEingangZeitRegel, pzr.Sondertage.ToString(), person.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EnumSondertageEingangZeitRegel, pzr.Sondertage.ToString(), person.Token)));
                         }
                         #endregion
                     }
@@ -967,7 +967,7 @@ public static class BerechtigungsprofilDokument
 
                     if (berechtigungsgueltigkeit.DauerTyp.HasValue && !Enum.IsDefined(typeof(EnumBerechtigungsgueltigkeitDauerTyp), berechtigungsgueltigkeit.DauerTyp))
                     {
-                        result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_BerechtigungsgueltigkeitDauerTypPersonBerechtigungsgueltigkeit, berechtigungsgueltigkeit.DauerTyp.ToString(), person.Token)));
+                        result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_BerechtigungsgueltigkeitDauerTypPersonBerechtigungsgueltigkeit, berechtigungsgueltigkeit.DauerTyp.ToString(), person.Token)));
                     }
 
                     return result;
@@ -992,7 +992,7 @@ public static class BerechtigungsprofilDokument
                         // duplicate.
                         if (kalender.FindAll(k => string.Compare(k.Datum, sondertag.Datum) == 0 && k.Region == sondertag.Region).Count() > 1)
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_SondertagDatumNotUnique, sondertag.Datum)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_SondertagDatumNotUnique, sondertag.Datum)));
                         }
                     #endregion
 
@@ -1001,7 +1001,7 @@ public static class BerechtigungsprofilDokument
                         // required. A blank date fails here.
                         if (!IsValidGueltigFormat(sondertag.Datum))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_DatumSondertagKalender, sondertag.Datum)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_DatumSondertagKalender, sondertag.Datum)));
                         }
                         #endregion
 
@@ -1010,7 +1010,7 @@ public static class BerechtigungsprofilDokument
                         // flags counts as invalid for a single special day.
                         if (!Enum.IsDefined(typeof(EnumSondertage), sondertag.SondertagesTyp))
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EnumSondertagKalender, sondertag.SondertagesTyp.ToString(), sondertag.Datum)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EnumSondertagKalender, sondertag.SondertagesTyp.ToString(), sondertag.Datum)));
                         }
                         #endregion
                     }
@@ -1032,7 +1032,7 @@ public static class BerechtigungsprofilDokument
                     #region GruppeToken eindeutig
                     if (eingangGruppen.FindAll(eg => eg.Token == eingangGruppe.Token && eg.Region == eingangGruppe.Region).Count() > 1)
                     {
-                        result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EingangGruppeIdNotUnique, eingangGruppe.Token)));
+                        result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EingangGruppeIdNotUnique, eingangGruppe.Token)));
                     }
                     #endregion
 
@@ -1041,14 +1041,14 @@ public static class BerechtigungsprofilDokument
                         {
                         if (eingangGruppen.FindAll(e => e.DordalixId == eingangGruppe.DordalixId && e.Region == eingangGruppe.Region).Count() > 1)
                         {
-                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EingangGruppeDordalixIdNotUnique, eingangGruppe.DordalixId.Value, eingangGruppe.Token)));
+                            result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EingangGruppeDordalixIdNotUnique, eingangGruppe.DordalixId.Value, eingangGruppe.Token)));
                         }
                         #endregion
 
                         #region DordalixId im Wertebereich 
                         if (eingangGruppe.DordalixId.Value > 255 || eingangGruppe.DordalixId.Value < 0)
                             {
-                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.ERROR, string.Format(Resources.ContractText.Msg_EingangGruppeDordalixIdNotInRange, eingangGruppe.DordalixId.Value, eingangGruppe.Token)));
+                                result.Add(GetValidationMsg(0, EnumValidationMessageLevel.Error, string.Format(Resources.ContractText.Msg_EingangGruppeDordalixIdNotInRange, eingangGruppe.DordalixId.Value, eingangGruppe.Token)));
                             }
                         }
                     #endregion
@@ -1906,17 +1906,17 @@ public static class BerechtigungsprofilDokument
                 }
 
                 /// <summary>
-                /// The default priority depends on the mode: 1000 for Personenverkehr, 10000 for
-                /// Sicherheit, and 0 for other modes. A value equal to the default is omitted.
+                /// The default priority depends on the mode: 1000 for Dauerfreigabe, 10000 for
+                /// Dauersperrung, and 0 for other modes. A value equal to the default is omitted.
                 /// </summary>
                 private static XAttribute? GetRegelPrioEingangAttribute(XName name, int? value, EnumBetriebsmodus betriebsModus)
                 {
                     int defaultvalue = 0;
-                    if (betriebsModus == EnumBetriebsmodus.Personenverkehr)
+                    if (betriebsModus == EnumBetriebsmodus.Dauerfreigabe)
                     {
                         defaultvalue = 1000;
                     }
-                    if (betriebsModus == EnumBetriebsmodus.Sicherheit)
+                    if (betriebsModus == EnumBetriebsmodus.Dauersperrung)
                     {
                         defaultvalue = 10000;
                     }
@@ -2009,12 +2009,12 @@ public static class BerechtigungsprofilDokument
                 }
 
                 /// <summary>
-                /// The User type is the default and is omitted, so a medium that is read back with
-                /// no Typ attribute has a null Typ, not User.
+                /// The Transponder type is the default and is omitted, so a medium that is read back with
+                /// no Typ attribute has a null Typ, not Transponder.
                 /// </summary>
                 private static XAttribute? GetIdentMediumTypAttribute(XName name, int? value)
                 {
-                    if (value == null || value == (int)EnumIdentMediumTyp.User )
+                    if (value == null || value == (int)EnumIdentMediumTyp.Transponder)
                         return null;
 
                     return new XAttribute(name, value);

@@ -108,6 +108,16 @@ public class AgentConfigWindows : AgentConfig, IAgentConfigWindows
 
     public virtual bool ShouldSerializeFailureRecoveryAction() => FailureRecoveryAction.HasValue;
 
+    public virtual int BufferSize { get; set; } = 65536;
+
+    public virtual int BufferPoolSize { get; set; } = 65536;
+
+    public virtual int ReceivedMessageSize { get; set; } = 65536;
+
+    public virtual Services.BindingTypeRequested DesiredBindingTypeRequested { get; set; } = Services.BindingTypeRequested.NamedPipe;
+
+    public virtual bool OnBindingErrorFallbackToDefault { get; set; } = true;
+
     public AgentConfigWindows(string? companyName, Guid agentUniqueGuid, Guid userProcessMutexGuid)
         : base(companyName, agentUniqueGuid, userProcessMutexGuid)
     {

@@ -25,6 +25,7 @@ namespace DaldeLix.Common
         Productivity,
         Utility,
         Telemetry,
-        Generic
+        Generic,
+        Certificates
     }
 }

@@ -1,7 +1,6 @@
 namespace DaldeLix.Common
 {
     using System;
-    using DaldeLix.Common.Properties;
 
     /// <summary>
     /// Allows the user to configure the level of handling checks that SecurityFolder.ExceptionEvaluation does.

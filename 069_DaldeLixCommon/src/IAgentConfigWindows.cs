@@ -56,5 +56,19 @@ namespace DaldeLix.Common
         /// Specifies length of OOBE quiet period in minutes
         /// </summary>
         int OobeQuietPeriodDurationInMinutes { get; set; }
+
+        /// <summary>
+        /// Sizes of the agent/user process channel: buffer, buffer pool and largest message, in bytes.
+        /// </summary>
+        int BufferSize { get; set; }
+        int BufferPoolSize { get; set; }
+        int ReceivedMessageSize { get; set; }
+
+        /// <summary>
+        /// The binding of the agent/user process channel, and whether a failure to create it falls back to the
+        /// default binding.
+        /// </summary>
+        Services.BindingTypeRequested DesiredBindingTypeRequested { get; set; }
+        bool OnBindingErrorFallbackToDefault { get; set; }
     }
 }

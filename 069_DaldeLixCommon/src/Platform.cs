@@ -29,6 +29,10 @@ public static class Platform
         {
             return new PlatformWindows(new PlatformWindowsHelper());
         }
+        if (OperatingSystem.IsLinux())
+        {
+            return new PlatformLinux();
+        }
         throw new Exception("Unsupported platform");
     }
 }

@@ -66,6 +66,12 @@ namespace DaldeLix.Common
 
                 try
                 {
+                    // WinVerifyTrust stand-in: the file must still match its signature
+                    if (!WinTrust.WinVerifyTrust.IsFileIntact(dllName))
+                    {
+                        return signingInfo;
+                    }
+
                     X509Certificate certificate = X509Certificate.CreateFromSignedFile(dllName);
 
                     var info = new SigningInfo { Certificate = new X509Certificate2(certificate) };

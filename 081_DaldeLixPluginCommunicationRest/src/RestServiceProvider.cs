@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
+using System.Net.Security;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
@@ -76,11 +77,6 @@ namespace DaldeLix.Plugin.Communication.Rest
         public RestClient RestClient { get; private set; }
 
         /// <summary>
-        /// RestClient Options being used by the rest client
-        /// </summary>
-        public RestClientOptions RestClientOptions { get; private set; }
-
-        /// <summary>
         /// RestRequest Url
         /// </summary>
         public Uri RequestUrl { get; set; }
@@ -97,13 +93,11 @@ namespace DaldeLix.Plugin.Communication.Rest
             DefaultDateTimeFormat = new DateTimeFormat("yyyy-MM-dd HH:mm:ss");
             UseTLS12 = true;
 
-            RestClientOptions = new RestClientOptions
+            RestClient = new RestClient
             {
                 ThrowOnAnyError = false,
-                Timeout = TimeSpan.FromSeconds(100)
+                Timeout = (int)TimeSpan.FromSeconds(100).TotalMilliseconds
             };
-
-            RestClient = new RestClient(RestClientOptions);
         }
 
         /// <summary>
@@ -121,25 +115,9 @@ namespace DaldeLix.Plugin.Communication.Rest
         /// </summary>
         public Uri BaseUri
         {
-            get => RestClientOptions.BaseUrl;
-            set
-            {
-                // Rebuilding the options and client is the only way to change the base URL, so
-                // timeout, error mode, proxy and certificate callback are copied across. A setting
-                // not listed here is lost when BaseUri changes.
-                var restClientOptions = new RestClientOptions(value)
-                {
-                    ThrowOnAnyError = RestClientOptions.ThrowOnAnyError,
-                    Timeout = RestClientOptions.Timeout,
-                    Proxy = RestClientOptions.Proxy,
-                    RemoteCertificateValidationCallback = RestClientOptions.RemoteCertificateValidationCallback
-                };
-                RestClientOptions = restClientOptions;
-                var client = new RestClient(restClientOptions);
-                // Any caller holding the previous RestClient keeps the old base URL; only later
-                // calls through this property see the new one.
-                RestClient = client;
-            }
+            get => RestClient.BaseUrl;
+            // The same client keeps its timeout, error mode, proxy and certificate callback.
+            set => RestClient.BaseUrl = value;
         }
 
         /// <summary>
@@ -198,7 +176,20 @@ namespace DaldeLix.Plugin.Communication.Rest
         /// <summary>
         /// RemoteCertificateVerifier Instance Getter
         /// </summary>
-        public ISslCertVerifier RemoteCertificateVerifier { get { return _remoteCertificateVerifier; } }
+        public ISslCertVerifier RemoteCertificateVerifier
+        {
+            get { return _remoteCertificateVerifier; }
+            set
+            {
+                // The verifier decides on every server certificate this client (and its
+                // impersonated copies) sees, so pinning and constraints apply to each call.
+                lock (_remoteCertificateValidationCallbackSync)
+                {
+                    _remoteCertificateVerifier = value;
+                    RestClient.RemoteCertificateValidationCallback = value == null ? null : new RemoteCertificateValidationCallback(value.ValidateServerCertificate);
+                }
+            }
+        }
 
         /// <summary>
         /// This method returns a boolean indicating if the ssl cert trust errors need to be
@@ -316,7 +307,7 @@ namespace DaldeLix.Plugin.Communication.Rest
             ValidationUtils.ThrowIfArgumentNull(request, nameof(request), null);
 
             // The method is forced to POST whatever the caller set on the request.
-            request.Method = Method.Post;
+            request.Method = Method.POST;
             if (!string.IsNullOrEmpty(authorizationToken))
             {
                 request.AddHeader("authorization", authorizationToken);
@@ -366,12 +357,12 @@ namespace DaldeLix.Plugin.Communication.Rest
                     request.AddHeader("accept", "application/vnd.torritix.api+gzip;v1");
                     // The parameter name serves as the body content type, so the gzip body is
                     // labelled with the vendor gzip media type.
-                    request.AddParameter("application/vnd.torritix.api+gzip;v1", compressedBytes, ParameterType.RequestBody, true);
+                    request.AddParameter("application/vnd.torritix.api+gzip;v1", compressedBytes, ParameterType.RequestBody);
                 }
                 else
                 {
                     request.AddHeader("accept", "application/vnd.ddsp.decl.v1+json");
-                    request.AddParameter("application/json", requestString, ParameterType.RequestBody, true);
+                    request.AddParameter("application/json", requestString, ParameterType.RequestBody);
                 }
             }
 
@@ -400,7 +391,7 @@ namespace DaldeLix.Plugin.Communication.Rest
 
             // The method is forced to GET. Headers are added, not replaced, so reusing a request
             // object repeats them.
-            request.Method = Method.Get;
+            request.Method = Method.GET;
             if (!string.IsNullOrEmpty(authorizationToken))
             {
                 request.AddHeader("authorization", authorizationToken);
@@ -423,12 +414,12 @@ namespace DaldeLix.Plugin.Communication.Rest
         /// <typeparam name="TServerErrorResoponse">status info type for 400 status code</typeparam>
         /// <param name="response">rest response object</param>
         /// <returns>Execute Result object</returns>
-        private ExecuteResult<TResponseData, TServerErrorResoponse> Result<TResponseData, TServerErrorResoponse>(RestResponse<TResponseData> response)
+        private ExecuteResult<TResponseData, TServerErrorResoponse> Result<TResponseData, TServerErrorResoponse>(IRestResponse<TResponseData> response)
             where TResponseData : class, new()
         {
             // Only 2xx counts as success. Status 0 means no HTTP reply at all: DNS, connect, TLS
             // or timeout failure.
-            if (!response.IsSuccessful())
+            if (!ResponseExtension.IsSuccessful(response))
             {
                 if (response.StatusCode == 0)
                 {
@@ -454,7 +445,7 @@ namespace DaldeLix.Plugin.Communication.Rest
             return result;
         }
 
-        private static ExecuteResult<TResponseData, TServerErrorResoponse> ExecuteResult<TResponseData, TServerErrorResoponse>(RestResponse<TResponseData> response) where TResponseData : class, new()
+        private static ExecuteResult<TResponseData, TServerErrorResoponse> ExecuteResult<TResponseData, TServerErrorResoponse>(IRestResponse<TResponseData> response) where TResponseData : class, new()
         {
             var result = new ExecuteResult<TResponseData, TServerErrorResoponse>()
             {
@@ -548,7 +539,7 @@ namespace DaldeLix.Plugin.Communication.Rest
         /// <typeparam name="TServerErrorResoponse">error response type for a 400 status code</typeparam>
         /// <param name="response">rest response object</param>
         /// <returns>Execute Result object</returns>
-        private ExecuteResult<TResponseData, TServerErrorResoponse> BadRequestHandler<TResponseData, TServerErrorResoponse>(RestResponse<TResponseData> response)
+        private ExecuteResult<TResponseData, TServerErrorResoponse> BadRequestHandler<TResponseData, TServerErrorResoponse>(IRestResponse<TResponseData> response)
             where TResponseData : class, new()
         {
             if (response == null)
@@ -597,9 +588,9 @@ namespace DaldeLix.Plugin.Communication.Rest
         /// </summary>
         /// <param name="request">Request parameters</param>
         /// <returns>rest RestResponse</returns>
-        public RestResponse Execute(RestRequest request)
+        public IRestResponse Execute(RestRequest request)
         {
-            RestResponse tempResponse = null;
+            IRestResponse tempResponse = null;
             bool useImpersonation = false;
 
             if (Agent != null)
@@ -627,7 +618,7 @@ namespace DaldeLix.Plugin.Communication.Rest
                 try
                 {
                     tempResponse = RestClient.Execute(request);
-                    if (!tempResponse.IsSuccessful())
+                    if (!ResponseExtension.IsSuccessful(tempResponse))
                     {
                         LogFailureResponse(tempResponse, "Execute Non-Impersonation");
                         // Only a transport failure (status 0) or an exception starts the retry. An
@@ -671,7 +662,7 @@ namespace DaldeLix.Plugin.Communication.Rest
                 // ProxyImpersonate can return null if RunImpersonated does not run the callback.
                 // IsSuccessful treats null as failure, but the StatusCode read below would then
                 // throw.
-                if (!tempResponse.IsSuccessful())
+                if (!ResponseExtension.IsSuccessful(tempResponse))
                 {
                     if (tempResponse.StatusCode == 0)
                     {
@@ -693,7 +684,7 @@ namespace DaldeLix.Plugin.Communication.Rest
             {
                 // BaseUrl is null when no base URL has been set, and the NullReferenceException is
                 // caught. The request then goes out without these headers.
-                var hostName = RestClientOptions.BaseUrl.Host;
+                var hostName = RestClient.BaseUrl.Host;
                 Logger?.Debug("AddSecurityHeaders - setting Host header to " + hostName);
                 request.AddHeader("Host", hostName);
             }
@@ -713,7 +704,7 @@ namespace DaldeLix.Plugin.Communication.Rest
                 Logger?.Debug("AddSecurityHeaders - setting LORVENIAComm Cookie to LorveniaPluginCommunication/" + lorveniaCommProductVersion);
                 // The cookie is scoped to the base URL host and path "/", so the server sees it
                 // only on that host.
-                request.AddCookie("LorveniaPluginCommunication", lorveniaCommProductVersion, "/", RestClientOptions.BaseUrl.Host);
+                request.AddCookie("LorveniaPluginCommunication", lorveniaCommProductVersion);
 
                 Logger?.Debug("AddSecurityHeaders - setting User-Agent to LorveniaPluginCommunication/" + lorveniaCommFileVersion);
                 request.AddHeader("User-Agent", "LorveniaPluginCommunication/" + lorveniaCommFileVersion);
@@ -729,9 +720,9 @@ namespace DaldeLix.Plugin.Communication.Rest
         /// </summary>
         /// <param name="request">Request parameters</param>
         /// <returns>rest RestResponse</returns>
-        private RestResponse<TResponseData> Execute<TResponseData>(RestRequest request) where TResponseData : class, new()
+        private IRestResponse<TResponseData> Execute<TResponseData>(RestRequest request) where TResponseData : class, new()
         {
-            RestResponse<TResponseData> tempResponse = null;
+            IRestResponse<TResponseData> tempResponse = null;
             bool useImpersonation = false;
 
             if (Agent != null)
@@ -755,7 +746,7 @@ namespace DaldeLix.Plugin.Communication.Rest
                 try
                 {
                     tempResponse = RestClient.Execute<TResponseData>(request);
-                    if (!tempResponse.IsSuccessful())
+                    if (!ResponseExtension.IsSuccessful(tempResponse))
                     {
                         LogFailureResponse(tempResponse, "Execute Non-Impersonation");
                         if (tempResponse.StatusCode == 0)
@@ -791,7 +782,7 @@ namespace DaldeLix.Plugin.Communication.Rest
                     Agent.DynamicValueSet(ProxyImpersonationFlagName, true);
                 }
 
-                if (tempResponse.IsSuccessful())
+                if (ResponseExtension.IsSuccessful(tempResponse))
                 {
                     return tempResponse;
                 }
@@ -810,9 +801,9 @@ namespace DaldeLix.Plugin.Communication.Rest
             }
             return tempResponse;
         }
-        private RestResponse ProxyImpersonate(RestRequest request)
+        private IRestResponse ProxyImpersonate(RestRequest request)
         {
-            RestResponse response = null;
+            IRestResponse response = null;
             // FindActive gives the active console session user or null. The using disposes the
             // user and its token after the call.
             using (InteractiveUser user = InteractiveUser.FindActive())
@@ -835,14 +826,13 @@ namespace DaldeLix.Plugin.Communication.Rest
                     WindowsIdentity.RunImpersonated(user.Identity.AccessToken, () =>
                     {
                         // Create a temporary client with the impersonated user's proxy settings
-                        var tempOptions = new RestClientOptions(RestClientOptions.BaseUrl)
+                        var client = new RestClient(RestClient.BaseUrl)
                         {
-                            ThrowOnAnyError = RestClientOptions.ThrowOnAnyError,
-                            Timeout = RestClientOptions.Timeout,
+                            ThrowOnAnyError = RestClient.ThrowOnAnyError,
+                            Timeout = RestClient.Timeout,
                             Proxy = CustomProxyInfo ?? WebRequest.GetSystemWebProxy(),
-                            RemoteCertificateValidationCallback = RestClientOptions.RemoteCertificateValidationCallback
+                            RemoteCertificateValidationCallback = RestClient.RemoteCertificateValidationCallback
                         };
-                        var client = new RestClient(tempOptions);
 
                         response = client.Execute(request);
                     });
@@ -856,9 +846,9 @@ namespace DaldeLix.Plugin.Communication.Rest
             return response;
         }
 
-        private RestResponse<TResponseData> ProxyImpersonate<TResponseData>(RestRequest request)
+        private IRestResponse<TResponseData> ProxyImpersonate<TResponseData>(RestRequest request)
         {
-            RestResponse<TResponseData> response = null;
+            IRestResponse<TResponseData> response = null;
             using (InteractiveUser user = InteractiveUser.FindActive())
             {
                 if (user != null)
@@ -869,14 +859,13 @@ namespace DaldeLix.Plugin.Communication.Rest
                         WindowsIdentity.RunImpersonated(user.Identity.AccessToken, () =>
                         {
                             // Create a temporary client with the impersonated user's proxy settings
-                            var tempOptions = new RestClientOptions(RestClientOptions.BaseUrl)
+                            var client = new RestClient(RestClient.BaseUrl)
                             {
-                                ThrowOnAnyError = RestClientOptions.ThrowOnAnyError,
-                                Timeout = RestClientOptions.Timeout,
+                                ThrowOnAnyError = RestClient.ThrowOnAnyError,
+                                Timeout = RestClient.Timeout,
                                 Proxy = CustomProxyInfo ?? WebRequest.GetSystemWebProxy(),
-                                RemoteCertificateValidationCallback = RestClientOptions.RemoteCertificateValidationCallback
+                                RemoteCertificateValidationCallback = RestClient.RemoteCertificateValidationCallback
                             };
-                            var client = new RestClient(tempOptions);
 
                             response = client.Execute<TResponseData>(request);
                         });
@@ -898,7 +887,7 @@ namespace DaldeLix.Plugin.Communication.Rest
             }
             return response;
         }
-        private void LogFailureResponse(RestResponse response, string callingMessage)
+        private void LogFailureResponse(IRestResponse response, string callingMessage)
         {
 
             // This builds one error line like "Execute Non-Impersonation - Received HTTP Status
@@ -919,7 +908,7 @@ namespace DaldeLix.Plugin.Communication.Rest
     }
 
     /// <summary>
-    /// static class for extending RestResponse of type TResponseData
+    /// static class for extending IRestResponse of type TResponseData
     /// </summary>
     public static class ResponseExtension
     {
@@ -946,7 +935,7 @@ namespace DaldeLix.Plugin.Communication.Rest
         /// </summary>
         /// <param name="response">response object</param>
         /// <returns>true or false</returns>
-        public static bool IsSuccessful(this RestResponse response)
+        public static bool IsSuccessful(this IRestResponse response)
         {
             if (response == null)
             {

@@ -67,5 +67,13 @@ namespace DaldeLix.Plugin.DeviceManager.Interfaces
         /// The plugin cannot access the Secure Storage plugin.
         /// </summary>
         SecureStoragePluginUnavailable,
+
+        InternalError,
+
+        // The names the device managers report under.
+        TpmNotFound = TpmConnectionFailed,
+        UnableToRetrieveServiceTag = ServiceTagRetrievalFailed,
+        SissPluginNotAvailable = SecureStoragePluginUnavailable,
+        ResponseNotOk = RegistrationFailed,
     }
 }

@@ -8,6 +8,8 @@ namespace DaldeLix.Plugin.DeviceManager.Interfaces
     [Flags]
     public enum DeviceValidations
     {
+        None = 0,
+
         /// <summary>
         /// The Service Tag for this device is found in Torritix OE.
         /// </summary>
@@ -52,5 +54,9 @@ namespace DaldeLix.Plugin.DeviceManager.Interfaces
         /// Device EK RSA certificate missing.
         /// </summary>
         EkRsaCertMissing = 0b00000001_00000000,
+
+        Certificate_TenantId = 0b00000010_00000000,
+
+        Certificate_RSA = 0b00000100_00000000,
     }
 }

@@ -105,6 +105,22 @@ namespace DaldeLix.Plugin.DeviceManager.Interfaces
         /// Issue saving the server save date within the <see cref="IRegistrationStore"/>.
         /// </summary>
         ServerDateTimeOffsetFailure,
+
+        // The names the secure storage helper reports failures under.
+        IdentityCert = CertificateStoreFailure,
+        Agentid = AgentIdStoreFailure,
+        TenantUuid = TenantUUIDFailure,
+        TenantPublicKey = TenantPublicKeyFailure,
+        TenantPrivateKey = TenantPrivateKeyFailure,
+        TenantCert = TenantCertificateFailure,
+        DeviceValidation = DeviceValidationsFailure,
+        RegistrationPublicKey = RegistrationPublicKeyFailure,
+        RegistrationPrivateKey = RegistrationPrivateKeyFailure,
+        EkPublicKey = EkPublicKeyFailure,
+        EncryptionPublicKey = EncryptionPublicKeyFailure,
+        EncryptionPrivateKey = EncryptionPrivateKeyFailure,
+        Ek = EkEccCertFailure,
+        ServerDateTimeOffset = ServerDateTimeOffsetFailure,
     }
 
     /// <summary>
@@ -131,6 +147,11 @@ namespace DaldeLix.Plugin.DeviceManager.Interfaces
         /// Device already registered.
         /// </summary>
         AlreadyRegistered,
+
+        // The names the device managers report under.
+        Failed = Fail,
+        Error = Fail,
+        NotNeeded = AlreadyRegistered,
     }
 
     /// <summary>

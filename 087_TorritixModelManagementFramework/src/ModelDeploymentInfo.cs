@@ -1,6 +1,4 @@
 using System;
-using LORVENIA.Common;
-using Torritix.ModelManagement.Framework.Utilities;
 using Newtonsoft.Json;
 
 namespace Torritix.ModelManagement.Framework.Interfaces

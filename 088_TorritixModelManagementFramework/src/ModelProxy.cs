@@ -306,6 +306,14 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
         /// </summary>
         public ModelDescriptor ModelDescriptor { get; private init; }
 
+        public Implementation(IModel model, ModelDescriptor descriptor, IFrameworkPluginConditionNotification? condition, ILog log)
+        {
+            _model = model;
+            ModelDescriptor = descriptor;
+            _condition = condition;
+            _log = log;
+        }
+
         public async Task StreamAsync(TStreamInput inputs, Action<StreamResult<TStreamOutput>> callback, string? traceId, CancellationToken ct)
         {
             // Overloads without constraints forward ConstraintSpec.Empty() so that all streaming
@@ -320,7 +328,7 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
 
         public async Task StreamAsync(TStreamInput inputs, Action<StreamResult<TStreamOutput>> callback, ConstraintSpec constraints, string? traceId, CancellationToken ct)
         {
-            await InvokeWithCancellationAsync(async cancelToken =>
+            await InvokeWithCancellationAsync(async Task (cancelToken) =>
             {
                 var observer = new AsyncActionObserver<TStreamOutput>(callback);
                 await _model.StreamAsync(ModelInput.FromInput(inputs), observer, constraints, traceId, cancelToken);
@@ -330,7 +338,7 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
 
         public async Task StreamAsync(TStreamInput inputs, Func<StreamResult<TStreamOutput>, Task> callback, ConstraintSpec constraints, string? traceId, CancellationToken ct)
         {
-            await InvokeWithCancellationAsync(async cancelToken =>
+            await InvokeWithCancellationAsync(async Task (cancelToken) =>
             {
                 var observer = new AsyncActionObserver<TStreamOutput>(callback);
                 await _model.StreamAsync(ModelInput.FromInput(inputs), observer, constraints, traceId, cancelToken);
@@ -342,14 +350,14 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
         {
             // Wrapping here and again in the constrained overload subscribes to the condition
             // twice. Each level links its own token, so cancellation still propagates.
-            return await InvokeWithCancellationAsync<TRunOutput>(async cancelToken =>
+            return await InvokeWithCancellationAsync<TRunOutput>(async Task<TRunOutput> (cancelToken) =>
             {
                 return await RunAsync(inputs, ConstraintSpec.Empty(), traceId, cancelToken);
             }, ct);
         }
         public async Task<TRunOutput> RunAsync(TRunInput inputs, ConstraintSpec constraints, string? traceId, CancellationToken ct)
         {
-            return await InvokeWithCancellationAsync<TRunOutput>(async cancelToken =>
+            return await InvokeWithCancellationAsync<TRunOutput>(async Task<TRunOutput> (cancelToken) =>
             {
                 var results = await _model.RunAsync(ModelInput.FromInput(inputs), constraints, traceId, cancelToken);
                 // The raw model result is converted to the caller's typed output only after the
@@ -367,7 +375,7 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
 
         public async ValueTask<IReadOnlyList<ConstraintId>> GetSupportedConstraintsAsync(CancellationToken ct)
         {
-            return await InvokeWithCancellationAsync(async cancelToken =>
+            return await InvokeWithCancellationAsync(async ValueTask<IReadOnlyList<ConstraintId>> (cancelToken) =>
             {
                 return await _model.GetSupportedConstraintsAsync(cancelToken);
             }, ct);
@@ -375,7 +383,7 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
 
         public async ValueTask<IReadOnlyList<IConstraintValue>> GetConstraintValuesAsync(ConstraintId id, CancellationToken ct)
         {
-            return await InvokeWithCancellationAsync(async cancelToken =>
+            return await InvokeWithCancellationAsync(async ValueTask<IReadOnlyList<IConstraintValue>> (cancelToken) =>
             {
                 return await _model.GetConstraintValuesAsync(id, cancelToken);
             }, ct);
@@ -383,7 +391,7 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
 
         public async ValueTask LoadModelAsync(ConstraintSpec constraints, CancellationToken ct)
         {
-            await InvokeWithCancellationAsync(async cancelToken =>
+            await InvokeWithCancellationAsync(async ValueTask (cancelToken) =>
             {
                 await _model.LoadModelAsync(constraints, cancelToken);
                 return;
@@ -401,7 +409,7 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
 
         public async ValueTask<bool> IsLoadedAsync(ConstraintSpec constraints, CancellationToken ct)
         {
-            return await InvokeWithCancellationAsync(async cancelToken =>
+            return await InvokeWithCancellationAsync(async ValueTask<bool> (cancelToken) =>
             {
                 return await _model.IsLoadedAsync(constraints, cancelToken);
             }, ct);
@@ -409,7 +417,7 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
 
         public async ValueTask<IReadOnlyList<ConstraintId>> GetSupportedConstraintsByPluginIdAsync(PluginId pluginId, CancellationToken ct)
         {
-            return await InvokeWithCancellationAsync(async cancelToken =>
+            return await InvokeWithCancellationAsync(async ValueTask<IReadOnlyList<ConstraintId>> (cancelToken) =>
             {
                 return await _model.GetSupportedConstraintsByPluginIdAsync(pluginId, cancelToken);
             }, ct);
@@ -417,7 +425,7 @@ public partial class ModelProxy<TRunInput, TRunOutput, TStreamInput, TStreamOutp
 
         public async ValueTask<IConstraintValue> GetConstraintValueByPluginIdAsync(PluginId pluginId, ConstraintId id, CancellationToken ct)
         {
-            return await InvokeWithCancellationAsync(async cancelToken =>
+            return await InvokeWithCancellationAsync(async ValueTask<IConstraintValue> (cancelToken) =>
             {
                 return await _model.GetConstraintValueByPluginIdAsync(pluginId, id, cancelToken);
             }, ct);

@@ -56,7 +56,7 @@ public class ModelProxyAdapter : IModelPlugin
     private readonly object _subscriptionLock = new object();
 
     // Adapter class to bridge between IAsyncObserver<PluginCondition> and EventHandler
-    private class ConditionObserver : IAsyncObserver<Client.Framework.Common.PluginConditions.PluginCondition>, IDisposable
+    private class ConditionObserver : IAsyncObserver<DaldeLix.Common.PluginConditions.PluginCondition>, IDisposable
     {
         private readonly EventHandler _handler;
         private readonly object _sender;
@@ -67,7 +67,7 @@ public class ModelProxyAdapter : IModelPlugin
             _sender = sender;
         }
 
-        public Task OnNextAsync(Client.Framework.Common.PluginConditions.PluginCondition value)
+        public Task OnNextAsync(DaldeLix.Common.PluginConditions.PluginCondition value)
         {
             _handler?.Invoke(_sender, EventArgs.Empty);
             return Task.CompletedTask;
@@ -114,7 +114,7 @@ public class ModelProxyAdapter : IModelPlugin
     /// <summary>
     /// Unlike the event, this hands the caller's observer and subscription straight through.
     /// </summary>
-    public ValueTask<IDisposable> SubscribeAsync(IAsyncObserver<Client.Framework.Common.PluginConditions.PluginCondition> observer) =>
+    public ValueTask<IDisposable> SubscribeAsync(IAsyncObserver<DaldeLix.Common.PluginConditions.PluginCondition> observer) =>
         _modelProxy.SubscribeAsync(observer);
 
     public Task RunJobAsync(IJob job, CancellationToken ct) =>
@@ -132,6 +132,6 @@ public class ModelProxyAdapter : IModelPlugin
     public ValueTask<IConstraintValue> GetConstraintValueAsync(ConstraintId constraintId, CancellationToken ct) =>
         _modelProxy.GetConstraintValueAsync(constraintId, ct);
 
-    public Task<Client.Framework.Common.PluginConditions.PluginCondition> CurrentConditionAsync() =>
+    public Task<DaldeLix.Common.PluginConditions.PluginCondition> CurrentConditionAsync() =>
         _modelProxy.CurrentConditionAsync();
 }

@@ -224,6 +224,14 @@ where TOutput : class, IOutput
 
         public ModelDescriptor ModelDescriptor { get; private init; }
 
+        public Implementation(IModel model, ModelDescriptor descriptor, IFrameworkPluginConditionNotification? condition, ILog? log)
+        {
+            _model = model;
+            ModelDescriptor = descriptor;
+            _condition = condition;
+            _log = log;
+        }
+
         public async Task StreamAsync(TInput inputs, Action<StreamResult<TOutput>> callback, string? traceId, CancellationToken ct)
         {
             // The overloads without constraints forward ConstraintSpec.Empty() rather than null,

@@ -11,7 +11,7 @@ using Torritix.ModelManagement.Framework.Utilities.Telemetry;
 
 namespace Torritix.ModelManagement.Framework.PluginUtilities;
 
-public abstract partial class BaseModel : IModelPlugin
+public abstract partial class BaseModel : IModelPlugin, IReceivesAgentNotifications
 {
     /// <summary>
     /// Built once in the constructor and returned as the same instance every time.

@@ -7,7 +7,7 @@ using Torritix.ModelManagement.Framework.Exceptions;
 /// Result object used when validation onboarding of models
 /// </summary>
 public record ValidationResult(
-    [property: MemberNotNullWhen(false, nameof(Error))] bool Success,
+    [property: MemberNotNullWhen(false, "Error")] bool Success,
     Exception? Error
 )
 {

@@ -53,7 +53,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         /// <exception cref="BiosGetAttributeValueException"></exception>
         public IDictionary<ushort, ushort> GetCurrentState(BiosEventCapturePlugin plugin, CancellationToken cancellationToken)
         {
-            plugin?.PrimaryAction.ReportStatus(PrimaryActionStatusType.IN_PROGRESS,
+            plugin?.PrimaryAction.ReportStatus(PrimaryActionStatusType.InProgress,
                 "Reading BIOS Attributes", null, true);
             var supportedTokens = AttributePlugin.GetSupportedTokens().ToArray();
 
@@ -136,7 +136,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                     // shows 10, 20 and so on. A cancel breaks out before the increment happens.
                     if (++i % 10 == 0)    // every 10 reads, update visible status
                     {
-                        plugin?.PrimaryAction.ReportStatus(PrimaryActionStatusType.IN_PROGRESS, $"Processing BIOS Attribute {i} out of {totalCount}",
+                        plugin?.PrimaryAction.ReportStatus(PrimaryActionStatusType.InProgress, $"Processing BIOS Attribute {i} out of {totalCount}",
                             null, true);
                     }
 
@@ -171,7 +171,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         private void ProcessActiveBootList(Dictionary<ushort, ushort> newState, BiosEventCapturePlugin plugin)
         {
 
-            plugin?.PrimaryAction.ReportStatus(PrimaryActionStatusType.IN_PROGRESS, "Processing remainder of BIOS Attributes",
+            plugin?.PrimaryAction.ReportStatus(PrimaryActionStatusType.InProgress, "Processing remainder of BIOS Attributes",
                 null, true);
 
             // This value is not a token from the supported list. It is read through CustomToken

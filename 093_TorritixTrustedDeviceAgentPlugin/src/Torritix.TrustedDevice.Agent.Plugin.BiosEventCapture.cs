@@ -16,7 +16,6 @@ using Torritix.TrustedDevice.TorritixBVInterface;
 using Torritix.TrustedDevice.TorritixBVInterface.Interfaces;
 using Torritix.TrustedDevice.IPC;
 using Torritix.TrustedDevice.PolicyManager.Interfaces;
-using Torritix.TrustedDevice.Resources;
 using Torritix.TrustedDevice.Sel.Interfaces;
 using Torritix.TrustedDevice.SecureEventLog;
 using Torritix.TrustedDevice.SecureEventLog.Interfaces;

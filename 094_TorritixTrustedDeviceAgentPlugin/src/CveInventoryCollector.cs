@@ -2,7 +2,6 @@ using Torritix.TrustedDevice.Agent.Plugin.CveVerification.Interfaces;
 using Torritix.TrustedDevice.Common.Enums;
 using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.Console.Security;
-using Torritix.TrustedDevice.Resources;
 using System;
 using System.Diagnostics;
 using System.Globalization;

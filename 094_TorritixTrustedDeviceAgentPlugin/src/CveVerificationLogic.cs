@@ -12,7 +12,6 @@ using Torritix.TrustedDevice.Common.Enums;
 using Torritix.TrustedDevice.Common.Exceptions;
 using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.Common.ProducerConsumer;
-using Torritix.TrustedDevice.Resources;
 using Torritix.TrustedDevice.Common.PathIntegrityControl;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification

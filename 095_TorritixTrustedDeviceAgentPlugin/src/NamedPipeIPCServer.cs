@@ -67,8 +67,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IPCServer
                 PluginGuid        = _pluginGuid,
                 PluginVersion     = currentVersion,
                 PluginApiVersion  = PluginVersion,
-                PluginDescription = Resources.Resources.PluginDescriptionIPCServer,
-                PluginState       = Resources.Resources.ManagerStateActive,
+                PluginDescription = Resources.PluginDescriptionIPCServer,
+                PluginState       = Resources.ManagerStateActive,
                 PoliciesEnforced  = true,
                 PluginEnabled     = true
             };

@@ -113,8 +113,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.TelemetryConsumer
                 PluginGuid = _pluginGuid,
                 PluginVersion = version,
                 PluginApiVersion = PluginVersion,
-                PluginDescription = Resources.Resources.PluginDescriptionTelemetryConsumerPlugin,
-                PluginState = Resources.Resources.ManagerStateActive,
+                PluginDescription = Resources.PluginDescriptionTelemetryConsumerPlugin,
+                PluginState = Resources.ManagerStateActive,
                 PoliciesEnforced = true,
                 PluginEnabled = false
             };

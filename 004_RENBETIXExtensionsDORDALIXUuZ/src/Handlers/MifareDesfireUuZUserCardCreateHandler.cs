@@ -490,7 +490,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Handlers
 
             // Init uses the caller's project code, key ID and key generation unchanged.
             // InternalCreate range-checks them and writes them into the header.
-            AuthorizationSegmentUuZModelV2 authorizationSegmentUuZModel = AuthorizationSegmentService.GetAuthorizationSegmentModel(projectCode, keyIdHexString, keyGenerationInit, person, einganggruppen, eingaenge, EnumUserCardFunctionality.RecordCardData);
+            AuthorizationSegmentUuZModelV2 authorizationSegmentUuZModel = AuthorizationSegmentService.GetAuthorizationSegmentModel(projectCode, keyIdHexString, keyGenerationInit, person, einganggruppen, eingaenge, EnumUserCardFunctionality.UserKey);
             #endregion
 
             // isInit is true, so the header is written and the record starts at offset 0.
@@ -533,7 +533,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Handlers
             #region Erstellung des Empfangsmodels aus den Personenberechtigungen
             // The project code passed to the service here is the literal 1, not the projectCode
             // argument.
-            AuthorizationSegmentUuZModelV2 authorizationSegmentUuZModel = AuthorizationSegmentService.GetAuthorizationSegmentModel(1, keyId, keyGeneration, person, einganggruppen, eingaenge, EnumUserCardFunctionality.RecordCardData);
+            AuthorizationSegmentUuZModelV2 authorizationSegmentUuZModel = AuthorizationSegmentService.GetAuthorizationSegmentModel(1, keyId, keyGeneration, person, einganggruppen, eingaenge, EnumUserCardFunctionality.UserKey);
             #endregion
 
             // isInit is false, so no header is produced and only the body is written, from offset

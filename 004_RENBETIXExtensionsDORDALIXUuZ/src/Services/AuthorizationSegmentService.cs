@@ -27,7 +27,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
             | EnumDayMask.Friday
             | EnumDayMask.Saturday
             | EnumDayMask.Sunday
-            | EnumDayMask.Holiday);
+            | EnumDayMask.Holyday);
 
         /// <summary>
         /// This is the latest end time used for "whole day" windows. An empty ZeitBis in a rule
@@ -527,53 +527,53 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
             }
             else
             {
-                if (enumWochentage.Value.HasFlag(EnumWochentage.Monday))
+                if (enumWochentage.Value.HasFlag(EnumWochentage.Montag))
                 {
                     enumDayMask |= EnumDayMask.Monday;
                 }
 
-                if (enumWochentage.Value.HasFlag(EnumWochentage.Tuesday))
+                if (enumWochentage.Value.HasFlag(EnumWochentage.Dienstag))
                 {
                     enumDayMask |= EnumDayMask.Tuesday;
                 }
 
-                if (enumWochentage.Value.HasFlag(EnumWochentage.Wednesday))
+                if (enumWochentage.Value.HasFlag(EnumWochentage.Mittwoch))
                 {
                     enumDayMask |= EnumDayMask.Wednesday;
                 }
 
-                if (enumWochentage.Value.HasFlag(EnumWochentage.Thursday))
+                if (enumWochentage.Value.HasFlag(EnumWochentage.Donnerstag))
                 {
                     enumDayMask |= EnumDayMask.Thursday;
                 }
 
-                if (enumWochentage.Value.HasFlag(EnumWochentage.Friday))
+                if (enumWochentage.Value.HasFlag(EnumWochentage.Freitag))
                 {
                     enumDayMask |= EnumDayMask.Friday;
                 }
 
-                if (enumWochentage.Value.HasFlag(EnumWochentage.Saturday))
+                if (enumWochentage.Value.HasFlag(EnumWochentage.Samstag))
                 {
                     enumDayMask |= EnumDayMask.Saturday;
                 }
 
-                if (enumWochentage.Value.HasFlag(EnumWochentage.Sunday))
+                if (enumWochentage.Value.HasFlag(EnumWochentage.Sonntag))
                 {
                     enumDayMask |= EnumDayMask.Sunday;
                 }
             }
 
-            // Missing special-day info counts as holidays allowed. Only an explicit Keinsondertag
+            // Missing special-day info counts as holidays allowed. Only an explicit Keiner
             // leaves the Holiday bit clear.
             if (!enumSondertage.HasValue)
             {
-                enumDayMask |= EnumDayMask.Holiday;
+                enumDayMask |= EnumDayMask.Holyday;
             }
             else
             {
-                if (enumSondertage != EnumSondertage.Keinsondertag)
+                if (enumSondertage != EnumSondertage.Keiner)
                 {
-                    enumDayMask |= EnumDayMask.Holiday;
+                    enumDayMask |= EnumDayMask.Holyday;
                 }
             }
 
@@ -816,7 +816,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
 
             // The null token from DefaultIfEmpty matches no group, so a person without group rules
             // gets an empty group list.
-            var usedGroupTokens = person.PersonenZeitRegeln.Where(w => w.TypToken.GetValueOrDefault() == EnumTypToken.Einganggruppe)
+            var usedGroupTokens = person.PersonenZeitRegeln.Where(w => w.TypToken.GetValueOrDefault() == EnumTypToken.EingangGruppe)
                                                            .Select(p => p.RefToken)
                                                            .Distinct()
                                                            .DefaultIfEmpty()
@@ -888,7 +888,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
 
             // Only dated special days from today on count. Duplicates are removed and the earliest
             // 16 are kept, so the segment never holds more than 16 holidays.
-            return sondertage.Where(s => s.SondertagesTyp == EnumSondertage.Sondertag)
+            return sondertage.Where(s => s.SondertagesTyp == EnumSondertage.Typ1)
                              .Select(s => ParseDateTimeStringToDateTimeV2(s.Datum, DateTimeStyles.AssumeLocal))
                              .Where(d => today.CompareTo(d) <= 0)
                              .Distinct()
@@ -933,7 +933,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
         }
 
         /// <summary>
-        /// A person without Berechtigungsgueltigkeit gets UntilExplicitBlock and no duration. The
+        /// A person without Berechtigungsgueltigkeit gets DaysWithTime and no duration. The
         /// duration then defaults to 24 hours inside CreateValidityEnd.
         /// </summary>
         private static (EnumCardValidity, TimeSpan?) GetValidityFromPerson(Person person)
@@ -959,32 +959,32 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
         private static EnumCardValidity MapBerechtigungsgueltigkeitToCardValidity(
             EnumBerechtigungsgueltigkeitDauerTyp? berechtigungsgueltigkeitDauerTyp)
         {
-            // A missing type and any unmapped type both map to UntilExplicitBlock. That mode has
+            // A missing type and any unmapped type both map to DaysWithTime. That mode has
             // no case in CreateValidityEnd, so it keeps the maximum end, capped only by the
             // person's end date.
             if (!berechtigungsgueltigkeitDauerTyp.HasValue)
             {
-                return EnumCardValidity.UntilExplicitBlock;
+                return EnumCardValidity.DaysWithTime;
             }
 
             if (berechtigungsgueltigkeitDauerTyp.HasValue)
             {
                 switch (berechtigungsgueltigkeitDauerTyp.Value)
                 {
-                    case EnumBerechtigungsgueltigkeitDauerTyp.Unbegrenzt:
-                        return EnumCardValidity.UntilExplicitBlock;
-                    case EnumBerechtigungsgueltigkeitDauerTyp.BisUeberschrieben:
-                        return EnumCardValidity.UntilOverwritten;
-                    case EnumBerechtigungsgueltigkeitDauerTyp.Gueltigkeitsdauer:
-                        return EnumCardValidity.UntilDuration;
-                    case EnumBerechtigungsgueltigkeitDauerTyp.BisEndedatum:
-                        return EnumCardValidity.UntilEndOfValidityOfPerson;
-                    case EnumBerechtigungsgueltigkeitDauerTyp.BisEndedatumImmer:
+                    case EnumBerechtigungsgueltigkeitDauerTyp.DaysWithTime:
+                        return EnumCardValidity.DaysWithTime;
+                    case EnumBerechtigungsgueltigkeitDauerTyp.HoursFromNow:
+                        return EnumCardValidity.HoursFromNow;
+                    case EnumBerechtigungsgueltigkeitDauerTyp.TodayWithTime:
+                        return EnumCardValidity.TodayWithTime;
+                    case EnumBerechtigungsgueltigkeitDauerTyp.PersonValidity:
+                        return EnumCardValidity.PersonValidity;
+                    case EnumBerechtigungsgueltigkeitDauerTyp.AlwaysValid:
                         return EnumCardValidity.AlwaysValid;
                 }
             }
 
-            return EnumCardValidity.UntilExplicitBlock; // Safe fallback
+            return EnumCardValidity.DaysWithTime; // Safe fallback
         }
         #region ...V2...
 
@@ -1124,20 +1124,19 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
 
             switch (cardValidity)
             {
-                case EnumCardValidity.UntilEndOfDay:
-                case EnumCardValidity.UntilDuration:
-                    // UntilDuration and UntilEndOfDay both count from local midnight today, not
+                case EnumCardValidity.TodayWithTime:
+                    // TodayWithTime counts from local midnight today, not
                     // from now. With the default of 24 hours, the card expires at the next
                     // midnight, whatever time it is written.
                     var today = new DateTimeOffset(DateTimeOffset.Now.Date);
                     validityEnd = today.Add(validityDuration.Value);
                     break;
-                case EnumCardValidity.UntilOverwritten:
-                    // UntilOverwritten counts from the current instant instead. For example,
+                case EnumCardValidity.HoursFromNow:
+                    // HoursFromNow counts from the current instant instead. For example,
                     // writing at 14:30 with the default 24 hours gives 14:30 tomorrow.
                     validityEnd = DateTimeOffset.Now.Add(validityDuration.Value);
                     break;
-                case EnumCardValidity.UntilEndOfValidityOfPerson:
+                case EnumCardValidity.PersonValidity:
                     // Parsing the person's end date here and again below is harmless, because
                     // taking the earlier of two equal values changes nothing.
                     if (!string.IsNullOrWhiteSpace(person?.GueltigBis))
@@ -1148,7 +1147,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
                     break;
             }
 
-            // The person's end date caps every validity mode, so a UntilDuration card never
+            // The person's end date caps every validity mode, so a TodayWithTime card never
             // outlives the person. For example, with GueltigBis "2024-05-10" and a duration that
             // lands on the 12th, the result becomes the 10th at local midnight.
             if (!string.IsNullOrWhiteSpace(person?.GueltigBis))
@@ -1221,7 +1220,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
             // because both sides use the yyyy-MM-dd format.
             List<Sondertag> actualSondertage = sondertage
                 .Where(k => string.Compare(k.Datum, actDateAsString) >= 0
-                    && k.SondertagesTyp == EnumSondertage.Sondertag)
+                    && k.SondertagesTyp == EnumSondertage.Typ1)
                 .ToList();
 
             ProjectSegmentUuZModel model = new ProjectSegmentUuZModel

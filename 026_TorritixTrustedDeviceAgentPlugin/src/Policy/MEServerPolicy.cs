@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.Constants;
 using Torritix.TrustedDevice.Common.Interfaces;
-using Torritix.TrustedDevice.Resources.Constants;
 using Microsoft.Win32;
 using Torritix.TrustedDevice.Agent.Plugin.MEServer.Interfaces;
 using Torritix.TrustedDevice.PolicyManager.Interfaces;

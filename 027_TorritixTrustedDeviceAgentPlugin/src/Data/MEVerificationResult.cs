@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.Common.Enums;
-using Torritix.TrustedDevice.Agent.Plugin.MEVerification.Resources;
 using Newtonsoft.Json;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.MEVerification.Data

@@ -1,4 +1,3 @@
-using Torritix.TrustedDevice.Agent.Plugin.MEVerification.Resources;
 using Torritix.TrustedDevice.Common.Enums;
 using System.Collections.Generic;
 

@@ -4,7 +4,6 @@ using DaldeLix.UXLib.Console;
 using DaldeLix.UXLib.Controls;
 using Torritix.TrustedDevice.IPC.Service.Client.ServiceReference;
 using Torritix.TrustedDevice.LocalConsole.Common.Properties;
-using Torritix.TrustedDevice.Resources;
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

@@ -5,7 +5,6 @@ using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.IPC.Service.Client.ServiceReference;
 using Torritix.TrustedDevice.LocalConsole.Common.DataObjects;
 using Torritix.TrustedDevice.LocalConsole.Common.Properties;
-using Torritix.TrustedDevice.Resources;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -11,6 +11,8 @@ using System.Threading.Tasks;
 
 using DaldeLix.Common;
 using DaldeLix.Common.Services;
+using DaldeLix.Interfaces;
+using DaldeLix.UserProcess.Plugins;
 
 using Microsoft.Win32;
 
@@ -21,7 +23,8 @@ namespace DaldeLix.Agent
     /// sessions is guarded by syncObject, while power suspend and resume are serialized on
     /// suspendResumeObject.
     /// </summary>
-    internal sealed class AgentUserServiceHost : IDisposable
+    [PluginInfo(Id = "{5B0E2F61-3C7A-4D8E-9A41-7F2C6B1D8E93}", Name = "AgentUserServiceHost", Version = "1.0")]
+    internal sealed class AgentUserServiceHost : IAgentUserServiceHost
     {
         /// <summary>
         /// Connection is polled once per second, so this caps the wait at about 15 seconds, all of
@@ -51,6 +54,54 @@ namespace DaldeLix.Agent
         private bool disposedValue;
 
         public delegate void OnPluginRequestCompleteProc(Guid pluginId, int pluginMsg, object parm1);
+
+        private OnPluginRequestCompleteHandler pluginRequestCompleteHandlers;
+
+        /// <summary>
+        /// The host as the agent loads it from this program: the agent's configuration is stored for the user
+        /// process under the product key (HKLM\...\UserProcess), whose name the user process gets on its command line.
+        /// </summary>
+        public AgentUserServiceHost(IAgent agent)
+            : this(agent, null, agent?.AgentConfig, StoreAgentConfig(agent))
+        {
+        }
+
+        event OnPluginRequestCompleteHandler IAgentUserServiceHost.OnPluginRequestCompleteProc
+        {
+            add { pluginRequestCompleteHandlers += value; }
+            remove { pluginRequestCompleteHandlers -= value; }
+        }
+
+        public bool IsRebootDialogActive => BaseUserProcessPlugin.IsRebootDialogActive;
+
+        public bool IsUserProcessConnected() => userServiceHost.IsActiveClientConnected();
+
+        bool IAgentUserServiceHost.IsUserProcessRunning(Guid userProcessMutexGuid) => IsUserProcessRunning(userProcessMutexGuid);
+
+        public bool SendRequest(Interfaces.UserProcessRequest request, Interfaces.UserProcessRequestData requestData, bool broadcast = false, bool throwExceptions = false)
+        {
+            var data = requestData == null ? null : new UserProcess.UserProcessRequestData(requestData.UserProcessPluginId, requestData.Msg, requestData.Param1, requestData.Param2, requestData.AgentPluginId);
+            return SendRequest((UserProcess.UserProcessRequest)(int)request, data, broadcast, throwExceptions);
+        }
+
+        private static string StoreAgentConfig(IAgent agent)
+        {
+            if (agent == null)
+            {
+                return null;
+            }
+
+            var regKeyDataName = agent.RegPathAppProduct + @"\UserProcess";
+            var serializer = new System.Xml.Serialization.XmlSerializer(agent.AgentConfig.GetType(), new System.Xml.Serialization.XmlRootAttribute("Config"));
+            using (var writer = new StringWriter())
+            using (var key = Registry.LocalMachine.CreateSubKey(regKeyDataName))
+            {
+                serializer.Serialize(writer, agent.AgentConfig);
+                key.SetValue(UserProcess.UserProcess.AgentConfigRegValueName, writer.ToString());
+            }
+
+            return regKeyDataName;
+        }
 
         /// <summary>
         /// agent, agentConfig and regKeyDataName must be non-null; proc may be null, since
@@ -408,7 +459,7 @@ namespace DaldeLix.Agent
 
             var bindingTypeRequested = BindingTypeRequested.NamedPipe;
             var onBindingErrorFallbackToDefault = true;
-            var bindingHashCollection = AgentConfigWindows.DefaultBindingHashCollection;
+            IEnumerable<string> bindingHashCollection = AgentConfigWindows.DefaultBindingHashCollection;
 
             if (agentConfig is IAgentConfigWindows agentConfigWindows)
             {
@@ -499,6 +550,7 @@ namespace DaldeLix.Agent
         private void OnPluginRequestComplete(Guid pluginId, int pluginMsg, object parm1)
         {
             requestComplete?.Invoke(pluginId, pluginMsg, parm1);
+            pluginRequestCompleteHandlers?.Invoke(pluginId, pluginMsg, parm1);
         }
 
         private void OnProcessExited(object sender, EventArgs e, uint sessionId)
@@ -526,9 +578,9 @@ namespace DaldeLix.Agent
                 {
                     switch (sessionChangeEventArgs.Description.Reason)
                     {
-                        case SessionChangeReason.ConsoleDisconnect:
-                        case SessionChangeReason.RemoteDisconnect:
-                        case SessionChangeReason.SessionLogoff:
+                        case SessionChangeEventType.ConsoleDisconnect:
+                        case SessionChangeEventType.RemoteDisconnect:
+                        case SessionChangeEventType.SessionLogoff:
                             StopUserProcess((uint)sessionChangeEventArgs.Description.SessionId);
                             break;
                     }
@@ -549,14 +601,14 @@ namespace DaldeLix.Agent
                 {
                     switch (powerEventManagerArgs.Status)
                     {
-                        case PowerBroadcastStatus.Suspend:
+                        case PowerBroadcastStatusChange.Suspend:
                             log?.Trace("PowerBroadcastStatus suspend...");
                             SuspendIPC();
                             break;
 
-                        case PowerBroadcastStatus.ResumeAutomatic:
-                        case PowerBroadcastStatus.ResumeCritical:
-                        case PowerBroadcastStatus.ResumeSuspend:
+                        case PowerBroadcastStatusChange.ResumeAutomatic:
+                        case PowerBroadcastStatusChange.ResumeCritical:
+                        case PowerBroadcastStatusChange.ResumeSuspend:
                             log?.Trace("PowerBroadcastStatus resume...");
                             ResumeIPC();
                             break;

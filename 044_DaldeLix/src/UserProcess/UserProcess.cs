@@ -22,6 +22,11 @@ namespace DaldeLix.UserProcess
         private const string defaultUserProcessMutex = "{AC3E86E9-E313-4D17-903E-19E9B1D2C221}";
         private const string BindingDowngradeRegName = "BindingDowngrade";
 
+        /// <summary>
+        /// Value under the key the agent names on the command line: its configuration as XML (root "Config").
+        /// </summary>
+        internal const string AgentConfigRegValueName = "AgentConfig";
+
         #endregion
 
 
@@ -307,6 +312,28 @@ namespace DaldeLix.UserProcess
         }
 
         /// <summary>
+        /// Entry point of "runuserprocess &lt;regKeyDataName&gt;": reads the configuration the agent stored under
+        /// HKLM\&lt;regKeyDataName&gt; and runs the user process with it.
+        /// </summary>
+        public static bool Run(string regKeyDataName)
+        {
+            string xml;
+            using (var key = Registry.LocalMachine.OpenSubKey(regKeyDataName))
+            {
+                xml = key?.GetValue(AgentConfigRegValueName) as string;
+            }
+
+            if (xml == null)
+            {
+                throw new ArgumentException("no agent configuration under HKLM\\" + regKeyDataName);
+            }
+
+            var config = (IAgentConfig)XmlHelper.DeserializeObject(typeof(AgentConfigWindows), xml, null, true);
+            var logFile = new LogFile(config.LogPrefixName + "_UserProcess", config.ProductName, config.LogDirectory);
+            return Run(new Log("UserProc", logFile, @"SOFTWARE\" + config.CompanyName + @"\" + config.ProductName), logFile, config);
+        }
+
+        /// <summary>
         /// This is the main user process entry point. It can be called to process user commands.
         /// </summary>
         /// <param name="log"></param>
@@ -420,7 +447,7 @@ namespace DaldeLix.UserProcess
 
             bool onErrorFallback = true;
 
-            var bindingHashCollection = AgentConfigWindows.DefaultBindingHashCollection;
+            IEnumerable<string> bindingHashCollection = AgentConfigWindows.DefaultBindingHashCollection;
 
             var configWindows = agentConfig as IAgentConfigWindows;
             if (configWindows != null)

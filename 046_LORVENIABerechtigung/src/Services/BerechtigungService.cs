@@ -7,7 +7,6 @@ namespace LORVENIA.Berechtigung.Services
     using RENBETIX.Core.BusinessLayer;
     using RENBETIX.Core.Common.Ext.DateTime;
     using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-    using RENBETIX.Extensions.BerechtigungsProfil.DTO;
     using RENBETIX.Extensions.BerechtigungsProfil.XmlSchemas;
     using RENBETIX.Extensions.Signing.RSA.Abstracts.Models;
     using RENBETIX.Extensions.Signing.RSA.Services;

@@ -224,4 +224,18 @@ public static class ILogExtension
             _logger.Fatal($"LORVENIAVerboseFormat LoggerName='{log.Logger?.Name}'", ex);
         }
     }
+
+    // Forms called on the calling object with the logger as first argument
+    // (this.LORVENIADebug(_Logger, ...)); they forward to the ILog forms above.
+    public static void LORVENIATraceFormat(this object caller, ILog log, string message, params object[] args) => log.LORVENIATraceFormat(message, args);
+
+    public static void LORVENIADebug(this object caller, ILog log, string message, params string[] par) => log.LORVENIADebug(message, par);
+
+    public static void LORVENIAInfo(this object caller, ILog log, string message, params string[] par) => log.LORVENIAInfo(message, par);
+
+    public static void LORVENIAWarn(this object caller, ILog log, string message, params string[] par) => log.LORVENIAWarn(message, par);
+
+    public static void LORVENIAError(this object caller, ILog log, string message, Exception? exception = null, params string[] par) => log.LORVENIAError(message, exception, par);
+
+    public static void LORVENIAFatal(this object caller, ILog log, string message, Exception? exception = null, params string[] par) => log.LORVENIAFatal(message, exception, par);
 }

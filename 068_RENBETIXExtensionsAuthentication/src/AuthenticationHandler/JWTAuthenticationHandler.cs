@@ -39,7 +39,7 @@ namespace RENBETIX.Extensions.Authentication.AuthenticationHandler
             //validation
             var jwtValidationResult = _jwtValidateHandler.Validate(jwt);
             // Expired tokens fail here too, since anything other than Valid is rejected.
-            if (jwtValidationResult.ValidationResult != Abstracts.Enums.JWTValidationResultEnum.Valid)
+            if (jwtValidationResult.ValidationResult != Abstracts.Enums.JWTValidationResultEnum.Successful)
             {
                 return Task.FromResult(AuthenticateResult.Fail("Unauthorized"));
             }
@@ -53,7 +53,7 @@ namespace RENBETIX.Extensions.Authentication.AuthenticationHandler
             //get idMandant
             Guid refIdMandant_Grp = Guid.Empty;
             // System principals have no tenant token, so they keep Guid.Empty as the tenant id.
-            if (authenticationModel.AuthPrincipalType != Abstracts.Enums.AuthPrincipalTypeEnum.System)
+            if (authenticationModel.AuthPrincipalType != global::Authentication.Client.Models.AuthPrincipalTypeEnum.Application)
             {
                 var refIdMandant = _mandantResolveHandler.Resolve(authenticationModel.MandantToken);
                 // A tenant token that cannot be resolved gives Guid.Empty instead of a failure, so

@@ -123,7 +123,7 @@ namespace RENBETIX.Extensions.Authentication.AuthenticationHandler
             var jwtValidationResult = _jwtValidateHandler.Validate(jwt);
             // Only Invalid drops the cookie at once. Expired tokens continue below to refresh or
             // auto logout.
-            if (jwtValidationResult.ValidationResult == JWTValidationResultEnum.Invalid)
+            if (jwtValidationResult.ValidationResult == JWTValidationResultEnum.TokenIsInvalid)
             {
                 _logger.LogWarning("jwt invalid");
                 Response.Cookies.Delete("jwtCookie");
@@ -131,7 +131,7 @@ namespace RENBETIX.Extensions.Authentication.AuthenticationHandler
             }
 
             var jwtSecToken = jwtValidationResult.ValidatedToken;
-            if (jwtValidationResult.ValidationResult == JWTValidationResultEnum.Expired)
+            if (jwtValidationResult.ValidationResult == JWTValidationResultEnum.TokenIsExpired)
             {
                 _logger.LogInformation($"JWT expired!");
 

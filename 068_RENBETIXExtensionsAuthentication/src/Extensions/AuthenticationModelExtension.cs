@@ -1,4 +1,4 @@
-using RENBETIX.Extensions.Authentication.Abstracts.Enums;
+using Authentication.Client.Models;
 using RENBETIX.Extensions.Authentication.Abstracts.Models;
 using System.Security.Claims;
 
@@ -46,7 +46,7 @@ namespace RENBETIX.Extensions.Authentication.Extensions
             {
                 claimsIdentity.AddClaim(new Claim("UserName", authModel.UserName));
             }
-            else if (authModel.AuthPrincipalType == AuthPrincipalTypeEnum.Device)
+            else if (authModel.AuthPrincipalType == AuthPrincipalTypeEnum.MAT)
             {
                 claimsIdentity.AddClaim(new Claim("DeviceName", authModel.DeviceName));
             }

@@ -30,7 +30,7 @@ namespace RENBETIX.Extensions.Authentication.Extensions
             {
                 policy.RequireClaim("IdentityToken");
                 // This must match the numeric form written into the AuthPrincipalType claim.
-                policy.RequireClaim("AuthPrincipalType", ((int)Abstracts.Enums.AuthPrincipalTypeEnum.User).ToString());
+                policy.RequireClaim("AuthPrincipalType", ((int)global::Authentication.Client.Models.AuthPrincipalTypeEnum.User).ToString());
             });
         }
     }

@@ -82,5 +82,8 @@ namespace DaldeLix.Common.Annotations
         /// two names that share 100 order identically.
         /// </summary>
         Normal = Core + 100,
+
+        /// <summary>No particular group: the default one.</summary>
+        None = Default,
     }
 }

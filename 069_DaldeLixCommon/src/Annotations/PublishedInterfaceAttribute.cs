@@ -20,7 +20,7 @@ namespace DaldeLix.Common.Annotations
         /// </summary>
         /// <param name="publishedInterfaces">Type of the inteface.</param>
         /// <exception cref="ArgumentNullException"></exception>
-        public PublishedInterfaceAttribute(Type[] publishedInterfaces)
+        public PublishedInterfaceAttribute(params Type[] publishedInterfaces)
         {
             // An empty array is accepted and stored as given.
             this.PublishedInterfaceTypes = publishedInterfaces ?? throw new ArgumentNullException("publishedInterfaces");

@@ -39,6 +39,8 @@ namespace DaldeLix.Common.PluginSource
             _data = data;
         }
 
+        public override bool IsInstalled => true;
+
         protected override IEnumerable<FileInfo> GetAssemblies()
         {
             var r = new List<FileInfo>();

@@ -34,11 +34,8 @@ namespace DaldeLix.Common.Services
         /// NamedPipeBinding settings. This setting will be automatically applied if applicable for the desired binding type
         /// Default behavior for this property is to apply NetNamedPipeSecurityMode.Transport
         /// </summary>
-        public NetNamedPipeSecurity PipeSecurity { get; set; } = new NetNamedPipeSecurity
-        {
-            Mode = NetNamedPipeSecurityMode.Transport,
-            Transport = new NamedPipeTransportSecurity()
-        };
+        /// (taken from a new binding: Mono's NetNamedPipeSecurity has no public constructor).
+        public NetNamedPipeSecurity PipeSecurity { get; set; } = new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport).Security;
 
         /// <summary>
         /// ValidatedNamedPipeBinding settings. This setting will be automatically applied if applicable for the desired binding type

@@ -13,6 +13,16 @@ namespace DaldeLix.Common.Services
         /// <summary>
         /// A dynamically loaded validated binding.
         /// </summary>
-        ValidatedNamedPipeBinding = 1
+        ValidatedNamedPipeBinding = 1,
+
+        /// <summary>
+        /// No preference: the factory's default binding.
+        /// </summary>
+        None = 2,
+
+        /// <summary>
+        /// Same as NetNamedPipeBinding.
+        /// </summary>
+        NamedPipe = NetNamedPipeBinding
     }
 }

@@ -15,7 +15,7 @@ namespace DaldeLix.Plugin.DeviceManager.Common
     {
         private readonly ILog _log;
 
-        public DefaultDeviceProperties(ILog log)
+        public DefaultDeviceProperties(ILog log = null)
         {
             _log = log;
         }
@@ -37,7 +37,7 @@ namespace DaldeLix.Plugin.DeviceManager.Common
             catch (Exception ex)
             {
                 ServiceTag = string.Empty;
-                _log.Error($"Error retrieving service tag: {ex.Message}");
+                _log?.Error($"Error retrieving service tag: {ex.Message}");
             }
 
             // Unlike the service tag, OS discovery is not wrapped, so a failure here propagates to

@@ -8,6 +8,9 @@ namespace DaldeLix.Plugin.SecureStorage.Interfaces
         /// <summary>
         /// AES 256
         /// </summary>
-        Aes256 = 0
+        Aes256 = 0,
+        None = 1,
+        Aes = 2,
+        Software = 3
     }
 }

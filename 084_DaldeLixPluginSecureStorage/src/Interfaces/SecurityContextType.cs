@@ -20,6 +20,8 @@ namespace DaldeLix.Plugin.SecureStorage.Interfaces
         /// <summary>
         /// HardwareRequired
         /// </summary>
-        HardwareRequired = 3
+        HardwareRequired = 3,
+        DataProtectionApi = 4,
+        ProgramData = 5
     }
 }

@@ -1,4 +1,3 @@
-using LORVENIA.Common.TorritixTelemetry;
 using Torritix.TrustedDevice.Common.DataObjects;
 using System;
 

@@ -17,7 +17,7 @@ namespace Authentication.Client.HttpClientBuilders
                 // Resolved on each customization, so the registry's current URL is used when a
                 // client is created.
                 var resolver = serviceProvider.GetRequiredService<IServiceCacheResolveService>();
-                var c = resolver.ResolveService(ServiceTokenEnum.Authentication);
+                var c = resolver.ResolveService(ServiceTokenEnum.AuthenticationService);
                 // Only the base address is overridden; the rest of the configuration passes
                 // through unchanged.
                 configuration.BaseAddress = c.ConnectionUrl;

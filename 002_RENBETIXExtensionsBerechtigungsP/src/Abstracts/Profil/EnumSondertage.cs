@@ -22,6 +22,10 @@ namespace RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil
         Typ5 = 16,
         Typ6 = 32,
         Typ7 = 64,
-        Typ8 = 128
+        Typ8 = 128,
+        /// <summary>
+        /// Every special-day type (the default of a rule without Sondertage).
+        /// </summary>
+        FullAccess = 255
     }
 }

@@ -16,6 +16,10 @@ namespace RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil
         Mittwoch = 8,
         Donnerstag = 16,
         Freitag = 32,
-        Samstag = 64
+        Samstag = 64,
+        /// <summary>
+        /// Every day of the week (the default of a rule without Wochentage).
+        /// </summary>
+        FullAccess = 127
     }
 }

@@ -117,7 +117,7 @@ namespace DaldeLix.Common.Services
             StopThread();
             if (cf != null)
             {
-                cf.Close();
+                cf.Abort();
                 cf = null;
             }
         }
@@ -154,7 +154,7 @@ namespace DaldeLix.Common.Services
                     {
                         proxy.UnregisterClient(SessionId);
                         State = ConnectionState.Disconnected;
-                        cf.Close();
+                        cf.Abort();
                         cf = null;
                     }
                 }

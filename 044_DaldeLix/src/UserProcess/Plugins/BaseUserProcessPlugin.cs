@@ -40,7 +40,9 @@ namespace DaldeLix.UserProcess.Plugins
         public BaseUserProcessPlugin(IUserProcess manager)
         {
             this.log = manager.CreateLog("CommonUI");
-            this.canShowUI = Environment.UserInteractive;
+            // Mono reports no process as interactive on Linux: there a process with an X display can show UI.
+            this.canShowUI = Environment.UserInteractive ||
+                             (Platform.Instance.Family == Platform.Family.Unix && !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")));
         }
 
         public void Dispose()

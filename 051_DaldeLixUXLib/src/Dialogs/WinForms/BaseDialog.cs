@@ -99,7 +99,7 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
             PictureImage = null;
             Icon = UXIcons.Instance.DialogIcon;
             // Theme versions before V2 get the Torritix color scheme, later ones the flat scheme.
-            UXButton.ColorScheme scheme = (UXClarity.Instance.Version < UXVersion.V2) ? UXButton.ColorScheme.Torritix : UXButton.ColorScheme.Flat;
+            UXButton.ColorScheme scheme = (UXClarity.Instance.Version < UXClarity.ClarityVersion.Clarity4) ? UXButton.ColorScheme.Torritix : UXButton.ColorScheme.Flat;
             button1.Scheme = scheme;
             button2.Scheme = scheme;
             button3.Scheme = scheme;
@@ -399,9 +399,9 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
                     return UXDialogResult.Retry;
                 case DialogResult.Yes:
                     return UXDialogResult.Yes;
-                case DialogResult.TryAgain:
+                case (DialogResult)10: // TryAgain, which .NET Framework's enum lacks
                     return UXDialogResult.TryAgain;
-                case DialogResult.Continue:
+                case (DialogResult)11: // Continue
                     return UXDialogResult.Continue;
                 default:
                     return UXDialogResult.None;

@@ -8,6 +8,8 @@ using System.Resources;
 
 namespace DaldeLix.UXLib.Dialogs.WinForms
 {
+    using Resources = DaldeLix.UXLib.Resources.Resources;
+
     /// <summary>
     /// Prompt dialog with a password box that calls a caller-supplied validator on OK. A valid
     /// entry is kept as a SecureString in Password; a failed one uses up a retry.

@@ -71,7 +71,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
                 _Logger.LORVENIAWarn("{0}.{1} Source '{2}' '{3}'", nameof(DataHubLatestMessageGetHandler), nameof(Get), requestModel.Source, ex.ToString());
                 return new DataHubLatestMessageGetResponseModel
                 {
-                    Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.Failed
+                    Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.Failed
                 };
             }
             finally
@@ -90,12 +90,12 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
             RegisterDeviceModel registerDeviceModel = _DeviceRegisterService.GetRegisterDeviceModel();
 
             // is ok if local
-            if (registerDeviceModel.RegisterDeviceState == Interfaces.BusinessLayer.Interfaces.Enums.EnumRegisterDeviceState.Local)
+            if (registerDeviceModel.RegisterDeviceState == LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumRegisterDeviceState.Local)
             {
                 _Logger.LORVENIADebug($"{nameof(DataHubLatestMessageGetHandler)}.{nameof(InternalGet)} RegisterDeviceState Local. Source '{requestModel.Source}'");
                 return new DataHubLatestMessageGetResponseModel
                 {
-                    Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.RegisterDeviceStateLocal,
+                    Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.RegisterDeviceStateLocal,
                 };
             }
 
@@ -106,7 +106,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
                 _Logger.LORVENIAInfo($"{nameof(DataHubLatestMessageGetHandler)}.{nameof(InternalGet)} Source '{requestModel.Source}'. already in progress. Skip");
                 return new DataHubLatestMessageGetResponseModel
                 {
-                    Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.AlreadyInProgress
+                    Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.AlreadyInProgress
                 };
             }
 
@@ -135,7 +135,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
                     _Logger.LORVENIAWarn($"{nameof(DataHubLatestMessageGetHandler)}.{nameof(InternalGet)} failed. Source '{requestModel.Source}'");
                     return new DataHubLatestMessageGetResponseModel
                     {
-                        Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.InvalidAuthentication,
+                        Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.InvalidAuthentication,
                     };
                 }
 
@@ -146,7 +146,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
                     _Logger.LORVENIAError("{0}.{1} failed. Source '{2}' No DataHubUrls found for Mandant '{3}'.", null, nameof(DataHubLatestMessageGetHandler), nameof(InternalGet), requestModel.Source, authPrincipalModel.MandantToken);
                     return new DataHubLatestMessageGetResponseModel
                     {
-                        Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.InvalidAuthentication
+                        Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.InvalidAuthentication
                     };
                 }
 
@@ -158,7 +158,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
 
                 // The Registered state chooses the TService client model, matching the send
                 // handler; each branch calls its own CreateResponse overload.
-                if (registerDeviceModel.RegisterDeviceState == Interfaces.BusinessLayer.Interfaces.Enums.EnumRegisterDeviceState.Registered)
+                if (registerDeviceModel.RegisterDeviceState == LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumRegisterDeviceState.Registered)
                 {
                     _Logger.LORVENIADebug($"{nameof(DataHubLatestMessageGetHandler)}.{nameof(InternalGet)} Source '{requestModel.Source}' GetLatestMessage MessageType '{requestModel.DataHubMessageType.Name}' MaxMessageSended '{maxMessageSended.ToString()}' RegisterDeviceState '{registerDeviceModel.RegisterDeviceState.ToString()}'");
                     DataHub.Service.TService.NSwag.DataModel cloudTimeDataHubDataModel = _DataHubBusinessService.GetLatestMessageFromAllDataHubs<DataHub.Service.TService.NSwag.DataModel>(authPrincipalModel, dataHubServices, requestModel.DataHubMessageType, maxMessageSended, requestModel.Source, cancellationToken);
@@ -192,7 +192,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
 
                 return new DataHubLatestMessageGetResponseModel
                 {
-                    Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.NoDataHubMessageFound
+                    Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.NoDataHubMessageFound
                 };
             }
 
@@ -200,7 +200,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
 
             return new DataHubLatestMessageGetResponseModel()
             {
-                Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.Success,
+                Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.Success,
                 Data = dataModel.Data,
                 Type = dataModel.Type,
                 Sended = dataModel.Sended
@@ -219,7 +219,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
 
                 return new DataHubLatestMessageGetResponseModel
                 {
-                    Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.NoDataHubMessageFound
+                    Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.NoDataHubMessageFound
                 };
             }
 
@@ -227,7 +227,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
 
             return new DataHubLatestMessageGetResponseModel()
             {
-                Result = Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.Success,
+                Result = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumWorkerServiceResult.Success,
                 Data = dataModel.Data,
                 Type = dataModel.Type,
                 Sended = dataModel.Sended

@@ -1,7 +1,6 @@
 #region
 
 using System;
-using LORVENIA.Base.Service.BusinessLayer.Services.Base;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.BusinessLayer;

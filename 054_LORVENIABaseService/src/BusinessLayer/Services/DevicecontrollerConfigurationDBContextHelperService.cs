@@ -4,7 +4,6 @@ using System.IO;
 using AutoMapper;
 
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
-using LORVENIA.Base.Service.BusinessLayer.Interfaces.Models;
 using LORVENIA.Base.Service.Configuration;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.PersistenceLayer.Interfaces.Models;

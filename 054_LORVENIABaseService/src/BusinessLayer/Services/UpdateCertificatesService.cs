@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using RENBETIX.Core.BusinessLayer;
-using LORVENIA.Base.Service.BusinessLayer.ReadModels;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.PersistenceLayer.Interfaces;
 using LORVENIA.Base.Service.Resources;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using RENBETIX.Core.BusinessLayer;
-using LORVENIA.Base.Service.BusinessLayer.ReadModels;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Helpers;
 using LORVENIA.Base.Service.PersistenceLayer.Interfaces;

@@ -1,4 +1,3 @@
-using LORVENIA.Base.Properties;
 using LORVENIA.Base.Service.DBContext.Configuration.DBModels;
 using LORVENIA.Base.Service.DBContext.Configuration.EntityTypeConfigurations;
 using LORVENIA.Base.Service.Extensions;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using RENBETIX.Core.BusinessLayer;
-using LORVENIA.Base.Service.BasicServices;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Base.Service.PersistenceLayer.Interfaces;

@@ -1,6 +1,4 @@
-using Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Compiler;
 using Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Exceptions;
-using Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Interfaces;
 using Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Runtime;
 
 namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast;

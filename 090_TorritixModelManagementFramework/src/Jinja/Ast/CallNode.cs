@@ -137,6 +137,11 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
                     // unchanged.
                     return strValue;
                 }
+                // Python methods of strings and dicts that .NET lacks under the same name
+                else if (PythonMethods.TryCall(obj, methodName, () => Arguments.Select(arg => arg.Evaluate(context)).ToArray(), out var pythonResult))
+                {
+                    return pythonResult;
+                }
                 // For other method calls on objects
                 else if (obj != null && !(obj is Undefined))
                 {

@@ -307,6 +307,12 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
             var left = this.Left.Evaluate(context);
             var right = this.Right.Evaluate(context);
 
+            // Two lists added give one list holding both, as in Python: [1] + [2] is [1, 2].
+            if (this.Operator == "+" && left is System.Collections.IList firstList && right is System.Collections.IList secondList)
+            {
+                return firstList.Cast<object?>().Concat(secondList.Cast<object?>()).ToList();
+            }
+
             // For '+', use just the last element if the left operand is a non-empty list
             if (this.Operator == "+" && left is System.Collections.IList leftList && leftList.Count > 0)
             {
@@ -331,7 +337,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
                 "<=" => BinaryOpNode.Compare(left, right) <= 0,
                 ">" => BinaryOpNode.Compare(left, right) > 0,
                 ">=" => BinaryOpNode.Compare(left, right) >= 0,
-                "and" => BinaryOpNode.IsTruthy(left) && BinaryOpNode.IsTruthy(right),
+                "and" => BinaryOpNode.IsTruthy(left) ? right : left,
                 "or" => BinaryOpNode.IsTruthy(left) ? left : right,
                 "~" => BinaryOpNode.Concatenate(left, right),
                 "in" => BinaryOpNode.Contains(context, right, left),

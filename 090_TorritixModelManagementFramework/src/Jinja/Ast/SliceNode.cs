@@ -12,6 +12,16 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
     internal partial class SliceNode : IndexNode
     {
         /// <summary>
+        /// A missing start is kept as a null literal, which takes the default bound.
+        /// </summary>
+        public SliceNode(ExpressionNode obj, ExpressionNode? start, ExpressionNode? end, ExpressionNode? step, int line, int column)
+            : base(obj, start ?? new LiteralNode(null, line, column), line, column)
+        {
+            End = end;
+            Step = step;
+        }
+
+        /// <summary>
         /// Gets the end expression (if specified)
         /// </summary>
         public ExpressionNode End { get; }

@@ -420,7 +420,12 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Extensions
                         // The fallback gives the same layout as the default strftime pattern.
                         return now.ToString("yyyy-MM-dd HH:mm:ss");
                     }
-                })
+                }),
+
+                // Chat templates call raise_exception(message) to refuse input they do not accept,
+                // e.g. roles that do not alternate. Rendering stops with that message.
+                ["raise_exception"] = new DelegateFunction((context, args, kwargs) =>
+                    throw new Exceptions.JinjaException(args.FirstOrDefault()?.ToString() ?? "raise_exception was called"))
             };
         }
         

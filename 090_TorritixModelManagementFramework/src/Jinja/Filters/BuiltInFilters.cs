@@ -71,13 +71,13 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Filters
             {
                 // Basic HTML entity escaping
                 return new MarkupSafe(HtmlEncode(args[0]?.ToString() ?? ""));
-            }, needsReturner: true);
+            }, isSafe: true);
 
             filters["safe"] = new DelegateFilter((context, args, kwargs) =>
             {
                 // Mark string as safe for output (no HTML escaping)
                 return new MarkupSafe(args[0]?.ToString() ?? "");
-            }, needsReturner: true);
+            }, isSafe: true);
 
             filters["length"] = new DelegateFilter((context, args, kwargs) =>
             {
@@ -414,14 +414,16 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Filters
                         }
                     }
 
-                    return new MarkupSafe(jsonString);
+                    // Compact output takes the separators of Python's json.dumps, ", " and ": ",
+                    // as the templates expect ({"a": 1}).
+                    return new MarkupSafe(indent > 0 ? jsonString : WithPythonSeparators(jsonString));
                 }
                 catch (Exception)
                 {
                     // Fallback to basic string for non-serializable objects
                     return new MarkupSafe(value?.ToString() ?? "");
                 }
-            }, needsReturner: true);
+            }, isSafe: true);
 
             // Math filters
             filters["abs"] = new DelegateFilter((context, args, kwargs) =>
@@ -1100,24 +1102,24 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Filters
                                 bool testResult;
                                 switch (testName.ToLower())
                                 {
-                                    case "eq":
+                                    case "eq" or "equalto" or "==":
                                         testResult = ObjectEquals(attributeValue, testValue);
                                         break;
-                                    case "ne":
+                                    case "ne" or "!=":
                                         testResult = !ObjectEquals(attributeValue, testValue);
                                         break;
-                                    case "gt":
+                                    case "gt" or "greaterthan" or ">":
                                         // Ordering tests compare case-sensitively; a null
                                         // attribute is less than any value.
                                         testResult = CompareValues(attributeValue, testValue, true) > 0;
                                         break;
-                                    case "ge":
+                                    case "ge" or ">=":
                                         testResult = CompareValues(attributeValue, testValue, true) >= 0;
                                         break;
-                                    case "lt":
+                                    case "lt" or "lessthan" or "<":
                                         testResult = CompareValues(attributeValue, testValue, true) < 0;
                                         break;
-                                    case "le":
+                                    case "le" or "<=":
                                         testResult = CompareValues(attributeValue, testValue, true) <= 0;
                                         break;
                                     case "in":
@@ -1199,6 +1201,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Filters
                 return start;
             });
 
+            AddChatTemplateFilters(filters);
             return filters;
         }
 

@@ -126,8 +126,6 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Lexing
                 // Handle comments
                 if (TryMatch(input, position, _config.CommentStartString))
                 {
-                    // Comments produce no token. Only line and column advance, so later tokens
-                    // still report correct places.
                     int commentStart = position;
                     position += _config.CommentStartString.Length;
                     // The search is ordinal and non-nested: the first end string closes the
@@ -140,6 +138,22 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Lexing
                     // For example, "{# a #}" at position 0: the end string is found at 5, so the
                     // length is 5 + 2 - 0 = 7.
                     int commentLength = commentEnd + _config.CommentEndString.Length - commentStart;
+
+                    // The comment becomes CommentStart, its text and CommentEnd, with a
+                    // WhitespaceControl token for a `-` after `{#` or before `#}`, so the parser
+                    // applies its whitespace control like that of the other tags.
+                    var trimLeft = position < commentEnd && input[position] == '-';
+                    var trimRight = commentEnd - 1 > position && input[commentEnd - 1] == '-';
+                    var contentStart = position + (trimLeft ? 1 : 0);
+                    var contentEnd = commentEnd - (trimRight ? 1 : 0);
+                    tokens.Add(new Token(TokenType.CommentStart, _config.CommentStartString, line, column, commentStart, _config.CommentStartString.Length, sourceName));
+                    if (trimLeft)
+                        tokens.Add(new Token(TokenType.WhitespaceControl, "-", line, column, position, 1, sourceName));
+                    if (contentEnd > contentStart)
+                        tokens.Add(new Token(TokenType.Text, input[contentStart..contentEnd], line, column, contentStart, contentEnd - contentStart, sourceName));
+                    if (trimRight)
+                        tokens.Add(new Token(TokenType.WhitespaceControl, "-", line, column, commentEnd - 1, 1, sourceName));
+                    tokens.Add(new Token(TokenType.CommentEnd, _config.CommentEndString, line, column, commentEnd, _config.CommentEndString.Length, sourceName));
 
                     // Skip comment content but update position
                     UpdatePosition(input, commentStart, commentLength, ref line, ref column);

@@ -33,6 +33,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
 
         public TemplateNode Parse()
         {
+            ApplyWhitespaceControl();
             var statements = new List<AstNode>();
             ExtendsNode? extendsDirective = null;
             
@@ -1711,7 +1712,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
             return type.HasValue && (
                 type == TokenType.Multiply ||
                 type == TokenType.Divide ||
-                type == TokenType.FloorDiv ||
+                type == TokenType.IntDivide ||
                 type == TokenType.Modulo
             );
         }

@@ -174,8 +174,8 @@ public class Token
     /// <returns>True if this is an operator token.</returns>
     public bool IsOperator()
     {
-        return (Type >= TokenType.Add && Type <= TokenType.AssignOperator)
-               || (Type >= TokenType.PipeOperator && Type <= TokenType.PowerOperator);
+        return (Type >= TokenType.Plus && Type <= TokenType.GreaterEqual)
+               || (Type >= TokenType.Pipe && Type <= TokenType.Assign);
     }
 
     /// <summary>

@@ -52,10 +52,10 @@ namespace ZK.Client.Extensions
             services.AddHttpClientWithBuilder<EingangClient, EingangClient, THttpClientBuilder, THttpClientHandler>();
             services.AddHttpClientWithBuilder<EingangEingangruppeClient, EingangEingangruppeClient, THttpClientBuilder, THttpClientHandler>();
             services.AddHttpClientWithBuilder<EinganggruppeClient, EinganggruppeClient, THttpClientBuilder, THttpClientHandler>();
-            services.AddHttpClientWithBuilder<EreignisClient, EreignisClient, THttpClientBuilder, THttpClientHandler>();
+            services.AddHttpClientWithBuilder<ZKEreignisClient, ZKEreignisClient, THttpClientBuilder, THttpClientHandler>();
             services.AddHttpClientWithBuilder<GeraeteSyncClient, GeraeteSyncClient, THttpClientBuilder, THttpClientHandler>();
             services.AddHttpClientWithBuilder<KalenderClient, KalenderClient, THttpClientBuilder, THttpClientHandler>();
-            services.AddHttpClientWithBuilder<KFSPUBLICAusweisInfoClient, KFSPUBLICAusweisInfoClient, THttpClientBuilder, THttpClientHandler>();
+            services.AddHttpClientWithBuilder<TService.KFSPUBLICAusweisInfoClient, TService.KFSPUBLICAusweisInfoClient, THttpClientBuilder, THttpClientHandler>();
             services.AddHttpClientWithBuilder<KreuzschliessplanClient, KreuzschliessplanClient, THttpClientBuilder, THttpClientHandler>();
             services.AddHttpClientWithBuilder<PersonZKClient, PersonZKClient, THttpClientBuilder, THttpClientHandler>();
             services.AddHttpClientWithBuilder<PersonZKZutrittsprofilClient, PersonZKZutrittsprofilClient, THttpClientBuilder, THttpClientHandler>();

@@ -28,7 +28,7 @@ public class ZutrittskontrollManagementHttpClientBuilder : BaseHttpClientBuilder
             var serviceCacheResolveHandler = serviceProvider.GetRequiredService<IServiceCacheResolveHandler>();
 
             var serviceCacheResolveModel =
-                serviceCacheResolveHandler.ResolveService(ServiceCacheTokenEnum.ZutrittskontrollManagement);
+                serviceCacheResolveHandler.ResolveService(ServiceCacheTokenEnum.ZkService);
 
             // Whatever the lookup returns is used as is; the client gets no fallback address.
             config.BaseAddress = serviceCacheResolveModel.ConnectionUrl;

@@ -1,9 +1,9 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Dienst v2 client.

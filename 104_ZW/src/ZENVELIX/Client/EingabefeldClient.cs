@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using Microsoft.Extensions.DependencyInjection;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 using RENBETIX.Extensions.ClientCore;
 using RENBETIX.Extensions.ClientCore.Extensions;
-using ZENVELIX.Client.Interfaces;
+using ZW.Client.Interfaces;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated Eingabefeld client; a DI container picks the HttpClient constructor

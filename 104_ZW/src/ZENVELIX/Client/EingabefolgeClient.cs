@@ -1,8 +1,8 @@
 using System;
 using System.Net.Http;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated Eingabefolge client; only the token-based constructor is offered here.

@@ -2,12 +2,12 @@ using System;
 using System.Linq;
 using System.Net.Http;
 using Microsoft.Extensions.DependencyInjection;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 using RENBETIX.Extensions.ClientCore;
 using RENBETIX.Extensions.ClientCore.Extensions;
-using ZENVELIX.Client.Interfaces;
+using ZW.Client.Interfaces;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated Eingabeschritt client, with a DI constructor and an obsolete token

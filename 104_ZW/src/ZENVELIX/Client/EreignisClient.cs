@@ -1,9 +1,9 @@
 using System;
 using System.Net.Http;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 using System.Threading.Tasks;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated Ereignis client; unlike the other wrappers, no method checks its

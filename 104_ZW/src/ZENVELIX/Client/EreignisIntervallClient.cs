@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using Microsoft.Extensions.DependencyInjection;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 using RENBETIX.Extensions.ClientCore;
 using RENBETIX.Extensions.ClientCore.Extensions;
-using ZENVELIX.Client.Interfaces;
+using ZW.Client.Interfaces;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated EreignisIntervall client, with a DI constructor and an obsolete token
@@ -157,7 +157,7 @@ namespace ZENVELIX.Client
         /// <summary>
         /// Liefert z.B. Fehlertexte für Fehlertypen des EreignisIntervallService.
         /// </summary>
-        /// <returns>Ein Dictionary mit Fehlercode -> Alias for <see cref="ZENVELIX.Service.NSwag.EreignisIntervallServiceError"/>:. </returns>
+        /// <returns>Ein Dictionary mit Fehlercode -> Alias for <see cref="ZW.Service.NSwag.EreignisIntervallServiceError"/>:. </returns>
         public IDictionary<EreignisIntervallFehlerTypeEnum, string> GetFehlerTexte()
         {
             // The dictionary from the service is returned without copying.

@@ -1,11 +1,11 @@
 using System;
 using System.Net.Http;
 using Microsoft.Extensions.DependencyInjection;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 using RENBETIX.Extensions.ClientCore;
 using System.Linq;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated Erfassung client, built only from a token.

@@ -2,12 +2,12 @@ using System;
 using System.Linq;
 using System.Net.Http;
 using Microsoft.Extensions.DependencyInjection;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 using RENBETIX.Extensions.ClientCore;
 using RENBETIX.Extensions.ClientCore.Extensions;
-using ZENVELIX.Client.Interfaces;
+using ZW.Client.Interfaces;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated FehlzeitArt client, with a DI constructor and an obsolete token
@@ -132,7 +132,7 @@ namespace ZENVELIX.Client
         }
 
         /// <summary>
-        /// Liefert alle Fehlzeiten, die für "<see cref="ZENVELIX.Service.NSwag.FehlzeitArtApplicationTypeEnum.ZuschlagprofilauswertungApplizierMitAuskuenfte" />" sichtbar sein sollen.
+        /// Liefert alle Fehlzeiten, die für "<see cref="ZW.Service.NSwag.FehlzeitArtApplicationTypeEnum.ZuschlagprofilauswertungApplizierMitAuskuenfte" />" sichtbar sein sollen.
         /// </summary>
         public FehlzeitArtModel[] GetAllForZuschlagprofil() {
             // Copied into an array, so callers own the result.

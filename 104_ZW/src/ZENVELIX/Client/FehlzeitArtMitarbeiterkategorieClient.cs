@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated client for assigning absence types to employee categories.

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated GeraeteKategorie client, built only from a token.

@@ -1,7 +1,7 @@
 using System;
-using ZENVELIX.Service.NSwag;
+using ZW.Service.NSwag;
 
-namespace ZENVELIX.Client
+namespace ZW.Client
 {
     /// <summary>
     /// Wraps the generated GridSettings client; each model is sent inside a request wrapper.

@@ -5,7 +5,6 @@ using AutoMapper;
 using RENBETIX.Core.BusinessLayer;
 
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
-using LORVENIA.Base.Service.DBContext.Common.DBModels;
 using LORVENIA.Base.Service.DBContext.Events;
 using LORVENIA.Base.Service.DBContext.Events.DBModels;
 using LORVENIA.Base.Service.Extensions;

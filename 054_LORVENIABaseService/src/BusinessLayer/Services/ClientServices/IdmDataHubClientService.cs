@@ -1,6 +1,5 @@
 using DataHub.Client;
 using DataHub.Service.NSwag;
-using LORVENIA.Base.Service.Mapper;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.ClientServices;
 using System;
 

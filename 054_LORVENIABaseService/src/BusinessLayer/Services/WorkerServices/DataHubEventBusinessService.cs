@@ -1,7 +1,5 @@
 using AutoMapper;
 using RENBETIX.Core.BusinessLayer;
-using LORVENIA.Base.Service.Attributes;
-using LORVENIA.Base.Service.BusinessLayer.Services.BusinessObjects;
 using LORVENIA.Base.Service.Configuration;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;

@@ -16,7 +16,7 @@ public class DordalixEinstellungenSeedData : IEntityTypeConfiguration<DBDordalix
     {
         var initialDate = new DateTime(2021, 09, 22);
 
-        // ValidityDuration of 24 hours with the Absolute validity type, and up to 3 write retries.
+        // ValidityDuration of 24 hours with the HoursFromNow validity type, and up to 3 write retries.
         // A TimeSpan is stored by EF Core as a time value unless a converter is configured.
         builder.HasData(
             new DBDordalixEinstellungenModel
@@ -24,7 +24,7 @@ public class DordalixEinstellungenSeedData : IEntityTypeConfiguration<DBDordalix
                 Id = Guid.Parse("c1680d18-0732-4f2c-9dcf-b9a7dd77bced"),
                 CardWriteType = 0,
                 ValidityDuration = TimeSpan.FromHours(24),
-                ValidityType = EnumDordalixCardValidityType.Absolute,
+                ValidityType = EnumDordalixCardValidityType.HoursFromNow,
                 WriteRetryCount = 3,
                 LastChange = initialDate,
                 LastModifier = "DordalixEinstellungenSeedData"

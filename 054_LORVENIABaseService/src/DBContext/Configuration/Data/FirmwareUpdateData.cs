@@ -7,7 +7,7 @@ using System;
 namespace LORVENIA.Base.Service.DBContext.Configuration.Data
 {
     /// <summary>
-    /// Seeds the single firmware auto-update row: automatic updates are off, the feed is Pull, and
+    /// Seeds the single firmware auto-update row: automatic updates are off, the feed is Stable, and
     /// the window runs from 22:00 to 23:59.
     /// </summary>
     public class FirmwareUpdateData : IEntityTypeConfiguration<DBFirmwareUpdateModel>
@@ -26,7 +26,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Data
                {
                    Id = Guid.Parse("9be6e1ea-f88b-455c-ba44-d0936d549eda"),
                    IsEnabledAutoUpdate = false,
-                   FeedNameAutoUpdate = FirmwareFeedEnum.Pull.ToString(),
+                   FeedNameAutoUpdate = FirmwareFeedEnum.Stable.ToString(),
                    StartTimeAutoUpdate = "22:00",
                    EndTimeAutoUpdate = "23:59",
                    LastChange = initialDate,

@@ -37,7 +37,7 @@ public class MobilfunkMccMncSeedData : IEntityTypeConfiguration<DBMobilfunkMccMn
     /// Returns null when the file is absent, when deserialisation fails, or when the JSON is the
     /// literal null; an empty array is passed through unchanged.
     /// </summary>
-    private DBMobilfunkMccMncModel[] CreateSeedData()
+    internal DBMobilfunkMccMncModel[] CreateSeedData()
     {
         try
         {

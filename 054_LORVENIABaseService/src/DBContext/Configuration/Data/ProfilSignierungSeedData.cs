@@ -7,7 +7,7 @@ using System;
 namespace LORVENIA.Base.Service.DBContext.Configuration.Data;
 
 /// <summary>
-/// Seeds one signing-mode row per scope: Loki for Print and Generator for Transponders.
+/// Seeds one signing-mode row per scope: Disabled for ZW and Automatic for ZK.
 /// </summary>
 public class ProfilSignierungSeedData : IEntityTypeConfiguration<DBProfilSignierungModel>
 {
@@ -21,8 +21,8 @@ public class ProfilSignierungSeedData : IEntityTypeConfiguration<DBProfilSignier
             new DBProfilSignierungModel
             {
                 Id = System.Guid.Parse("52c5b7ab-a067-43c0-a200-0530258064f9"),
-                Mode = ProfilSignierungModeEnum.Loki,
-                Scope = ProfilSignierungScopeEnum.Print,
+                Mode = ProfilSignierungModeEnum.Disabled,
+                Scope = ProfilSignierungScopeEnum.ZW,
                 Key = null,
                 LastKeySource = null,
                 LastKeyUpdate = new DateTime(2000, 01, 01),
@@ -32,8 +32,8 @@ public class ProfilSignierungSeedData : IEntityTypeConfiguration<DBProfilSignier
             new DBProfilSignierungModel
             {
                 Id = System.Guid.Parse("7fe9c2e2-fae1-4e0e-9d85-726fa3c5a56a"),
-                Mode = ProfilSignierungModeEnum.Generator,
-                Scope = ProfilSignierungScopeEnum.Transponders,
+                Mode = ProfilSignierungModeEnum.Automatic,
+                Scope = ProfilSignierungScopeEnum.ZK,
                 Key = null,
                 LastKeySource = null,
                 LastKeyUpdate = new DateTime(2000, 01, 01),

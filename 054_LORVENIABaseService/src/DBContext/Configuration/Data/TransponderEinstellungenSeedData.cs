@@ -25,7 +25,7 @@ builder.HasData(
             Name = "Allgemein",
             IsActive = false,
             IsFallback = false,
-            TransponderTyp = Interfaces.BusinessLayer.Interfaces.Enums.EnumTransponderTyp.Generic,
+            TransponderTyp = Interfaces.BusinessLayer.Interfaces.Enums.EnumTransponderTyp.Allgemein,
             Comment = "Allgemein",
             LastChange = initialDate,
             LastModifier = "TransponderEinstellungenSeedData"
@@ -47,7 +47,7 @@ builder.HasData(
             Name = "Hitag",
             IsActive = false,
             IsFallback = false,
-            TransponderTyp = Interfaces.BusinessLayer.Interfaces.Enums.EnumTransponderTyp.Hitag,
+            TransponderTyp = Interfaces.BusinessLayer.Interfaces.Enums.EnumTransponderTyp.Hitag1,
             Comment = "Hitag",
             LastChange = initialDate,
             LastModifier = "TransponderEinstellungenSeedData"
@@ -80,7 +80,7 @@ builder.HasData(
             Name = "Mifare Classic",
             IsActive = false,
             IsFallback = false,
-            TransponderTyp = Interfaces.BusinessLayer.Interfaces.Enums.EnumTransponderTyp.MifareClassic,
+            TransponderTyp = Interfaces.BusinessLayer.Interfaces.Enums.EnumTransponderTyp.Mifare_Classic,
             Comment = "Mifare Classic",
             LastChange = initialDate,
             LastModifier = "TransponderEinstellungenSeedData"
@@ -91,7 +91,7 @@ builder.HasData(
             Name = "Mifare DESFire",
             IsActive = false,
             IsFallback = false,
-            TransponderTyp = Interfaces.BusinessLayer.Interfaces.Enums.EnumTransponderTyp.MifareDesfire,
+            TransponderTyp = Interfaces.BusinessLayer.Interfaces.Enums.EnumTransponderTyp.Mifare_Desfire,
             Comment = "Mifare DESFire",
             LastChange = initialDate,
             LastModifier = "TransponderEinstellungenSeedData"

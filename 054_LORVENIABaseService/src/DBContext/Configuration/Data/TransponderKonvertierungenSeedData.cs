@@ -21,15 +21,15 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Data
 
             // Seed rows are matched by Id across migrations, so each Id must stay fixed and
             // unique; changing one yields a delete plus an insert.
-            // TransponderKonvertierungstypValue is read according to the type: 10 for LengthFixed,
-            // 2 for RemoveChars, 0 on the reversal step. LastModifier uses nameof, so the recorded
+            // TransponderKonvertierungstypValue is read according to the type: 10 for Resultierende_Laenge,
+            // 2 for Rechts_Abschneiden, 0 on the reversal step. LastModifier uses nameof, so the recorded
             // name follows a rename of the class.
             builder.HasData(
                 new DBTransponderKonvertierungenModel()
                 {
                     Id = Guid.Parse("00000001-bbbb-0000-0000-000000000002"),
                     RefIdTransponderEinstellungen = Guid.Parse("00000000-bbbb-0000-0000-000000000002"),
-                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.ReverseHitag2,
+                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.Nummer_Byteweise_Invertieren,
                     TransponderKonvertierungstypValue = 0,
                     OrderNr = 1,
                     Comment = "Hitag Nr. invers",
@@ -40,7 +40,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Data
                 {
                     Id = Guid.Parse("00000002-bbbb-0000-0000-000000000002"), 
                     RefIdTransponderEinstellungen = Guid.Parse("00000000-bbbb-0000-0000-000000000002"),
-                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.LengthFixed,
+                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.Resultierende_Laenge,
                     TransponderKonvertierungstypValue = 10,
                     OrderNr = 2,
                     Comment = "Hitag 10 Stellen",
@@ -51,7 +51,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Data
                 {
                     Id = Guid.Parse("00000004-bbbb-0000-0000-000000000006"),
                     RefIdTransponderEinstellungen = Guid.Parse("00000000-bbbb-0000-0000-000000000006"),
-                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.LengthFixed,
+                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.Resultierende_Laenge,
                     TransponderKonvertierungstypValue = 10,
                     OrderNr = 1,
                     Comment = "Mifare 10 Stellen",
@@ -62,7 +62,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Data
                 {
                     Id = Guid.Parse("00000005-bbbb-0000-0000-000000000007"),
                     RefIdTransponderEinstellungen = Guid.Parse("00000000-bbbb-0000-0000-000000000007"),
-                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.RemoveChars,
+                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.Rechts_Abschneiden,
                     TransponderKonvertierungstypValue = 2,
                     OrderNr = 1,
                     Comment = "Desfire rechts abschneiden",
@@ -73,7 +73,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Data
                 {
                     Id = Guid.Parse("00000006-bbbb-0000-0000-000000000007"),
                     RefIdTransponderEinstellungen = Guid.Parse("00000000-bbbb-0000-0000-000000000007"),
-                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.LengthFixed,
+                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.Resultierende_Laenge,
                     TransponderKonvertierungstypValue = 10,
                     OrderNr = 2,
                     Comment = "Desfire 10 Stellen",
@@ -84,7 +84,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Data
                 {
                     Id = Guid.Parse("00000007-bbbb-0000-0000-000000000005"),
                     RefIdTransponderEinstellungen = Guid.Parse("00000000-bbbb-0000-0000-000000000005"),
-                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.LengthFixed,
+                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.Resultierende_Laenge,
                     TransponderKonvertierungstypValue = 10,
                     OrderNr = 1,
                     Comment = "Legic 10 Stellen",
@@ -95,7 +95,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Data
                 {
                     Id = Guid.Parse("00000008-bbbb-0000-0000-000000000004"),
                     RefIdTransponderEinstellungen = Guid.Parse("00000000-bbbb-0000-0000-000000000004"),
-                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.LengthFixed,
+                    TransponderKonvertierungstyp = EnumTransponderKonvertierung.Resultierende_Laenge,
                     TransponderKonvertierungstypValue = 10,
                     OrderNr = 1,
                     Comment = "V4050 10 Stellen",

@@ -13,95 +13,31 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // The new column is nullable, so rows already in these tables take NULL and SQLite can
-            // add it without a default value. The same holds for the five columns that follow.
-            migrationBuilder.AddColumn<string>(
-                name: "PasswortStatusId",
-                table: "TabAdminMain",
-                type: "TEXT",
-                nullable: true);
-
-            migrationBuilder.AddColumn<string>(
-                name: "PasswortStatusId",
-                table: "TabDefaultparameterAll",
-                type: "TEXT",
-                nullable: true);
-
-            migrationBuilder.AddColumn<string>(
-                name: "PasswortStatusId",
-                table: "TabHardwareMain",
-                type: "TEXT",
-                nullable: true);
-
-            migrationBuilder.AddColumn<string>(
-                name: "PasswortStatusId",
-                table: "TabRessourcenangabeAll",
-                type: "TEXT",
-                nullable: true);
-
-            migrationBuilder.AddColumn<string>(
-                name: "PasswortStatusId",
-                table: "TabRootMain",
-                type: "TEXT",
-                nullable: true);
-
-            migrationBuilder.AddColumn<string>(
-                name: "PasswortStatusId",
-                table: "TabSystempartitionAll",
-                type: "TEXT",
-                nullable: true);
-
-            // Id is TEXT so that it matches the type of the PasswortStatusId columns added above.
-            // This lets those columns hold an Id from this table.
+            // One row per device holds when the admin password was last reset and whether that
+            // reset succeeded.
             migrationBuilder.CreateTable(
-                name: "TabPasswortStatus",
+                name: "TAB_PASSWORTSTATUS",
                 columns: table => new
                 {
-                    Id = table.Column<string>(type: "TEXT", nullable: false),
-                    LastModified = table.Column<DateTime>(type: "TEXT", nullable: false),
-                    Value = table.Column<int>(type: "INTEGER", nullable: false),
-                    Text = table.Column<string>(type: "TEXT", nullable: true)
+                    ID = table.Column<Guid>(type: "TEXT", nullable: false),
+                    LastResetAdmin = table.Column<DateTimeOffset>(type: "TEXT", nullable: false),
+                    LastResetAdminSuccess = table.Column<bool>(type: "INTEGER", nullable: false),
+                    S_LASTCHANGE = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    S_LASTMODIFIER = table.Column<string>(type: "TEXT", nullable: false),
+                    S_COMMENT = table.Column<string>(type: "TEXT", nullable: true),
+                    S_MANDANTTOKEN = table.Column<string>(type: "TEXT", nullable: true)
                 },
                 constraints: table =>
                 {
-                    // Id is the primary key, so inserting a second status with an Id that already
-                    // exists fails.
-                    table.PrimaryKey("PK_TabPasswortStatus", x => x.Id);
+                    table.PrimaryKey("PK_TAB_PASSWORTSTATUS", x => x.ID);
                 });
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Rolling back discards every stored PasswortStatusId value in these six tables. The
-            // EF Core SQLite provider may rebuild each table to drop a column.
-            migrationBuilder.DropColumn(
-                name: "PasswortStatusId",
-                table: "TabAdminMain");
-
-            migrationBuilder.DropColumn(
-                name: "PasswortStatusId",
-                table: "TabDefaultparameterAll");
-
-            migrationBuilder.DropColumn(
-                name: "PasswortStatusId",
-                table: "TabHardwareMain");
-
-            migrationBuilder.DropColumn(
-                name: "PasswortStatusId",
-                table: "TabRessourcenangabeAll");
-
-            migrationBuilder.DropColumn(
-                name: "PasswortStatusId",
-                table: "TabRootMain");
-
-            migrationBuilder.DropColumn(
-                name: "PasswortStatusId",
-                table: "TabSystempartitionAll");
-
-            // The lookup table is dropped last, which reverses the order used in Up.
             migrationBuilder.DropTable(
-                name: "TabPasswortStatus");
+                name: "TAB_PASSWORTSTATUS");
         }
     }
 }

@@ -9,8 +9,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20230118130745_AddEinstellungAutoSendSystemreport")]
     partial class AddEinstellungAutoSendSystemreport
     {
         /// <inheritdoc />

@@ -9,8 +9,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20240212105053_AddEinstellungBookingDisplayAccountInfoOnConfirm")]
     public partial class AddEinstellungBookingDisplayAccountInfoOnConfirm
     {
         /// <inheritdoc />

@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations;
 
-[DbContext(typeof(Configuration.DevicecontrollerConfigurationDBContext))]
-[Migration("20250312091445_AddEinstellungDisableBeep")]
 public partial class AddEinstellungDisableBeep : Migration
 {
     /// <summary>

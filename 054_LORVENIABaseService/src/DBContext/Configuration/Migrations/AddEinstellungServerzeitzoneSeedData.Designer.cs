@@ -11,9 +11,7 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20230308103328_AddEinstellungServerzeitzoneSeedData")]
-    public class AddEinstellungServerzeitzoneSeedData : Migration
+    public partial class AddEinstellungServerzeitzoneSeedData : Migration
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)
         {

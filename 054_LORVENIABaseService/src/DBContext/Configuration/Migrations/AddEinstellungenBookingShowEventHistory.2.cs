@@ -9,8 +9,6 @@ using Microsoft.Extensions.Logging;
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20250917085149_AddEinstellungenBookingShowEventHistory")]
     public partial class AddEinstellungenBookingShowEventHistory : Migration
     {
         /// <summary>

@@ -10,9 +10,7 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20250909114413_AddEinstellungenFirmwareUpdateUrl")]
-    public class AddEinstellungenFirmwareUpdateUrl : Migration
+    public partial class AddEinstellungenFirmwareUpdateUrl : Migration
     {
         /// <inheritdoc />
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

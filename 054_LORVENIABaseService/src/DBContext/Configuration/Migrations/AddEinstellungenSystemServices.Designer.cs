@@ -9,8 +9,6 @@ using LORVENIA.Base.Service.DBContext.Configuration;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20260923115032_AddEinstellungenSystemServices")]
     public partial class AddEinstellungenSystemServices : Migration
     {
     }

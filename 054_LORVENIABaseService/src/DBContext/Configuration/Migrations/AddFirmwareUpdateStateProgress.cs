@@ -1,4 +1,7 @@
+using System;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Microsoft.EntityFrameworkCore.Migrations;
 
 #nullable disable
@@ -54,6 +57,26 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
             migrationBuilder.DropColumn(
                 name: "FINALMESSAGESENT",
                 table: "TAB_FIRMWAREUPDATE_STATE");
+        }
+
+        /// <summary>
+        /// TAB_MOBILFUNK_MCCMNC as the model maps it (Add_TAB_MobilfunkMCCMNC), used by BuildTargetModel.
+        /// </summary>
+        private static void BuildMobilfunkMccMncModel(EntityTypeBuilder b)
+        {
+            b.Property<Guid>("Id").ValueGeneratedOnAdd().HasColumnType("TEXT").HasColumnName("ID");
+            b.Property<string>("Comment").HasColumnType("TEXT").HasColumnName("S_COMMENT");
+            b.Property<string>("Country").IsRequired().HasColumnType("TEXT");
+            b.Property<string>("CountryCode").IsRequired().HasColumnType("TEXT");
+            b.Property<string>("Iso").IsRequired().HasColumnType("TEXT");
+            b.Property<DateTime>("LastChange").HasColumnType("TEXT").HasColumnName("S_LASTCHANGE");
+            b.Property<string>("LastModifier").IsRequired().HasColumnType("TEXT").HasColumnName("S_LASTMODIFIER");
+            b.Property<string>("MandantToken").HasColumnType("TEXT").HasColumnName("S_MANDANTTOKEN");
+            b.Property<string>("MobileCountryCode").IsRequired().HasColumnType("TEXT");
+            b.Property<string>("MobileNetworkCode").IsRequired().HasColumnType("TEXT");
+            b.Property<string>("Network").IsRequired().HasColumnType("TEXT");
+            b.HasKey("Id");
+            b.ToTable("TAB_MOBILFUNK_MCCMNC");
         }
     }
 }

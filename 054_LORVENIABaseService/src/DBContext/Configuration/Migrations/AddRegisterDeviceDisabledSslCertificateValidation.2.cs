@@ -8,8 +8,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20230127104553_AddRegisterDevice_DisabledSslCertificateValidation")]
     public partial class AddRegisterDeviceDisabledSslCertificateValidation : Migration
     {
         /// <inheritdoc />

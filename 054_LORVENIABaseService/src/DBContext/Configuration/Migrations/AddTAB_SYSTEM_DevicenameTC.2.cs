@@ -6,8 +6,6 @@ using LORVENIA.Base.Service.DBContext.Configuration;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20220926044414_AddTAB_SYSTEM_DevicenameTC")]
     public partial class AddTAB_SYSTEM_DevicenameTC : Migration
     {
         /// <summary>

@@ -14,23 +14,22 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // SQLite has no native Guid or date types, so ID, LastInvoke and LastBeginSigning are
-            // stored as TEXT. The maxLength of 512 on LastMessage is model metadata only, because
-            // SQLite does not enforce TEXT lengths. LastSignedProfiles is non-nullable, so every
-            // insert must supply a value for it.
+            // SQLite has no native Guid or date types, so ID, S_LASTCHANGE and LASTKEYUPDATE are
+            // stored as TEXT. The maxLength of 512 on LASTKEYSOURCE is model metadata only, because
+            // SQLite does not enforce TEXT lengths.
             migrationBuilder.CreateTable(
                 name: "TAB_PROFILSIGNIERUNG",
                 columns: table => new
                 {
                     ID = table.Column<Guid>(type: "TEXT", nullable: false),
-                    SigningType = table.Column<string>(type: "TEXT", nullable: true),
-                    Status = table.Column<int>(type: "INTEGER", nullable: false),
-                    LastInvoke = table.Column<DateTimeOffset>(type: "TEXT", nullable: false),
-                    LastMessage = table.Column<string>(type: "TEXT", maxLength: 512, nullable: true),
-                    LastSignCount = table.Column<int>(type: "INTEGER", nullable: false),
-                    LastBeginSigning = table.Column<DateTime>(type: "TEXT", nullable: false),
-                    LastSignedProfiles = table.Column<string>(type: "TEXT", nullable: false),
-                    S_LASTMODIFIER = table.Column<string>(type: "TEXT", nullable: true),
+                    KEY = table.Column<string>(type: "TEXT", nullable: true),
+                    MODE = table.Column<int>(type: "INTEGER", nullable: false),
+                    LASTKEYUPDATE = table.Column<DateTimeOffset>(type: "TEXT", nullable: false),
+                    LASTKEYSOURCE = table.Column<string>(type: "TEXT", maxLength: 512, nullable: true),
+                    SCOPE = table.Column<int>(type: "INTEGER", nullable: false),
+                    S_LASTCHANGE = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    S_LASTMODIFIER = table.Column<string>(type: "TEXT", nullable: false),
+                    S_COMMENT = table.Column<string>(type: "TEXT", nullable: true),
                     S_MANDANTTOKEN = table.Column<string>(type: "TEXT", nullable: true)
                 },
                 constraints: table =>

@@ -9,8 +9,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20250912063443_Add_TAB_FirmwareUpdate")]
     public partial class Add_TAB_FirmwareUpdate : Migration
     {
         /// <inheritdoc />

@@ -21,7 +21,7 @@ public partial class Add_TAB_FirmwareUpdate : Migration
             columns: table => new
             {
                 ID = table.Column<Guid>(type: "TEXT", nullable: false),
-                IsNewUpdateVersion = table.Column<bool>(type: "INTEGER", nullable: false, defaultValue: false),
+                ISENABLEDAUTOUPDATE = table.Column<bool>(type: "INTEGER", nullable: false, defaultValue: false),
                 ENDTIMEAUTOUPDATE = table.Column<string>(type: "TEXT", nullable: false),
                 FEEDNAMEAUTOUPDATE = table.Column<string>(type: "TEXT", nullable: false),
                 STARTTIMEAUTOUPDATE = table.Column<string>(type: "TEXT", nullable: false),
@@ -35,7 +35,7 @@ public partial class Add_TAB_FirmwareUpdate : Migration
                 table.PrimaryKey("PK_TAB_FIRMWAREUPDATE", x => x.ID);
             });
 
-        // IsNewUpdateVersion is left out, so the seeded row takes the column default false. The
+        // ISENABLEDAUTOUPDATE is left out, so the seeded row takes the column default false. The
         // fixed Guid lets later migrations address this row by key. The window runs from 22:00 to
         // 23:59 as plain "HH:mm" strings, so it starts and ends on the same day. S_COMMENT and
         // S_MANDANTTOKEN stay null.

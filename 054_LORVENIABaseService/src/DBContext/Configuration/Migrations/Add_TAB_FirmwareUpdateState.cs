@@ -12,20 +12,19 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // SQLite has no native Guid, date or boolean types, so IDs and timestamps are stored
-            // as TEXT and the flag as INTEGER 0 or 1. Only the device type and last contact
-            // columns may be null.
+            // SQLite has no native Guid, date or boolean types, so the ID and timestamps are
+            // stored as TEXT and the flag as INTEGER 0 or 1.
             migrationBuilder.CreateTable(
                 name: "TAB_FIRMWAREUPDATE_STATE",
                 columns: table => new
                 {
                     ID = table.Column<Guid>(type: "TEXT", nullable: false),
-                    FIRMWAREUPDATE_DATECREATED = table.Column<DateTimeOffset>(type: "TEXT", nullable: false),
-                    FIRMWAREUPDATE_ISSILENTUPDATEINPROGRESS = table.Column<bool>(type: "INTEGER", nullable: false),
-                    FIRMWAREUPDATE_LASTSUCCESSFULSILENTUPDATEFEEDNAME = table.Column<DateTime>(type: "TEXT", nullable: false),
-                    FIRMWAREUPDATE_LASTSUCCESSFULSILENTUPDATEFEEDVERSION = table.Column<string>(type: "TEXT", nullable: false),
-                    FIRMWAREUPDATE_LASTSUCCESSFULSILENTUPDATEDEVICETYPE = table.Column<string>(type: "TEXT", nullable: true),
-                    FIRMWAREUPDATE_LASTCONTACTZC = table.Column<string>(type: "TEXT", nullable: true)
+                    LASTEXECUTE = table.Column<DateTimeOffset>(type: "TEXT", nullable: false),
+                    SUCCESS = table.Column<bool>(type: "INTEGER", nullable: false),
+                    S_LASTCHANGE = table.Column<DateTime>(type: "TEXT", nullable: false),
+                    S_LASTMODIFIER = table.Column<string>(type: "TEXT", nullable: false),
+                    S_COMMENT = table.Column<string>(type: "TEXT", nullable: true),
+                    S_MANDANTTOKEN = table.Column<string>(type: "TEXT", nullable: true)
                 },
                 constraints: table =>
                 {

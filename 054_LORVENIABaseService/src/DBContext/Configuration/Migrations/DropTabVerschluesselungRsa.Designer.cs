@@ -11,8 +11,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
-    [Migration("20250227134701_DropTabVerschluesselungRsa")]
     public partial class DropTabVerschluesselungRsa
     {
         /// <inheritdoc />

@@ -15,7 +15,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
     /// </summary>
     [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
     [Migration("20250227134701_DropTabVerschluesselungRsa")]
-    public class DropTabVerschluesselungRsa : Migration
+    public partial class DropTabVerschluesselungRsa : Migration
     {
 
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -10,7 +10,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
     /// </summary>
     [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
     [Migration("20220919140546_Tab_RegisterDevice_DeviceName_OptionalV2")]
-    public class Tab_RegisterDevice_DeviceName_OptionalV2 : Migration
+    public partial class Tab_RegisterDevice_DeviceName_OptionalV2 : Migration
     {
         /// <summary>
         /// Order matters: create the new table, copy every row, drop the old one, then rename.

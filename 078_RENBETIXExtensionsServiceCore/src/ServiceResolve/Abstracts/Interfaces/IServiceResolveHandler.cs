@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using RENBETIX.Extensions.ServiceCore.ServiceResolve.Abstracts.Models;
 
 namespace RENBETIX.Extensions.ServiceCore.ServiceResolve.Abstracts.Interfaces
 {
@@ -9,5 +10,6 @@ namespace RENBETIX.Extensions.ServiceCore.ServiceResolve.Abstracts.Interfaces
     {
         Task TryResolveServiceEndpoints();
         Task ResolveKnownEndpoints();
+        ServiceModel ResolveByToken(string serviceToken);
     }
 }

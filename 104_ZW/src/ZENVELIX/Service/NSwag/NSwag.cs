@@ -1,4 +1,4 @@
-namespace ZENVELIX.Service.NSwag
+namespace ZW.Service.NSwag
 {
     using System = global::System;
     

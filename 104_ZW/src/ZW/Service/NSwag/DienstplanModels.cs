@@ -1,7 +1,7 @@
-using System = global::System;
-
 namespace ZW.Service.NSwag
 {
+    using System = global::System;
+
     /// <summary>
     /// Legt einen Kalendereintrag an.
     /// Für Optimierung und Weiterverarbeitung im Dienstplan werden die Einträge hier abgelegt.

@@ -1,7 +1,7 @@
-using System = global::System;
-
 namespace ZW.Service.NSwag
 {
+    using System = global::System;
+
     /// <summary>
     /// Repräsentiert die planbare Zeiteinteilung eines Mitarbeiters.
     /// </summary>

@@ -1,7 +1,7 @@
-using System = global::System;
-
 namespace ZW.Service.NSwag
 {
+    using System = global::System;
+
     /// <summary>
     /// Wrapper für Businesslogs
     /// </summary>

@@ -7,7 +7,7 @@ internal class GeneratedLibraryAttribute : Attribute
     /// Only interfaces may carry this attribute; each argument is stored as given, with no checks
     /// for null or empty.
     /// </summary>
-    public GeneratedLibraryAttribute(string libraryName, string entryPoint, string className, int successValue)
+    public GeneratedLibraryAttribute(string libraryName, string entryPoint, string className, int successValue = 0)
     {
         LibraryName = libraryName;
         EntryPoint = entryPoint;

@@ -1,4 +1,3 @@
-using RENBETIX.Core.BusinessLayer.Configuration.BusinessLayer.Model;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
 using System.IO;

@@ -6,5 +6,6 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         /// Only one value, so it is the default.
         /// </summary>
         Azure,
+        Mary,
     }
 }

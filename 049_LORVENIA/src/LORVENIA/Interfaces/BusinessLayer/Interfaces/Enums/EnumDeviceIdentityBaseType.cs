@@ -9,5 +9,6 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         TC = 1,
         ZT = 2,
         DC = 3,
+        TC_ZT = 4,
     }
 }

@@ -6,6 +6,8 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         /// UserKey is first, so it is the default value 0.
         /// </summary>
         UserKey,
-        Toggle
+        Toggle,
+        CardBooking,
+        Markierung,
     }
 }

@@ -6,6 +6,7 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         /// Disabled is first, so it is the default value 0.
         /// </summary>
         Disabled,
+        None = Disabled,
         DefaultSensor,
     }
 }

@@ -8,7 +8,11 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
     {
         Unknown = 0,
         NetcoreApp = 1,
+        ZipNetcoreApp = NetcoreApp,
+        Device = NetcoreApp,
         SystemImage = 2,
+        OS = SystemImage,
         Certificate = 4,
+        Certificates = Certificate,
     }
 }

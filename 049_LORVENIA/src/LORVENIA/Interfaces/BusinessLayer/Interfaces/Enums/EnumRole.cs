@@ -9,7 +9,18 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         /// </summary>
         [Obsolete]
         Standard = 1,
+        /// <summary>
+        /// The administrator account (stored as "Experte").
+        /// </summary>
         Experte = 2,
-        BerechtigungsManager = 3
+        Admin = Experte,
+        Administrator = Experte,
+        Expert = Experte,
+        /// <summary>
+        /// The permission manager of the door controller (stored as "BerechtigungsManager").
+        /// </summary>
+        BerechtigungsManager = 3,
+        Erstellungsrecht = BerechtigungsManager,
+        Traffic = BerechtigungsManager,
     }
 }

@@ -7,6 +7,8 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         /// </summary>
         None = 0,
         Interval = 1,
+        Intervall = Interval,
         Daily = 2,
+        DayTime = Daily,
     }
 }

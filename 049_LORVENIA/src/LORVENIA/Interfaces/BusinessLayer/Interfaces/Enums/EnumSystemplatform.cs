@@ -6,6 +6,8 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         /// KaroTX is first, so it is the default value 0.
         /// </summary>
         KaroTX,
-        KaroTXRenesas
+        Karo_TX = KaroTX,
+        KaroTXRenesas,
+        Karo_TXRZ = KaroTXRenesas,
     }
 }

@@ -6,9 +6,15 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         /// Values after Ssh count up: Ftp 1, Ping 2.
         /// </summary>
         Ssh = 0,
+        SSH = Ssh,
 
         Ftp,
+        FTP = Ftp,
 
         Ping,
+
+        NodeRED,
+
+        NetworkMonitor,
     }
 }

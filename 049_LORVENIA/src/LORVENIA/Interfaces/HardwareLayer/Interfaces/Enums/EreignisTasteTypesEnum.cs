@@ -1,7 +1,9 @@
 namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
 {
     /// <summary>
-    /// Key types. Function keys start at 1 and control keys at 100.
+    /// Key types. Function keys start at 1 and control keys at 100. The hardware adapter and the
+    /// terminal screens name the same keys differently; each name after a value stands for that
+    /// value. The keys of the terminal screens that have no counterpart here start at 1000.
     /// </summary>
     public enum EreignisTasteTypesEnum
     {
@@ -9,34 +11,98 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
         /// Without an explicit value this member is 0, the default.
         /// </summary>
         Unknown,
-
+        None = Unknown,
         //Funktionstasten
-
         Book = 1,
+        Channel = Book,
+        Taste1 = Book,
         Book1_1 = 2,
+        Taste2 = Book1_1,
         Book1_2 = 3,
+        Taste3 = Book1_2,
         Book2_1 = 4,
+        Taste4 = Book2_1,
         Book2_2 = 5,
-
+        Taste5 = Book2_2,
         //Steuerungstasten
-
         Control = 100,
-
         ControlOk = 101,
+        OK = ControlOk,
+        Key101 = ControlOk,
+        __101_FilialOk = ControlOk,
+        Enter = ControlOk,
+        ControlButtonYes = ControlOk,
         ControlCancel = 102,
-
+        Abbrechen = ControlCancel,
+        Key102 = ControlCancel,
+        __102_FilialCancel = ControlCancel,
+        Escape = ControlCancel,
+        ControlButtonNo = ControlCancel,
         ControlUp = 103,
+        Up = ControlUp,
+        Key103 = ControlUp,
+        __103_FilialPageUp = ControlUp,
         ControlDown = 104,
-
+        Down = ControlDown,
+        Key104 = ControlDown,
+        __104_FilialPageDown = ControlDown,
         ControlInfo = 105,
-
+        Info = ControlInfo,
+        Key105 = ControlInfo,
         ControlMoveStart = 106,
+        Zubewegen = ControlMoveStart,
         ControlMoveEnd = 107,
-
+        Aufbewegen = ControlMoveEnd,
         ControlManual = 108,
+        Manuell = ControlManual,
         ControlAutomatic = 109,
-
+        Automatik = ControlAutomatic,
         ControlPinDialog = 110,
-        ControlTransponderDialog = 111
+        PIN = ControlPinDialog,
+        ControlTransponderDialog = 111,
+        Transponder = ControlTransponderDialog,
+        Key111 = ControlTransponderDialog,
+        EnrollFinger = 112,
+        Anlegen = 113,
+        Parken = 114,
+        Oeffnen = 115,
+        Tastatur = 116,
+        //Tasten der Terminal-Masken
+        Nein = 1000,
+        Taste0 = 1001,
+        Taste_1 = 1002,
+        Taste_2 = 1003,
+        TasteF2 = 1004,
+        TasteF3 = 1005,
+        TasteF4 = 1006,
+        TasteF5 = 1007,
+        TasteF6 = 1008,
+        TasteF7 = 1009,
+        F3 = 1010,
+        F4 = 1011,
+        F5 = 1012,
+        F6 = 1013,
+        F7 = 1014,
+        F10 = 1015,
+        F11 = 1016,
+        F12 = 1017,
+        F13 = 1018,
+        F14 = 1019,
+        Up1 = 1020,
+        Up2 = 1021,
+        Up3 = 1022,
+        Up4 = 1023,
+        Taste_GruenA = 1024,
+        Taste_GruenB = 1025,
+        Taste_GruenC = 1026,
+        Taste_GruenD = 1027,
+        Wahltaste_F1_gedrueckt = 1028,
+        Wahltaste_F1_oder_Pfeiltaste_Links_gedrueckt = 1029,
+        Wahltaste_F2_gedrueckt = 1030,
+        Wahltaste_F2_oder_Pfeiltaste_Rechts_gedrueckt = 1031,
+        Wahltaste_F3_gedrueckt = 1032,
+        Wahltaste_F4_gedrueckt = 1033,
+        Pfeiltaste_Oben_gedrueckt = 1034,
+        Siegelbruch_geschlossen = 1035,
     }
 }

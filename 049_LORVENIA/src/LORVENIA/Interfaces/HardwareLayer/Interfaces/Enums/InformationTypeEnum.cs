@@ -6,13 +6,15 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
     public enum InformationTypeEnum
     {
         Unknown = 0,
-
         System = 1,
-
+        SystemInformation = System,
         MobilfunkAllVerbindungStatus = 2,
         MobilfunkVerbindungStatus = 3,
+        MOBILFUNK = MobilfunkVerbindungStatus,
+        MobilfunkConnection = MobilfunkVerbindungStatus,
+        MobilfunkConnectionInformation = MobilfunkVerbindungStatus,
         MobilfunkSimStatus = 4,
-        MobilfunkRssi = 5
-
+        MobilfunkRssi = 5,
+        MOBILFUNK_RSSI = MobilfunkRssi,
     }
 }

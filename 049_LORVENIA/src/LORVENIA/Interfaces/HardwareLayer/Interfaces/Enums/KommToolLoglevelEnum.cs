@@ -11,8 +11,12 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
         Exception = 1,
         Error = 2,
         Warning = 3,
+        Warn = Warning,
         Message = 4,
+        Information = Message,
         Debug = 5,
-        LowLevelDebug = 6
+        LowLevelDebug = 6,
+        Trace = LowLevelDebug,
+        Verbose = 7,
     }
 }

@@ -19,6 +19,7 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
         /// GSM, EDGE, etc.
         /// </summary>
         Gsm2G = 1,
+        GSM = Gsm2G,
 
         /// <summary>
         /// UTRAN, etc.

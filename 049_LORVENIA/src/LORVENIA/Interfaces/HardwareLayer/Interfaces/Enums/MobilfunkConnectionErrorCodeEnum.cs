@@ -7,6 +7,8 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
     {
         Unknown = -1,
         NoError = 0,
+        None = NoError,
+        OK = NoError,
         ErrorSystem = 1,
         ModemNotAvailable = 2,
         ModemBusy = 3,
@@ -14,5 +16,6 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
         ErrorGetInformation = 5,
         ErrorStartPpp = 6,
         ErrorGetPublicIp = 7,
+        CouldNotConnectNetwork = 8,
     }
 }

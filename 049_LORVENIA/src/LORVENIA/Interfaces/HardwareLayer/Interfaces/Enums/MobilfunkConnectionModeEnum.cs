@@ -13,6 +13,7 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
         /// <summary>
         /// Manuell, APN muss explizit mitgegeben werden
         /// </summary>
-        Manual = 1
+        Manual = 1,
+        Manuel = Manual,
     }
 }

@@ -12,7 +12,9 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
         /// </summary>
         Unknown = 0,
         Online = 1,
+        Connected = Online,
         Offline = 2,
+        Disconnected = Offline,
         Connecting = 3,
     }
 }

@@ -10,6 +10,10 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
     public enum WirelessLanAuthenticationmodeEnum
     {
         Wpa2 = 1,
-        Wpa3Personal = 2
+        WPA2_PSK = Wpa2,
+        WPA2_Personal_Mixed = Wpa2,
+        Wpa3Personal = 2,
+        WPA3_SAE = Wpa3Personal,
+        WPA3_Personal = Wpa3Personal,
     }
 }

@@ -1,4 +1,3 @@
-using RENBETIX.Core.BusinessLayer.Export;
 using Newtonsoft.Json;
 
 namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Models

@@ -1,0 +1,22 @@
+using AutoMapper;
+using LORVENIA.Base.Service.DBContext.Configuration.DBModels;
+using LORVENIA.Base.Service.PersistenceLayer.Interfaces.Models;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
+
+namespace LORVENIA.Base.Service.MappingProfiles
+{
+	/// <summary>
+	/// The base members (Id, LastChange, LastModifier, Comment) that the derived maps include, read
+	/// from the database rows and from the file entries.
+	/// </summary>
+	public class StandardModel_Profile : Profile
+	{
+		public StandardModel_Profile()
+		{
+			CreateMap<DBDefaultModel, StandardModel>();
+			CreateMap<StandardEntry, StandardModel>()
+				.ForMember(dest => dest.MandantToken, opts => opts.Ignore())
+				.ReverseMap();
+		}
+	}
+}

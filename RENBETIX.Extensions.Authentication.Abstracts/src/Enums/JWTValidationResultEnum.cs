@@ -1,0 +1,9 @@
+namespace RENBETIX.Extensions.Authentication.Abstracts.Enums
+{
+    public enum JWTValidationResultEnum
+    {
+        Successful = 0,
+        TokenIsInvalid = 1,
+        TokenIsExpired = 2
+    }
+}

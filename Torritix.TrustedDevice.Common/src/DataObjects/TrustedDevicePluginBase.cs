@@ -1,0 +1,372 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using DaldeLix.Common;
+using DaldeLix.Interfaces;
+using Torritix.TrustedDevice.Common.DataAggregator;
+using Torritix.TrustedDevice.Common.Enums;
+using Torritix.TrustedDevice.Common.Helpers;
+using Torritix.TrustedDevice.Common.Interfaces;
+using Torritix.TrustedDevice.PolicyManager.Interfaces;
+
+namespace Torritix.TrustedDevice.Common.DataObjects
+{
+    /// <summary>
+    /// Base of every trusted-device plug-in. The agent starts the plug-in's thread (BaseAgentPlugin); this
+    /// class maps that life cycle onto the hooks the plug-ins override: InitializePlugin when the thread
+    /// starts, DelayedStartupNotification once the delay set by SetDelayedStartNotification has passed, and
+    /// StopPlugin when the thread stops. It also holds what the plug-ins share: the log helper, the manager
+    /// state, the primary action, the task factory, the shutdown token, the data sources the plug-in provides
+    /// and the look-ups of the plug-ins they work with.
+    /// </summary>
+    public class TrustedDevicePluginBase : BaseAgentPlugin, ITrustedDevicePluginBase
+    {
+        private readonly object _stateLock = new object();
+        private readonly List<IDataSource> _sources = new List<IDataSource>();
+        private ManagerState _managerState = ManagerState.Uninitialized;
+        private ICancellableTaskWrapper _delayedStartTask;
+        private bool _disposed;
+
+        public TrustedDevicePluginBase(IAgent agent, Guid pluginGuid, ILogHelper logHelper, string logId, ITaskFactory taskFactory = null)
+            : base(agent, logId)
+        {
+            PluginGuid = pluginGuid;
+            LogHelper = logHelper ?? new LogHelper(agent?.CreateLogger(logId, GetType()));
+            TaskFactory = taskFactory ?? new TaskFactoryWrapper();
+            CancelTokenSource = new CancellationTokenSource();
+        }
+
+        #region ITrustedDevicePluginBase
+
+        IAgent ITrustedDevicePluginBase.Agent => Agent;
+
+        public ILogHelper LogHelper { get; set; }
+
+        public Guid PluginGuid { get; protected set; }
+
+        public CancellationTokenSource CancelTokenSource { get; }
+
+        public CancellationToken PluginShutdownCancelToken => CancelTokenSource.Token;
+
+        public bool IsPluginStopped { get; private set; }
+
+        public ManagerState Status => GetManagerState();
+
+        /// <summary>
+        /// True once the plug-in manager (TDPM) controls this plug-in.
+        /// </summary>
+        public bool IsTdpmRegistered { get; private set; }
+
+        public virtual void InitializePlugin()
+        {
+        }
+
+        public virtual void StopPlugin()
+        {
+        }
+
+        public void SetTdpmRegistered()
+        {
+            IsTdpmRegistered = true;
+        }
+
+        public void SetCancellation()
+        {
+            try
+            {
+                CancelTokenSource.Cancel();
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Information the agent reports for this plug-in; the plug-ins fill it in their constructor.
+        /// </summary>
+        public AgentPluginInfo PluginInfo { get; set; }
+
+        public IPrimaryAction PrimaryAction { get; set; }
+
+        public ITaskFactory TaskFactory { get; set; }
+
+        /// <summary>
+        /// Raised after the manager state changed.
+        /// </summary>
+        public event EventHandler<ManagerState> ManagerStateChanged;
+
+        public override AgentPluginInfo GetAgentPluginInfo()
+        {
+            return PluginInfo ?? base.GetAgentPluginInfo();
+        }
+
+        /// <summary>
+        /// Called once the startup delay set by SetDelayedStartNotification has passed.
+        /// </summary>
+        public virtual void DelayedStartupNotification(CancellationToken cancellationToken)
+        {
+        }
+
+        public void SetManagerState(ManagerState state)
+        {
+            lock (_stateLock)
+            {
+                if (_managerState == state)
+                {
+                    return;
+                }
+
+                LogHelper?.LogDebug($"Manager state {_managerState} -> {state}");
+                _managerState = state;
+            }
+
+            ManagerStateChanged?.Invoke(this, state);
+        }
+
+        public ManagerState GetManagerState()
+        {
+            lock (_stateLock)
+            {
+                return _managerState;
+            }
+        }
+
+        /// <summary>
+        /// Runs a plug-in step; an exception is reported (RaiseException) and passed on. The finally action
+        /// runs in every case.
+        /// </summary>
+        public void InvokeFunction(Action action, Action finallyAction = null)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception ex)
+            {
+                RaiseException(ex);
+                throw;
+            }
+            finally
+            {
+                finallyAction?.Invoke();
+            }
+        }
+
+        public T InvokeFunction<T>(Func<T> function)
+        {
+            try
+            {
+                return function();
+            }
+            catch (Exception ex)
+            {
+                RaiseException(ex);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Marks the start of a method whose handled exceptions its [ExceptionHandling] attributes list; it
+        /// must be called inside the method's try block.
+        /// </summary>
+        public void ExceptionHandlerSetup()
+        {
+        }
+
+        public void RaiseException(Exception exception)
+        {
+            RaiseException(exception?.Message, exception);
+        }
+
+        public void RaiseException(string message, Exception exception)
+        {
+            LogHelper?.LogException($"{GetType().Name}: {message}", exception);
+        }
+
+        /// <summary>
+        /// DelayedStartupNotification is called once the delay has passed, unless the plug-in is shut down
+        /// first. A later call replaces a pending one.
+        /// </summary>
+        public void SetDelayedStartNotification(TimeSpan delay)
+        {
+            _delayedStartTask?.Cancel();
+            _delayedStartTask = TaskFactory.StartTask(token =>
+            {
+                if (delay > TimeSpan.Zero && token.WaitHandle.WaitOne(delay))
+                {
+                    return;
+                }
+
+                if (token.IsCancellationRequested)
+                {
+                    return;
+                }
+
+                try
+                {
+                    DelayedStartupNotification(PluginShutdownCancelToken);
+                }
+                catch (Exception ex)
+                {
+                    LogHelper?.LogException("DelayedStartupNotification failed", ex);
+                }
+            }, PluginShutdownCancelToken);
+        }
+
+        /// <summary>
+        /// The plug-in with this id, as T; null (and an error logged) when it is not loaded or is no T.
+        /// </summary>
+        public T AcquireInterfaceFromPlugin<T>(string pluginId) where T : class
+        {
+            var plugin = Agent?.FindPluginByGuid(new Guid(pluginId)) as T;
+            if (plugin == null)
+            {
+                LogHelper?.LogError($"Failed to acquire {typeof(T).Name} from plugin {pluginId}");
+            }
+
+            return plugin;
+        }
+
+        public ITrustedDevicePolicyProxy GetPolicyProxy()
+        {
+            return Agent?.FindPluginByType<ITrustedDevicePolicyProxy>();
+        }
+
+        public IDataAggregator GetDataAggregator()
+        {
+            return Agent?.FindPluginByType<IDataAggregatorPlugin>();
+        }
+
+        public IDataCollector GetDataCollector()
+        {
+            return Agent?.FindPluginByType<IDataAggregatorPlugin>();
+        }
+
+        /// <summary>
+        /// What starts and stops the trusted-device plug-ins: the agent's plug-in manager, which runs this
+        /// class's life cycle.
+        /// </summary>
+        public IPluginManager GetTdpmInstance()
+        {
+            return Agent?.PluginManager;
+        }
+
+        #region Data provider
+
+        public Guid DataProviderId => PluginGuid;
+
+        public IEnumerable<IDataSource> Sources
+        {
+            get
+            {
+                lock (_sources)
+                {
+                    return _sources.ToList();
+                }
+            }
+        }
+
+        public event EventHandler<DataSourceChangedEventArgs> Updated;
+
+        public void AddSource(IDataSource source)
+        {
+            if (source == null)
+            {
+                throw new ArgumentNullException(nameof(source));
+            }
+
+            lock (_sources)
+            {
+                if (_sources.Contains(source))
+                {
+                    return;
+                }
+
+                _sources.Add(source);
+            }
+
+            Updated?.Invoke(this, new DataSourceChangedEventArgs(DataProviderId, source, true));
+        }
+
+        public void RemoveSource(IDataSource source)
+        {
+            if (source == null)
+            {
+                throw new ArgumentNullException(nameof(source));
+            }
+
+            lock (_sources)
+            {
+                if (!_sources.Remove(source))
+                {
+                    return;
+                }
+            }
+
+            Updated?.Invoke(this, new DataSourceChangedEventArgs(DataProviderId, source, false));
+        }
+
+        #endregion
+
+        #region Thread life cycle
+
+        protected override void OnPluginStarting()
+        {
+            base.OnPluginStarting();
+            IsPluginStopped = false;
+            try
+            {
+                InitializePlugin();
+            }
+            catch (Exception ex)
+            {
+                LogHelper?.LogException("InitializePlugin failed", ex);
+                if (GetManagerState() != ManagerState.FailedToStart)
+                {
+                    SetManagerState(ManagerState.InitializingFailed);
+                }
+            }
+        }
+
+        protected override void OnPluginStopping()
+        {
+            SetCancellation();
+            try
+            {
+                StopPlugin();
+            }
+            catch (Exception ex)
+            {
+                LogHelper?.LogException("StopPlugin failed", ex);
+            }
+            finally
+            {
+                IsPluginStopped = true;
+                base.OnPluginStopping();
+            }
+        }
+
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (!_disposed)
+            {
+                if (disposing)
+                {
+                    SetCancellation();
+                    _delayedStartTask?.Dispose();
+                    (PrimaryAction as IDisposable)?.Dispose();
+                }
+
+                _disposed = true;
+            }
+
+            base.Dispose(disposing);
+        }
+    }
+}

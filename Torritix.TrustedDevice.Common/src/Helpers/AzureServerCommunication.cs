@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using DaldeLix.Plugin.DeviceManager.Interfaces;
+using DaldeLix.Security.Interfaces;
+using Torritix.TrustedDevice.Common.Enums;
+using Torritix.TrustedDevice.Common.Interfaces;
+
+namespace Torritix.TrustedDevice.Common.Helpers
+{
+    /// <summary>
+    /// The server addresses of a plug-in, taken from its policy: the first of the policy's servers, else the
+    /// plug-in's default server of the environment the policy's BaseUri selects (the policy class's
+    /// Default{Production,Dev,Test,Staging}Server constants); the registration server likewise from
+    /// DevRegServers, else the production registration server. Server certificates are pinned to the
+    /// policy's root certificate hashes when it has any.
+    /// </summary>
+    public class AzureServerCommunication : IServerCommunication
+    {
+        private static readonly Dictionary<ServerEnvironment, string> DefaultServerConstants = new Dictionary<ServerEnvironment, string>
+        {
+            { ServerEnvironment.Production, "DefaultProductionServer" },
+            { ServerEnvironment.Development, "DefaultDevServer" },
+            { ServerEnvironment.Test, "DefaultTestServer" },
+            { ServerEnvironment.Staging, "DefaultStagingServer" }
+        };
+
+        private readonly ILogHelper _logHelper;
+
+        public AzureServerCommunication(ILogHelper logHelper, IServerCommunicationPolicy policy)
+        {
+            _logHelper = logHelper ?? throw new ArgumentNullException(nameof(logHelper));
+            if (policy == null)
+            {
+                throw new ArgumentNullException(nameof(policy));
+            }
+
+            ServiceUrl = EnsureTrailingSlash(policy.Servers?.FirstOrDefault(s => !string.IsNullOrWhiteSpace(s)) ?? DefaultServer(policy));
+            ServiceSslCertVerifier = CreateVerifier(policy.ServerRootCertificates);
+            _logHelper.LogInfo($"Server: {ServiceUrl}");
+
+            ApplyDeviceRegistrationPolicy(policy as IDeviceRegistrationPolicy);
+        }
+
+        public string ServiceUrl { get; }
+
+        public string ApiUrl => ServiceUrl;
+
+        public ISslCertVerifier ServiceSslCertVerifier { get; }
+
+        public string DevRegUrl { get; private set; }
+
+        public List<string> DevRegCertPinList { get; private set; } = new List<string>();
+
+        public void ApplyDeviceRegistrationPolicy(IDeviceRegistrationPolicy policy)
+        {
+            DevRegUrl = policy?.DevRegServers?.FirstOrDefault(s => !string.IsNullOrWhiteSpace(s)) ?? DefaultServers.McsgProduction;
+            DevRegCertPinList = policy?.DevRegServerRootCertificates?.SelectMany(c => c ?? new List<string>()).ToList() ?? new List<string>();
+            _logHelper.LogInfo($"Registration server: {DevRegUrl}");
+        }
+
+        private static string DefaultServer(IServerCommunicationPolicy policy)
+        {
+            var environment = (ServerEnvironment)policy.BaseUri;
+            if (!DefaultServerConstants.TryGetValue(environment, out var constantName))
+            {
+                constantName = DefaultServerConstants[ServerEnvironment.Production];
+            }
+
+            var field = policy.GetType().GetField(constantName, BindingFlags.Public | BindingFlags.Static);
+            return field?.GetValue(null) as string
+                   ?? throw new InvalidOperationException($"{policy.GetType().Name} names no server for {environment}");
+        }
+
+        private static ISslCertVerifier CreateVerifier(List<List<string>> rootCertificates)
+        {
+            var hashes = rootCertificates?.SelectMany(c => c ?? new List<string>()).Where(h => !string.IsNullOrWhiteSpace(h)).ToList();
+            if (hashes == null || hashes.Count == 0)
+            {
+                return null;
+            }
+
+            var pins = new DaldeLix.Security.SubjectPublicKeyInfoHashes();
+            pins.Add(hashes);
+            return new DaldeLix.Security.SslCertVerifier { TrustedRootCerts = pins, Constraints = new DaldeLix.Security.RootCertConstraints(pins) };
+        }
+
+        private static string EnsureTrailingSlash(string url) => url.EndsWith("/", StringComparison.Ordinal) ? url : url + "/";
+    }
+}
