@@ -118,7 +118,7 @@ namespace DaldeLix.Agent
         public RegistryKey RegKeyAppProduct => OpenLocalMachineKey(RegPathAppProduct);
 
         /// <summary>The folder of the agent's program, where the folder's plug-ins are looked for.</summary>
-        protected string AgentDirectory => Path.GetDirectoryName(typeof(Agent).Assembly.Location);
+        protected string AgentDirectory => AppDomain.CurrentDomain.BaseDirectory;
 
         #endregion
 

@@ -40,9 +40,35 @@ namespace DaldeLix.Agent
                     e.Cancel = true;
                     agent.StopAgent();
                 };
+                StopOnUnixSignals(agent);
                 agent.RunAndBlock();
                 Agent = null;
             }
+        }
+
+        /// <summary>
+        /// Under Mono on Linux, Ctrl+C (SIGINT) and SIGTERM reach no handler of the console: wait for them with
+        /// Mono.Posix's UnixSignal, where it exists, and stop the agent.
+        /// </summary>
+        private static void StopOnUnixSignals(Agent agent)
+        {
+            const string posix = ", Mono.Posix, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756";
+            var signalType = Type.GetType("Mono.Unix.UnixSignal" + posix, false);
+            var signumType = Type.GetType("Mono.Unix.Native.Signum" + posix, false);
+            if (signalType == null || signumType == null)
+            {
+                return;
+            }
+
+            var signals = Array.CreateInstance(signalType, 2);
+            signals.SetValue(Activator.CreateInstance(signalType, Enum.Parse(signumType, "SIGINT")), 0);
+            signals.SetValue(Activator.CreateInstance(signalType, Enum.Parse(signumType, "SIGTERM")), 1);
+            var waitAny = signalType.GetMethod("WaitAny", new[] { signals.GetType() });
+            new System.Threading.Thread(() =>
+            {
+                waitAny.Invoke(null, new object[] { signals });
+                agent.StopAgent();
+            }) { IsBackground = true }.Start();
         }
 
         protected override void OnStart(string[] args)

@@ -264,7 +264,8 @@ internal class LlmNativeMethodsImpl : ILlmNativeMethods
     /// TypeInitializationException from Instance.
     /// </summary>
     [DllImport("Torritix.ModelManagement.Framework.OpenVINOBindings", EntryPoint = "GetLlmApiBase")]
-    [DefaultDllImportSearchPaths(DllImportSearchPath.SafeDirectories | DllImportSearchPath.UseDllDirectoryForDependencies)]
+    // The plug-in's own folder is named too: outside Windows the safe directories leave it out.
+    [DefaultDllImportSearchPaths(DllImportSearchPath.AssemblyDirectory | DllImportSearchPath.SafeDirectories | DllImportSearchPath.UseDllDirectoryForDependencies)]
     private static extern nint GetLlmApiBase();
 
     /// <summary>

@@ -249,7 +249,8 @@ internal class WhisperNativeMethodsImpl : IWhisperNativeMethods
     /// TypeInitializationException.
     /// </summary>
     [DllImport("Torritix.ModelManagement.Framework.OpenVINOBindings", EntryPoint = "GetWhisperApiBase")]
-    [DefaultDllImportSearchPaths(DllImportSearchPath.SafeDirectories | DllImportSearchPath.UseDllDirectoryForDependencies)]
+    // The plug-in's own folder is named too: outside Windows the safe directories leave it out.
+    [DefaultDllImportSearchPaths(DllImportSearchPath.AssemblyDirectory | DllImportSearchPath.SafeDirectories | DllImportSearchPath.UseDllDirectoryForDependencies)]
     private static extern nint GetWhisperApiBase();
 
     /// <summary>

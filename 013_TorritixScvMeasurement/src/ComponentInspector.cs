@@ -62,6 +62,10 @@ public class ComponentInspector : IComponentInspector, IDisposable
 
     private readonly Tpm _tpm;
     private readonly IScvAttributeCertificateHelper _scvCertHelper;
+    // Sources of the platform data; null reads them from WMI (Windows).
+    private readonly ISMBiosReader? _smBiosReader;
+    private readonly IWmiNetworkAdapters? _networkAdapters;
+    private readonly IWmiDiskDrives? _diskDrives;
     private bool _disposedValue;
 
     public Tpm2Lib.Tpm2 Tpm2 { get => _tpm.Tpm2; }
@@ -73,6 +77,17 @@ public class ComponentInspector : IComponentInspector, IDisposable
     {
         _tpm = new Tpm(tpmDevice ?? throw new ArgumentNullException(nameof(tpmDevice)));
         _scvCertHelper = new ScvAttributeCertificateHelper();
+    }
+
+    /// <summary>
+    /// Reads the SMBIOS table, the network adapters and the disks from the given sources instead of WMI.
+    /// </summary>
+    public ComponentInspector(Tpm2Device tpmDevice, ISMBiosReader smBiosReader, IWmiNetworkAdapters networkAdapters, IWmiDiskDrives diskDrives)
+        : this(tpmDevice)
+    {
+        _smBiosReader = smBiosReader;
+        _networkAdapters = networkAdapters;
+        _diskDrives = diskDrives;
     }
 
     /// <summary>
@@ -148,21 +163,21 @@ public class ComponentInspector : IComponentInspector, IDisposable
         }
     }
 
-    private static void GatherSmbiosTable(Dictionary<string, string> result)
+    private void GatherSmbiosTable(Dictionary<string, string> result)
     {
-        SMBiosReaderWindows smBiosReader = new();
+        ISMBiosReader smBiosReader = _smBiosReader ?? new SMBiosReaderWindows();
         var smBiosData = smBiosReader.GetBytes();
 
         result.Add(SmBiosDictionaryName, Convert.ToBase64String(smBiosData));
     }
 
-    private static void GatherWmiNetworkAdapters(Dictionary<string, string> result)
+    private void GatherWmiNetworkAdapters(Dictionary<string, string> result)
     {
         // The WMI wrapper is disposed at the end of this block, so both enumerations must finish
         // inside it.
-        using (WmiNetworkAdapters? adapters = new())
+        using (WmiNetworkAdapters? adapters = _networkAdapters == null ? new() : null)
         {
-            NetworkAdapters networkAdapters = new(adapters);
+            NetworkAdapters networkAdapters = new(_networkAdapters ?? adapters);
             // The count comes from a separate enumeration from the loop below. Processing reads
             // indices 0 to count-1, so both must see the same adapters. For example, two adapters
             // give "lom.count" = "2" and keys "lom.0.manufacturer" through "lom.1.revision".
@@ -181,11 +196,11 @@ public class ComponentInspector : IComponentInspector, IDisposable
         }
     }
 
-    private static void GatherWmiDiskDrives(Dictionary<string, string> result)
+    private void GatherWmiDiskDrives(Dictionary<string, string> result)
     {
-        using (WmiDiskDrives? drives = new())
+        using (WmiDiskDrives? drives = _diskDrives == null ? new() : null)
         {
-            DiskDrives diskDrives = new(drives);
+            DiskDrives diskDrives = new(_diskDrives ?? drives);
             // The same rule applies as for adapters: the count must match the indices written
             // below. Drives get no revision key.
             var count = diskDrives.GetDiskDrives().Count();

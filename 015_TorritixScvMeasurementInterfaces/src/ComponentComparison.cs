@@ -40,7 +40,7 @@ namespace Torritix.Scv.Measurement.Interfaces
         /// <param name="unexpected">Unexpected components, removed from actual</param>
         /// <param name="missing">Missing components, not present in actual</param>
         /// <param name="matching">Components found equal in both expected and actual</param>
-        private static void CompareHardware<T>(IList<T> expected, IList<T> unexpected, IList<T> missing, IList<T> matching) where T : HardwareComponent
+        private static void CompareHardware<T>(IList<T> expected, IList<T> unexpected, IList<T> missing, IList<T> matching)
         {
             // Lazily evaluated, so each Remove from unexpected runs during the loop below. An
             // expected item counts as matched only if an equal item was still left in unexpected,

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Reflection;
 using DaldeLix.Common;
 using DaldeLix.Common.Annotations;
-using DaldeLix.Common.Enumerations;
 using DaldeLix.Interfaces;
 using Torritix.TrustedDevice.Agent.Plugin.BIOSDriver.Interfaces;
 using Torritix.TrustedDevice.Common;

@@ -63,7 +63,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOSServer
                _biosRestProvider,
                new object[] { BiosApi.GetBiosInformation, serverCommunication, biosInfo },
                false,
-               Client.Framework.Plugin.DeviceManager.Interfaces.DeviceValidations.None
+               DaldeLix.Plugin.DeviceManager.Interfaces.DeviceValidations.None
             );
             // A null result means the request failed, and the provider flags below say why.
             var biosInfoResponse = _biosRestProvider.GetBiosInfoList();
@@ -130,7 +130,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOSServer
                 _biosRestProvider,
                 new object[] { BiosApi.PostBiosResults, serverCommunication, biosResults },
                 false,
-                Client.Framework.Plugin.DeviceManager.Interfaces.DeviceValidations.None
+                DaldeLix.Plugin.DeviceManager.Interfaces.DeviceValidations.None
              );
             var postBiosResults = _biosRestProvider.GetBiosResults();
 
@@ -162,7 +162,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOSServer
                _biosRestProvider,
                new object[] { BiosApi.GetBiosLatestVersion, serverCommunication, imageId },
                false,
-               Client.Framework.Plugin.DeviceManager.Interfaces.DeviceValidations.None
+               DaldeLix.Plugin.DeviceManager.Interfaces.DeviceValidations.None
             );
             var biosLatestVersion = _biosRestProvider.GetBiosLatestVersion();
 
@@ -210,7 +210,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOSServer
             _primaryActionDeviceRegistration.PerformDeviceRegistrationAction(
                _biosRestProvider,
                new object[] {
-                   BiosApi.GetCveInformation,
+                   BiosApi.GetBiosCveInformation,
                    serverCommunication,
                    new BiosImageInfo
                    {
@@ -224,7 +224,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOSServer
                    }
                },
                false,
-               Client.Framework.Plugin.DeviceManager.Interfaces.DeviceValidations.None
+               DaldeLix.Plugin.DeviceManager.Interfaces.DeviceValidations.None
             );
             var biosCveInformation = _biosRestProvider.GetBiosCveInformation();
 

@@ -18,7 +18,6 @@ using Torritix.TrustedDevice.Common.Exceptions;
 using Torritix.TrustedDevice.Common.Extensions;
 using Torritix.TrustedDevice.Common.Helpers;
 using Torritix.TrustedDevice.Common.Interfaces;
-using Torritix.TrustedDevice.Common.Rest.Logic;
 using Torritix.TrustedDevice.IPC;
 using Torritix.TrustedDevice.PolicyManager.Interfaces;
 using Microsoft.Win32;

@@ -84,9 +84,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.DataAggregator
         {
             try
             {
-                // Load and Save must use the same key and isIdentityInformation flag, or values
+                // Load and Save must use the same key, or values
                 // written by one cannot be read by the other.
-                this.Location = (string)this._agent.SecureDataLoad(typeof(string), this.Key, isIdentityInformation: true);
+                this.Location = (string)this._agent.SecureDataLoad(typeof(string), this.Key);
                 this._logHelper.LogDebug($"Loaded data filter [Consumer={this.DataConsumerId}, Provider={this.DataProviderId}, Source={this.DataSourceId}]");
             }
             catch (Exception e)
@@ -113,7 +113,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.DataAggregator
 
             try
             {
-                bool saveResult = this._agent.SecureDataSave(this.Location, this.Key, isIdentityInformation: true);
+                bool saveResult = this._agent.SecureDataSave(this.Location, this.Key);
                 if (!saveResult)
                 {
                     this._logHelper.LogError($"Failed to save data filter [Consumer={this.DataConsumerId}, Provider={this.DataProviderId}, Source={this.DataSourceId}]");

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Reflection;
-using LORVENIA.Interfaces;
 using DaldeLix.Common;
 using DaldeLix.Common.Annotations;
 using DaldeLix.Interfaces;

@@ -2,7 +2,6 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture
 {
     using DaldeLix.Common.Annotations;
     using DaldeLix.Interfaces;
-    using Torritix.TrustedDevice.Agent.Common.Events;
     using Torritix.TrustedDevice.Agent.Plugin.ImageCapture.Interfaces;
     using Torritix.TrustedDevice.Agent.Plugin.ImageStore;
     using Torritix.TrustedDevice.Agent.Plugin.ImageStore.Interfaces;
@@ -16,6 +15,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture
     using Torritix.TrustedDevice.Sel.Interfaces;
     using Torritix.TrustedDevice.PolicyManager.Interfaces;
     using Torritix.TrustedDevice.SecureEventLog;
+    using Torritix.TrustedDevice.SecureEventLog.Interfaces;
     using Torritix.TrustedDevice.SelCrypt;
     using Torritix.TrustedDevice.SelCrypt.Interfaces;
     using System;
@@ -466,12 +466,12 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture
                     // Both the key length and the record length get EventQueueRecordLength here.
                     // The two constants are both 4096, so the value is the same as passing
                     // EventQueueKeyLength.
-                    _eventQueue = eventQueueHelper.OpenOrCreateEventQueue(EventQueueManager, PrimaryAction, secureStorage, LogHelper, true, EventQueueRecordLength, EventQueueKeyName, EventQueueRecordLength, _eventQueueId, EventQueueName, _imageCapturePolicy.ImageCapturesLogRetentionPeriodInDays);
+                    _eventQueue = eventQueueHelper.OpenOrCreateEventQueue(EventQueueManager as ISecureEventLogPlugin, PrimaryAction, secureStorage, LogHelper, true, EventQueueRecordLength, EventQueueKeyName, EventQueueRecordLength, _eventQueueId, EventQueueName, _imageCapturePolicy.ImageCapturesLogRetentionPeriodInDays);
 #pragma warning disable CS0618 // Type or member is obsolete
                     // The legacy queue is still opened beside the current one, with the boolean
                     // flag given the opposite value. The image store only ever receives the
                     // current queue.
-                    _eventQueueLegacy = eventQueueHelper.OpenOrCreateEventQueue(EventQueueManager, PrimaryAction, secureStorage, LogHelper, false, EventQueueKeyLengthLegacy, EventQueueKeyNameLegacy, EventQueueRecordLength, _eventQueueIdLegacy, EventQueueNameLegacy, _imageCapturePolicy.ImageCapturesLogRetentionPeriodInDays);
+                    _eventQueueLegacy = eventQueueHelper.OpenOrCreateEventQueue(EventQueueManager as ISecureEventLogPlugin, PrimaryAction, secureStorage, LogHelper, false, EventQueueKeyLengthLegacy, EventQueueKeyNameLegacy, EventQueueRecordLength, _eventQueueIdLegacy, EventQueueNameLegacy, _imageCapturePolicy.ImageCapturesLogRetentionPeriodInDays);
 #pragma warning restore CS0618 // Type or member is obsolete
                     ImageStoreFactory = FindImageStoreFactoryPlugin(Agent);
                     if (ImageStoreFactory != null)

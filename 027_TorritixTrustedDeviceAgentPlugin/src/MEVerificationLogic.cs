@@ -239,8 +239,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.MEVerification
             else
             {
                 // The tuple is never null, but the response inside it may be null when the server
-                // did not answer.
-                return new Tuple<MEVerificationResult, MEValidationResponse>(new MEVerificationResult(ValidationResult.ServerResult, timestamp, ValidationResult.Response), ValidationResult.Response);
+                // did not answer. A verified answer that rejects the firmware is tampering.
+                var resultCode = ValidationResult.ServerResult == VerificationResult.Success ? VerificationResult.TamperingDetected : ValidationResult.ServerResult;
+                return new Tuple<MEVerificationResult, MEValidationResponse>(new MEVerificationResult(resultCode, timestamp, ValidationResult.Response), ValidationResult.Response);
             }
         }
 

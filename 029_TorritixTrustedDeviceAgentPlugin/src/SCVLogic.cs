@@ -236,7 +236,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification
                     // read it only after this call, so a response that is not attached to
                     // scvResult here leaves the payload null and is classified as unsupported.
                     _primaryAction.PerformDeviceRegistrationAction(_restProvider, new object[] { scvResult, _componentInspector },
-                                                                   false, Client.Framework.Plugin.DeviceManager.Interfaces.DeviceValidations.None);
+                                                                   false, DeviceValidations.None);
 
                     // The status code is read from ResponseError even when it is OK. When
                     // ResponseError is null, no result code is set and no event is written, but

@@ -8,7 +8,6 @@ using Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Interface
 using Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Policy;
 using Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Rest;
 using Torritix.TrustedDevice.Common;
-using Torritix.TrustedDevice.Common.Annotations;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;
 using Torritix.TrustedDevice.Common.Events;
@@ -452,7 +451,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification
                     return;
                 }
                 TpmAvailable = true;
-                var inspector = new ComponentInspector(tpmDevice);
+                // WMI exists on Windows only; elsewhere its stand-in reads the same data
+                var platformData = Environment.OSVersion.Platform == PlatformID.Win32NT ? null : new WmiPlatformData.LinuxPlatformData();
+                var inspector = platformData == null ? new ComponentInspector(tpmDevice) : new ComponentInspector(tpmDevice, platformData, platformData, platformData);
                 var sysInfo = new SystemInformationFactory(LogHelper);
 
                 // Create core scv logic

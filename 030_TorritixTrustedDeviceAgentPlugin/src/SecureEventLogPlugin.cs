@@ -8,7 +8,6 @@ using System.Text;
 using DaldeLix.Common;
 using DaldeLix.Common.Annotations;
 using DaldeLix.Interfaces;
-using Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.DataObjects;
 using Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Helpers;
 using Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Interfaces;
 using Torritix.TrustedDevice.Common;
@@ -29,7 +28,7 @@ using Torritix.TrustedDevice.Sel.Interfaces;
 namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog
 {
 	[Plugin("B0A297AC-0063-4BA0-97BA-1BBE9BBBE283", SecureEventLogPlugin.PluginName, Version = SecureEventLogPlugin.PluginVersion)]
-	public class SecureEventLogPlugin : TrustedDevicePluginBase, global::Torritix.TrustedDevice.SecureEventLog.Interfaces.ISecureEventLogPlugin
+	public class SecureEventLogPlugin : TrustedDevicePluginBase, global::Torritix.TrustedDevice.SecureEventLog.Interfaces.ISecureEventLogPlugin, IDataProvider
 	{
 		internal ISelRegistryHelper RegistryHelper { get; private set; }
 
@@ -573,7 +572,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog
 					{
 						case SecureEventLogSignaturePaddingAlgorithm.Pss:
 							return DtdselSignaturePadding.DtdselSignaturePaddingPss;
-						case SecureEventLogSignaturePaddingAlgorithm.Pkcs1:
+						case SecureEventLogSignaturePaddingAlgorithm.PKCS1:
 							return DtdselSignaturePadding.DtdselSignaturePaddingPkcs1;
 						default:
 							throw new SecureEventLogUnsupportedOptionException("Signature Padding", alg.ToString());
@@ -748,10 +747,26 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog
 		}
 
 		/// <summary>
+		/// Settings the unit tests hand in through the agent's dynamic value "{PluginId}.MockInfo" (folders,
+		/// registry helper, event logger, metadata object, registry accessor); null in normal operation.
+		/// </summary>
+		private Dictionary<string, object> GetMockInfo()
+		{
+			return Agent?.DynamicValueGet($"{PluginId}.MockInfo") as Dictionary<string, object>;
+		}
+
+		/// <summary>
 		/// Check that the driver service is running
 		/// </summary>
 		private static void CheckForDriverService()
 		{
+			// Without Windows there is no driver service: the driver's log files are emulated over secure
+			// storage (Sel.Common ControlledFile), which needs none.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+			{
+				return;
+			}
+
 			//Find the device driver to make sure it's running
 			ServiceController[] services = ServiceController.GetDevices();
 			// GetDevices lists driver services only. The name match ignores case, and only the
@@ -821,7 +836,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog
 							//Build the event
 							var eventRecord = new SystemNotificationEventRecord
 							(
-								 SystemNotificationEventRecordSystemMessageId.SelLogDeletedNotification,
+								 SystemNotificationEventRecordSystemMessageId.FsWatcherDeletedFile,
 								 payload
 							);
 
@@ -887,7 +902,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog
 							//Build the event
 							var eventRecord = new SystemNotificationEventRecord
 							(
-								SystemNotificationEventRecordSystemMessageId.SelLogRenamedNotification,
+								SystemNotificationEventRecordSystemMessageId.FsWatcherRenamedFile,
 								payload
 							);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.DataProvider;
+using Torritix.TrustedDevice.SecureEventLog;
 using Torritix.TrustedDevice.SecureEventLog.Interfaces;
 using Torritix.TrustedDevice.Sel.Common.DataElements;
 using Torritix.TrustedDevice.Sel.Interfaces;
@@ -249,6 +250,23 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog
                     severity,
                     startIndex,
                     DateTime.MinValue));
+        }
+
+        /// <summary>
+        /// Checks every record of the queue's log against its signature and chain; a record that fails
+        /// throws SecureEventLogTamperException.
+        /// </summary>
+        public void Validate()
+        {
+            (_baseLog as SecureLog ?? throw new NotSupportedException($"Log {_baseLog.Name} cannot be validated")).Validate();
+        }
+
+        /// <summary>
+        /// The provider's check of what it wrote: the same as Validate.
+        /// </summary>
+        public void ProviderValidate()
+        {
+            Validate();
         }
 
         public Guid QueueId

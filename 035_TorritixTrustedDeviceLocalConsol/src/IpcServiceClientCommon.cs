@@ -592,9 +592,9 @@ namespace Torritix.TrustedDevice.LocalConsole.Common
             {
                 try
                 {
-                    // All three severity levels are requested together, so events of any of these
-                    // levels are returned.
-                    retVal = readQueue.Fetch(source, SeverityLevel.Informational | SeverityLevel.Warning | SeverityLevel.Critical);
+                    // The levels combine into one threshold (Information): events of that level or
+                    // a more severe one are returned.
+                    retVal = readQueue.Fetch(source, SeverityLevel.Information | SeverityLevel.Warning | SeverityLevel.Fatal);
                 }
                 catch (Exception e)
                 {

@@ -1,6 +1,7 @@
-using CoreWCF;
+using System.ServiceModel;
 using Torritix.TrustedDevice.Common.DataObjects;
 using System;
+using System.Threading.Tasks;
 
 namespace Torritix.TrustedDevice.IPC
 {
@@ -48,7 +49,24 @@ namespace Torritix.TrustedDevice.IPC
         void ResendQueuedNotifications(Guid pluginGuid);
 
         [OperationContract]
-        PlatinumConfiguration GetPlatinumConfiguration();
+        TelemetryConfiguration GetTelemetryConfiguration();
+    }
+
+    /// <summary>
+    /// The same operations for JSON-RPC proxies (client 100), which must return tasks.
+    /// </summary>
+    public interface ISecurityCenterIPCServiceAsync
+    {
+        Task<EventLogCountResult> GetEventLogCount();
+        Task<BiosResult> ProcessBios(ProcessBiosParameters args);
+        Task<CaptureImageResult> CaptureImage(CaptureImageParameters args);
+        Task<TelemetryDataResult> GetTelemetryData(TelemetryDataParameters args);
+        Task<IpcStatusEventArgs> PerformPrimaryAction(Guid pluginGuid);
+        Task<bool> RegisterForStatusNotification();
+        Task<IpcStatusEventArgs> GetLastStatus(Guid pluginGuid);
+        Task<bool?> IsPrimaryActionCompleted(Guid pluginGuid);
+        Task ResendQueuedNotifications(Guid pluginGuid);
+        Task<TelemetryConfiguration> GetTelemetryConfiguration();
     }
 
     [ServiceContract(SessionMode = SessionMode.Required)]

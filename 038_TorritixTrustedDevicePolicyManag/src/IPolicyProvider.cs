@@ -4,12 +4,14 @@ using System;
 namespace Torritix.TrustedDevice.PolicyManager.Interfaces
 {
     /// <summary>
-    /// Base supplies the main policy; Override supplies settings applied over it.
+    /// Base supplies the main policy; Override supplies settings applied over it; LocalFile supplies policy
+    /// assembled on this machine (the static policy of the plug-ins).
     /// </summary>
     public enum PolicyProviderType
     {
         Base,
         Override,
+        LocalFile,
     }
 
     public class GlobalPolicyUpdateEventArgs : EventArgs

@@ -4,8 +4,6 @@ using System.Reflection;
 using System.Runtime.Versioning;
 using DaldeLix.Agent;
 using DaldeLix.Common;
-using Torritix.Client.TrustedDevice.Service.PropertyHandlers;
-using Torritix.Client.TrustedDevice.Service.Properties;
 using Torritix.Client.TrustedDevice.Service.Utility;
 using Torritix.TrustedDevice.Common.Interfaces;
 

@@ -8,6 +8,7 @@ using System.Management;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using Torritix.TrustedDevice.SMBiosTableLib.SmbiosStrategy;
 
 namespace Torritix.TrustedDevice.SMBiosTableLib
 {

@@ -127,7 +127,7 @@ namespace DaldeLix.UXLib
                     PasswordTextBoxStrengthColorHigh = Color.FromArgb(122, 184, 0);
 
                     WizardPageBackColor = Color.White;
-                    WizardPageHeaderIcon = Resources.Resources.ModalIconWizard;
+                    WizardPageHeaderIcon = Resources.ModalIconWizard;
                     WizardPageMinimumSize = new Size(620, 400);
                     WizardPageLeftNavBackColor = Color.White;
                     WizardPageLeftNavWidth = 190;
@@ -148,11 +148,11 @@ namespace DaldeLix.UXLib
                             DialogShowBorders = false;
                             DialogButtonSpacing = 10;
 
-                            DialogCritical = Resources.Resources.DialogCritical;
-                            DialogInfo = Resources.Resources.DialogInfo;
-                            DialogQuestion = Resources.Resources.DialogQuestion;
-                            DialogSuccess = Resources.Resources.DialogSuccess;
-                            DialogWarning = Resources.Resources.DialogWarning;
+                            DialogCritical = Resources.DialogCritical;
+                            DialogInfo = Resources.DialogInfo;
+                            DialogQuestion = Resources.DialogQuestion;
+                            DialogSuccess = Resources.DialogSuccess;
+                            DialogWarning = Resources.DialogWarning;
                             break;
                         case ClarityVersion.Clarity4:
                             // Clarity4 uses a light dialog background with borders and 20x20
@@ -167,11 +167,11 @@ namespace DaldeLix.UXLib
                             DialogShowBorders = true;
                             DialogButtonSpacing = 10;
 
-                            DialogCritical = Resources.Resources.DialogCritical20x20;
-                            DialogInfo = Resources.Resources.DialogInformational20x20;
-                            DialogQuestion = Resources.Resources.DialogQuestion20x20;
-                            DialogSuccess = Resources.Resources.DialogSuccess20x20;
-                            DialogWarning = Resources.Resources.DialogWarning20x20;
+                            DialogCritical = Resources.DialogCritical20x20;
+                            DialogInfo = Resources.DialogInformational20x20;
+                            DialogQuestion = Resources.DialogQuestion20x20;
+                            DialogSuccess = Resources.DialogSuccess20x20;
+                            DialogWarning = Resources.DialogWarning20x20;
                             break;
                     }
                 }

@@ -30,10 +30,10 @@ namespace DaldeLix.UXLib
         /// </summary>
         private UXFonts()
         {
-            InstallFont(Resources.Resources.fontMuseoForTorritix_Regular);
-            InstallFont(Resources.Resources.fontMuseoSansForTorritix_Regular);
-            InstallFont(Resources.Resources.fontMuseoForTorritix_Bold);
-            InstallFont(Resources.Resources.fontMuseoSansForTorritix_Bold);
+            InstallFont(Resources.fontMuseoForTorritix_Regular);
+            InstallFont(Resources.fontMuseoSansForTorritix_Regular);
+            InstallFont(Resources.fontMuseoForTorritix_Bold);
+            InstallFont(Resources.fontMuseoSansForTorritix_Bold);
         }
 
         public static UXFonts Instance

@@ -58,5 +58,14 @@ namespace DaldeLix.Plugin.DeviceManager.Interfaces
         Certificate_TenantId = 0b00000010_00000000,
 
         Certificate_RSA = 0b00000100_00000000,
+
+        /// <summary>
+        /// The agent's installer, the global policy, the device manager and the event processor of this device
+        /// are known to the server (the secured component verification needs all four).
+        /// </summary>
+        AppInstallerVerified = 0b00001000_00000000,
+        GlobalPolicyInstalled = 0b00010000_00000000,
+        DeviceManagerInstalled = 0b00100000_00000000,
+        EventProcessorInstalled = 0b01000000_00000000,
     }
 }

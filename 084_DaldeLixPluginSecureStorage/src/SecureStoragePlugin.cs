@@ -6,6 +6,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Threading.Tasks;
 using DaldeLix.Common.Annotations;
+using DaldeLix.Common.PluginConditions;
 using DaldeLix.Interfaces;
 using DaldeLix.Plugin.SecureStorage.Interfaces;
 
@@ -30,6 +31,13 @@ namespace DaldeLix.Plugin.SecureStorage
                 root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "DaldeLix");
             }
             StorageFolder = Path.Combine(root, "SecureStorage");
+        }
+
+        /// <summary>The stores need nothing more than their folder: once started, the plug-in runs.</summary>
+        protected override void OnPluginStarting()
+        {
+            base.OnPluginStarting();
+            PluginCondition = new PluginRunningCondition();
         }
 
         /// <summary>Where the store files lie.</summary>

@@ -28,5 +28,10 @@ public enum DataClassificationId : int
     /// This data may only be uploaded if the user has consented to it:
     /// logs and system configuration data are examples of this.
     /// </summary>
-    HighlyRestricted = 40
+    HighlyRestricted = 40,
+
+    /// <summary>
+    /// Diagnostic data of the product itself: pings, heartbeats and feature telemetry.
+    /// </summary>
+    Diagnostics = 50
 }

@@ -774,12 +774,12 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOS
                 var mevError = Resources.MEVErrorPrefix;
                 switch (sre.ErrorKind)
                 {
-                    case ServerResponseErrorKind.UnsupportedPlatform:
+                    case ServerResponseErrorKind.PlatformNotSupported:
                         mevError += Resources.UnsupportedPlatform;
                         LogHelper.LogError(Resources.BiosVerification + " " + mevError);
                         result.ReturnCode = BiosReturnCodes.BIOS_RETURN_CODE_UNSUPPORTED_PLATFORM;
                         break;
-                    case ServerResponseErrorKind.UnsupportedBios:
+                    case ServerResponseErrorKind.VersionNotSupported:
                         mevError += Resources.UnsupportedVersion;
                         LogHelper.LogError(Resources.BiosVerification + " " + mevError);
                         result.ReturnCode = BiosReturnCodes.BIOS_RETURN_CODE_UNSUPPORTED_VERSION;

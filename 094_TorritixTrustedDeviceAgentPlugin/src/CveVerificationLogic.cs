@@ -193,17 +193,17 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
                 string text = Resources.MEVErrorPrefix;
                 switch (ex3.ErrorKind)
                 {
-                    case ServerResponseErrorKind.PlatformUnsupported:
+                    case ServerResponseErrorKind.PlatformNotSupported:
                         text += Resources.UnsupportedPlatform;
                         _logHelper.LogError(Resources.CveVerification + " " + text);
                         return new CveVerificationResult(VerificationResult.PlatformUnsupported, DateTime.UtcNow);
 
-                    case ServerResponseErrorKind.VersionUnsupported:
+                    case ServerResponseErrorKind.VersionNotSupported:
                         text += Resources.UnsupportedVersion;
                         _logHelper.LogError(Resources.CveVerification + " " + text);
                         return new CveVerificationResult(VerificationResult.PlatformUnsupported, DateTime.UtcNow);
 
-                    case ServerResponseErrorKind.ErrorResponse:
+                    case ServerResponseErrorKind.None:
                         {
                             HttpStatusCode? statusCode = ex3.ResponseError?.StatusCode;
                             if (statusCode.HasValue)
@@ -290,7 +290,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
                 // Skips logging only for an ErrorResponse with status Accepted, because the caller
                 // turns that case into success; every other exception is logged here and then
                 // rethrown unchanged for the caller to classify.
-                if (ex2 == null || ex2.ErrorKind != ServerResponseErrorKind.ErrorResponse || ex2.ResponseError?.StatusCode != HttpStatusCode.Accepted)
+                if (ex2 == null || ex2.ErrorKind != ServerResponseErrorKind.None || ex2.ResponseError?.StatusCode != HttpStatusCode.Accepted)
                 {
                     _logHelper.LogException("Error retrieving CVE information and latest BIOS version", ex);
                 }

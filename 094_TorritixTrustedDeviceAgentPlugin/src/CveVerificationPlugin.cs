@@ -1,7 +1,6 @@
 using DaldeLix.Common;
 using DaldeLix.Common.Annotations;
 using DaldeLix.Interfaces;
-using DaldeLix.UXLib;
 using Torritix.TrustedDevice.Agent.Plugin.CveVerification.Interfaces;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.Enums;

@@ -40,7 +40,7 @@ public sealed class SecurityCenterIPCServiceClient : IDisposable
     /// The proxy to the remote <see cref="ISecurityCenterIPCService"/> implementation.
     /// Available after a successful <see cref="ConnectAsync"/> or <see cref="Connect"/> call.
     /// </summary>
-    public ISecurityCenterIPCService? Proxy { get; private set; }
+    public ISecurityCenterIPCServiceAsync? Proxy { get; private set; }
 
     /// <summary>
     /// A <see cref="Task"/> that completes when the pipe connection is terminated
@@ -79,7 +79,7 @@ public sealed class SecurityCenterIPCServiceClient : IDisposable
                 new JsonRpcTargetOptions { AllowNonPublicInvocation = false });
         }
 
-        Proxy = _rpc.Attach<ISecurityCenterIPCService>();
+        Proxy = _rpc.Attach<ISecurityCenterIPCServiceAsync>();
 
         _rpc.StartListening();
     }
@@ -112,7 +112,7 @@ public sealed class SecurityCenterIPCServiceClient : IDisposable
                 new JsonRpcTargetOptions { AllowNonPublicInvocation = false });
         }
 
-        Proxy = _rpc.Attach<ISecurityCenterIPCService>();
+        Proxy = _rpc.Attach<ISecurityCenterIPCServiceAsync>();
 
         _rpc.StartListening();
     }

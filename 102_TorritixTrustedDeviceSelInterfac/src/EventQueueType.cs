@@ -14,5 +14,10 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
         /// JSON event log
         /// </summary>
         Insecure,
+
+        /// <summary>
+        /// Secure queue whose log files roll over and are removed after the retention period
+        /// </summary>
+        Circular,
     }
 }

@@ -13,11 +13,11 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
         /// An all-zero queue id string.
         /// </summary>
         public const string SystemEventQueueImplicitMatchValue = "{00000000-0000-0000-0000-000000000000}";
-        public EventRecordAttribute(string queueId, ushort componentId, ushort messageId)
+        public EventRecordAttribute(string identifier, ushort type, ushort subtype)
         {
-            QueueId = new Guid(queueId);
-            ComponentId = componentId;
-            MessageId = messageId;
+            QueueId = new Guid(identifier);
+            ComponentId = type;
+            MessageId = subtype;
         }
 
         public Guid QueueId { get; private set; }

@@ -6,6 +6,7 @@ namespace Torritix.TrustedDevice.Sel.Interfaces;
 using System.Linq;
 using Constants;
 using Torritix.TrustedDevice.Common.Interfaces;
+using Torritix.TrustedDevice.SelCrypt.Interfaces;
 using Torritix.TrustedDevice.PolicyManager.Interfaces;
 
 /// <summary>

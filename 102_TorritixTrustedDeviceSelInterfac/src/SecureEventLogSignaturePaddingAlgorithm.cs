@@ -15,5 +15,10 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
 
         /// <summary>PKCS #1 v1.5</summary>
         PKCS1 = 2,
+
+        /// <summary>
+        /// RSASSA-PSS
+        /// </summary>
+        Pss = 3,
     }
 }

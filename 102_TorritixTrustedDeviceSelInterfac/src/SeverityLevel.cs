@@ -16,6 +16,7 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
         /// Unknown keeps the same value as in EventSeverity.
         /// </summary>
         All         = 0xFFFFFFFE,
+        SEV_ALL     = All,
         Unknown     = 0xFFFFFFFF,
     }
 }

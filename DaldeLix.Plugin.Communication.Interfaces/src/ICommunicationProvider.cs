@@ -12,7 +12,7 @@ namespace DaldeLix.Plugin.Communication.Interfaces
 
         IServerResponse ResponseError { get; set; }
 
-        ISslCertVerifier RemoteCertificateVerifier { get; }
+        ISslCertVerifier RemoteCertificateVerifier { get; set; }
 
         bool UseTLS12 { get; set; }
 

@@ -1,5 +1,5 @@
 // Stand-in for the cloud services (IdentityManagement, Authentication, DataHub, ZK, ZW) that the device clients
-// call: one ASP.NET Core host on 127.0.0.1, the port from the setting "Port" (appsettings.json, or --Port=N;
+// call: one ASP.NET Core host on 127.0.0.1, the port from the setting "Port" (cloudservices.json, or --Port=N;
 // 0 picks a free port). Every controller of this assembly is served (route api/{Client}/{Operation}, see
 // StandInController); every class that implements IStandInState is one in-memory singleton. A service added
 // later goes into its own folder with its controllers and its state class, nothing else to register.
@@ -9,6 +9,9 @@ using CloudServices.Common;
 using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Mvc.Formatters;
+using Microsoft.Extensions.Configuration.EnvironmentVariables;
+using Microsoft.Extensions.Configuration.Json;
+using Microsoft.Extensions.FileProviders;
 using Newtonsoft.Json.Serialization;
 
 namespace CloudServices
@@ -27,6 +30,15 @@ namespace CloudServices
             {
                 Args = args,
                 ContentRootPath = AppContext.BaseDirectory
+            });
+            // Its own settings file (not appsettings.json, which a program it runs beside may bring), read before the
+            // environment and the command line, which override it.
+            var sources = builder.Configuration.Sources;
+            var position = sources.TakeWhile(s => s is not EnvironmentVariablesConfigurationSource).Count();
+            sources.Insert(position, new JsonConfigurationSource
+            {
+                Path = "cloudservices.json",
+                FileProvider = new PhysicalFileProvider(AppContext.BaseDirectory)
             });
             builder.WebHost.UseUrls($"http://127.0.0.1:{builder.Configuration.GetValue("Port", 5080)}");
 

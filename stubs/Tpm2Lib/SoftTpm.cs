@@ -3,6 +3,8 @@
 // certificate issued by a software manufacturer CA in NV index 0x01C00002, a storage root key at 0x81000001 and
 // a proof value for tickets. Keys created under the SRK leave the TPM only wrapped (AES-CFB + HMAC with keys
 // derived from the SRK seed). Transient objects, sessions and hash sequences live as long as the connection.
+// For the secured component verification it also holds a platform signing key (DDID, restricted RSA signing key)
+// at 0x81800002 and an ECC P-256 endorsement certificate in NV index 0x01C0000A (added to older state files).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +20,7 @@ namespace Tpm2Lib
     internal class SoftTpm
     {
         internal const uint EkHandle = 0x81010001, SrkHandle = 0x81000001, EkCertIndex = 0x01C00002;
+        internal const uint DdidHandle = 0x81800002, EkEccCertIndex = 0x01C0000A;
 
         internal class TpmObject
         {
@@ -52,6 +55,11 @@ namespace Tpm2Lib
                 if (File.Exists(path))
                 {
                     tpm.Read();
+                    if (!tpm._objects.ContainsKey(DdidHandle))
+                    {
+                        tpm.ProvisionScv();
+                        tpm.Write();
+                    }
                 }
                 else
                 {
@@ -167,6 +175,16 @@ namespace Tpm2Lib
             NewPrimary(SrkHandle, ObjectAttr.FixedTPM | ObjectAttr.FixedParent | ObjectAttr.SensitiveDataOrigin | ObjectAttr.UserWithAuth
                 | ObjectAttr.NoDA | ObjectAttr.Restricted | ObjectAttr.Decrypt, Array.Empty<byte>());
             _nv[EkCertIndex] = IssueEkCertificate(ek);
+            ProvisionScv();
+        }
+
+        private void ProvisionScv()
+        {
+            NewPrimary(DdidHandle, ObjectAttr.FixedTPM | ObjectAttr.FixedParent | ObjectAttr.SensitiveDataOrigin | ObjectAttr.UserWithAuth
+                | ObjectAttr.Restricted | ObjectAttr.Sign, Array.Empty<byte>());
+            var ecc = new Org.BouncyCastle.Crypto.Generators.ECKeyPairGenerator();
+            ecc.Init(new Org.BouncyCastle.Crypto.KeyGenerationParameters(new Org.BouncyCastle.Security.SecureRandom(), 256));
+            _nv[EkEccCertIndex] = IssueCertificate(ecc.GenerateKeyPair().Public, "CN=Software TPM Endorsement Key ECC");
         }
 
         private TpmObject NewPrimary(uint handle, ObjectAttr attributes, byte[] policy)
@@ -181,16 +199,18 @@ namespace Tpm2Lib
         }
 
         /// <summary>The EK certificate, issued by a CA key made here and thrown away (the manufacturer's).</summary>
-        private static byte[] IssueEkCertificate(TpmObject ek)
+        private static byte[] IssueEkCertificate(TpmObject ek) => IssueCertificate(CryptoLib.PublicKey(ek.Public), "CN=Software TPM Endorsement Key");
+
+        private static byte[] IssueCertificate(Org.BouncyCastle.Crypto.AsymmetricKeyParameter publicKey, string subject)
         {
             var ca = CryptoLib.GenerateRsa(2048);
             var gen = new X509V3CertificateGenerator();
             gen.SetSerialNumber(new BigInteger(1, Globs.GetRandomBytes(8)));
             gen.SetIssuerDN(new X509Name("CN=Software TPM Manufacturer CA,O=Tpm2Lib stand-in"));
-            gen.SetSubjectDN(new X509Name("CN=Software TPM Endorsement Key"));
+            gen.SetSubjectDN(new X509Name(subject));
             gen.SetNotBefore(DateTime.UtcNow.AddDays(-1));
             gen.SetNotAfter(DateTime.UtcNow.AddYears(20));
-            gen.SetPublicKey(CryptoLib.PublicKey(ek.Public));
+            gen.SetPublicKey(publicKey);
             gen.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(KeyUsage.KeyEncipherment));
             return gen.Generate(new Asn1SignatureFactory("SHA256WITHRSA", ca)).GetEncoded();
         }

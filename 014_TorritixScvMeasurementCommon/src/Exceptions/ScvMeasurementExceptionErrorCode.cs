@@ -12,4 +12,14 @@ namespace Torritix.Scv.Measurement.Common.Exceptions
         public const int ProcessFailureEkEccCertificate = 1;
         public const int ProcessFailureEkRsaCertificate = 2;
     }
+
+    /// <summary>
+    /// The error codes of the measurement steps under the names the component inspector uses.
+    /// </summary>
+    public enum MeasurementErrorCode
+    {
+        Unknown = ScvMeasurementExceptionErrorCode.Unknown,
+        ErrEkCertTpmQueryFailed = ScvMeasurementExceptionErrorCode.TPMFailureEkEccCertificate,
+        ErrEkCertTpmIsEmpty = ScvMeasurementExceptionErrorCode.TPMFailureEkRsaCertificate,
+    }
 }

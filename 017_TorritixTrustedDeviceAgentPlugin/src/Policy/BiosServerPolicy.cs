@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Torritix.TrustedDevice.Agent.Plugin.BIOSServer.Constants;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.Constants;
 using Torritix.TrustedDevice.Common.Interfaces;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using DaldeLix.Plugin.Communication;
+using DaldeLix.Plugin.Communication.Interfaces;
 using DaldeLix.Plugin.DeviceManager.Interfaces;
 using DaldeLix.Security;
 using DaldeLix.Security.Interfaces;

@@ -8,7 +8,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture.Panels {
         /// <summary>
         /// The button primary
         /// </summary>
-        private Client.Framework.UXLib.Controls.UXButton _buttonPrimary;
+        private DaldeLix.UXLib.Controls.UXButton _buttonPrimary;
         /// <summary>
         /// The label status
         /// </summary>
@@ -32,7 +32,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture.Panels {
         /// <summary>
         /// The button capture images
         /// </summary>
-        private Client.Framework.UXLib.Controls.UXButton _buttonCaptureImages;
+        private DaldeLix.UXLib.Controls.UXButton _buttonCaptureImages;
 
         #region Component Designer generated code
 
@@ -42,10 +42,10 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture.Panels {
         /// </summary>
         private void InitializeComponent()
         {
-            this._buttonPrimary = new Client.Framework.UXLib.Controls.UXButton();
+            this._buttonPrimary = new DaldeLix.UXLib.Controls.UXButton();
             this._labelStatus = new System.Windows.Forms.Label();
             this._panelButtons = new System.Windows.Forms.Panel();
-            this._buttonCaptureImages = new Client.Framework.UXLib.Controls.UXButton();
+            this._buttonCaptureImages = new DaldeLix.UXLib.Controls.UXButton();
             this._dataGridViewIcImagesCaptured = new System.Windows.Forms.DataGridView();
             this.ImageCapture_IsNew = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.ImageCapture_ImagePath = new System.Windows.Forms.DataGridViewTextBoxColumn();

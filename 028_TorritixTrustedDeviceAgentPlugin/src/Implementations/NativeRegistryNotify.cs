@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -20,6 +21,12 @@ namespace Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.Implementations
         {
             // Handle and event are passed as safe handles so the marshaller holds them alive for
             // the duration of the native call.
+            // Mono has no advapi32: its stand-in watches the files of Mono's registry.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return RegistryWatcher.RegistryChangeNotifier.RegNotifyChangeKeyValue(key.Name, watchSubTree, eventHandle);
+            }
+
             return SafeNativeMethods.RegNotifyChangeKeyValue(key.Handle, watchSubTree, reg_notify, eventHandle.GetSafeWaitHandle(), asynchronous);
         }
     }

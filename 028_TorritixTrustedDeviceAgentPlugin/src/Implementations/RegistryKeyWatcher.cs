@@ -35,11 +35,11 @@ namespace Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.Implementations
             {
                 _waitThread = new ThreadHelper();
                 _waitThread.StartThread(WaitLoop);
-                _logHelper.LogDebug(message: $"Policy watcher monitoring {_registryKey.KeyName}");
+                _logHelper.LogDebug(message: $"Policy watcher monitoring {_registryKey.Name}");
             }
             else
             {
-                _logHelper.LogError($"Failed to start policy watcher to monitor {_registryKey.KeyName} due to error {status}");
+                _logHelper.LogError($"Failed to start policy watcher to monitor {_registryKey.Name} due to error {status}");
             }
         }
 
@@ -77,7 +77,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.Implementations
                     return;        // Exit thread.
                 }
 
-                _logHelper.LogDebug($"{_registryKey.KeyName} has changed");
+                _logHelper.LogDebug($"{_registryKey.Name} has changed");
                 // The notification is one-shot, so it is re-armed before subscribers run; changes
                 // made during or by a handler then signal the event and cause another pass.
                 RegisterForNextUpdate();
@@ -91,11 +91,11 @@ namespace Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.Implementations
             int status = _registryNotify.RegNotifyChangeKeyValue(_registryKey, _watchSubTree, REG_NOTIFY.CHANGE_NAME | REG_NOTIFY.CHANGE_LAST_SET | REG_NOTIFY.THREAD_AGNOSTIC, _registryChangeEventHandle, true);
             if (status == 0)
             {
-                _logHelper.LogDebug("Registered for next notification for " + _registryKey.KeyName);
+                _logHelper.LogDebug("Registered for next notification for " + _registryKey.Name);
             }
             else
             {
-                _logHelper.LogError($"Failed to register for next notification from {_registryKey.KeyName} due to error {status}");
+                _logHelper.LogError($"Failed to register for next notification from {_registryKey.Name} due to error {status}");
             }
         }
 

@@ -173,7 +173,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Rest
                 var scvNonceRequest = new ScvNonceRequest { ServiceTag = serviceTag };
 
                 // API path
-                var apiUrl = string.Format(CultureInfo.InvariantCulture, ChallengeApiPath, _serverComm.BaseUrl);
+                var apiUrl = string.Format(CultureInfo.InvariantCulture, ChallengeApiPath, _serverComm.ApiUrl);
 
                 // A malformed URL is only logged; RestRequest then decides whether it fails.
                 if (!Uri.IsWellFormedUriString(apiUrl, UriKind.RelativeOrAbsolute)) { _logHelper.LogWarning(apiUrl + " is not well formed uri"); }
@@ -299,7 +299,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Rest
             var scvMeasurementsRequest = new ScvMeasurementsRequest { ServiceTag = serviceTag, Config = scvResult.ScvCsr, Digest = digest, DigestSignature = signedDigest };
 
             // API path
-            var apiUrl = string.Format(CultureInfo.InvariantCulture, MeasurementsApiPath, _serverComm.BaseUrl);
+            var apiUrl = string.Format(CultureInfo.InvariantCulture, MeasurementsApiPath, _serverComm.ApiUrl);
             if (!Uri.IsWellFormedUriString(apiUrl, UriKind.RelativeOrAbsolute)) { _logHelper.LogWarning(apiUrl + " is not well formed uri"); }
 
             try
@@ -405,7 +405,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Rest
                 NetworkConnectivityException = null;
 
                 // API path
-                var apiUrl = string.Format(CultureInfo.InvariantCulture, ValidateTokenApiPath, _serverComm.BaseUrl);
+                var apiUrl = string.Format(CultureInfo.InvariantCulture, ValidateTokenApiPath, _serverComm.ApiUrl);
 
                 if (!Uri.IsWellFormedUriString(apiUrl, UriKind.RelativeOrAbsolute))
                 {

@@ -46,7 +46,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.DataProvider
             // cutoff and no position is saved for the consumer.
             SecureEventLogHighWatermark watermark = (applyDataFilter) ? ProcessDataFilter(filter) : new SecureEventLogHighWatermark();
 
-            IEnumerable<IEventData> events = _eventQueue.Fetch(watermark.LastFetched, severityLevel: SeverityLevel.All);
+            IEnumerable<IEventData> events = _eventQueue.Fetch(watermark.LastFetched, severity: SeverityLevel.All);
             if (events is null)
             {
                 LogHelper.LogInfo($"No Secure Event Log telemetry data is available [Consumer={filter.DataConsumerId}]");

@@ -43,13 +43,14 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.Panels
         }
 
         /// <summary>
-        /// The IPC client is taken from a shared instance, and LogHelper comes from it, so both are
-        /// null on panels built through the parameterless designer constructor.
+        /// The IPC client is the shared instance (created with the console's log when no panel or
+        /// plug-in has created it yet), and LogHelper comes from it, so both are null on panels built
+        /// through the parameterless designer constructor.
         /// </summary>
         protected PanelBase(IConsole console)
             : this()
         {
-            ipcServiceClientCommon = IpcServiceClientCommon.Instance;
+            ipcServiceClientCommon = IpcServiceClientCommon.Instance ?? IpcServiceClientCommon.GetServiceClientInstance(new LogHelper(console?.Log));
             LogHelper = ipcServiceClientCommon.GetLogHelper();
             Console = console;
         }

@@ -1,4 +1,3 @@
-using DaldeLix.SAExtensions.Common;
 using DaldeLix.UXLib;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.Interfaces;

@@ -23,3 +23,20 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.Utility
         public string grade { get; set; }
     }
 }
+
+namespace Torritix.TrustedDevice.LocalConsole.Common.Utility
+{
+    /// <summary>
+    /// The last security score the agent reported: a grade per component.
+    /// </summary>
+    public class SecurityScore
+    {
+        public Antivirus antivirus { get; set; }
+
+        public Firewall firewall { get; set; }
+
+        public DiskEncryption diskEncryption { get; set; }
+
+        public Tpm tpm { get; set; }
+    }
+}

@@ -40,7 +40,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
         /// <param name="index">typically pass zero to start processing where events are at the end of the driver queue</param>
         /// <param name="earliest">typically don't supply this</param>
         /// <see cref="SeverityLevel"/>
-        internal EventListFilter(ushort componentId = 65535, SeverityLevel severity = SeverityLevel.sl_unknown_severity, int index = 0, DateTime earliest = default)
+        internal EventListFilter(ushort componentId = 65535, SeverityLevel severity = SeverityLevel.Unknown, int index = 0, DateTime earliest = default)
         {
             // When no earliest time is given, Earliest stays at DateTime.MinValue, so no event is
             // excluded by timestamp.
@@ -67,7 +67,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
             if (data.Timestamp < Earliest) return false;
             // Events are kept when their severity value is at or below the filter's, so the
             // default must be the highest value for all events to pass.
-            if (data.Severity > Severity) return false;
+            if ((uint)data.Severity > (uint)Severity) return false;
             // A ComponentId of 65535 disables the component check.
             if ((ComponentId != 65535) && (ComponentId != data.ComponentId)) return false;
 

@@ -69,7 +69,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
                 {
                     // The sub-keys are collected before the parent key is disposed and are
                     // released in the finally block below.
-                    consumerNames = eventQueueKey.EnumSubKeys();
+                    consumerNames = eventQueueKey.GetSubKeyNames().Select(eventQueueKey.OpenSubKey).ToList();
                 }
                 ProcessRegisteredConsumers(consumerNames, result);
             }
@@ -103,7 +103,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
                 string consumerName = childKey.QueryValue<string>("name", null);
                 if (!string.IsNullOrEmpty(consumerName))
                 {
-                    string childKeyPath = childKey.ToString();
+                    string childKeyPath = childKey.Name;
                     // Extract the subkey name that should resemble a GUID.
                     string subKeyName = childKeyPath.Substring(childKeyPath.LastIndexOf('\\') + 1);
                     if (!string.IsNullOrEmpty(subKeyName))
@@ -129,9 +129,9 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
             try
             {
                 // Fill the dictionary with the values in the map key.
-                foreach (Tuple<string, object> element in childKey.OpenSubKey("SourceMap").EnumValues())
+                foreach (KeyValuePair<string, object> element in childKey.OpenSubKey("SourceMap").EnumValues())
                 {
-                    if (element.Item2 is int)
+                    if (element.Value is int)
                     {
                         // Add current element to the source map table.
                         try
@@ -139,7 +139,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
                             // Values are narrowed to ushort without a check, so out-of-range
                             // integers keep only their low 16 bits. For example, 65537 becomes 1.
                             // Values that are not integers are skipped by the type check above.
-                            sourceMap[element.Item1] = (ushort)(int)element.Item2;
+                            sourceMap[element.Key] = (ushort)(int)element.Value;
                         }
                         catch (InvalidCastException)
                         {

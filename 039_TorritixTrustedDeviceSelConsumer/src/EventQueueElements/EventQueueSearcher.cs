@@ -91,7 +91,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
         /// <param name="source">A string identifying a certain subcomponent by name. The default value, or an empty string, indicates any source.</param>
         /// <param name="severity">A combination of severity options that are wanted.</param>
         /// <returns></returns>
-        public IEnumerable<IEventData> Fetch(string source = null, SeverityLevel severity = SeverityLevel.AllEvents)
+        public IEnumerable<IEventData> Fetch(string source = null, SeverityLevel severity = SeverityLevel.All)
         {
             // Every Fetch looks up the subscription again and maps the source name even when the
             // reader is already cached.
@@ -99,7 +99,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
             var result = new EventListEnumerable(EventQueueGuid, eventReader, new EventListFilter(
                                                                                  sourceId,
                                                                                  severity,
-                                                                                 startAt: 0));
+                                                                                 index: 0));
 
             // The enumerable wraps an existing sequence, so disposing it leaves eventReader
             // untouched. Each enumeration gets a fresh filtered enumerator.
@@ -113,7 +113,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
         /// <param name="source">A string identifying a certain subcomponent by name. The default value, or an empty string, indicates any source.</param>
         /// <param name="severity">A combination of severity options that are wanted.</param>
         /// <returns></returns>
-        public IEnumerable<IEventData> Fetch(TimeSpan period, string source = null, SeverityLevel severity = SeverityLevel.AllEvents)
+        public IEnumerable<IEventData> Fetch(TimeSpan period, string source = null, SeverityLevel severity = SeverityLevel.All)
         {
             // The bound is taken once, in local time, when Fetch is called, not when the result is
             // enumerated. For example, a one-hour period at 10:00 gives 09:00.
@@ -128,13 +128,13 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
         /// <param name="source">A string identifying a certain subcomponent by name. The default value, or an empty string, indicates any source.</param>
         /// <param name="severity">A combination of severity options that are wanted.</param>
         /// <returns></returns>
-        public IEnumerable<IEventData> Fetch(DateTime earliest, string source = null, SeverityLevel severity = SeverityLevel.AllEvents)
+        public IEnumerable<IEventData> Fetch(DateTime earliest, string source = null, SeverityLevel severity = SeverityLevel.All)
         {
             ushort sourceId = EnsureEventReaderAndGetSourceId(source);
             var result = new EventListEnumerable(EventQueueGuid, eventReader, new EventListFilter(
                                                                                  sourceId,
                                                                                  severity,
-                                                                                 startAt: 0,
+                                                                                 index: 0,
                                                                                  earliest: earliest));
 
             return result;
@@ -147,7 +147,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
         /// <param name="source">A string identifying a certain subcomponent by name. The default value, or an empty string, indicates any source.</param>
         /// <param name="severity">A combination of severity options that are wanted.</param>
         /// <returns></returns>
-        public IEnumerable<IEventData> Fetch(int startIndex, string source = null, SeverityLevel severity = SeverityLevel.AllEvents)
+        public IEnumerable<IEventData> Fetch(int startIndex, string source = null, SeverityLevel severity = SeverityLevel.All)
         {
             ushort sourceId = EnsureEventReaderAndGetSourceId(source);
             // DateTime.MinValue is passed so that only the index, source and severity narrow the
@@ -158,6 +158,14 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
                                                                                  startIndex,
                                                                                  earliest: DateTime.MinValue));
             return result;
+        }
+
+        /// <summary>
+        /// Checks that the queue is still registered with its controller (KeyNotFoundException if not).
+        /// </summary>
+        public virtual void Validate()
+        {
+            GetSubscriptionInfo();
         }
 
         #endregion // IEventQueue Implementation

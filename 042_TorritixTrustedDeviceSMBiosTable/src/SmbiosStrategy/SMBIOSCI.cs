@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
+using Torritix.TrustedDevice.SMBiosTableLib.TorritixCommand;
 
 namespace Torritix.TrustedDevice.SMBiosTableLib.SmbiosStrategy
 {

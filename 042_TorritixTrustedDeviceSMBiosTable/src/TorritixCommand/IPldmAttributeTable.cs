@@ -106,6 +106,25 @@ namespace Torritix.TrustedDevice.SMBiosTableLib.TorritixCommand
         /// Config sets that are Read-Only must use default values and cannot be modified by software.
         /// </summary>
         BiosConfigSetReadOnly = 0x86,
+
+        /// <summary>
+        /// The read-only flag of the read-only types.
+        /// </summary>
+        ReadOnly = 0x80,
+    }
+
+    /// <summary>
+    /// Helpers of PldmAttributeType.
+    /// </summary>
+    public static class PldmAttributeTypeExtensions
+    {
+        /// <summary>
+        /// The type without its read-only flag, e.g. BiosIntegerReadOnly gives BiosInteger.
+        /// </summary>
+        public static PldmAttributeType RemoveReadOnly(this PldmAttributeType type)
+        {
+            return (PldmAttributeType)((byte)type & (byte)~PldmAttributeType.ReadOnly);
+        }
     }
 
     /// <summary>

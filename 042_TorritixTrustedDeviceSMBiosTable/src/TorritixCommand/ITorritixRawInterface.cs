@@ -1,4 +1,5 @@
 using System;
+using Torritix.TrustedDevice.SMBiosTableLib.SmbiosStrategy;
 #pragma warning disable 1591
 namespace Torritix.TrustedDevice.SMBiosTableLib.TorritixCommand
 {

@@ -2,8 +2,6 @@ using Torritix.TrustedDevice.Common.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Torritix.TrustedDevice.Dtos;
-using Torritix.TrustedDevice.SMBiosTableLib.PldmStrategy;
 using Torritix.TrustedDevice.SMBiosTableLib.Implementations;
 using Torritix.TrustedDevice.SMBiosTableLib.SmbiosStrategy;
 using System.Threading;

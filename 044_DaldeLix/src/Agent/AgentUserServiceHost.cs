@@ -521,7 +521,19 @@ namespace DaldeLix.Agent
 
         public bool IsUserProcessRunning()
         {
-            return IsUserProcessRunning(agent.UserProcessMutexGuid);
+            // Named mutexes are not shared between processes under Mono: the process started for the active
+            // session counts as well.
+            return IsUserProcessRunning(agent.UserProcessMutexGuid) || IsSessionProcessAlive(Platform.Instance.GetActiveUserSessionId());
+        }
+
+        private bool IsSessionProcessAlive(uint sessionId)
+        {
+            lock (syncObject)
+            {
+                var index = FindSessionIndex(sessionId);
+                var process = index == -1 ? null : sessions[index].Process;
+                return process != null && !process.HasExited;
+            }
         }
 
         /// <summary>

@@ -510,7 +510,9 @@ namespace DaldeLix.UserProcess
                 log.Trace("received request={0} Msg={1} Plugin=\"{2}\"", request, msg, pluginName);
             }
 
-            var callbackChannel = OperationContext.Current.GetCallbackChannel<IUserServiceHost>();
+            //  answer through the client's channel to the host (Mono's operation context of a duplex client's
+            //  callback has no callback channel)
+            var callbackChannel = userServiceClient.Host ?? OperationContext.Current.GetCallbackChannel<IUserServiceHost>();
             var data = new UserRequestData(request, requestData, callbackChannel);
 
             //  synchronous requests are queued and processed one at a time by the main loop,
@@ -605,6 +607,9 @@ namespace DaldeLix.UserProcess
             {
                 log?.Trace("OnStop - Found 0 plugins to notify");
             }
+
+            //  wake the main loop so it sees the stopping state (plug-ins that report their own stop wake it again)
+            syncEvent.Set();
             if (log != null)
             {
                 log.Info("OnStop - Exit");

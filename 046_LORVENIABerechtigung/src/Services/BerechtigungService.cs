@@ -417,7 +417,7 @@ namespace LORVENIA.Berechtigung.Services
                 var person = this.FindPerson(keyTransponder, transponderEreignisType);
                 // The PIN must belong to the same person as the transponder. A PIN held by any
                 // other person does not count.
-                if (person.IdentMedien.Where(i => i.Typ == RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil.EnumIdentMediumTyp.Pin && i.Key == keyPin).Count() > 0)
+                if (person.IdentMedien.Where(i => i.Typ == RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil.EnumIdentMediumTyp.PinVerifikation && i.Key == keyPin).Count() > 0)
                 {
                     return new BerechtigungsPruefungResult()
                     {
@@ -670,7 +670,7 @@ namespace LORVENIA.Berechtigung.Services
             RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil.EnumIdentMediumTyp expectedIdentmediumType = RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil.EnumIdentMediumTyp.Transponder;
             if (ereignisType == EnumPortEreignisTyp.Pin)
             {
-                expectedIdentmediumType = RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil.EnumIdentMediumTyp.TransponderPin;
+                expectedIdentmediumType = RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil.EnumIdentMediumTyp.PinIdentifikation;
             }
 
             // Exact key matches are searched first. Wildcard persons are only a fallback, so a
@@ -754,7 +754,7 @@ namespace LORVENIA.Berechtigung.Services
 
             // Only the Gesperrt mode produces a priority threshold. Every other mode leaves person
             // rules unfiltered.
-            if (eingangZeitRegel != null && eingangZeitRegel.Betriebsmodus == EnumBetriebsmodus.Gesperrt)
+            if (eingangZeitRegel != null && eingangZeitRegel.Betriebsmodus == EnumBetriebsmodus.Dauersperrung)
             {
                 if (eingangZeitRegel.RegelPrio == null)
                 {
@@ -834,7 +834,7 @@ namespace LORVENIA.Berechtigung.Services
             {
                 // This scans all of the person's rules again, not only those with a RefToken, so a
                 // rule with a null RefToken would throw here.
-                zeitRegeln.AddRange(person.PersonenZeitRegeln.FindAll(p => p.RefToken.Equals(eingangGruppeToken, StringComparison.OrdinalIgnoreCase) && p.TypToken == EnumTypToken.Eingangsgruppe));
+                zeitRegeln.AddRange(person.PersonenZeitRegeln.FindAll(p => p.RefToken.Equals(eingangGruppeToken, StringComparison.OrdinalIgnoreCase) && p.TypToken == EnumTypToken.EingangGruppe));
             }
 
             return zeitRegeln;
@@ -919,7 +919,7 @@ namespace LORVENIA.Berechtigung.Services
         {
             allMessages.FindAll(m => m.Level == RENBETIX.Extensions.BerechtigungsProfil.Abstratcs.Results.EnumValidationMessageLevel.Error).ForEach(m => _logger.Error(m.Message));
             allMessages.FindAll(m => m.Level == RENBETIX.Extensions.BerechtigungsProfil.Abstratcs.Results.EnumValidationMessageLevel.Warning).ForEach(m => _logger.Warn(m.Message));
-            allMessages.FindAll(m => m.Level == RENBETIX.Extensions.BerechtigungsProfil.Abstratcs.Results.EnumValidationMessageLevel.Information).ForEach(m => _logger.Info(m.Message));
+            allMessages.FindAll(m => m.Level == RENBETIX.Extensions.BerechtigungsProfil.Abstratcs.Results.EnumValidationMessageLevel.Info).ForEach(m => _logger.Info(m.Message));
         }
 
         private bool IsWildcardPerson(List<IdentMedium> medien)

@@ -32,7 +32,7 @@ public class ConsoleApp
         {
             // Not owned; only createdNew decides. The using keeps the mutex alive until
             // Application.Run returns, so later launches find it while the form is open.
-            using var mutex = new Mutex(initiallyOwned: false, mutexId, out var createdNew);
+            using var mutex = WinApi.CreateInstanceMutex(mutexId, out var createdNew);
             if (createdNew)
             {
                 using var consoleForm = new ConsoleForm(config, args, log);

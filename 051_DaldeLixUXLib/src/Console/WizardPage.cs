@@ -315,7 +315,7 @@ namespace DaldeLix.UXLib.Console
 				// Close currently activated panel.
 				if (selItem != null && selItem.PanelObject != null)
 				{
-					selItem.PanelObject.Visible = false;
+					((Control)selItem.PanelObject).Visible = false;
 
 					if (selItem.PanelObject is IConsolePanelPlugin panel)
 					{
@@ -339,7 +339,7 @@ namespace DaldeLix.UXLib.Console
 						panel.OnActivate();
 					}
 
-					navItem.PanelObject.Visible = true;
+					((Control)navItem.PanelObject).Visible = true;
 				}
 
 				// One layout pass after hiding the old panel and showing the new one.

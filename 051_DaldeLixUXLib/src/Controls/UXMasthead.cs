@@ -1,6 +1,5 @@
 namespace DaldeLix.UXLib.Controls
 {
-    using DaldeLix.UXLib.Resources;
     using System;
     using System.ComponentModel;
     using System.Drawing;

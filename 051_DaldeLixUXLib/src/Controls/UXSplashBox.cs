@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using DaldeLix.UXLib.Base;
-using DaldeLix.UXLib.Templates;
 
 namespace DaldeLix.UXLib.Controls
 {

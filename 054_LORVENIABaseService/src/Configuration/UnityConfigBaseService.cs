@@ -31,6 +31,8 @@ using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.ZT;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.ZutrittskontrolleManagement;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.HealthMonitoring;
+using LORVENIA.Interfaces.BusinessLayer;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.TService;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.WorkerServices;
 using Microsoft.ApplicationInsights;
 using Microsoft.ApplicationInsights.Extensibility;

@@ -132,8 +132,7 @@ namespace DaldeLix.Common
 
         public PluginValidationSchema PluginValidationSchema { get; set; }
 
-        [XmlIgnore]
-        public Guid AgentUniqueGuid { get; private set; }
+        public Guid AgentUniqueGuid { get; set; }
 
         public PluginLoaderType AgentPluginLoaderType { get; set; }
 

@@ -30,6 +30,10 @@ namespace DaldeLix.Common
                         if (key?.GetValue("Verbosity") is int verbosity)
                         {
                             Verbosity = (LogMsgType)verbosity;
+                            if (logFile != null && logFile.Verbosity < Verbosity)
+                            {
+                                logFile.Verbosity = Verbosity;
+                            }
                         }
                     }
                 }

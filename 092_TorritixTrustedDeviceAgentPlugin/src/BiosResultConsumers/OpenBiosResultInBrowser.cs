@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using Torritix.TrustedDevice.Agent.Plugin.BIOS.Exceptions;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.Factory;
 using Torritix.TrustedDevice.Common.Interfaces;

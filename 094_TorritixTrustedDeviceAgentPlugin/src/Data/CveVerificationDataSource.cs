@@ -53,7 +53,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification.Data
             VerificationResultCode = global::Torritix.TrustedDevice.Common.Enums.VerificationResult.Unknown;
         }
 
-        public CveVerificationResult(VerificationResult verificationResult, DateTime collectionTimeUtc, CveVerificationResponse serverResponse)
+        public CveVerificationResult(VerificationResult verificationResult, DateTime collectionTimeUtc, CveVerificationResponse serverResponse = null)
         {
             VerificationResultCode = verificationResult;
             // The name text is null if the value is not a defined member of the enum.

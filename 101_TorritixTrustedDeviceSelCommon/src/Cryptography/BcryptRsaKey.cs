@@ -221,14 +221,13 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
         public byte[] Encrypt(byte[] data, RSAEncryptionPadding padding)
         {
             byte[] encryptedData = null;
-            using (RSACng rsa = new RSACng())
+            using (RSA rsa = new RSACryptoServiceProvider())
             {
-                // Only the public fields are imported for encryption.
-                using (var k = this.GetPublic())
-                {
-                    rsa.ImportParameters(k.RSAParameters);
-                    encryptedData = rsa.Encrypt(data, padding);
-                }
+                // Only the public fields are imported for encryption. The public view shares this key's
+                // arrays, so it is not disposed (that would wipe this key).
+                var k = this.GetPublic();
+                rsa.ImportParameters(k.RSAParameters);
+                encryptedData = rsa.Encrypt(data, padding);
             }
 
             return encryptedData;
@@ -243,7 +242,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
         public byte[] Decrypt(byte[] data, RSAEncryptionPadding padding)
         {
             byte[] z = null;
-            using (RSACng rsa = new RSACng())
+            using (RSA rsa = new RSACryptoServiceProvider())
             {
                 // All parameters are imported, so the private fields must be populated.
                 rsa.ImportParameters(this.RSAParameters);
@@ -271,7 +270,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
                 throw new InvalidProgramException("Data length must be less than modulus length");
             }
 
-            using (RSACng rsa = new RSACng())
+            using (RSA rsa = new RSACryptoServiceProvider())
             {
                 rsa.ImportParameters(this.RSAParameters);
                 signedHash = rsa.SignHash(hash, hashAlg, padding);
@@ -298,14 +297,13 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
                 throw new InvalidProgramException("Data length must be less than modulus length");
             }
 
-            using (RSACng rsa = new RSACng())
+            using (RSA rsa = new RSACryptoServiceProvider())
             {
-                // Verification needs only the public fields.
-                using (var k = this.GetPublic())
-                {
-                    rsa.ImportParameters(k.RSAParameters);
-                    z = rsa.VerifyHash(hash, signature, hashAlg, padding);
-                }
+                // Verification needs only the public fields. The public view shares this key's arrays, so
+                // it is not disposed (that would wipe this key).
+                var k = this.GetPublic();
+                rsa.ImportParameters(k.RSAParameters);
+                z = rsa.VerifyHash(hash, signature, hashAlg, padding);
             }
 
             return z;

@@ -1,6 +1,7 @@
 namespace Torritix.TrustedDevice.Sel.Common.Cryptography
 {
     using Torritix.TrustedDevice.Common.Interfaces;
+    using Torritix.TrustedDevice.SelCrypt.Interfaces;
     using System;
     using System.Security.Cryptography;
 

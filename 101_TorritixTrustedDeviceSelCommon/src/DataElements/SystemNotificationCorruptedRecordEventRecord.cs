@@ -26,7 +26,7 @@ public class SystemNotificationCorruptedRecordEventRecord : SecureEventRecord
     public SystemNotificationCorruptedRecordEventRecord(string fileName, long offset) :
         base(
             (ushort)SystemNotificationEventRecordSystemMessageId.CorruptedRecordDetected,
-            EventSeverity.Informational,
+            EventSeverity.Information,
             DateTime.Now)
     {
         Offset = offset;

@@ -347,10 +347,10 @@ public class ControlledFile : IControlledFile
                     {
                         ContentVersion = 2,
                         RecordLength = 1024,
-                        HashAlgorithm = DtdselHash.DTDSEL_HASH_SHA256,
+                        HashAlgorithm = DtdselHash.Sha256,
                         HashLength = 256,
                         RetentionPeriodInDays = 256,
-                        SigningKeyAlgorithm = DtdselAlgorithm.DTDSEL_ALG_SIGNING_RSA2048_PKCS1V1_5,
+                        SigningKeyAlgorithm = DtdselAlgorithm.Rsa,
                         SigningPublicKeyBlob = rsaSigningKey.PublicKey,
                         CurrentLogFile = null,
                     }.GetBytes();

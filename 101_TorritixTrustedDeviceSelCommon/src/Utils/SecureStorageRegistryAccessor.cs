@@ -563,7 +563,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
             string dirName = Path.GetDirectoryName(filePath);
             // Throws on a path with no directory, because GetDirectoryName then returns null or
             // empty.
-            string storeNamePart = dirName.Substring(dirName.LastIndexOf('\\') + 1);
+            string storeNamePart = dirName.Substring(dirName.LastIndexOfAny(new[] { '\\', '/' }) + 1);
             string registryPath = @"Software\Torritix\SecureEventLogs\" + storeNamePart + @"\" + dataName;
             return registryPath;
         }
@@ -572,7 +572,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
         {
             // Extract the store name from the file path
             string dirName = Path.GetFileName(directoryPath);
-            string storeName = dirName.Substring(dirName.LastIndexOf('\\') + 1);
+            string storeName = dirName.Substring(dirName.LastIndexOfAny(new[] { '\\', '/' }) + 1);
 
             string registryPath = @"Software\Torritix\SecureEventLogs\" + storeName;
             return registryPath;
@@ -601,7 +601,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
             string dirNamePart = Path.GetDirectoryName(filePath);
             // This runs before the empty check, so a null directory throws here before the
             // fallback below is reached.
-            string storeNamePart = dirNamePart.Substring(dirNamePart.LastIndexOf('\\') + 1);
+            string storeNamePart = dirNamePart.Substring(dirNamePart.LastIndexOfAny(new[] { '\\', '/' }) + 1);
             if (string.IsNullOrEmpty(dirNamePart))
             {
                 storeNamePart = dataNamePart;
@@ -628,7 +628,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
         {
             // Extract the store name from the file path
             string dirName = Path.GetFileName(directoryPath);
-            string storeNamePart = dirName.Substring(dirName.LastIndexOf('\\') + 1);
+            string storeNamePart = dirName.Substring(dirName.LastIndexOfAny(new[] { '\\', '/' }) + 1);
 
             // Sanitize the store name
             SanitizeStoreName(ref storeNamePart);

@@ -26,6 +26,17 @@ namespace Torritix.TrustedDevice.Common.Constants
     /// </summary>
     public static class ServerCommunicationConstants
     {
+        /// <summary>
+        /// The server a policy's BaseUri selects by default (the first of its servers, production).
+        /// </summary>
+        public const int DefaultCommunicationServerIndex = 0;
+
+        /// <summary>
+        /// Hashes of the root certificates the servers' certificates are pinned to by default; none pins
+        /// nothing.
+        /// </summary>
+        public static List<List<string>> ServerRootCertificates => new List<List<string>>();
+
         public static bool EquivalentDeviceRegistrationPolicy(IDeviceRegistrationPolicy a, IDeviceRegistrationPolicy b)
         {
             if (ReferenceEquals(a, b))

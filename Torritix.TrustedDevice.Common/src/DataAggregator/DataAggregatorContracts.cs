@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using DaldeLix.Common;
+using Torritix.TrustedDevice.Common.Interfaces;
 
 namespace Torritix.TrustedDevice.Common.DataAggregator
 {
@@ -39,38 +40,6 @@ namespace Torritix.TrustedDevice.Common.DataAggregator
         event EventHandler<SourceDataAvailableEventArgs> DataAvailable;
 
         object GetData(IDataFilter filter, CancellationToken? cancellationToken = null, bool applyDataFilter = true);
-    }
-
-    /// <summary>
-    /// A plug-in that provides data sources.
-    /// </summary>
-    public interface IDataProvider
-    {
-        Guid DataProviderId { get; }
-
-        IEnumerable<IDataSource> Sources { get; }
-
-        event EventHandler<DataSourceChangedEventArgs> Updated;
-
-        void AddSource(IDataSource source);
-
-        void RemoveSource(IDataSource source);
-    }
-
-    /// <summary>
-    /// Where providers register.
-    /// </summary>
-    public interface IDataCollector
-    {
-        Guid DataCollectorId { get; }
-
-        IEnumerable<IDataProvider> Providers { get; }
-
-        IEnumerable<Guid> ProviderIds { get; }
-
-        void AddProvider(IDataProvider provider);
-
-        void RemoveProvider(IDataProvider provider);
     }
 
     /// <summary>

@@ -54,6 +54,10 @@ namespace Torritix.TrustedDevice.Common.DataObjects
 
         public ManagerState Status => GetManagerState();
 
+        public virtual int PluginStartTimeout { get; set; } = 60000;
+
+        public virtual int PluginStopTimeout { get; set; } = 30000;
+
         /// <summary>
         /// True once the plug-in manager (TDPM) controls this plug-in.
         /// </summary>
@@ -180,6 +184,11 @@ namespace Torritix.TrustedDevice.Common.DataObjects
         public void RaiseException(Exception exception)
         {
             RaiseException(exception?.Message, exception);
+        }
+
+        public void RaiseException(string message)
+        {
+            RaiseException(message, null);
         }
 
         public void RaiseException(string message, Exception exception)

@@ -104,3 +104,26 @@ namespace Torritix.TrustedDevice.Common.Enums
         Local = 4
     }
 }
+
+namespace Torritix.TrustedDevice.Common.Enums
+{
+    /// <summary>
+    /// Components of the security score (telemetry requests name one).
+    /// </summary>
+    public enum SecurityScoreComponent
+    {
+        None = 0,
+        FirstComponent = 1,
+        AntiVirus = FirstComponent,
+        Firewall,
+        DiskEncryption,
+        Tpm,
+        BiosAdminPassword,
+        BiosVerification,
+        MEVerification,
+        CveVerification,
+        IndicatorsOfAttack,
+        ScVerificationV2,
+        Endpoint
+    }
+}

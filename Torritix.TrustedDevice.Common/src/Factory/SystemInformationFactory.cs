@@ -2,23 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
-using Microsoft.Win32;
+using System.IO;
 using Torritix.TrustedDevice.Common.Helpers;
 using Torritix.TrustedDevice.Common.Interfaces;
 
 namespace Torritix.TrustedDevice.Common.Factory
 {
     /// <summary>
-    /// Reads the platform's identity from the SMBIOS table that Windows keeps in the registry
-    /// (HKLM\SYSTEM\CurrentControlSet\Services\mssmbios\Data, value SMBiosData: an 8-byte header, then the
-    /// table): BIOS version from the BIOS information (type 0); service tag (serial number), model, system
-    /// UUID and image id (SKU number) from the system information (type 1).
+    /// Reads the platform's identity from the SMBIOS structure table, as the device registration does: the table
+    /// the kernel exposes (/sys/firmware/dmi/tables/DMI), or the table file named by DALDELIX_SMBIOS_TABLE. BIOS
+    /// version from the BIOS information (type 0); service tag (serial number), model, system UUID and image id
+    /// (SKU number) from the system information (type 1).
     /// </summary>
     public class SystemInformationFactory : ISystemInformationFactory
     {
-        public const string SmbiosRegistryKey = @"SYSTEM\CurrentControlSet\Services\mssmbios\Data";
-        public const string SmbiosRegistryValue = "SMBiosData";
-        private const int SmbiosDataHeaderLength = 8;
+        public const string SmbiosTableVariable = "DALDELIX_SMBIOS_TABLE";
+        public const string KernelSmbiosTable = "/sys/firmware/dmi/tables/DMI";
 
         private readonly ILogHelper _logHelper;
 
@@ -35,21 +34,20 @@ namespace Torritix.TrustedDevice.Common.Factory
                 ClientTimestamp = DateTime.UtcNow.ToString("o", CultureInfo.InvariantCulture)
             };
 
-            byte[] data;
-            using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
-            using (var key = baseKey.OpenSubKey(SmbiosRegistryKey))
+            var path = Environment.GetEnvironmentVariable(SmbiosTableVariable);
+            if (string.IsNullOrEmpty(path))
             {
-                data = key?.GetValue(SmbiosRegistryValue) as byte[];
+                path = KernelSmbiosTable;
             }
 
-            if (data == null || data.Length <= SmbiosDataHeaderLength)
+            var data = File.Exists(path) ? File.ReadAllBytes(path) : null;
+            if (data == null)
             {
-                _logHelper.LogError("The SMBIOS table is not available");
+                _logHelper.LogError($"The SMBIOS table is not available ({path})");
                 return info;
             }
 
-            var length = Math.Min(BitConverter.ToInt32(data, 4), data.Length - SmbiosDataHeaderLength);
-            foreach (var structure in Structures(data, SmbiosDataHeaderLength, SmbiosDataHeaderLength + length))
+            foreach (var structure in Structures(data, 0, data.Length))
             {
                 switch (structure.Type)
                 {

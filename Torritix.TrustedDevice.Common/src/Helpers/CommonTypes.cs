@@ -86,6 +86,11 @@ namespace Torritix.TrustedDevice.Common
         public Type UnitTestGeneratedException { get; set; }
 
         public bool IgnoreExceptionTesting { get; set; }
+
+        /// <summary>
+        /// False when the method passes on the exceptions it does not list instead of handling them.
+        /// </summary>
+        public bool HasDefaultExceptionHandler { get; set; } = true;
     }
 
     /// <summary>

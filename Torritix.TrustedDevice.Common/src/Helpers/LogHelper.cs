@@ -21,6 +21,8 @@ namespace Torritix.TrustedDevice
             _log = log;
         }
 
+        public ILog Instance => _log;
+
         public void LogTrace(string message) => Write(LogMsgType.Trace, message);
 
         public void LogDebug(string message) => Write(LogMsgType.Debug, message);

@@ -60,6 +60,8 @@ namespace Torritix.TrustedDevice.Common.Helpers
 
         public string Name => _key.Name;
 
+        public Microsoft.Win32.SafeHandles.SafeRegistryHandle Handle => _key.Handle;
+
         public T QueryValue<T>(string valueName, T defaultValue)
         {
             var value = _key.GetValue(valueName);
@@ -153,7 +155,7 @@ namespace Torritix.TrustedDevice.Common.Helpers
         {
             try
             {
-                using (var key = RegistryAccess.Factory.OpenKey(Constants.AgentConfiguration.ConfigRegistryKey))
+                using (var key = RegistryAccess.Factory.OpenKey(AgentConfiguration.ConfigRegistryKey))
                 {
                     var version = key.QueryValue<string>(InstallerVersionValueName, null);
                     if (!string.IsNullOrWhiteSpace(version))

@@ -25,5 +25,10 @@ namespace Torritix.TrustedDevice
         void LogException(Exception exception);
 
         void LogException(string message, Exception exception);
+
+        /// <summary>
+        /// The DaldeLix logger written to (null when the messages go to Trace).
+        /// </summary>
+        DaldeLix.Common.ILog Instance { get; }
     }
 }

@@ -13,6 +13,11 @@ namespace Torritix.TrustedDevice.Common.Interfaces
         string Name { get; }
 
         /// <summary>
+        /// The native handle of the key (Windows).
+        /// </summary>
+        Microsoft.Win32.SafeHandles.SafeRegistryHandle Handle { get; }
+
+        /// <summary>
         /// The value, or defaultValue when it is missing; a value of another type throws
         /// RegistryValueTypeException.
         /// </summary>

@@ -25,6 +25,13 @@ namespace Torritix.TrustedDevice.Common.Interfaces
 
         ManagerState Status { get; }
 
+        /// <summary>
+        /// Milliseconds the plug-in manager (TDPM) waits for InitializePlugin and StopPlugin to report.
+        /// </summary>
+        int PluginStartTimeout { get; }
+
+        int PluginStopTimeout { get; }
+
         void InitializePlugin();
 
         void StopPlugin();

@@ -1,4 +1,4 @@
-// Stand-in for the maker's helper library (DaldeLix.Helper): the argument check, typed registry value and
+// Stand-in for the maker's helper library (DaldeLix.Helper): the argument checks, typed registry value and
 // interactive-user lookup that the REST communication provider calls.
 using System;
 using System.Security.Principal;
@@ -8,11 +8,19 @@ namespace DaldeLix.Helper
 {
     public static class ValidationUtils
     {
-        public static void ThrowIfArgumentNull(object argument, string parameterName, string message)
+        public static void ThrowIfArgumentNull(object argument, string parameterName, string message = null)
         {
             if (argument == null)
             {
                 throw message == null ? new ArgumentNullException(parameterName) : new ArgumentNullException(parameterName, message);
+            }
+        }
+
+        public static void ThrowIfNullOrEmptyString(string argument, string parameterName)
+        {
+            if (string.IsNullOrEmpty(argument))
+            {
+                throw new ArgumentNullException(parameterName);
             }
         }
     }

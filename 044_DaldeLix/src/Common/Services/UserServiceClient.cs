@@ -88,6 +88,11 @@ namespace DaldeLix.Common.Services
             Faulted
         }
 
+        /// <summary>
+        /// The channel to the service host while connected.
+        /// </summary>
+        public IUserServiceHost Host => proxy;
+
         public string EndpointUri { get; private set; }
         public DateTime LastUpdate { get; private set; }
         public int BufferSize { get; set; }

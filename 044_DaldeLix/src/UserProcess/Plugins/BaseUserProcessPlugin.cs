@@ -239,9 +239,10 @@ namespace DaldeLix.UserProcess.Plugins
             {
                 if (newMutex)
                 {
-                    this.messageBoxDialog = CreateMessageBoxDialog(body, header, UXDialogButtons.Ok);
-                    this.messageBoxDialog.ShowDialog();
-                    this.messageBoxDialog.Dispose();
+                    //  CloseMessageBox may clear the field from another thread while the dialog is shown
+                    var dialog = this.messageBoxDialog = CreateMessageBoxDialog(body, header, UXDialogButtons.Ok);
+                    dialog.ShowDialog();
+                    dialog.Dispose();
                     this.messageBoxDialog = null;
                 }
             }
@@ -262,9 +263,10 @@ namespace DaldeLix.UserProcess.Plugins
             {
                 if (newMutex)
                 {
-                    this.rebootDialog = CreateRebootDialog(prompt, bShutdown, settings);
-                    this.rebootDialog.ShowDialog();
-                    this.rebootDialog.Dispose();
+                    //  CancelReboot may clear the field from another thread while the dialog is shown
+                    var dialog = this.rebootDialog = CreateRebootDialog(prompt, bShutdown, settings);
+                    dialog.ShowDialog();
+                    dialog.Dispose();
                     this.rebootDialog = null;
                 }
             }

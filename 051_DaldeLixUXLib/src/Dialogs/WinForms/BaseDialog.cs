@@ -1,6 +1,5 @@
 using DaldeLix.UXLib.Controls;
 using DaldeLix.UXLib.Notifications;
-using DaldeLix.UXLib.Resources;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -493,25 +492,25 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
             switch (dialogButtons)
             {
                 case UXDialogButtons.AbortRetryIgnore:
-                    button1.Text = Resources.Resources.strMessageBoxButtonAbort;
+                    button1.Text = Resources.strMessageBoxButtonAbort;
                     button1.Tag = DialogResult.Abort;
-                    button2.Text = Resources.Resources.strMessageBoxButtonRetry;
+                    button2.Text = Resources.strMessageBoxButtonRetry;
                     button2.Tag = DialogResult.Retry;
-                    button3.Text = Resources.Resources.strMessageBoxButtonIgnore;
+                    button3.Text = Resources.strMessageBoxButtonIgnore;
                     button3.Tag = DialogResult.Ignore;
                     nButtons = 3;
                     break;
 
                 case UXDialogButtons.Ok:
-                    button1.Text = Resources.Resources.strMessageBoxButtonOK;
+                    button1.Text = Resources.strMessageBoxButtonOK;
                     button1.Tag = DialogResult.OK;
                     nButtons = 1;
                     break;
 
                 case UXDialogButtons.OkCancel:
-                    button1.Text = Resources.Resources.strMessageBoxButtonOK;
+                    button1.Text = Resources.strMessageBoxButtonOK;
                     button1.Tag = DialogResult.OK;
-                    button2.Text = Resources.Resources.strMessageBoxButtonCancel;
+                    button2.Text = Resources.strMessageBoxButtonCancel;
                     button2.Tag = DialogResult.Cancel;
                     // A button with DialogResult set closes a modal form with that result on
                     // click, without the Click handler.
@@ -520,28 +519,28 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
                     break;
 
                 case UXDialogButtons.RetryCancel:
-                    button1.Text = Resources.Resources.strMessageBoxButtonRetry;
+                    button1.Text = Resources.strMessageBoxButtonRetry;
                     button1.Tag = DialogResult.Retry;
-                    button2.Text = Resources.Resources.strMessageBoxButtonCancel;
+                    button2.Text = Resources.strMessageBoxButtonCancel;
                     button2.Tag = DialogResult.Cancel;
                     button2.DialogResult = DialogResult.Cancel;
                     nButtons = 2;
                     break;
 
                 case UXDialogButtons.YesNo:
-                    button1.Text = Resources.Resources.strMessageBoxButtonYes;
+                    button1.Text = Resources.strMessageBoxButtonYes;
                     button1.Tag = DialogResult.Yes;
-                    button2.Text = Resources.Resources.strMessageBoxButtonNo;
+                    button2.Text = Resources.strMessageBoxButtonNo;
                     button2.Tag = DialogResult.No;
                     nButtons = 2;
                     break;
 
                 case UXDialogButtons.YesNoCancel:
-                    button1.Text = Resources.Resources.strMessageBoxButtonYes;
+                    button1.Text = Resources.strMessageBoxButtonYes;
                     button1.Tag = DialogResult.Yes;
-                    button2.Text = Resources.Resources.strMessageBoxButtonNo;
+                    button2.Text = Resources.strMessageBoxButtonNo;
                     button2.Tag = DialogResult.No;
-                    button3.Text = Resources.Resources.strMessageBoxButtonCancel;
+                    button3.Text = Resources.strMessageBoxButtonCancel;
                     button3.Tag = DialogResult.Cancel;
                     button3.DialogResult = DialogResult.Cancel;
                     nButtons = 3;

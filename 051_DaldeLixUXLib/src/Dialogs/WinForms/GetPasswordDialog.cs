@@ -8,7 +8,6 @@ using System.Resources;
 
 namespace DaldeLix.UXLib.Dialogs.WinForms
 {
-    using Resources = DaldeLix.UXLib.Resources.Resources;
 
     /// <summary>
     /// Prompt dialog with a password box that calls a caller-supplied validator on OK. A valid
@@ -38,7 +37,7 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
         public GetPasswordDialog()
         {
             InitializeComponent();
-            bool bClarityV1 = UXClarity.Instance.Version >= UXClarity.ColorScheme.V1;
+            bool bClarityV1 = UXClarity.Instance.Version >= UXClarity.ClarityVersion.Clarity4;
 
             // Versions from V1 upward use the blue scheme and earlier ones the green.
             this.textBoxCtlPassword.Scheme = bClarityV1 ? UXTextBox.ColorScheme.Blue : UXTextBox.ColorScheme.Green;

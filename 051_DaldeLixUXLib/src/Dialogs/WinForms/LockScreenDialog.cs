@@ -6,7 +6,6 @@ using System.Resources;
 
 namespace DaldeLix.UXLib.Dialogs.WinForms
 {
-    using Resources = DaldeLix.UXLib.Resources.Resources;
 
     /// <summary>
     /// Counts down once a second and locks the workstation when the dialog closes, whatever closed

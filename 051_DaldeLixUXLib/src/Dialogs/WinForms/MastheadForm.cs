@@ -23,10 +23,10 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
 
             Padding = new Padding(5);
 
-            // The default (zero) version value maps to blue. Every other version maps to green.
-            ctlMasthead.Scheme = UXClarity.Instance.Version == default(UXClarity.ColorScheme)
-                ? UXMasthead.ColorScheme.Blue
-                : UXMasthead.ColorScheme.Green;
+            // The default (zero) version value maps to Clarity3. Every other version maps to Clarity4.
+            ctlMasthead.Scheme = UXClarity.Instance.Version == default(UXClarity.ClarityVersion)
+                ? UXMasthead.ColorScheme.Clarity3
+                : UXMasthead.ColorScheme.Clarity4;
 
             // The masthead's own close button goes through the overridable OnCloseButtonClick.
             ctlMasthead.CloseButtonClick += delegate { OnCloseButtonClick(); };

@@ -6,7 +6,6 @@ using System.Resources;
 
 namespace DaldeLix.UXLib.Dialogs.WinForms
 {
-    using Resources = DaldeLix.UXLib.Resources.Resources;
 
     /// <summary>
     /// Countdown dialog that restarts or shuts down the machine, with an optional limited number of

@@ -2,7 +2,6 @@ using LORVENIA.Base.Service.BusinessLayer.Services;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using IdentityManagement.Service.NSwag;

@@ -14,7 +14,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Helpers
         /// </summary>
         /// <param name="profilLogLevel">Profil-Enum-Wert</param>
         /// <returns>log4net.Core.Level</returns>
-        public static log4net.Core.Level ProfilLogLevel2log4netLevel(EnumLogLevel profilLogLevel)
+        public static log4net.Core.Level ProfilLogLevel2log4netLevel(this EnumLogLevel profilLogLevel)
         {
             // This initial value is always overwritten, because the default branch assigns Warn.
             log4net.Core.Level retValue = log4net.Core.Level.Debug;
@@ -65,7 +65,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Helpers
         /// </summary>
         /// <param name="log4netLogLevel">log4net.Core.Level</param>
         /// <returns>Profil-Enum-Wert</returns>
-        public static EnumLogLevel Log4netLevel2ProfilLogLevel(log4net.Core.Level log4netLogLevel)
+        public static EnumLogLevel Log4netLevel2ProfilLogLevel(this log4net.Core.Level log4netLogLevel)
         {
             EnumLogLevel retValue;
             // Comparison uses log4net Level equality. Levels outside the eight listed, such as

@@ -31,7 +31,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
 
         public bool FactoryResetPasswordSettings()
         {
-            return _PasswordRepository.FactoryReset(adminPwdOnly: true, keepLoginName: true);
+            return _PasswordRepository.FactoryReset(resetGALSALIX: false, resetAdmin: true);
         }
 
         /// <summary>

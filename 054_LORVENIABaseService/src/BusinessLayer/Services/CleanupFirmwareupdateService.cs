@@ -1,5 +1,4 @@
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
-using LORVENIA.Interfaces.Globals;
 using System;
 using System.IO;
 using System.Linq;

@@ -4,7 +4,6 @@ using LORVENIA.Base.Service.Globals;
 using LORVENIA.Base.Service.Resources;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.IdentityManagement.ClientServices;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TService;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TService.ClientServices;
 using RENBETIX.Core.BusinessLayer;

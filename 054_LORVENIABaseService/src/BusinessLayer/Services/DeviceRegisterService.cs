@@ -554,7 +554,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                     // A 404 from V2 is expected from older DataHub versions without V2 and is
                     // logged only as a warning. Other V2 errors are logged as errors, but the V1
                     // fallback still runs.
-                    if (ex.GetType() == typeof(ApiException) && ((ApiException)ex).StatusCode == 404)
+                    if (ex.GetType() == typeof(global::DataHub.Service.NSwag.ApiException) && ((global::DataHub.Service.NSwag.ApiException)ex).StatusCode == 404)
                     {
                         // Hinweis:  Ab Release 9.16 wird in Sonderfällen das V2-Interface genutzt, in vorherigen Releases aber nur das V1-Interface implementiert. Deshalb Abwärtskompatibilität mit V1-fallback
                         _logger.Warn($"{ModelTextBaseService._Warn_Message_DataHub_UpdateRequired} Url '{datahubServiceUrl}' HttpStatusCode='{404}' DataHubV2Client.GetMessages");

@@ -27,6 +27,11 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         private readonly ISystemCrashDetectionService _SystemCrashDetectionService;
         private bool _IsRunning;
 
+        /// <summary>
+        /// When the system booted, as known since the last StartSystem.
+        /// </summary>
+        public static DateTimeOffset? SystemBootTime { get; private set; }
+
         public DevicecontrollerBaseService(IMonitoringBussinessService monitoringBussinessService, ICleanupService cleanupService,
             ICleanupDatabasesService cleanupDatabasesService, ICleanupFirmwareupdateService cleanupFirmwareupdateService,
             ICleanupLogfilesService cleanupLogfilesService, IHeartBeatBusinessService heartBeatBusinessService,
@@ -80,8 +85,8 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             _CleanupService.Register(_CleanupLogfilesService);
             _CleanupService.Start();
 
-            var systemBootTime = DateTimeOffset.Now - TimeSpan.FromMilliseconds(Environment.TickCount64);
-            _HeartBeatBusinessService.Start(systemBootTime);
+            SystemBootTime = DateTimeOffset.Now - TimeSpan.FromMilliseconds(Environment.TickCount64);
+            _HeartBeatBusinessService.Start(SystemBootTime.Value);
             _PasswordResetBusinessService.Start();
             _NotificationHubClientService.Start();
             _FirmwareAutomaticUpdateService.Start();

@@ -6,7 +6,6 @@ using LORVENIA.Base.Service.Globals;
 using LORVENIA.Base.Service.Helpers;
 using LORVENIA.Base.Service.Resources;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Constants;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;

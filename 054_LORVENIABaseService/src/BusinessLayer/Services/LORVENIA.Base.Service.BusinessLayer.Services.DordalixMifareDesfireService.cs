@@ -1,5 +1,4 @@
 using System;
-using RENBETIX.Core.BusinessLayer.Attributes.Logging;
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
 using RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.Interfaces;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;

@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBETIX.Core.BusinessLayer;
-using RENBETIX.Core.BusinessLayer.Attributes.Logging;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.DBContext.Configuration;
 using LORVENIA.Base.Service.DBContext.Configuration.DBModels;

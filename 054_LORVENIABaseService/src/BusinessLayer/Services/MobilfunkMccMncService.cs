@@ -8,7 +8,6 @@ using LORVENIA.Base.Service.DBContext.Configuration.DBModels;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Exceptions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using log4net;
 using Microsoft.EntityFrameworkCore;

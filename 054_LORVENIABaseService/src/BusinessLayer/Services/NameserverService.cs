@@ -1,4 +1,3 @@
-using LORVENIA.Interfaces.BusinessLayer.Exceptions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Base.Service.PersistenceLayer.Interfaces;

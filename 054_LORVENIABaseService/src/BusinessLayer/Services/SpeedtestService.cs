@@ -543,7 +543,7 @@ public class SpeedtestService : ISpeedtestService
         // Only the selected hub is passed, so SendMessages cannot fall back to another hub and mix
         // timings.
         IdmServiceModel[] sendToDataHubs = { dataHubService };
-        IdmServiceModel[] usedDataHubService = _DataHubBusinessService.SendMessages<T>(authPrincipalModel, 
+        IdmServiceModel usedDataHubService = _DataHubBusinessService.SendMessages<T>(authPrincipalModel, 
             sendToDataHubs, sendModelType, eventsToSend, nameof(SpeedtestService), cancellationToken);
 
         // A null result is treated as a failed send, and that marks the upload as not succeeded.

@@ -42,6 +42,21 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
 
         #region Methods
 
+        /// <summary>
+        /// The system installs the prepared files when the device restarts, so starting the update
+        /// requests that restart; false when nothing is prepared.
+        /// </summary>
+        public override bool StartUpdate()
+        {
+            if (GetAllPreparedFiles().Length == 0)
+            {
+                return false;
+            }
+
+            _RestartRequiredService.SetRestartDeviceIsRequired();
+            return true;
+        }
+
         public override bool PrepareUpdate(string sourceDirectoryPath)
         {
             if (sourceDirectoryPath == null)

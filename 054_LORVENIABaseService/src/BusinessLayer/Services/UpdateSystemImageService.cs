@@ -25,6 +25,21 @@ internal class UpdateSystemImageService : UpdateBaseService, IUpdateSystemImageS
         _RestartRequiredService = restartRequiredService ?? throw new ArgumentNullException(nameof(restartRequiredService));
     }
 
+    /// <summary>
+    /// The system installs the prepared files when the device restarts, so starting the update
+    /// requests that restart; false when nothing is prepared.
+    /// </summary>
+    public override bool StartUpdate()
+    {
+        if (GetAllPreparedFiles().Length == 0)
+        {
+            return false;
+        }
+
+        _RestartRequiredService.SetRestartDeviceIsRequired();
+        return true;
+    }
+
     public override Boolean PrepareUpdate(String sourceDirectoryPath)
     {
         if (sourceDirectoryPath == null)

@@ -15,7 +15,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
         public MobilfunkLogRepository(IModelConfiguration configuration)
         {
             if (configuration == null) throw new ArgumentNullException(nameof(configuration));
-            _FilePath = Path.Combine(configuration.LogDirPath, "mobilfunk.log");
+            _FilePath = Path.Combine(configuration.AppDirPath, "Logs", "mobilfunk.log");
         }
 
         public void DeleteLog()

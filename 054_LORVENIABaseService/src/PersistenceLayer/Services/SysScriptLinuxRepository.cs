@@ -131,7 +131,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                 msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -170,7 +170,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                 msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} {1} ResultCode '{2}': '{3}'", method, interfaceName, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} {1} ResultCode '{2}': '{3}'", null, method, interfaceName, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -203,7 +203,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                 msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -239,7 +239,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                 msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -276,7 +276,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                 msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -320,7 +320,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
                         break;
                 }
 
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -359,7 +359,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                     msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                    _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), msg);
+                    _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), msg);
                 }
             }
             catch (Exception ex)
@@ -396,7 +396,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
                         return retValue;
 
                     string msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
-                    _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), msg);
+                    _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), msg);
 
                 }
                 finally
@@ -469,7 +469,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             }
             catch (Exception ex)
             {
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), ex.Message);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), ex.Message);
                 return ex.Message;
             }
 
@@ -481,7 +481,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             {
                 retValue = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), retValue);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), retValue);
 
                 return retValue;
             }
@@ -521,7 +521,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             }
             catch (Exception ex)
             {
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), ex.Message);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), ex.Message);
                 return ex.Message;
             }
 
@@ -567,7 +567,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
                 }
 
 
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", method, resultCode.ToString(), retValue);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), retValue);
 
                 return retValue;
             }
@@ -609,7 +609,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
             if (msg != null)
             {
-                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", logMethodName, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, logMethodName, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -659,7 +659,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                 msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} {1} ResultCode '{2}': '{3}'", method, interfaceName, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} {1} ResultCode '{2}': '{3}'", null, method, interfaceName, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -701,7 +701,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                 msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} {1} ResultCode '{2}': '{3}'", method, interfaceName, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} {1} ResultCode '{2}': '{3}'", null, method, interfaceName, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }
@@ -746,7 +746,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                 msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
 
-                _logger.LORVENIAError("{0} '{1}' ResultCode '{2}': '{3}'", method, serviceNamesString, resultCode.ToString(), msg);
+                _logger.LORVENIAError("{0} '{1}' ResultCode '{2}': '{3}'", null, method, serviceNamesString, resultCode.ToString(), msg);
 
                 throw new BusinessLayerException(msg);
             }

@@ -61,7 +61,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
                 {
                     retValue = new SystemConfigEntry
                     {
-                        FingerprintSensorType = FingerprintSensorTypeEnum.None
+                        FingerprintSensorType = (int)EnumFingerprintSensorType.None
                     };
                 }
 

@@ -14,18 +14,19 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
         private void ApplyWhitespaceControl()
         {
             var configuration = _environment.Configuration;
-            for (var i = 0; i < _tokens.Count; i++)
+            // The text before each tag is handled first, while every text still starts where it
+            // did in the source, so that a tag at the start of a line is recognised.
+            for (var i = 1; i < _tokens.Count; i++)
             {
                 var type = _tokens[i].Type;
-                var isBlockTag = type is TokenType.BlockStart or TokenType.BlockEnd or TokenType.CommentStart or TokenType.CommentEnd;
-                if (type is TokenType.VariableStart or TokenType.BlockStart or TokenType.CommentStart && i > 0 && _tokens[i - 1].Type == TokenType.Text)
+                if (type is TokenType.VariableStart or TokenType.BlockStart or TokenType.CommentStart && _tokens[i - 1].Type == TokenType.Text)
                 {
                     var text = _tokens[i - 1].GetStringValue();
                     if (i + 1 < _tokens.Count && _tokens[i + 1].Type == TokenType.WhitespaceControl)
                     {
                         text = text.TrimEnd();
                     }
-                    else if (configuration.LstripBlocks && isBlockTag)
+                    else if (configuration.LstripBlocks && type != TokenType.VariableStart)
                     {
                         var lineStart = text.LastIndexOf('\n') + 1;
                         if ((lineStart > 0 || i == 1) && text[lineStart..].Trim(' ', '\t').Length == 0)
@@ -35,14 +36,19 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                     }
                     ReplaceText(i - 1, text);
                 }
-                else if (type is TokenType.VariableEnd or TokenType.BlockEnd or TokenType.CommentEnd && i + 1 < _tokens.Count && _tokens[i + 1].Type == TokenType.Text)
+            }
+
+            for (var i = 1; i + 1 < _tokens.Count; i++)
+            {
+                var type = _tokens[i].Type;
+                if (type is TokenType.VariableEnd or TokenType.BlockEnd or TokenType.CommentEnd && _tokens[i + 1].Type == TokenType.Text)
                 {
                     var text = _tokens[i + 1].GetStringValue();
                     if (_tokens[i - 1].Type == TokenType.WhitespaceControl)
                     {
                         text = text.TrimStart();
                     }
-                    else if (configuration.TrimBlocks && isBlockTag)
+                    else if (configuration.TrimBlocks && type != TokenType.VariableEnd)
                     {
                         text = text.StartsWith("\r\n") ? text[2..] : text.StartsWith('\n') ? text[1..] : text;
                     }

@@ -87,7 +87,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.FirmwareUpdate
             _Logger.LORVENIADebug("{0}.{1} FirmwareFeed '{2}'", nameof(FirmwareUpdateRemoteProgressExecuteHandler), nameof(InternalExecuteAsync), firmwareFeed.ToString());
 
             var remoteProgressModel = RemoteProgressModel.CreateModel(
-                topic: "/LORVENIA/FirmwareUpdate",
+                progress: "/LORVENIA/FirmwareUpdate",
                 message: "Prüfe auf neue Firmwareversion ...",
                 stateInPercent: 10,
                 state: RENBETIX.Extensions.Notification.Abstracts.Enums.RemoteProgressStateEnum.Pending
@@ -124,7 +124,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.FirmwareUpdate
             if (!checkUpdateModel.NewVersionFound)
             {
                 remoteProgressModel = RemoteProgressModel.CreateModel(
-                    topic: "/LORVENIA/FirmwareUpdate",
+                    progress: "/LORVENIA/FirmwareUpdate",
                     message: checkUpdateModel.Message,
                     stateInPercent: 100,
                     state: RENBETIX.Extensions.Notification.Abstracts.Enums.RemoteProgressStateEnum.Success
@@ -135,7 +135,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.FirmwareUpdate
             }
 
             remoteProgressModel = RemoteProgressModel.CreateModel(
-                topic: "/LORVENIA/FirmwareUpdate",
+                progress: "/LORVENIA/FirmwareUpdate",
                 message: "Firmwareversion gefunden. Download wird gestartet ...",
                 stateInPercent: 15,
                 state: RENBETIX.Extensions.Notification.Abstracts.Enums.RemoteProgressStateEnum.Pending
@@ -168,7 +168,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.FirmwareUpdate
             SaveFinalMessagePending(firmwareUpdateResultModel.ExpectedVersion);
 
             remoteProgressModel = RemoteProgressModel.CreateModel(
-                topic: "/LORVENIA/FirmwareUpdate",
+                progress: "/LORVENIA/FirmwareUpdate",
                 message: "Firmware vorbereitet. Gerät wird neu gestartet ...",
                 stateInPercent: firmwareUpdateResultModel.StateInPercent,
                 state: RENBETIX.Extensions.Notification.Abstracts.Enums.RemoteProgressStateEnum.Pending
@@ -193,8 +193,8 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.FirmwareUpdate
 
             if (firmwareUpdateSettingModel == null)
             {
-                _Logger.LORVENIADebug("{0}.{1} FirmwareUpdateSettingModel null. Use default FirmwareFeed '{2}'", nameof(FirmwareUpdateRemoteProgressExecuteHandler), nameof(GetSelectedFirmwareFeed), RENBETIX.Extensions.LORVENIA.Abstracts.Enums.FirmwareFeedEnum.Dev.ToString());
-                return RENBETIX.Extensions.LORVENIA.Abstracts.Enums.FirmwareFeedEnum.Dev;
+                _Logger.LORVENIADebug("{0}.{1} FirmwareUpdateSettingModel null. Use default FirmwareFeed '{2}'", nameof(FirmwareUpdateRemoteProgressExecuteHandler), nameof(GetSelectedFirmwareFeed), RENBETIX.Extensions.LORVENIA.Abstracts.Enums.FirmwareFeedEnum.Beta.ToString());
+                return RENBETIX.Extensions.LORVENIA.Abstracts.Enums.FirmwareFeedEnum.Beta;
             }
 
             _Logger.LORVENIADebug("{0}.{1} FirmwareFeed '{2}'", nameof(FirmwareUpdateRemoteProgressExecuteHandler), nameof(GetSelectedFirmwareFeed), firmwareUpdateSettingModel.FeedNameAutoUpdate.ToString());
@@ -256,7 +256,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.FirmwareUpdate
             if (firmwareUpdateResultModel.IsCompleted && firmwareUpdateResultModel.IsSucceeded)
             {
                 return RemoteProgressModel.CreateModel(
-                    topic: "/LORVENIA/FirmwareUpdate",
+                    progress: "/LORVENIA/FirmwareUpdate",
                     message: firmwareUpdateResultModel.Message,
                     stateInPercent: firmwareUpdateResultModel.StateInPercent,
                     state: RENBETIX.Extensions.Notification.Abstracts.Enums.RemoteProgressStateEnum.Pending
@@ -280,7 +280,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.FirmwareUpdate
             }
 
             return RemoteProgressModel.CreateModel(
-                topic: "/LORVENIA/FirmwareUpdate",
+                progress: "/LORVENIA/FirmwareUpdate",
                 message: firmwareUpdateResultModel.Message,
                 stateInPercent: stateInPercent,
                 state: state
@@ -348,7 +348,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.FirmwareUpdate
             _Logger.LORVENIAWarn("{0}.{1} Message '{2}'", nameof(FirmwareUpdateRemoteProgressExecuteHandler), nameof(SendFirmwareUpdateFailed), message);
 
             var remoteProgressModel = RemoteProgressModel.CreateModel(
-                topic: "/LORVENIA/FirmwareUpdate",
+                progress: "/LORVENIA/FirmwareUpdate",
                 message: message,
                 stateInPercent: 100,
                 state: RENBETIX.Extensions.Notification.Abstracts.Enums.RemoteProgressStateEnum.Error

@@ -1,5 +1,4 @@
 using RENBETIX.Core.BusinessLayer;
-using RENBETIX.Core.Tools;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.DBContext.Events.DBModels;
 using LORVENIA.Base.Service.Extensions;

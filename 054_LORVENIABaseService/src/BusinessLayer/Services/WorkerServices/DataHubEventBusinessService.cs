@@ -4,21 +4,18 @@ using LORVENIA.Base.Service.Configuration;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.BusinessObjects;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.ZT;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
-using LORVENIA.Interfaces.Data.Interfaces.Models;
 using IdentityManagement.Service.NSwag;
 using System.Text.Json;
 using DataHub.Service.NSwag;
 using RENBETIX.Extensions.ZK.Abstracts.Models;
 using RENBETIX.Extensions.ZW.Abstracts.Models;
 using LORVENIA.Base.Service.Resources;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Data;
 using RENBETIX.Extensions.IDM.Abstracts.Models;
 using DataHub.Service.TService.NSwag;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.WorkerServices;
@@ -289,6 +286,11 @@ public class DataHubEventBusinessService : IdmBusinessBaseService, IDataHubEvent
 
     #region - Private Methods -
     protected override string GetSchedulerName() => EnumScheduleName.DataHub_Events_Send.ToString();
+
+    /// <summary>
+    /// This service only sends; its messages are the stored events.
+    /// </summary>
+    protected override Type DataHubMessageType => typeof(EventModel);
 
     private EnumWorkerServiceResult CreateAndSendEventsToDataHubV2(
         CancellationToken cancellationToken,

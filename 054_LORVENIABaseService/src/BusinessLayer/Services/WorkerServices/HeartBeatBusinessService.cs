@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBETIX.Core.BusinessLayer;
-using RENBETIX.Extension.Logging.Extensions;
 using DataHub.Enums;
 using DataHub.Service.NSwag;
 using LORVENIA.Base.Service.Extensions;
@@ -24,7 +23,6 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using IdmHeartbeatModel = IdentityManagement.Client.Models.HeartbeatModel;
-using DataHubMessageType = LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.EnumDataHubMessageType;
 using DataHubSendEventsDataModel = DataHub.Service.NSwag.DataHubSendEventsDataModel;
 using DataHubSendEventsDataModel_TService = DataHub.Service.TService.NSwag.DataHubSendEventsDataModel;
 
@@ -186,7 +184,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
 				catch (UpdateRequiredBusinessLayerException exc)
 				{
 					_logger.LORVENIADebug($"SendHeartBeat.SendEventsToDataHubV2 Exc '{exc.ToString()}'");
-					result = SendEventsToDataHubLegacy<SystemHeartbeatModel>(cancellationToken, modelDataHub);
+					result = SendEventsToDataHubLegacy(cancellationToken, new[] { modelDataHub });
 				}
 
 				if (result == EnumWorkerServiceResult.Success)
@@ -335,6 +333,11 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
 		{
 			return EnumScheduleName.Heartbeat.ToString();
 		}
+
+		/// <summary>
+		/// The heartbeat only sends; its messages are heartbeat models.
+		/// </summary>
+		protected override Type DataHubMessageType => typeof(IdmHeartbeatModel);
 
 		/// <summary>
 		/// Add Vpn infos to Heartbeat messages and return true on complete

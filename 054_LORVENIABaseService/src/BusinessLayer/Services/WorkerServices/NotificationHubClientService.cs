@@ -9,9 +9,7 @@ using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.Settings;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.FileShares;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.WorkerServices;
-using LORVENIA.Interfaces.PersistenceLayer.Interfaces.DTO;
 using IdentityManagement.Service.NSwag;
 
 namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices

@@ -9,7 +9,6 @@ using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.WorkerServices;
-using LORVENIA.Interfaces.PersistenceLayer.Interfaces.DTO;
 
 namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
 {

@@ -1,4 +1,3 @@
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Einstellungen;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.DBModels
 {

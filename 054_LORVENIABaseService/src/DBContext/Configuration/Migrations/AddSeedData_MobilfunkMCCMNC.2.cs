@@ -11,7 +11,8 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
     {
         /// <summary>
         /// Inserts the MCC/MNC rows that MobilfunkMccMncSeedData reads from Resources/mcc-mnc-table.json;
-        /// without the file nothing is inserted.
+        /// without the file nothing is inserted. The column types are given because the target model
+        /// of this migration does not map these columns.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
@@ -20,6 +21,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
                 migrationBuilder.InsertData(
                     table: "TAB_MOBILFUNK_MCCMNC",
                     columns: new[] { "ID", "S_LASTCHANGE", "S_LASTMODIFIER", "MobileCountryCode", "MobileNetworkCode", "Iso", "CountryCode", "Country", "Network" },
+                    columnTypes: new[] { "TEXT", "TEXT", "TEXT", "TEXT", "TEXT", "TEXT", "TEXT", "TEXT", "TEXT" },
                     values: new object[] { row.Id, row.LastChange, row.LastModifier, row.MobileCountryCode, row.MobileNetworkCode, row.Iso, row.CountryCode, row.Country, row.Network });
             }
         }

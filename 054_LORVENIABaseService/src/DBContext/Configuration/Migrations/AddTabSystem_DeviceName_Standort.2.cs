@@ -251,7 +251,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 
             modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBMobilfunkMccMncModel", b =>
                 {
-                    
+                    b.Property<Guid>("Id").HasColumnType("TEXT").HasColumnName("ID");
                     b.HasKey("Id");
 
                 });

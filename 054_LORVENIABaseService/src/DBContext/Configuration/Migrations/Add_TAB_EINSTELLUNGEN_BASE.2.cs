@@ -8,6 +8,8 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
+    [DbContext(typeof(DevicecontrollerConfigurationDBContext))]
+    [Migration("20210318135614_Add_TAB_EINSTELLUNGEN_BASE")]
     partial class Add_TAB_EINSTELLUNGEN_BASE
     {
         /// <summary>

@@ -22,4 +22,9 @@ public enum TransmissionOptions
     /// The transmission is required for basic functionality if an extended use is active.
     /// </summary>
     ExtendedUse = 2,
+
+    /// <summary>
+    /// Transmit at once instead of queueing.
+    /// </summary>
+    Immediate = 4,
 }

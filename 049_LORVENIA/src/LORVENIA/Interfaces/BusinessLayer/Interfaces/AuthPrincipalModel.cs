@@ -8,7 +8,7 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces
     {
         #region Public Constructors
 
-        public AuthPrincipalModel(string authToken, bool isJwt, string? userName, string? mandantToken, string? mandantName)
+        public AuthPrincipalModel(string authToken, bool isJwt, string? userName = null, string? mandantToken = null, string? mandantName = null)
         {
             if (string.IsNullOrWhiteSpace(authToken))
                 throw new ArgumentNullException(nameof(authToken));

@@ -10,7 +10,7 @@ namespace LORVENIA.Base.HardwareAdapter.Helpers
     {
         private static readonly ILog _logger = LogManager.GetLogger(Assembly.GetEntryAssembly(), GlobalConst.LoggerNameService);
 
-        internal static string Filter(string input, bool disableLogging = false)
+        internal static string Filter(this string input, bool disableLogging = false)
         {
             // Null, empty or whitespace-only input is returned as is, so a null stays null and
             // blank text is not stripped.

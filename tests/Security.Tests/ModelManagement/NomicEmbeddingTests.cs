@@ -1,0 +1,157 @@
+using DaldeLix.Common;
+using Nerdbank.Streams;
+using StreamJsonRpc;
+using Torritix.Model.NomicEmbedText.Types;
+using Torritix.ModelManagement.Framework.Exceptions;
+using Torritix.ModelManagement.Framework.Interfaces;
+using Torritix.ModelManagement.Framework.Interfaces.StrongTypes;
+using Torritix.ModelManagement.Framework.Middleware;
+
+namespace Security.Tests.ModelManagement;
+
+/// <summary>
+/// The Nomic embedding job: the agent hosts the nomic-embed-text plug-in on the ONNX Runtime CPU
+/// provider; jobs reach it as RunJobs, or through a model proxy over StreamJsonRpc.
+/// </summary>
+public class NomicEmbeddingTests : IClassFixture<NomicEmbeddingTests.NomicHost>
+{
+    public sealed class NomicHost : IAsyncLifetime
+    {
+        private AgentHost _host;
+
+        public IModelPlugin Model { get; private set; }
+
+        public ILog Log { get; private set; }
+
+        public async Task InitializeAsync()
+        {
+            NomicModelFiles.WriteTo(Path.Combine(AppContext.BaseDirectory, "models"));
+            _host = new AgentHost("Torritix.Model.NomicEmbedText*.dll", "Torritix.ModelManagement.Framework.ORTCpuRuntimeProvider.dll");
+            Model = _host.Plugin<IModelPlugin>();
+            Log = _host.Agent.CreateLogger("NomicTests", typeof(NomicEmbeddingTests));
+            await Model.InitializeAsync(CancellationToken.None);
+        }
+
+        public Task DisposeAsync()
+        {
+            _host.Dispose();
+            return Task.CompletedTask;
+        }
+    }
+
+    private readonly NomicHost _host;
+
+    public NomicEmbeddingTests(NomicHost host) => _host = host;
+
+    private async Task<float[][]> EmbedAsync(params string[] texts) => await EmbedAsync(new NomicEmbedTextInput(texts, NomicTask.Query));
+
+    private async Task<float[][]> EmbedAsync(NomicEmbedTextInput input)
+    {
+        var job = RunJob.CreateJob(Details(null), input);
+        await _host.Model.RunJobAsync(job, CancellationToken.None);
+        var output = await job.WaitForCompletionAsync(CancellationToken.None);
+        return output.ToOutput<NomicEmbedTextOutput>().Embeddings.Select(e => e.Data).ToArray();
+    }
+
+    private static JobDetails Details(ConstraintSpec constraints, string traceId = null)
+    {
+        var id = ModelIdentifier.FromInterface<INomicEmbedText>();
+        return new JobDetails(JobTemperature.Hot, id.ModelId, id.Version, VersionResolutionBehavior.MatchExact, constraints ?? ConstraintSpec.Empty(), traceId);
+    }
+
+    private static float Dot(float[] a, float[] b) => a.Zip(b, (x, y) => x * y).Sum();
+
+    [Fact]
+    public async Task SimilarTextsEmbedCloserThanUnrelatedOnes()
+    {
+        var embeddings = await EmbedAsync("The cat sat on the mat", "A cat sits on the mat", "Stock prices fell in the market");
+
+        Assert.All(embeddings, e => Assert.Equal(768, e.Length));
+        Assert.All(embeddings, e => Assert.Equal(1f, Dot(e, e), 3));
+        Assert.True(Dot(embeddings[0], embeddings[1]) > Dot(embeddings[0], embeddings[2]));
+    }
+
+    [Fact]
+    public async Task TextsEmbeddedTogetherKeepTheirOrderAndEmbeddings()
+    {
+        // Seven texts of different lengths make two chunks on two model instances, padded to the
+        // longest text of their chunk.
+        string[] texts = ["cat", "the dog sat on the rug", "stock", "a mat", "prices fell", "the market", "dog"];
+
+        var together = await EmbedAsync(texts);
+
+        for (var i = 0; i < texts.Length; i++)
+        {
+            var alone = (await EmbedAsync(texts[i]))[0];
+            Assert.Equal(1f, Dot(together[i], alone), 4);
+        }
+    }
+
+    [Fact]
+    public async Task TheTaskPrefixShapesTheEmbeddingAndAnUnknownTaskIsRefused()
+    {
+        var query = await EmbedAsync(new NomicEmbedTextInput(["the cat"], NomicTask.Query));
+        var document = await EmbedAsync(new NomicEmbedTextInput(["the cat"], NomicTask.Document));
+        Assert.True(Dot(query[0], document[0]) < 0.999f);
+
+        var error = await Assert.ThrowsAsync<InvalidInputException>(() => EmbedAsync(new NomicEmbedTextInput(["the cat"], NomicTask.Unknown)));
+        Assert.Contains("Unknown", error.Message);
+    }
+
+    [Fact]
+    public async Task AnInputWithoutTextsFailsValidation()
+    {
+        var error = await Assert.ThrowsAsync<InvalidInputException>(() => EmbedAsync(new NomicEmbedTextInput([], NomicTask.Query)));
+        Assert.Contains("Texts must be provided", error.Message);
+    }
+
+    [Fact]
+    public async Task AModelProxyRunsTheJobOverStreamJsonRpc()
+    {
+        var (serverStream, clientStream) = FullDuplexStream.CreatePair();
+        using var server = JsonRpc.Attach(serverStream, new PluginModel(_host.Model));
+        var remoteModel = JsonRpc.Attach<IModel>(clientStream);
+
+        using var proxy = await RunModelProxy<NomicEmbedTextInput, NomicEmbedTextOutput>.CreateAsync<INomicEmbedText>(
+            remoteModel, (IFrameworkPluginConditionNotification)_host.Model, _host.Log, CancellationToken.None);
+        var output = await proxy.RunAsync(new NomicEmbedTextInput(["The cat sat on the mat"], NomicTask.Query), Guid.NewGuid().ToString(), CancellationToken.None);
+
+        Assert.Equal(nameof(INomicEmbedText), proxy.ModelDescriptor.Name);
+        Assert.Equal((await EmbedAsync("The cat sat on the mat"))[0], output.Embeddings[0].Data);
+    }
+
+    /// <summary>
+    /// The serving side of a model as the model manager hands it out: each call becomes a job of
+    /// the plug-in.
+    /// </summary>
+    private sealed class PluginModel(IModelPlugin plugin) : IModel
+    {
+        public async Task<ModelOutput> RunAsync(ModelInput input, ConstraintSpec constraints, string traceId = null, CancellationToken ct = default)
+        {
+            var job = RunJob.CreateJob(Details(constraints, traceId), input);
+            await plugin.RunJobAsync(job, ct);
+            return await job.WaitForCompletionAsync(ct);
+        }
+
+        public async ValueTask<ModelDescriptor> GetModelDescriptorAsync(CancellationToken ct) =>
+            (await plugin.GetModelPluginInfoAsync(ct)).ModelDescriptors.Descriptors[0];
+
+        public Task StreamAsync(ModelInput input, IAsyncObserver<ModelOutput> observer, ConstraintSpec constraints, string traceId = null, CancellationToken ct = default) => throw new NotSupportedException();
+
+        public ValueTask<IReadOnlyList<ConstraintId>> GetSupportedConstraintsAsync(CancellationToken ct) => plugin.GetConstraintsAsync(ct);
+
+        public ValueTask<IReadOnlyList<ConstraintId>> GetSupportedConstraintsByPluginIdAsync(PluginId pluginId, CancellationToken ct) => plugin.GetConstraintsAsync(ct);
+
+        public ValueTask<IReadOnlyList<IConstraintValue>> GetConstraintValuesAsync(ConstraintId constraintId, CancellationToken ct) => throw new NotSupportedException();
+
+        public ValueTask<IConstraintValue> GetConstraintValueByPluginIdAsync(PluginId pluginId, ConstraintId id, CancellationToken ct) => plugin.GetConstraintValueAsync(id, ct);
+
+        public ValueTask LoadModelAsync(ConstraintSpec constraints, CancellationToken ct) => new(plugin.InitializeAsync(ct));
+
+        public ValueTask<bool> IsLoadedAsync(ConstraintSpec constraints, CancellationToken ct) => ValueTask.FromResult(true);
+
+        public void Dispose()
+        {
+        }
+    }
+}
