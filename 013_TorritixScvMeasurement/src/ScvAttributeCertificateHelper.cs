@@ -123,7 +123,12 @@ namespace Torritix.Scv.Measurement
             using (var x509 = new X509Certificate2(certificate.EKCertificate))
             {
                 EkCertificateHelper.ParseIssuerData(x509, out var commonName, out var organization, out var country);
-                return new TpmComponent { CommonName = commonName, OrganizationName = organization, CountryName = country, Serial = certificate.Serial };
+                // The comparison needs strings: a name part the issuer lacks is empty
+                return new TpmComponent
+                {
+                    CommonName = commonName ?? string.Empty, OrganizationName = organization ?? string.Empty, CountryName = country ?? string.Empty,
+                    Serial = certificate.Serial ?? string.Empty
+                };
             }
         }
     }

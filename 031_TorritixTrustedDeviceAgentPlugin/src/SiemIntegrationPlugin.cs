@@ -11,8 +11,10 @@ using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Policy;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;
+using Torritix.TrustedDevice.Common.Factory;
 using Torritix.TrustedDevice.Common.Helpers;
 using Torritix.TrustedDevice.Common.Interfaces;
+using Torritix.TrustedDevice.Common.DataAggregator;
 using Torritix.TrustedDevice.IPC;
 using Torritix.TrustedDevice.PolicyManager.Interfaces;
 using Torritix.TrustedDevice.SelCrypt;
@@ -22,7 +24,7 @@ using Newtonsoft.Json;
 namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration
 {
     [Plugin("A920586F-A0E2-40A6-A254-B8E17F65A560", "SIEM Integration Plugin", Version = PluginVersion)]
-    public class SiemIntegrationPlugin : TrustedDevicePluginBase, ISiemIntegrationPlugin
+    public class SiemIntegrationPlugin : TrustedDevicePluginBase, ISiemIntegrationPlugin, IDataProvider
     {
         /// <summary>
         /// Each value is the index of the matching handle in the wakeupHandles array in
@@ -144,7 +146,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration
 
                     // A core logic object passed in through the second constructor is kept.
                     // Otherwise one is built here from the collaborators located above.
-                    _coreLogic = _coreLogic ?? new SiemIntegrationLogic(LogHelper, this, GetDataCollector(), _dataConsumer, _dataConsumerSummary, new Data.SiemIntegrationDataSource(LogHelper), _policy, new Senders.SiemIntegrationSender(Agent, LogHelper, deviceManagementController), new SystemInformation(LogHelper), _secureStorage, NetworkMonitor.Instance, PluginShutdownCancelToken);
+                    _coreLogic = _coreLogic ?? new SiemIntegrationLogic(LogHelper, this, GetDataCollector(), _dataConsumer, _dataConsumerSummary, new Data.SiemIntegrationDataSource(LogHelper), _policy, new Senders.SiemIntegrationSender(Agent, LogHelper, deviceManagementController), new SystemInformationFactory(LogHelper).Create(), _secureStorage, NetworkMonitor.Instance, PluginShutdownCancelToken);
 
                     // Only prepares itself for the first run, doesn’t start the report operations (as the delay timer will not have elapsed yet)
                     _coreLogic.InitializeCore();
@@ -180,7 +182,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration
                     // The idea here is to perform telemetry collection and logging DELAY time minutes after the agent installation.
                     // When telemetry is being reported for the first time, the plugin will also generate the Digests
                     PrimaryAction.PerformPrimaryAction(out var statusAction);
-                    PrimaryAction.ReportStatus(statusAction.MessageType, statusAction.Message, logNotification: true);
+                    PrimaryAction.ReportStatus(statusAction.MessageType, statusAction.Message, suppressDuplicates: true);
                 });
             }
         }
@@ -257,7 +259,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration
                     {
                         case (int)WakeupType.PerformPrimaryAction:
                             LogHelper.LogDebug($"Request to perform primary action received");
-                            PrimaryAction.ReportStatus(PrimaryActionStatusType.Starting, $"{PrimaryAction.Description} has started by request", logNotification: true);
+                            PrimaryAction.ReportStatus(PrimaryActionStatusType.Starting, $"{PrimaryAction.Description} has started by request", suppressDuplicates: true);
                             PerformMyPrimaryAction();
                             break;
 
@@ -296,7 +298,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration
 
             PrimaryAction.PrimaryActionCompleted(out var actionStatus);
             var results = JsonConvert.SerializeObject(digests, Formatting.Indented);
-            PrimaryAction.ReportStatus(actionStatus.MessageType, actionStatus.Message, results, logNotification: true);
+            PrimaryAction.ReportStatus(actionStatus.MessageType, actionStatus.Message, results, suppressDuplicates: true);
 
             LogHelper.LogDebug($"PerformMyPrimaryAction - (end)");
         }
@@ -395,7 +397,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration
                 }
 
                 PrimaryAction.PerformPrimaryAction(out var status);
-                PrimaryAction.ReportStatus(status.MessageType, status.Message, logNotification: true);
+                PrimaryAction.ReportStatus(status.MessageType, status.Message, suppressDuplicates: true);
             });
         }
 

@@ -26,7 +26,6 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher
 	using Torritix.TrustedDevice.Common.Extensions;
 	using Torritix.TrustedDevice.Common.Helpers;
 	using Torritix.TrustedDevice.Common.Interfaces;
-	using Torritix.TrustedDevice.Common.Utilities;
 	using Torritix.TrustedDevice.TorritixBVInterface;
 	using Torritix.TrustedDevice.TorritixBVInterface.Interfaces;
 	using Torritix.TrustedDevice.IPC;

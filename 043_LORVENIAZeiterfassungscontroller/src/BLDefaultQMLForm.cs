@@ -1,7 +1,6 @@
 using RENBETIX.Extensions.ZEProfil.Abstracts.Enums;
 using RENBETIX.Extensions.ZW.Abstracts.Enums;
 using LORVENIA.Base.Service.Extensions;
-using LORVENIA.Interfaces.AdapterLayer.Exceptions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
@@ -41,6 +40,11 @@ namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.M
         protected static bool _IsFingerprintEnrollmentActive = false;
 
         protected bool IsEnabledAutomaticmode { get { return CurrentBaseService.GetActiveAutomatikmodi() != null; } }
+
+        protected BLDefaultQMLForm(LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.BusinessLayerBaseService baseService, LORVENIA.Interfaces.BusinessLayer.Interfaces.IModelConfiguration configuration, string formName)
+            : base(baseService, configuration, formName)
+        {
+        }
 
         private readonly ZEBuchungValueInputControlEnum[] _SupportedVisibleInputControls = new ZEBuchungValueInputControlEnum[] {
             ZEBuchungValueInputControlEnum.Confirmation,

@@ -34,7 +34,7 @@ public class BookingDoubleQuestionQMLForm : BLDefaultQMLForm
                 // Yes passes the event, action and input values read in InitSelected on to the
                 // next form, so the booking goes ahead as a sub form even though it duplicates an
                 // existing one.
-                StartShowNextForm(this._currentEreignisTransponder, this._currentBuchungAktion, this._currentEvent, this._currentInputBuchungValues, openSubForm:true);
+                StartShowNextForm(this._currentEreignisTransponder, this._currentBuchungAktion, this._currentEvent, this._currentInputBuchungValues, forceSave:true);
                 break;
             case EreignisTasteTypesEnum.ControlButtonNo:
                 // The No message is awaited before the booking screen is shown, so the audio

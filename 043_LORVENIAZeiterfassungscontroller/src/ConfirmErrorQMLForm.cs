@@ -2,6 +2,7 @@ using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.Settings;
 using LORVENIA.Zeiterfassungscontroller.BLDefault.Properties;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Enums;
@@ -13,9 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Settings;
 using System.IO;
-using LORVENIA.Base.HardwareAdapter.Interfaces.Enums;
 using _interfaces = LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 

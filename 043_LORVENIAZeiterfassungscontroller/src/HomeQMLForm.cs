@@ -6,15 +6,13 @@ using System.Threading.Tasks;
 using RENBETIX.Extensions.ZEProfil.Abstracts.Enums;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.Settings;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
 using LORVENIA.Zeiterfassungscontroller.BLDefault.Properties;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Enums;
-using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Interfaces;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
-using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Models;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services;
 
 namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.Model

@@ -1,6 +1,6 @@
 using System;
 using LORVENIA.Base.Service.Extensions;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services;
 
@@ -122,7 +122,7 @@ namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.M
             // Every dot is replaced, so "1.5" becomes "1,5", but "1.000.5" also becomes "1,000,5".
             ereignisModel.InputData = ereignisModel.InputData.Replace(separatorSource, _DefaultNumberSeparator);
 
-            this._logger.LORVENIADebug("OnEingabeText Form '{0}' Identmedium '{1}' BuchungAktion '{2}' EreignisTyp '{3}' Ersetze Dezimaltrennzeichen mit '{4}'", FormName, _currentEreignisTransponder?.IdentMedium, _currentBuchungAktion?.Name, ereignisModel.EreignisTyp.ToString(), _DefaultNumberSeparator);
+            _logger.LORVENIADebug("OnEingabeText Form '{0}' Identmedium '{1}' BuchungAktion '{2}' EreignisTyp '{3}' Ersetze Dezimaltrennzeichen mit '{4}'", FormName, _currentEreignisTransponder?.IdentMedium, _currentBuchungAktion?.Name, ereignisModel.EreignisTyp.ToString(), _DefaultNumberSeparator);
         }
     }
 }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
 using LORVENIA.Base.Service.Extensions;

@@ -5,7 +5,6 @@ using LORVENIA.Zeiterfassungscontroller.BLDefault.Properties;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
-using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Exceptions;
 
 namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.Model
 {

@@ -9,7 +9,6 @@ using LORVENIA.Zeiterfassungscontroller.BLDefault.Properties;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
-using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Exceptions;
 using Newtonsoft.Json;
 
 namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.Model
@@ -61,7 +60,7 @@ namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.M
         /// Base checks run first; only if they pass is the entry matched against the current list,
         /// and a miss shows the error form with the staff display name.
         /// </summary>
-        protected override (bool success, string errorMessage) ValidateEingabe(string inputValue)
+        protected override (bool, string) ValidateEingabe(string inputValue)
         {
             var (success, errorMessage) = base.ValidateEingabe(inputValue);
             if (!success)

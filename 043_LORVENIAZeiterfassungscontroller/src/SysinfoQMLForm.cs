@@ -39,25 +39,25 @@ namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.M
         /// text becomes empty so the placeholder is cleared. There is no upper bound check. Callers
         /// stay within 0 to 6, the rows that OnShow clears.
         /// </summary>
-        protected void SetListElementReplacement(int elementIndex, string elementName, string elementValue)
+        protected void SetListElementReplacement(int index, string name, string value)
         {
-            if (elementIndex < 0)
+            if (index < 0)
             {
-                throw new ArgumentOutOfRangeException(nameof(elementIndex));
+                throw new ArgumentOutOfRangeException(nameof(index));
             }
 
-            if (elementName == null)
+            if (name == null)
             {
-                elementName = string.Empty;
+                name = string.Empty;
             }
 
-            if (elementValue == null)
+            if (value == null)
             {
-                elementValue = string.Empty;
+                value = string.Empty;
             }
 
-            SetShowReplacement($"{QmlId}_li{elementIndex}_name", elementName);
-            SetShowReplacement($"{QmlId}_li{elementIndex}_value", elementValue);
+            SetShowReplacement($"{QmlId}_li{index}_name", name);
+            SetShowReplacement($"{QmlId}_li{index}_value", value);
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.M
                 }
                 catch (Exception exception)
                 {
-                    _logger.LORVENIAError(exception: exception, message: "SysinfoTransponderQMLForm.OnIdentmediumPresent GetMitarbeiter for Identmedium '{0}'", ereignisTransponderModel?.IdentMedium);
+                    _logger.LORVENIAError(message: "SysinfoTransponderQMLForm.OnIdentmediumPresent GetMitarbeiter for Identmedium '{0}'", exception: exception, ereignisTransponderModel?.IdentMedium);
                 }
             }
             finally

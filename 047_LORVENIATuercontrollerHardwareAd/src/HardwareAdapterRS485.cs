@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using HardwareAdapterBase = LORVENIA.Base.HardwareAdapter.Adapters.HardwareAdapter;
+using MifareDesfireCardDataModel = RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.Models.MifareDesfireCardDataModel;
 
 namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
 {
@@ -106,7 +107,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
             {
                 switch (enumBodyType)
                 {
-                    case EnumBodyType.PortAktionModel:
+                    case EnumBodyType.ExecPortAction:
                         {
                             AktionModel[] portActions = aktionModels!.Where(a => a.BodyType == enumBodyType).ToArray();
                             if (portActions == null || portActions.Length == 0)
@@ -123,7 +124,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
 
                             break;
                         }
-                    case EnumBodyType.CardDataModel:
+                    case EnumBodyType.WriteCard_Data_Desfire:
                         {
                             AktionModel[] cardDataActions = aktionModels!.Where(a => a.BodyType == enumBodyType).ToArray();
                             foreach (AktionModel? modelCardData in cardDataActions)
@@ -210,8 +211,6 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
                     continue;
                 }
 
-                // Port action types not listed in the mapping become UNKNOWN and are still added
-                // to the set.
                 ActionHalTypeEnum actionType = MapEnumPortAktionTypToActionHalType(aktionModel.PortAktionsTyp);
 
                 ActionHalModel actionHalModel = ActionHalModel.Create(
@@ -234,40 +233,42 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
         {
             switch (portAktionTyp)
             {
-                case EnumPortAktionTyp.ON:
-                case EnumPortAktionTyp.ON_WITH_ACTUATOR:
-                case EnumPortAktionTyp.ON_WITH_IMPULSE:
-                case EnumPortAktionTyp.ON_WITH_ACTUATOR_IMPULSE:
-                case EnumPortAktionTyp.AMPEL_ROT:
-                case EnumPortAktionTyp.AMPEL_WEISS:
-                case EnumPortAktionTyp.AMPEL_GELB:
-                case EnumPortAktionTyp.AMPEL_GRUEN:
-                case EnumPortAktionTyp.LAUFLICHT:
-                case EnumPortAktionTyp.BLINKEN:
-                case EnumPortAktionTyp.RELAIS_AUSWERTEN:
-                case EnumPortAktionTyp.BUZZER_ON:
-                case EnumPortAktionTyp.BUZZER_TON:
-                case EnumPortAktionTyp.SET_BEGINN_BLINKEN:
-                case EnumPortAktionTyp.SET_ENDE_BLINKEN:
-                    // Every switch-on variant, including lights, blinking, buzzer and relay
-                    // evaluation, collapses to a plain ON. The distinctions between them are not
-                    // passed to this layer.
-                    return ActionHalTypeEnum.ON;
-                case EnumPortAktionTyp.OFF:
-                case EnumPortAktionTyp.OFF_WITH_ACTUATOR:
-                case EnumPortAktionTyp.AMPEL_ROT_AUS:
-                case EnumPortAktionTyp.AMPEL_WEISS_AUS:
-                case EnumPortAktionTyp.AMPEL_GELB_AUS:
-                case EnumPortAktionTyp.AMPEL_GRUEN_AUS:
-                case EnumPortAktionTyp.LAUFLICHT_AUS:
-                case EnumPortAktionTyp.BLINKEN_AUS:
-                case EnumPortAktionTyp.BUZZER_OFF:
-                    return ActionHalTypeEnum.OFF;
-                case EnumPortAktionTyp.TASTER_AKTIVIEREN:
-                    // Only TASTER_AKTIVIEREN maps to the button-activate type.
-                    return ActionHalTypeEnum.BUTTON_ACTIVATE;
+                case EnumPortAktionTyp.TuerRelaisZeitdauerEinschalten:
+                case EnumPortAktionTyp.ZutrittFreiSignalZeitdauerEinschalten:
+                case EnumPortAktionTyp.ZutrittVerweigertSignalZeitdauerEinschalten:
+                case EnumPortAktionTyp.EmaRelaisScharfEinschalten:
+                case EnumPortAktionTyp.TuerOffenAlarmZeitdauerEinschalten:
+                case EnumPortAktionTyp.EmaScharfSingnalisierenEinschalten:
+                case EnumPortAktionTyp.SabotageAlarmZeitdauerEinschalten:
+                case EnumPortAktionTyp.AlarmZeitdauerEinschalten:
+                case EnumPortAktionTyp.PortZeitdauerEinschalten:
+                case EnumPortAktionTyp.FahrstuhlRelaisZeitdauerEinschalten:
+                case EnumPortAktionTyp.CardDataWriteSuccessZeitdauerEinschalten:
+                case EnumPortAktionTyp.CardDataWriteRepeatFailedZeitdauerEinschalten:
+                    // Every switch-on for a duration, whether relay, signal light, horn or alarm,
+                    // becomes a plain port enable for the duration of the action.
+                    return ActionHalTypeEnum.Port_enable;
+                case EnumPortAktionTyp.TuerRelaisSequenzEinschalten:
+                case EnumPortAktionTyp.ZutrittFreiSignalSequenzEinschalten:
+                case EnumPortAktionTyp.ZutrittVerweigertSignalSequenzEinschalten:
+                case EnumPortAktionTyp.TuerOffenAlarmSequenzEinschalten:
+                case EnumPortAktionTyp.SabotageAlarmSequenzEinschalten:
+                case EnumPortAktionTyp.AlarmSequenzEinschalten:
+                case EnumPortAktionTyp.PortSequenzEinschalten:
+                case EnumPortAktionTyp.CardDataWriteSuccessSequenzEinschalten:
+                case EnumPortAktionTyp.CardDataWriteFailedSequenzEinschalten:
+                    return ActionHalTypeEnum.Port_sequenz;
+                case EnumPortAktionTyp.TuerRelaisDauerfreiEinschalten:
+                case EnumPortAktionTyp.ZutrittDauerfreiSignalEinschalten:
+                case EnumPortAktionTyp.FahrstuhlRelaisDauerfreiEinschalten:
+                    // Permanent release stays on until the port is switched off again.
+                    return ActionHalTypeEnum.Infinite;
+                case EnumPortAktionTyp.CloseRadioConnection:
+                    return ActionHalTypeEnum.CloseRadioConnection;
                 default:
-                    return ActionHalTypeEnum.UNKNOWN;
+                    // Switching off, and the monitoring types that are no output action, disable
+                    // the port.
+                    return ActionHalTypeEnum.Port_disable;
             }
         }
 
@@ -587,7 +588,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
             if (hardwareGeraet == null) throw new ArgumentNullException(nameof(deviceInfoHalModel));
 
             IoBoxHalTypeEnum ioBoxType;
-            // Values the hardware sends outside the defined enum range become UNKNOWN, so the info
+            // Values the hardware sends outside the defined enum range become Unknown, so the info
             // strings below hold a known name and never a raw number.
             if (Enum.IsDefined(typeof(IoBoxHalTypeEnum), deviceInfoHalModel.IoBoxType))
             {
@@ -595,7 +596,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
             }
             else
             {
-                ioBoxType = IoBoxHalTypeEnum.UNKNOWN;
+                ioBoxType = IoBoxHalTypeEnum.Unknown;
                 _logger.LORVENIAWarn($"{nameof(HardwareAdapterRS485)}.{nameof(CreateGeraeteInfoModel)} unknown value '{{0}}' for {nameof(IoBoxHalTypeEnum)} received", deviceInfoHalModel.IoBoxType.ToString());
             }
 
@@ -606,7 +607,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
             }
             else
             {
-                deviceType = DeviceHalTypeEnum.UNKNOWN;
+                deviceType = DeviceHalTypeEnum.Unknown;
                 _logger.LORVENIAWarn($"{nameof(HardwareAdapterRS485)}.{nameof(CreateGeraeteInfoModel)} unknown value '{{0}}' for {nameof(DeviceHalTypeEnum)} received", deviceInfoHalModel.Type.ToString());
             }
 
@@ -617,7 +618,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
             }
             else
             {
-                rfReaderType = ReaderHalTypeEnum.UNKNOWN;
+                rfReaderType = ReaderHalTypeEnum.Unknown;
                 _logger.LORVENIAWarn($"{nameof(HardwareAdapterRS485)}.{nameof(CreateGeraeteInfoModel)} unknown value '{{0}}' for {nameof(ReaderHalTypeEnum)} received", deviceInfoHalModel.ReaderType.ToString());
             }
 
@@ -748,8 +749,8 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
             if (hardwareGeraeteModel.GeraetDef == null) return isReader;
 
             // Both plain RFID readers and readers with a keypad count as readers.
-            isReader = hardwareGeraeteModel.GeraetDef.GeraeteTyp == EnumGeraeteTyp.READER // RFID 
-                || hardwareGeraeteModel.GeraetDef.GeraeteTyp == EnumGeraeteTyp.READER_TASTATUR; // RFID & Port
+            isReader = hardwareGeraeteModel.GeraetDef.GeraeteTyp == EnumGeraeteTyp.Leser // RFID 
+                || hardwareGeraeteModel.GeraetDef.GeraeteTyp == EnumGeraeteTyp.LeserAndIO; // RFID & Port
 
             return isReader;
         }

@@ -10,7 +10,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
 {
 	public class HardwareAdapterRS485Emulation : HardwareAdapterRS485
 	{
-		public HardwareAdapterRS485Emulation(ITransponderEinstellungenService transponderEinstellungenService, IEreignisModelFactory ereignisModelFactory, IDeviceIdentityService deviceIdentityService, ISystemconfigGetHandler systemconfigGetHandler) : base(transponderEinstellungenService, ereignisModelFactory, systemconfigGetHandler)
+		public HardwareAdapterRS485Emulation(ITransponderEinstellungenService transponderEinstellungenService, IEreignisModelFactory ereignisModelFactory, ISystemconfigGetHandler systemconfigGetHandler) : base(transponderEinstellungenService, ereignisModelFactory, systemconfigGetHandler)
 		{
 		}
 
@@ -42,8 +42,8 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
 			{
 				Address = 2,
 				HasKeyboard = false,
-				Type = DeviceHalTypeEnum.GeldboxEbaseMatrix,
-				ReaderType = ReaderHalTypeEnum.Leser,
+				Type = DeviceHalTypeEnum.BusmodulRENBETIX485,
+				ReaderType = ReaderHalTypeEnum.MifareDesfireEV1,
 				Quality = 70,
 			};
 			binfo.Devices = [m1];

@@ -1298,6 +1298,15 @@ namespace Torritix.TrustedDevice {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        public static string PluginDescriptionKernelMsgLogPlugin {
+            get {
+                return ResourceManager.GetString("PluginDescriptionKernelMsgLogPlugin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         public static string PluginDescriptionTelemetryUpload {
             get {
                 return ResourceManager.GetString("PluginDescriptionTelemetryUpload", resourceCulture);

@@ -9,11 +9,11 @@ namespace DaldeLix.UX.WPF
     using System.Threading;
     using System.Threading.Tasks;
 
-    using Common;
-    using Common.Annotations;
-    using Common.Exceptions;
-    using Common.Interfaces;
-    using Common.PluginSource;
+    using DaldeLix.Common;
+    using DaldeLix.Common.Annotations;
+    using DaldeLix.Common.Exceptions;
+    using DaldeLix.Common.Interfaces;
+    using DaldeLix.Common.PluginSource;
     using Microsoft.Win32;
     using Security;
 
@@ -529,11 +529,10 @@ namespace DaldeLix.UX.WPF
                 this.CleanUpWebCacheDirectory(webCacheDirectory);
 
                 // Check whether the specified directory exists before creation
-                PathRedirectionReturn pathRedirectionRetVal = PathHelper.CheckPathRedirection(webCacheDirectory, new NativeInteropWrapper());
+                PathRedirectionReturn pathRedirectionRetVal = PathHelper.CheckPathRedirection(webCacheDirectory);
                 switch (pathRedirectionRetVal)
                 {
-                    case PathRedirectionReturn.WinApiError:
-                    case PathRedirectionReturn.NoRedirectionPresent:
+                    case PathRedirectionReturn.NoError:
                         // Create WebCache directory as redirection is not present
                         if (!Directory.Exists(webCacheDirectory))
                         {
@@ -583,11 +582,10 @@ namespace DaldeLix.UX.WPF
             try
             {
                 // Check whether the specified directory exists before deletion
-                PathRedirectionReturn pathRedirectionRetVal = PathHelper.CheckPathRedirection(webCacheDirectory, new NativeInteropWrapper());
+                PathRedirectionReturn pathRedirectionRetVal = PathHelper.CheckPathRedirection(webCacheDirectory);
                 switch (pathRedirectionRetVal)
                 {
-                    case PathRedirectionReturn.WinApiError:
-                    case PathRedirectionReturn.NoRedirectionPresent:
+                    case PathRedirectionReturn.NoError:
                         // Delete WebCache directory as redirection is not present
                         if (Directory.Exists(webCacheDirectory))
                         {
@@ -624,11 +622,10 @@ namespace DaldeLix.UX.WPF
                 }
 
                 // Check whether the specified directory exists before creation
-                PathRedirectionReturn pathRedirectionRetVal = PathHelper.CheckPathRedirection(this.ConsoleDataDirectory, new NativeInteropWrapper());
+                PathRedirectionReturn pathRedirectionRetVal = PathHelper.CheckPathRedirection(this.ConsoleDataDirectory);
                 switch (pathRedirectionRetVal)
                 {
-                    case PathRedirectionReturn.WinApiError:
-                    case PathRedirectionReturn.NoRedirectionPresent:
+                    case PathRedirectionReturn.NoError:
                         // Create console data directory as redirection is not present
                         if (!Directory.Exists(this.ConsoleDataDirectory))
                         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using Microsoft;
@@ -230,14 +231,14 @@ namespace DaldeLix.UX.WPF
             // hence the null-conditional Location below.
             Assembly? entryAssembly = Assembly.GetEntryAssembly();
 
-            var list = consoleConfig.AutoLoadPlugins
+            IList<IPluginSource> list = consoleConfig.AutoLoadPlugins
                 ? new PluginSourcesBuilder<IConsolePlugin>(log)
                     .AddAssembly(mainAssembly.Location)
                     .AddAssembly(entryAssembly?.Location)
                     .AddDirectory(Path.GetDirectoryName(mainAssembly.Location),
                         consoleConfig.PluginWildcards,
                         consoleConfig.ExternalConsolePluginType)
-                    .Build()
+                    .Build().Cast<IPluginSource>().ToList()
                 : new PluginSourcesBuilder<IConsolePlugin>(log)
                     .AddAssembly(mainAssembly.Location)
                     .AddAssembly(entryAssembly?.Location)
@@ -245,7 +246,7 @@ namespace DaldeLix.UX.WPF
                                   consoleConfig.PluginWildcards,
                                   consoleConfig.ExternalConsolePluginType)
                     .AddRegistry(formSettings.ExternalRegistryPluginKey, consoleConfig.ExternalConsolePluginType)
-                    .Build();
+                    .Build().Cast<IPluginSource>().ToList();
 
             // Custom sources are appended after the built-in ones, so they come last in the list
             // order.
@@ -342,7 +343,7 @@ namespace DaldeLix.UX.WPF
             // Any redirection result other than none throws, and this happens before the existence
             // check, so an existing folder is still checked for redirection.
             PathRedirectionReturn redirectionReturn = PathHelper.CheckPathRedirection(productLogFolder);
-            if (PathRedirectionReturn.NoRedirectionDetected != redirectionReturn)
+            if (PathRedirectionReturn.NoError != redirectionReturn)
             {
                 throw new RedirectionDetectionException($"Redirection detected along the path {productLogFolder}. Received the " +
                     $"following return code: {redirectionReturn}. Redirection is a potential security risk. You will not be able to " +

@@ -2,7 +2,7 @@ namespace DaldeLix.UX.WPF
 {
   using System;
   using System.Collections.Generic;
-  using Common;
+  using DaldeLix.Common;
   using global::DaldeLix.Common;
 
   /// <summary>
@@ -11,7 +11,7 @@ namespace DaldeLix.UX.WPF
   /// </summary>
   internal sealed class FormPluginManagerConfig : IFormPluginManagerConfig
   {
-    public FormPluginManagerConfig(Interfaces.CreatePlugin iocCreatePluginProc)
+    public FormPluginManagerConfig(DaldeLix.Common.Interfaces.CreatePlugin iocCreatePluginProc)
     {
       // Only the IoC create delegate is required; CreatePlugin below uses CreatePluginProc, not
       // this one.
@@ -19,19 +19,19 @@ namespace DaldeLix.UX.WPF
       this.IocCreatePluginProc = iocCreatePluginProc;
     }
 
-    public Interfaces.CreatePlugin CreatePluginProc { get; set; }
+    public DaldeLix.Common.Interfaces.CreatePlugin CreatePluginProc { get; set; }
 
-    public Interfaces.AbortCallback AbortCallbackProc { get; set; }
+    public DaldeLix.Common.Interfaces.AbortCallback AbortCallbackProc { get; set; }
 
-    public Interfaces.CreatePlugin IocCreatePluginProc { get; private set; }
+    public DaldeLix.Common.Interfaces.CreatePlugin IocCreatePluginProc { get; private set; }
 
-    public Interfaces.StartPlugins StartPluginsProc { get; set; }
+    public DaldeLix.Common.Interfaces.StartPlugins StartPluginsProc { get; set; }
 
-    public Interfaces.StartPlugin StartPluginProc { get; set; }
+    public DaldeLix.Common.Interfaces.StartPlugin StartPluginProc { get; set; }
 
-    public Interfaces.StopPlugin StopPluginProc { get; set; }
+    public DaldeLix.Common.Interfaces.StopPlugin StopPluginProc { get; set; }
 
-    public Interfaces.StopPlugins StopPluginsProc { get; set; }
+    public DaldeLix.Common.Interfaces.StopPlugins StopPluginsProc { get; set; }
 
     /// <inheritdoc/>
     public bool AbortCallback()

@@ -3,7 +3,7 @@ namespace DaldeLix.UX.WPF
     using System;
     using System.Drawing;
 
-    using Common;
+    using DaldeLix.Common;
 
     using DaldeLix.Interfaces;
 
@@ -84,7 +84,7 @@ namespace DaldeLix.UX.WPF
 
         string LogRootFolder { get; set; }
 
-        Common.Factories.PluginLoaderType ConsolePluginLoaderType { get;  }
+        DaldeLix.Common.Factories.PluginLoaderType ConsolePluginLoaderType { get;  }
 
         OOBEAction OobeAction { get; }
 

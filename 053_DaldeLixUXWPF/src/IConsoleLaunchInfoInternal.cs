@@ -1,6 +1,6 @@
 namespace DaldeLix.UX.WPF
 {
-    using Common;
+    using DaldeLix.Common;
     using Console.LaunchTypes;
 
     /// <summary>

@@ -1,6 +1,6 @@
 namespace DaldeLix.UX.WPF
 {
-    using Common;
+    using DaldeLix.Common;
 
     /// <summary>
     /// Panels are loaded in the console in the LOAD_CONSOLE_PLUGINS event. A panel

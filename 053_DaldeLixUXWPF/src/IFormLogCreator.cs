@@ -2,7 +2,7 @@ namespace DaldeLix.UX.WPF
 {
     using System;
 
-    using Common;
+    using DaldeLix.Common;
 
     public interface IFormLogCreator
     {

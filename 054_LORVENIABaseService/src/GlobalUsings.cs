@@ -19,3 +19,4 @@ global using LORVENIA.Base.Service.PersistenceLayer.Interfaces.Models;
 global using LORVENIA.Base.Service.Resources;
 global using RENBETIX.Core.BusinessLayer;
 global using LORVENIA.Interfaces.Businesslayer.Interfaces;
+global using RENBETIX.Extensions.Notification.Abstracts.Models;

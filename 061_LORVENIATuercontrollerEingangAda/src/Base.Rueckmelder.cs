@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
@@ -47,10 +46,10 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 
             // A missing parameter leaves the feature flag false, so the matching parameter field
             // is only read when its flag is true.
-            _EingangParameter_AlarmVerzoegerung = _BaseAdapter.EingangModel.EingangParameter.FirstOrDefault(f => f.Nr == EnumEingangParameter.AlarmVerzögerung);
+            _EingangParameter_AlarmVerzoegerung = _BaseAdapter.EingangModel.EingangParameter.FirstOrDefault(f => f.Nr == EnumEingangParameter.VerzoegereAlarmBeiTueroeffnungOhneLeser);
             if (_EingangParameter_AlarmVerzoegerung != null) { _AlarmVerzoegerung = _EingangParameter_AlarmVerzoegerung.IsActive; }
 
-            _EingangParameter_TuerOeffnungZulangeUeberwachen = _BaseAdapter.EingangModel.EingangParameter.FirstOrDefault(f => f.Nr == EnumEingangParameter.TürÖffnungZulangeÜberwachen);
+            _EingangParameter_TuerOeffnungZulangeUeberwachen = _BaseAdapter.EingangModel.EingangParameter.FirstOrDefault(f => f.Nr == EnumEingangParameter.TuerOeffnungsdauerUeberwachen);
             if (_EingangParameter_TuerOeffnungZulangeUeberwachen != null) { _TuerOeffnungZulangeUeberwachen = _EingangParameter_TuerOeffnungZulangeUeberwachen.IsActive; }
 
             // Keys are "address.port", so several contacts can report for the same entrance and
@@ -68,7 +67,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             // silently; only the door contact port is handled here.
             if (ereignisModulPortAktionDef != null)
             {
-                if (ereignisModulPortAktionDef.RefNrPortAktionDefinition == EnumPortAktionTyp.PortTuerRueckmelder)
+                if (ereignisModulPortAktionDef.RefNrPortAktionDefinition == EnumPortAktionTyp.UeberwacheTuerOeffnungUnberechtigt)
                 {
                     if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.DigitalIn_geoeffnet) { ProcessEreignisDigitalInGeoeffnet(ereignisModel); }
                     else if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.DigitalIn_geschlossen) { ProcessEreignisDigitalInGeschlossen(ereignisModel); }
@@ -104,10 +103,10 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 {
                     // Opening while released is legitimate; in permanent release mode the release
                     // is not switched off, otherwise it is consumed by this opening.
-                    if (_BaseAdapter.TuerStatus == EnumTuerStatus.Frei)
+                    if (_BaseAdapter.TuerStatus == EnumTuerStatus.Freigegeben)
                     {
                         // Tuer ist freigegeben...
-                        if (_BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfrei)
+                        if (_BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfreigabe)
                             infoPortAktion = "Tuer geoeffnet (Dauerfrei).";
                         else
                         {
@@ -126,7 +125,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                         if (_BaseAdapter.IsSabotageAlarm())
                             _BaseAdapter.SendeAlarmEin();
                     }
-                    else if (_BaseAdapter.TuerStatus == EnumTuerStatus.Verschlossen && _AlarmVerzoegerung)
+                    else if (_BaseAdapter.TuerStatus == EnumTuerStatus.Bereit && _AlarmVerzoegerung)
                     {
                         // Tuer war geschlossen, Alarmverzoegerung aktiv...
                         eingangStausNeu = EnumTuerStatus.Geoeffnet;
@@ -142,7 +141,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                     {
                         // Tuer wurde vorher unberechtigt geoeffnet
                         _TueroffenTimer.Stop();
-                        eingangStausNeu = EnumTuerStatus.Alarm;
+                        eingangStausNeu = EnumTuerStatus.UnberechtigtOffen;
                         infoPortAktion = "Tuer unberechtigt geoeffnet (keine Freigabe).";
                         StartAlarmTuerGeoeffnet(infoMsg);
                     }
@@ -156,7 +155,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 
                     // The contact is recorded as open before leaving the lock, so later timer
                     // checks see it.
-                    UpdateRueckmelderPortStati(EnumRueckmelderPortStatus.Offen, ereignisModel);
+                    UpdateRueckmelderPortStati(EnumRueckmelderPortStatus.Geoeffnet, ereignisModel);
                 }
             }
 
@@ -187,7 +186,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 {
                     try
                     {
-                        if (_BaseAdapter.TuerStatus == EnumTuerStatus.Frei && _BaseAdapter.Betriebsmodus != EnumBetriebsmodus.Dauerfrei)
+                        if (_BaseAdapter.TuerStatus == EnumTuerStatus.Freigegeben && _BaseAdapter.Betriebsmodus != EnumBetriebsmodus.Dauerfreigabe)
                             _BaseAdapter.TuerfreigebenAus(ereignisModel);
 
                         // Clears the door alarm unless a sabotage alarm is active.
@@ -197,10 +196,10 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                     {
                         // Closing returns the door to Frei in permanent release mode and to
                         // Verschlossen otherwise, regardless of the prior status.
-                        if (_BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfrei)
-                            _BaseAdapter.TuerStatus = EnumTuerStatus.Frei;
+                        if (_BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfreigabe)
+                            _BaseAdapter.TuerStatus = EnumTuerStatus.Freigegeben;
                         else
-                            _BaseAdapter.TuerStatus = EnumTuerStatus.Verschlossen;
+                            _BaseAdapter.TuerStatus = EnumTuerStatus.Bereit;
 
                         UpdateRueckmelderPortStati(EnumRueckmelderPortStatus.Geschlossen, ereignisModel);
                     }
@@ -239,7 +238,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 }
                 finally
                 {
-                    _BaseAdapter.TuerStatus = EnumTuerStatus.Frei;
+                    _BaseAdapter.TuerStatus = EnumTuerStatus.Freigegeben;
                 }
             }
 
@@ -262,9 +261,9 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             {
                 // Denial only changes state when the door is currently released; an open contact
                 // then means the door stays in alarm.
-                if (_BaseAdapter.TuerStatus == EnumTuerStatus.Frei)
+                if (_BaseAdapter.TuerStatus == EnumTuerStatus.Freigegeben)
                 {
-                    _BaseAdapter.TuerStatus = (IsRueckmelderPortGeoeffnet()) ? EnumTuerStatus.Alarm : EnumTuerStatus.Verschlossen;
+                    _BaseAdapter.TuerStatus = (IsRueckmelderPortGeoeffnet()) ? EnumTuerStatus.UnberechtigtOffen : EnumTuerStatus.Bereit;
                     _BaseAdapter.TuerfreigebenAus(ereignisModel);
                 }
             }
@@ -305,11 +304,11 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                         _BaseAdapter.TuerStatus = EnumTuerStatus.Geoeffnet;
 
                     else if (IsRueckmelderPortGeoeffnet() == false)
-                        _BaseAdapter.TuerStatus = EnumTuerStatus.Verschlossen;
+                        _BaseAdapter.TuerStatus = EnumTuerStatus.Bereit;
 
                     else
                     {
-                        _BaseAdapter.TuerStatus = EnumTuerStatus.Alarm;
+                        _BaseAdapter.TuerStatus = EnumTuerStatus.UnberechtigtOffen;
                         _logger.LORVENIADebug("Alarm. Tuerrueckmelder geoeffnet. Eingang '{0}'. ", _BaseAdapter.EingangModel.Name);
 
                         var ereignisModel = new LORVENIA.Interfaces.HardwareLayer.Interfaces.Models.EreignisModel
@@ -341,7 +340,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             {
                 if (_TueroffenTimer.IsTimeout(timerTicks))
                 {
-                    if (_BaseAdapter.Betriebsmodus != EnumBetriebsmodus.Dauerfrei)
+                    if (_BaseAdapter.Betriebsmodus != EnumBetriebsmodus.Dauerfreigabe)
                     {
                         _TueroffenTimer.Stop();
 
@@ -352,7 +351,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                             {
                                 string meldungMsg = $"Tuer zulange offen. Eingang '{_BaseAdapter.EingangModel.Name}'";
 
-                                _BaseAdapter.TuerStatus = EnumTuerStatus.Alarm;
+                                _BaseAdapter.TuerStatus = EnumTuerStatus.UnberechtigtOffen;
                                 _BaseAdapter.AddEreignisLog(null, EreignisTypeEnum.SoftwareMeldung_TueroeffenAlarm, meldungMsg);
 
                                 StartAlarmTuerGeoeffnet(meldungMsg);
@@ -430,7 +429,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         public bool IsRueckmelderPortGeoeffnet()
         {
             // True as soon as any one contact of this entrance reports open.
-            return RueckmelderPortStati.Count(s => s.Value == EnumRueckmelderPortStatus.Offen) > 0;
+            return RueckmelderPortStati.Count(s => s.Value == EnumRueckmelderPortStatus.Geoeffnet) > 0;
         }
 
         private void UpdateRueckmelderPortStati(EnumRueckmelderPortStatus rueckmelderPortStatus, EreignisBaseModel ereignisModel)

@@ -19,9 +19,9 @@ using System.Threading;
 using System.Timers;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using RENBETIX.Extensions.ZK.Abstracts.Models;
 using LORVENIA.Base.Service.Globals;
+using BerechtigungsPruefungResult = LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen.Models.BerechtigungsPruefungResult;
 
 namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 {
@@ -145,7 +145,9 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             EingangModel = eingangModel;
             EingangPortAktionModels = eingangPortAktionModels;
             BerechtigungsService = berechtigungsService;
-            Betriebsmodus = EnumBetriebsmodus.NORMAL;
+            // No scheduled mode: the value GetAktBetriebsmodusForEingang returns outside the
+            // permanent release and permanent lock rules.
+            Betriebsmodus = default;
             _StopProcessingEreignis = false;
             // Every distinct device in the port actions must report a boot before events pass. The
             // list is filled before the modules and the timer start, so the first tick already
@@ -177,7 +179,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         {
             // If the parameter is missing, the repeat delay stays at its previous value, which is
             // inactive unless an earlier Init set it.
-            this._EingangParameter_ZutrittsWiederholVerzoegerung = EingangModel.EingangParameter.FirstOrDefault(f => f.Nr == EnumEingangParameter.ZutrittswiederholVerzoegerung);
+            this._EingangParameter_ZutrittsWiederholVerzoegerung = EingangModel.EingangParameter.FirstOrDefault(f => f.Nr == EnumEingangParameter.ZutrittsWiederholVerzoegerung);
             if (_EingangParameter_ZutrittsWiederholVerzoegerung != null)
             {
                 _isZutrittsWiederholVerzoegerungActive = _EingangParameter_ZutrittsWiederholVerzoegerung.IsActive;
@@ -414,10 +416,6 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 
             switch (Betriebsmodus)
             {
-                // In STÖR mode a badge gets no check, no door action, no event record and no alarm
-                // check.
-                case EnumBetriebsmodus.STÖR:
-                    break;
                 default:
                     // Prüfung auf Berechtigung
                     var stopWatch = new Stopwatch();
@@ -480,7 +478,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             }
 
             // Ausgang auf Freigabe des Motors setzen
-            RaiseSendPortActionSet(EnumPortAktionSet.Freigabe);
+            RaiseSendPortActionSet(EnumPortAktionSet.ZutrittFrei);
 
             _logger.LORVENIADebug("Tuer freigeben ein Eingang '{0}'. Ereignis von Adresse={1} PortNr={2}", EingangModel.Name, ereignisModel.Adresse, ereignisModel.PortNr.ToString());
             // Ereignisdatensatz anlegen "Zutritt frei"
@@ -490,7 +488,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         public void TuerfreigebenAus(EreignisBaseModel ereignisModel)
         {
             // Ausgang auf Freigabe des Motors rücksetzen
-            RaiseSendPortActionSet(EnumPortAktionSet.Freigabe, true);
+            RaiseSendPortActionSet(EnumPortAktionSet.ZutrittFrei, true);
 
             _logger.LORVENIADebug("Tuer freigeben aus Eingang '{0}'. Ereignis von Adresse={1} PortNr={2}", EingangModel.Name, ereignisModel.Adresse, ereignisModel.PortNr.ToString());
         }
@@ -504,7 +502,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             }
 
             // Ausgang auf Verweigern setzen
-            RaiseSendPortActionSet(EnumPortAktionSet.Verweigern);
+            RaiseSendPortActionSet(EnumPortAktionSet.ZutrittVerweigert);
 
             _logger.LORVENIADebug("Zutritt verweigern ein Eingang '{0}'. Ereignis von Adresse={1} PortNr={2}", EingangModel.Name, ereignisModel.Adresse, ereignisModel.PortNr.ToString());
 
@@ -848,9 +846,9 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             // default duration.
             switch (epaDefinition.RefNrPortAktionDefinition)
             {
-                case EnumPortAktionTyp.OPENFOR:
-                case EnumPortAktionTyp.OPENFOR_LONG:
-                case EnumPortAktionTyp.BISTABIL:
+                case EnumPortAktionTyp.TuerRelaisZeitdauerEinschalten:
+                case EnumPortAktionTyp.ZutrittFreiSignalZeitdauerEinschalten:
+                case EnumPortAktionTyp.FahrstuhlRelaisZeitdauerEinschalten:
                     epaEntry.Dauer = newEingangModel.FreigabezeitInSec;
                     break;
                 default:

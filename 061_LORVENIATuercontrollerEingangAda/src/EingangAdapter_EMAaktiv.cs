@@ -5,13 +5,13 @@ using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using LORVENIA.Tuercontroller.Service.EingangLayer.Interface;
+using BerechtigungsPruefungResult = LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen.Models.BerechtigungsPruefungResult;
 
 namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 {
@@ -70,7 +70,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 {
                     _logger.LORVENIAInfo("Keine Scharfschaltung moeglich ..., EMA Meldelinie nicht geschlossen an Eingang '{0}' mit Pin an Leser '{1} ({2}.{3})'", EingangModel.Name, hardwareGeraet.Geraet.Name, ereignisModel.Adresse, ereignisModel.PortNr.ToString());
 
-                    RaiseSendPortActionSet(EnumPortAktionSet.AlarmAEin_Nachalarm_Reset);
+                    RaiseSendPortActionSet(EnumPortAktionSet.ZutrittVerweigert);
                     string logMessage = string.Format("Scharfschaltung nicht moeglich, EMA Meldelinie nicht geschlossen. Adresse={0} PortNr={1} Eingang '{2}'", ereignisModel.Adresse, ereignisModel.PortNr, EingangModel.Name);
                     AddEreignisLog(ereignisModel, EreignisTypeEnum.ZutrittLeserVerweigert, logMessage);
                 }
@@ -98,7 +98,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             {
                 _logger.LORVENIAInfo("Eingabe Pin+Transponder nicht berechtigt fuer EMA-Schaltung an Eingang '{0}' mit Pin + Transponder '{1}' an Leser '{2} ({3}.{4})'.Grund: {5}", EingangModel.Name, ereignisModel.IdentMediumMasked, hardwareGeraet.Geraet.Name, ereignisModel.Adresse, ereignisModel.PortNr.ToString(), berechtigungsPruefungResult.Message);
 
-                RaiseSendPortActionSet(EnumPortAktionSet.AlarmAEin_Nachalarm_Reset);
+                RaiseSendPortActionSet(EnumPortAktionSet.ZutrittVerweigert);
                 string logMessage = string.Format("EMA-Schaltung nicht moeglich, Eingabe Pin+Transponder nicht berechtigt fuer EMA-Schaltung. Adresse={0} PortNr={1} Eingang '{2}'", ereignisModel.Adresse, ereignisModel.PortNr, EingangModel.Name);
                 AddEreignisLog(ereignisModel, EreignisTypeEnum.ZutrittLeserVerweigert, logMessage, berechtigungsPruefungResult.RefId_GlobalPerson);
 
@@ -107,14 +107,14 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 if(_isEmaScharf)
                 {
                     Thread.Sleep(250);
-                    RaiseSendPortActionSet(EnumPortAktionSet.BlaueRGBLED_Ein_DefaultWert);
+                    RaiseSendPortActionSet(EnumPortAktionSet.EmaScharfSignalisieren);
                 }
             }
             else
             {
                 if (_isEmaScharf)
                 {
-                    RaiseSendPortActionSet(EnumPortAktionSet.RelaisAusgang1_Aus);
+                    RaiseSendPortActionSet(EnumPortAktionSet.EmaScharfSchalten);
                     _logger.LORVENIAInfo("EMA unscharf geschalten an Eingang '{0}' mit Transponder '{1}' an Leser '{2} ({3}.{4})'", EingangModel.Name, ereignisModel.IdentMediumMasked, hardwareGeraet.Geraet.Name, ereignisModel.Adresse, ereignisModel.PortNr.ToString());
                     string logMessage = string.Format("EMA durch Transponder unscharf geschalten. Adresse={0} PortNr={1} Eingang '{2}'", ereignisModel.Adresse, ereignisModel.PortNr, EingangModel.Name);
                     AddEreignisLog(ereignisModel, EreignisTypeEnum.EMAunscharfDurchTransponder, logMessage, berechtigungsPruefungResult.RefId_GlobalPerson);
@@ -124,7 +124,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                     // Arming sends the same relay action set as disarming, but negated.
                     if (IsMeldeLinieClosed)
                     {
-                        RaiseSendPortActionSet(EnumPortAktionSet.RelaisAusgang1_Aus, true);
+                        RaiseSendPortActionSet(EnumPortAktionSet.EmaScharfSchalten, true);
                         _logger.LORVENIAInfo("EMA scharf geschalten an Eingang '{0}' mit Transponder '{1}' an Leser '{2} ({3}.{4})'", EingangModel.Name, ereignisModel.IdentMediumMasked, hardwareGeraet.Geraet.Name, ereignisModel.Adresse, ereignisModel.PortNr.ToString());
                         string logMessage = string.Format("EMA durch Transponder scharf geschalten. Adresse={0} PortNr={1} Eingang '{2}'", ereignisModel.Adresse, ereignisModel.PortNr, EingangModel.Name);
                         AddEreignisLog(ereignisModel, EreignisTypeEnum.EMAscharfDurchTransponder, logMessage, berechtigungsPruefungResult.RefId_GlobalPerson);
@@ -143,9 +143,9 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         /// </summary>
         public override void RaiseSendPortActionSet(EnumPortAktionSet portAktionSetNr, bool portAktionenNegieren = false)
         {
-            if(_isEmaScharf && !(portAktionSetNr == EnumPortAktionSet.RelaisAusgang1_Aus  ||
-                                      portAktionSetNr == EnumPortAktionSet.AlarmAEin_Nachalarm_Reset ||
-                                      portAktionSetNr == EnumPortAktionSet.BlaueRGBLED_Ein_DefaultWert))
+            if(_isEmaScharf && !(portAktionSetNr == EnumPortAktionSet.EmaScharfSchalten  ||
+                                      portAktionSetNr == EnumPortAktionSet.ZutrittVerweigert ||
+                                      portAktionSetNr == EnumPortAktionSet.EmaScharfSignalisieren))
             {
                 _logger.LORVENIADebug("EnumPortAktionSet: {0} ignoriert, da EMA scharf geschalten", portAktionSetNr.ToString());
                 return;
@@ -171,11 +171,11 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 {
                     // Ports 21 and 24 are pinned to their fixed port number and ignore the
                     // automapping count.
-                    case EnumPortAktionTyp.TuerModul_RelaisAuf_Vorhanden_PortNr21:
-                        foundMpas = foundMpas.Where(f => f.RefPortNrModulPortDefinition == 21 && f.RefNrPortAktionDefinition == EnumPortAktionTyp.TuerModul_RelaisAuf_Vorhanden_PortNr21).ToArray();
+                    case EnumPortAktionTyp.UeberwacheEmaStatus:
+                        foundMpas = foundMpas.Where(f => f.RefPortNrModulPortDefinition == 21 && f.RefNrPortAktionDefinition == EnumPortAktionTyp.UeberwacheEmaStatus).ToArray();
                         break;
-                    case EnumPortAktionTyp.DigitalAusgang3_Steuerung_PortNr24:
-                        foundMpas = foundMpas.Where(f => f.RefPortNrModulPortDefinition == 24 && f.RefNrPortAktionDefinition == EnumPortAktionTyp.DigitalAusgang3_Steuerung_PortNr24).ToArray();
+                    case EnumPortAktionTyp.UeberwacheEmaMeldelinie:
+                        foundMpas = foundMpas.Where(f => f.RefPortNrModulPortDefinition == 24 && f.RefNrPortAktionDefinition == EnumPortAktionTyp.UeberwacheEmaMeldelinie).ToArray();
                         break;
                     default:
                         // Others take the lowest-numbered matching ports, up to the automapping

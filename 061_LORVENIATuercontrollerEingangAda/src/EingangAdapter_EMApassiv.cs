@@ -7,7 +7,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using System.Linq;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Tuercontroller.Service.EingangLayer.Interface;
 
 namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
@@ -107,11 +106,11 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             // LED set is used instead.
             if(_isEmaScharf)
             {
-                RaiseSendPortActionSet(EnumPortAktionSet.BlaueRGBLED_Aus_AllePortaktionenNegieren, true);
+                RaiseSendPortActionSet(EnumPortAktionSet.AlarmRelaiseOnly, true);
             }
             else
             {
-                RaiseSendPortActionSet(EnumPortAktionSet.AlarmAEin_Nachalarm_Reset_AllePortaktionenNegieren, true);
+                RaiseSendPortActionSet(EnumPortAktionSet.Alarm, true);
             }
 
             if (_logger.IsDebugEnabled)
@@ -132,11 +131,11 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         {
             if(_isEmaScharf)
             {
-                RaiseSendPortActionSet(EnumPortAktionSet.BlaueRGBLED_Aus_AllePortaktionenNegieren);
+                RaiseSendPortActionSet(EnumPortAktionSet.AlarmRelaiseOnly);
             }
             else
             {
-                RaiseSendPortActionSet(EnumPortAktionSet.AlarmAEin_Nachalarm_Reset_AllePortaktionenNegieren);
+                RaiseSendPortActionSet(EnumPortAktionSet.Alarm);
             }
 
             if (_logger.IsDebugEnabled)
@@ -210,8 +209,8 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         public override void RaiseSendPortActionSet(EnumPortAktionSet portAktionSetNr, bool portAktionenNegieren = false)
         {
             // While armed, only the two blue LED action sets pass the filter.
-            if(_isEmaScharf && !(portAktionSetNr == EnumPortAktionSet.BlaueRGBLED_Aus_AllePortaktionenNegieren ||
-                                 portAktionSetNr == EnumPortAktionSet.BlaueRGBLED_Ein_DefaultWert))
+            if(_isEmaScharf && !(portAktionSetNr == EnumPortAktionSet.AlarmRelaiseOnly ||
+                                 portAktionSetNr == EnumPortAktionSet.EmaScharfSignalisieren))
             {
                 if (_logger.IsDebugEnabled)
                     _logger.DebugFormat("EnumPortAktionSet: {0} ignoriert, da EMA scharf geschalten", portAktionSetNr.ToString());

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen.Models;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
@@ -10,6 +9,7 @@ using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController;
 using LORVENIA.Tuercontroller.Service.EingangLayer.Interface;
+using BerechtigungsPruefungResult = LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen.Models.BerechtigungsPruefungResult;
 
 namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 {
@@ -39,7 +39,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         {
             // While in permanent release the door is already open, so badge reads are ignored
             // entirely and no alarm check runs.
-            if (Betriebsmodus != EnumBetriebsmodus.Dauerfrei)
+            if (Betriebsmodus != EnumBetriebsmodus.Dauerfreigabe)
             {
                 var berechtigungsPruefungResult = IsIdentMediumBerechtigt(ereignisModel);
                 // The masked medium only goes into the info lines when debug logging is on;
@@ -143,7 +143,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                     eingangPortAktionErweitertEntries
                         .Where(epa =>
                             epa.RefIdGeraet == geraeteModel.Id &&
-                            epa.RefNrPortAktionDefinition == EnumPortAktionTyp.TuerEntriegelt).Count();
+                            epa.RefNrPortAktionDefinition == EnumPortAktionTyp.FahrstuhlRelaisZeitdauerEinschalten).Count();
             }
 
 
@@ -157,16 +157,16 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 
                 switch (epaDefinition.RefNrPortAktionDefinition)
                 {
-                    case EnumPortAktionTyp.TuerEntriegelt:
+                    case EnumPortAktionTyp.FahrstuhlRelaisZeitdauerEinschalten:
                         // Door release and permanent release use the same count, so both actions
                         // of one entrance land on the same relay port.
                         mpaDefinitions = GetProperMpadForPortAktionTyp(numberOfEntriesWhereIOBoxIsUsed, mpaDefinitions,
-                            EnumPortAktionTyp.TuerEntriegelt);
+                            EnumPortAktionTyp.FahrstuhlRelaisZeitdauerEinschalten);
                         break;
-                    case EnumPortAktionTyp.TuerrelaisDauerfreiEin:
+                    case EnumPortAktionTyp.FahrstuhlRelaisDauerfreiEinschalten:
                         mpaDefinitions =
                             GetProperMpadForPortAktionTyp(numberOfEntriesWhereIOBoxIsUsed, mpaDefinitions,
-                                EnumPortAktionTyp.TuerrelaisDauerfreiEin);
+                                EnumPortAktionTyp.FahrstuhlRelaisDauerfreiEinschalten);
                         break;
                     default:
                         // Other actions take the lowest-numbered ports first, as many as

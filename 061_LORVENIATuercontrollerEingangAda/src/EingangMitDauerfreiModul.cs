@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using System.Timers;
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
@@ -68,21 +67,21 @@ public class EingangMitDauerfreiModul : IEingangAdapterModul
 
         // The mode is taken at the timer's signal time, not at the moment the handler runs.
         var aktBetriebsmodus =
-            _BaseAdapter.BerechtigungsService.GetAktBetriebsmodusForEingang(_BaseAdapter.EingangModel.RefTokenGlobalEingang,
+            (EnumBetriebsmodus)_BaseAdapter.BerechtigungsService.GetAktBetriebsmodusForEingang(_BaseAdapter.EingangModel.RefTokenGlobalEingang,
                 e.SignalTime);
 
-        if (aktBetriebsmodus == EnumBetriebsmodus.Dauerfrei)
+        if (aktBetriebsmodus == EnumBetriebsmodus.Dauerfreigabe)
         {
             // Commands are sent only on a mode change, so repeated ticks inside the same schedule
             // window send nothing.
-            if (_BaseAdapter.Betriebsmodus != EnumBetriebsmodus.Dauerfrei)
+            if (_BaseAdapter.Betriebsmodus != EnumBetriebsmodus.Dauerfreigabe)
             {
                 SendeDauerfreiEin();
             }
         }
         else
         {
-            if (_BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfrei)
+            if (_BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfreigabe)
             {
                 SendeDauerfreiAus();
             }
@@ -114,7 +113,7 @@ public class EingangMitDauerfreiModul : IEingangAdapterModul
         // A relay release that happens during permanent release would otherwise leave the door in
         // normal release timing, so the permanent release is sent again.
         if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.TuerrelaisFreigabe &&
-            _BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfrei)
+            _BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfreigabe)
         {
             SendeDauerfreiEin();
         }
@@ -122,7 +121,7 @@ public class EingangMitDauerfreiModul : IEingangAdapterModul
 
     private void SendeDauerfreiEin()
     {
-        _BaseAdapter.TuerStatus = EnumTuerStatus.FreigabeAuf;
+        _BaseAdapter.TuerStatus = EnumTuerStatus.Freigegeben;
         _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.Dauerfreigabe, false);
         var log = $"Dauerfreigabe ein an Eingang: {_BaseAdapter.EingangModel.Name}";
         _logger.LORVENIADebug(log);
@@ -135,11 +134,11 @@ public class EingangMitDauerfreiModul : IEingangAdapterModul
         // locked; with an open contact the previous status is kept until feedback changes it.
         if (_BaseAdapter.RueckmelderModel == null)
         {
-            _BaseAdapter.TuerStatus = EnumTuerStatus.Verriegelt;
+            _BaseAdapter.TuerStatus = EnumTuerStatus.Bereit;
         }
         else if (!_BaseAdapter.RueckmelderModel.IsRueckmelderPortGeoeffnet())
         {
-            _BaseAdapter.TuerStatus = EnumTuerStatus.Verriegelt;
+            _BaseAdapter.TuerStatus = EnumTuerStatus.Bereit;
         }
 
         // The set is the same one used to switch on; the second argument true is what marks it as
@@ -179,10 +178,10 @@ public class EingangMitDauerfreiModul : IEingangAdapterModul
         _IsModulDisabled = true;
         // Leaving permanent release on while disabled would keep the door open with no timer to
         // end it, so it is switched off and the mode reset to Normal.
-        if (_BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfrei)
+        if (_BaseAdapter.Betriebsmodus == EnumBetriebsmodus.Dauerfreigabe)
         {
             SendeDauerfreiAus();
-            _BaseAdapter.Betriebsmodus = EnumBetriebsmodus.Normal;
+            _BaseAdapter.Betriebsmodus = default;
         }
     }
 

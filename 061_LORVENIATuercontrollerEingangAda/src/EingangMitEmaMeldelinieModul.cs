@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Reflection;
 using System.Timers;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
@@ -82,7 +81,7 @@ public class EingangMitEmaMeldelinieModul : IEingangAdapterModul
         ModulPortAktionDefinition ereignisModulPortAktionDef)
     {
         // Other port actions on the same event are ignored here.
-        if (ereignisModulPortAktionDef.RefNrPortAktionDefinition == EnumPortAktionTyp.EMA_Meldelinie)
+        if (ereignisModulPortAktionDef.RefNrPortAktionDefinition == EnumPortAktionTyp.UeberwacheEmaMeldelinie)
         {
             if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.EMA_Open)
             {

@@ -1,14 +1,9 @@
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-using RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.ZutrittAntwort;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
-using LORVENIA.Interfaces.TuerController.WebService.Models.ZutrittResult;
-using LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.BusinessLayer.Services.ZutrittVerarbeiten;
-using LORVENIA.Tuercontroller.EingangAdapters.HardwareLayer;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController;
 using log4net;
@@ -69,9 +64,9 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 {
                     // Sends false to the status-toggle port set; the actual switch to disarmed
                     // happens only when the feedback port reports PortOpened.
-                    BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EMAStatusToggle, false);
+                    BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EmaScharfSignalisieren, false);
                     _logger.LORVENIADebug("EingangMitEmaStatus '{0}' Modul '{1}'; Eingang='{2}'; EreignisModel: Zeit={3}; Adresse={4}; Port={5}; EreignisTyp={6}; GeraeteName={7};",
-                    Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EMAStatusToggle.ToString(), 
+                    Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EmaScharfSignalisieren.ToString(), 
                     GetType().ToString(),
                     BaseAdapter.EingangModel.Name,
                     ereignisModel.EreignisZeit.ToString(),
@@ -111,7 +106,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         /// </summary>
         private void ProcessEreignisEmaStatus(EreignisBaseModel ereignisModel, ModulPortAktionDefinition ereignisModulPortAktionDef)
         {
-            if (ereignisModulPortAktionDef.RefNrPortAktionDefinition != Service.BusinessLayer.Interface.EnumPortAktionTyp.Rueckmeldung)
+            if (ereignisModulPortAktionDef.RefNrPortAktionDefinition != Service.BusinessLayer.Interface.EnumPortAktionTyp.UeberwacheEmaStatus)
             {
                 return;
             }
@@ -119,9 +114,9 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             // the armed relay released, then the stored state cleared.
             if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.PortOpened)
             {
-                BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EMAStatusToggle, true);
+                BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EmaScharfSignalisieren, true);
                 // EMA-Scharf-Relais wieder aus
-                BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EMA, false);
+                BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EmaScharfSchalten, false);
                 BaseAdapter.SetEmaStatus(false);
 
                 if (_logger.IsDebugEnabled)
@@ -144,9 +139,9 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 // PortClosed means armed: the stored state is set before the armed relay is
                 // raised, so GetEmaStatus already reports armed while the relay commands go out.
                 BaseAdapter.SetEmaStatus(true);
-                BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EMA, true);
+                BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EmaScharfSchalten, true);
                 // EMA-Unscharf-Relais wieder aus
-                BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EMAStatusToggle, false);
+                BaseAdapter.RaiseSendPortActionSet(Tuercontroller.Service.EingangLayer.Interface.EnumPortAktionSet.EmaScharfSignalisieren, false);
 
                 if (_logger.IsDebugEnabled)
                 {

@@ -1,15 +1,9 @@
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-using RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.ZutrittAntwort;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
-using LORVENIA.Interfaces.TuerController.WebService.Models.ZutrittResult;
-using LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.BusinessLayer.Services.Rueckmelder;
-using LORVENIA.Tuercontroller.EingangAdapters.HardwareLayer;
-using LORVENIA.Tuercontroller.EingangAdapters.ZutrittLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController;
 using LORVENIA.Tuercontroller.Service.EingangLayer.Interface;
@@ -101,11 +95,11 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             bool isModulAlarm = false;
             if (BaseAdapter.RueckmelderModel != null)
             {
-                if((BaseAdapter.RueckmelderModel.IsRueckmelderPortGeoeffnet() && BaseAdapter.TuerStatus == EnumTuerStatus.Offen))
+                if((BaseAdapter.RueckmelderModel.IsRueckmelderPortGeoeffnet() && BaseAdapter.TuerStatus == EnumTuerStatus.UnberechtigtOffen))
                 {
                     isModulAlarm = true;
                 }
-                if((BaseAdapter.RueckmelderModel.IsRueckmelderPortGeoeffnet() && BaseAdapter.TuerStatus == EnumTuerStatus.Falsch))
+                if((BaseAdapter.RueckmelderModel.IsRueckmelderPortGeoeffnet() && BaseAdapter.TuerStatus == EnumTuerStatus.UnberechtigtOffen))
                 {
                     isModulAlarm = true;
                 }

@@ -1,13 +1,9 @@
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-using RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.ZutrittAntwort;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
-using LORVENIA.Interfaces.TuerController.WebService.Models.ZutrittResult;
-using LORVENIA.Tuercontroller.EingangAdapters.HardwareLayer;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController;
 using log4net;
@@ -122,8 +118,8 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 
             // Both normally-closed and normally-open tamper types are expected to arrive as
             // PortOpened for tamper and PortClosed for tamper end.
-            if (ereignisModulPortAktionDef.RefNrPortAktionDefinition == Service.BusinessLayer.Interface.EnumPortAktionTyp.Sabotage ||
-                ereignisModulPortAktionDef.RefNrPortAktionDefinition == Service.BusinessLayer.Interface.EnumPortAktionTyp.Sabotage_NO)
+            if (ereignisModulPortAktionDef.RefNrPortAktionDefinition == Service.BusinessLayer.Interface.EnumPortAktionTyp.UeberwacheSabotage ||
+                ereignisModulPortAktionDef.RefNrPortAktionDefinition == Service.BusinessLayer.Interface.EnumPortAktionTyp.UeberwacheSabotage2)
             {
                 string key = ereignisModel.Adresse.Trim() + "." + ereignisModel.PortNr.ToString();
                 // The state is stored before the disabled check, so EnableModul can later see

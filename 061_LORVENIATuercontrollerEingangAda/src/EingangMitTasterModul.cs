@@ -1,14 +1,9 @@
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-using RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.ZutrittAntwort;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
-using LORVENIA.Interfaces.TuerController.WebService.Models.ZutrittResult;
-using LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.BusinessLayer.Services.ZutrittVerarbeiten;
-using LORVENIA.Tuercontroller.EingangAdapters.HardwareLayer;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController;
 using log4net;
@@ -80,7 +75,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 
             // Only the button closing triggers a release; releasing the button (PortOpened) does
             // nothing. ereignisModulPortAktionDef is dereferenced without a null check.
-            if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.PortClosed && ereignisModulPortAktionDef.RefNrPortAktionDefinition == Service.BusinessLayer.Interface.EnumPortAktionTyp.Taster)
+            if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.PortClosed && ereignisModulPortAktionDef.RefNrPortAktionDefinition == Service.BusinessLayer.Interface.EnumPortAktionTyp.UeberwacheTaster)
             {
                 ProcessEreignisTasterGeschlossen(ereignisModel, hardwareGeraet);
                 // Runs after the release attempt, including when the release was skipped for
@@ -92,7 +87,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         {
             // In Dauerfrei the door is already open, so a button press is only logged at debug
             // level.
-            if (_BaseAdapter.Betriebsmodus != EnumBetriebsmodus.Dauerfrei)
+            if (_BaseAdapter.Betriebsmodus != EnumBetriebsmodus.Dauerfreigabe)
             {
                 _logger.LORVENIAInfo("Zutritt frei Eingang '{0}' per Taster an Gerät '{1} ({2}.{3})'",
                     _BaseAdapter.EingangModel.Name,

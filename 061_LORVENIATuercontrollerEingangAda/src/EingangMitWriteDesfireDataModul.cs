@@ -1,7 +1,6 @@
 using System.Timers;
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
 using RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.Models;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
@@ -10,10 +9,10 @@ using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController;
 using LORVENIA.Tuercontroller.Service.EingangLayer.Interface;
 using LORVENIA.Tuercontroller.Service.HardwareAbstractionLayer.Interface;
-using EingangAdapters.Base.EingangLayer.Adapter;
 using log4net;
 using System.Reflection;
 using LORVENIA.Base.Service.Globals;
+using MifareDesfireCardDataModel = RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.Models.MifareDesfireCardDataModel;
 
 namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 {
@@ -178,7 +177,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                             AddCardWriteResultEreignisLog(ereignis);
 
                             // setze Port auf Fehler
-                            _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.DauerRelaisEin3, false); // Port3 Permanent ein - ja wirklich - bei der Progstation ist der Port3 nun mal der Fehlerport
+                            _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.CardDataWriteRepeatFailedSignalisieren, false); // Port3 Permanent ein - ja wirklich - bei der Progstation ist der Port3 nun mal der Fehlerport
 
                             _BaseAdapter.PruefeUndAlarmiere();
                         }
@@ -240,7 +239,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
 
             try
             {
-                _BaseAdapter.RaiseSendAction(EnumBodyType.MifareDesfireCardDataModel, mifareDesfireCardDataModel, _schreibGeraet);
+                _BaseAdapter.RaiseSendAction(EnumBodyType.WriteCard_Data_Desfire, mifareDesfireCardDataModel, _schreibGeraet);
             }
             finally
             {
@@ -258,14 +257,14 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
         {
             if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.SucceededWriteLastCardData)
             {
-                _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.DauerRelaisEin1, false);
+                _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.CardDataWriteSuccessSignalisieren, false);
 
                _logger.LORVENIAInfo("write card succeeded. Eingang '{0}' per Ausweis '{1}' an Leser '{2} ({3}.)'",
                     _BaseAdapter.EingangModel.Name, ereignisModel.IdentMediumMasked, hardwareGeraet.Geraet.Name, ereignisModel.Adresse);
             }
             else
             {
-                _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.DauerRelaisEin2, false);
+                _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.CardDataWriteFailedSignalisieren, false);
 
                 // The null passed before the format arguments is the exception argument of the
                 // logging extension.
@@ -340,7 +339,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                     _TryWriteCount.ToString(), _BaseAdapter.EingangModel.Name, ereignisModel.IdentMediumMasked, hardwareGeraet.Geraet.Name, ereignisModel.Adresse);
 
                 // setze Port3 auf Failed
-                _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.DauerRelaisEin3, false); // Port3 Permanent ein - ja wirklich - bei der Progstation ist der Port3 nun mal der Fehlerport
+                _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.CardDataWriteRepeatFailedSignalisieren, false); // Port3 Permanent ein - ja wirklich - bei der Progstation ist der Port3 nun mal der Fehlerport
 
                 _logger.LORVENIADebug("WriteDesfireDataModul.RepeatWriteOrContinue delay '{0} ms' ...", _WaitWriteFailedMilliSeconds.ToString());
                 // This is an async void method, so the caller returns before the delay ends. The
@@ -348,7 +347,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                 // the caller.
                 await Task.Delay(_WaitWriteFailedMilliSeconds);
 
-                _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.DauerRelaisEin3, true); // alles wieder aus
+                _BaseAdapter.RaiseSendPortActionSet(EnumPortAktionSet.CardDataWriteRepeatFailedSignalisieren, true); // alles wieder aus
 
                 if (_BaseAdapter is EingangAdapter || _BaseAdapter is EingangAdapter_EMApassiv)
                 {

@@ -1,5 +1,4 @@
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil;
-using RENBETIX.Extensions.ZK.Abstracts.Enums;
 
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen.Models;
@@ -9,6 +8,7 @@ using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController;
 using LORVENIA.Tuercontroller.Service.EingangLayer.Interface;
 using LORVENIA.Tuercontroller.Service.HardwareAbstractionLayer.Interface;
 
+using BerechtigungsPruefungResult = LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen.Models.BerechtigungsPruefungResult;
 using System.Collections.Generic;
 using System.Timers;
 

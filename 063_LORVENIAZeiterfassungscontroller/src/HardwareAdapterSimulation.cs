@@ -109,7 +109,7 @@ namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Simulator.Adapter {
                 // The callback is set before the reader starts so no early read is missed.
                 _FingerprintLibrary.SetFingerReadedCallback(this.AddFingerprintEreignis);
                 if (_FingerprintLibrary.Start(_FingerprintSerialPort) ==
-                    ReturnCodesHalTypeEnum.DCFDGL_SUCCESS)
+                    ReturnCodesHalTypeEnum.Success)
                 {
                     // Takes the first stored hardware parameter set; FirstOrDefault gives null
                     // when none is stored.
@@ -122,7 +122,7 @@ namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Simulator.Adapter {
                     if (!FingerprintSetKonfiguration(fingerprintConfig))
                     {
                         throw new Exception(
-                            $"{nameof(HardwareAdapter)}.{nameof(FingerprintStartModule)} Error {nameof(FingerprintSetKonfiguration)} on start");
+                            $"{nameof(HardwareAdapter)}.FingerprintStartModule Error {nameof(FingerprintSetKonfiguration)} on start");
                     }
                 }
                 else

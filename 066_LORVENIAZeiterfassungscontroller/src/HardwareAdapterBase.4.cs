@@ -1,5 +1,4 @@
 using RENBETIX.Extensions.ZEProfil.Abstracts.Enums;
-using RENBETIX.Extensions.ZEProfil.Abstracts.Extensions;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
 using System;

@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.Enums;
-using RENBETIX.Extensions.ZEProfil.Abstracts.Extensions;
 using LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces;
 using LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces.Enums;
 using LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces.Models;
@@ -18,7 +17,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using LORVENIA.Base.HardwareAdapter.Adapters;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Identification;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces;
 
 namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Adapter;
@@ -110,7 +108,7 @@ public class HardwareAdapterUnitTest : HardwareAdapterBase, Base.HardwareAdapter
         return new ControllerInfoHalModel
         {
             BusMaxCount = 0,
-            DisplayType = DisplayHalTypeEnum.None,
+            DisplayType = DisplayHalTypeEnum.Unknown,
         };
     }
 

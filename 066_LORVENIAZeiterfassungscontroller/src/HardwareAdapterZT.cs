@@ -43,6 +43,14 @@ namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Adapter
         private readonly int _PortNoInternalRelais = 11;
 
         private static readonly object _lockShowPage = new object();
+
+        // The log calls of this adapter name the logger as first argument; they forward to the
+        // ILog extensions of the base service.
+        private static void LORVENIADebug(ILog log, string message, params string[] par) => log.LORVENIADebug(message, par);
+        private static void LORVENIAWarn(ILog log, string message, params string[] par) => log.LORVENIAWarn(message, par);
+        private static void LORVENIAError(ILog log, string message, Exception exception = null, params string[] par) => log.LORVENIAError(message, exception, par);
+        private static void LORVENIAFatal(ILog log, string message, Exception exception = null, params string[] par) => log.LORVENIAFatal(message, exception, par);
+        private static void LORVENIATraceFormat(ILog log, string message, params object[] args) => log.LORVENIATraceFormat(message, args);
         private static readonly object _lockWriteCard = new object();
 
         private readonly IDordalixMifareDesfireService _DordalixMifareDesfireService;
@@ -450,12 +458,12 @@ namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Adapter
 
         private Size MapDisplayHalTypeToSize(DisplayHalTypeEnum displayHalType)
         {
-            if(displayHalType == DisplayHalTypeEnum.RGB565_800x480)
+            if(displayHalType == DisplayHalTypeEnum.Res800_480)
             {
                 return new Size(800, 480);
             }
 
-            // Any display type other than RGB565_800x480 is treated as the 480x272 panel.
+            // Any display type other than Res800_480 is treated as the 480x272 panel.
             return new Size(480, 272);
         }
 

@@ -26,6 +26,10 @@ namespace DaldeLix.Common
         Utility,
         Telemetry,
         Generic,
-        Certificates
+        Certificates,
+        /// <summary>
+        /// The home page application of a client framework console (the trusted-device WPF console's home page).
+        /// </summary>
+        ClientFrameworkHomeApplication
     }
 }

@@ -14,6 +14,13 @@ namespace RENBETIX.Extensions.ZEProfil.Abstracts.Enums
 		Do = 8,
 		Fr = 16,
 		Sa = 32,
-		So = 64
+		So = 64,
+		Monday = Mo,
+		Tuesday = Di,
+		Wednesday = Mi,
+		Thursday = Do,
+		Friday = Fr,
+		Saturday = Sa,
+		Sunday = So
 	}
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Threading.Tasks;
+using DaldeLix.Common;
 using DaldeLix.Common.Annotations;
 using DaldeLix.Common.PluginConditions;
 using DaldeLix.Interfaces;
@@ -19,7 +20,7 @@ namespace DaldeLix.Plugin.SecureStorage
     /// </summary>
     [Plugin("5B4F0E55-7C1B-4C43-9C5E-2F0B7D3A9E61", "SecureStoragePlugin", Version = "1.0")]
     [Descriptor(Description = "Secure storage of named data items for the agent plug-ins")]
-    public class SecureStoragePlugin : BaseAgentPlugin, IPublicSecureDataStorageAsync
+    public class SecureStoragePlugin : BaseAgentPlugin, IPublicSecureDataStorageAsync, IFrameworkPluginConditionNotification
     {
         private readonly Dictionary<Guid, string> _openStores = new Dictionary<Guid, string>();
 
@@ -39,6 +40,12 @@ namespace DaldeLix.Plugin.SecureStorage
             base.OnPluginStarting();
             PluginCondition = new PluginRunningCondition();
         }
+
+        /// <summary>
+        /// The condition is answered at once: callers (the device manager) wait for it while holding their own
+        /// lock, which a continuation on another thread could not take.
+        /// </summary>
+        Task<PluginCondition> IFrameworkPluginConditionNotification.CurrentConditionAsync() => Task.FromResult(PluginCondition);
 
         /// <summary>Where the store files lie.</summary>
         public string StorageFolder { get; }

@@ -32,7 +32,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
 
         private IDictionary<string, IPldmConsolidatedValue> LastSeenPldmAttributeValues { get; set; }
 
-        private Common.ILogHelper LogHelper { get; }
+        private ILogHelper LogHelper { get; }
 
         public bool LogUnchanged { get; set; }
 
@@ -45,7 +45,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         public AttributeLoggingChangeHandler(IEventQueue eventLogQueue, 
             IDictionary<ushort, ushort> biosTokenValuePairs, 
             IDictionary<string,IPldmConsolidatedValue> pldmAttribValuePairs,
-            Common.ILogHelper logHelper)
+            ILogHelper logHelper)
         {
             AttributeLog = eventLogQueue;
             LastSeenBiosTokenValues = biosTokenValuePairs;
@@ -152,8 +152,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                     {
                         switch(pair.Value.AttributeType)
                         {
-                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.PLDM_ATTRIBUTE_TABLE_INTEGER:
-                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.PLDM_READ_ONLY_ATTRIBUTE_TABLE_INTEGER:
+                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.BiosInteger:
+                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.BiosIntegerReadOnly:
                                 {
                                     LogHelper?.LogDebug($"about to post integer PLDM value {pair.Key}=>{pair.Value.IntegerValue}");
                                     var record = new BiosAttributePldmIntegerRecord
@@ -166,8 +166,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                                 }
 
                                 break;
-                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.PLDM_ATTRIBUTE_TABLE_STRING:
-                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.PLDM_READ_ONLY_ATTRIBUTE_TABLE_STRING:
+                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.BiosString:
+                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.BiosStringReadOnly:
                                 {
                                     LogHelper?.LogDebug("about to post string PLDM value " + pair.Key + "=>" + pair.Value.StringValue);
                                     var record = new BiosAttributePldmStringRecord
@@ -179,8 +179,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                                     AttributeLog.Post(record);
                                 }
                                 break;
-                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.PLDM_ATTRIBUTE_TABLE_ENUMERATION:
-                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.PLDM_READ_ONLY_ATTRIBUTE_TABLE_ENUMERATION:
+                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.BiosEnumeration:
+                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.BiosEnumerationReadOnly:
                                 {
                                     // Aggregate with no seed throws on an empty list. That throw
                                     // is caught below, so an empty enumeration logs an exception
@@ -198,8 +198,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                                 break;
                             // Ordered-list and unrecognised types are counted as seen in the
                             // baseline but produce no record.
-                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.PLDM_ATTRIBUTE_TABLE_ORDERED_LIST:
-                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.PLDM_READ_ONLY_ATTRIBUTE_TABLE_ORDERED_LIST:
+                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.BiosBootConfigSetting:
+                            case SMBiosTableLib.TorritixCommand.PldmAttributeType.BiosBootConfigSettingReadOnly:
                                 break;
                             default:
                                 break;

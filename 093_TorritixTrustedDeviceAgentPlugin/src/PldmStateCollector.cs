@@ -115,9 +115,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
             }
 
             // read if the type is supported, here
-            if (attribType == PldmAttributeType.Integer ||
-                attribType == PldmAttributeType.Enumeration ||
-                attribType == PldmAttributeType.String)
+            if (attribType == PldmAttributeType.BiosInteger ||
+                attribType == PldmAttributeType.BiosEnumeration ||
+                attribType == PldmAttributeType.BiosString)
             {
                 ProcessSupportedPldmAttributeType(newState, wmiHelper, wmiEnumerator, attribName, attribType);
             }

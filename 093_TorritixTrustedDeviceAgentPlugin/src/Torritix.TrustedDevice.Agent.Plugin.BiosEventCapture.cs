@@ -208,7 +208,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         {
             IDictionary<ushort, ushort> dictionary = new Dictionary<ushort, ushort>();
             base.LogHelper?.LogVerbose("Reading event entries");
-            IEnumerable<IEventData> events = attributeEventQueue?.Fetch(null, SeverityLevel.Info);
+            IEnumerable<IEventData> events = attributeEventQueue?.Fetch(null, SeverityLevel.Information);
             if (events != null)
             {
                 foreach (IEventData item in events)
@@ -254,7 +254,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         {
             IDictionary<string, IPldmConsolidatedValue> dictionary = new Dictionary<string, IPldmConsolidatedValue>();
             base.LogHelper?.LogVerbose("Reading PLDM event entries");
-            IEnumerable<IEventData> events = attributeEventQueue?.Fetch(null, SeverityLevel.Info);
+            IEnumerable<IEventData> events = attributeEventQueue?.Fetch(null, SeverityLevel.Information);
             if (events != null)
             {
                 foreach (IEventData eventData in events)
@@ -272,7 +272,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         PldmConsolidatedValue pldmConsolidatedValue = new PldmConsolidatedValue
                         {
                             AttributeName = text2,
-                            AttributeType = PldmAttributeType.PldmAttrType_Integer,
+                            AttributeType = PldmAttributeType.BiosInteger,
                             IntegerValue = biosAttributePldmIntegerRecord.Value
                         };
                         // Each rebuilt value is validated the same way as a freshly collected one.
@@ -293,7 +293,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         PldmConsolidatedValue pldmConsolidatedValue2 = new PldmConsolidatedValue
                         {
                             AttributeName = text3,
-                            AttributeType = PldmAttributeType.PldmAttrType_Enum,
+                            AttributeType = PldmAttributeType.BiosEnumeration,
                             EnumerationValues = new List<string>(enumValues)
                         };
                         pldmConsolidatedValue2.Validate();
@@ -307,7 +307,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         PldmConsolidatedValue pldmConsolidatedValue3 = new PldmConsolidatedValue
                         {
                             AttributeName = text5,
-                            AttributeType = PldmAttributeType.PldmAttrType_String,
+                            AttributeType = PldmAttributeType.BiosString,
                             StringValue = biosAttributePldmStringRecord.Value
                         };
                         pldmConsolidatedValue3.Validate();
@@ -329,7 +329,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         {
             IDictionary<string, string> dictionary = new Dictionary<string, string>();
             base.LogHelper?.LogVerbose("Reading Full PLDM event entries");
-            IEnumerable<IEventData> events = fullPldmEventQueue?.Fetch(null, SeverityLevel.Info);
+            IEnumerable<IEventData> events = fullPldmEventQueue?.Fetch(null, SeverityLevel.Information);
             if (events != null)
             {
                 foreach (IEventData item in events)
@@ -467,11 +467,11 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                             continue;
                         case 1:
                             base.LogHelper?.LogVerbose("Perform requested BIOS Event Capture");
-                            base.PrimaryAction.ReportStatus(PrimaryActionStatusType.Running, "Performing BIOS Event Capture scan on request", null, isCompleted: true);
+                            base.PrimaryAction.ReportStatus(PrimaryActionStatusType.Running, "Performing BIOS Event Capture scan on request", null, suppressDuplicates: true);
                             break;
                         default:
                             base.LogHelper?.LogVerbose("Perform interval BIOS Event Capture");
-                            base.PrimaryAction.ReportStatus(PrimaryActionStatusType.Running, "Performing BIOS Event Capture scan on timed interval", null, isCompleted: true);
+                            base.PrimaryAction.ReportStatus(PrimaryActionStatusType.Running, "Performing BIOS Event Capture scan on timed interval", null, suppressDuplicates: true);
                             break;
                     }
 
@@ -521,7 +521,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         // The report detail is the list of updated events serialized as JSON, with
                         // enum values written as names rather than numbers.
                         string detail = JsonConvert.SerializeObject(eventLoggingChangeHandler.UpdatedBiosEvents, new StringEnumConverter());
-                        base.PrimaryAction.ReportStatus(PrimaryActionStatusType.Success, $"{base.PrimaryAction.Description} has completed - Processed {eventLoggingChangeHandler.UpdatedBiosEvents.Count} events", detail, isCompleted: true);
+                        base.PrimaryAction.ReportStatus(PrimaryActionStatusType.Success, $"{base.PrimaryAction.Description} has completed - Processed {eventLoggingChangeHandler.UpdatedBiosEvents.Count} events", detail, suppressDuplicates: true);
                         // The list is cleared only after a successful report, so the next pass
                         // counts only its own events. After a failed pass, the events found so far
                         // carry over into the next report.
@@ -530,7 +530,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                     catch (Exception ex)
                     {
                         base.LogHelper?.LogException("Error processing BIOS Event Capture", ex);
-                        base.PrimaryAction.ReportStatus(PrimaryActionStatusType.Failed, base.PrimaryAction.Description + " has failed - " + ex.Message, null, isCompleted: true);
+                        base.PrimaryAction.ReportStatus(PrimaryActionStatusType.Failed, base.PrimaryAction.Description + " has failed - " + ex.Message, null, suppressDuplicates: true);
                     }
                     base.LogHelper?.LogVerbose("Completed processing all attributes and events");
                     continue;
@@ -710,7 +710,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                     // The result of the first primary action is reported before the plugin is
                     // marked Running.
                     base.PrimaryAction.PerformPrimaryAction(out PrimaryActionStatus status);
-                    base.PrimaryAction.ReportStatus(status.MessageType, status.Message, null, isCompleted: true);
+                    base.PrimaryAction.ReportStatus(status.MessageType, status.Message, null, suppressDuplicates: true);
                     SetManagerState(ManagerState.Running);
                     base.LogHelper?.LogInfo("BIOS Event Capture - InitializePlugin finished!");
                 }

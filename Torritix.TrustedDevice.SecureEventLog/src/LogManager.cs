@@ -6,6 +6,7 @@ using DaldeLix.Interfaces;
 using Torritix.TrustedDevice.Common.Constants;
 using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.SecureEventLog.StaticPolicy;
+using DaldeLix.Plugin.SecureStorage.Interfaces;
 using Torritix.TrustedDevice.Sel.Common.Utils;
 using Torritix.TrustedDevice.Sel.Interfaces;
 using Torritix.TrustedDevice.SelCrypt;
@@ -40,7 +41,15 @@ namespace Torritix.TrustedDevice.SecureEventLog
             Accessor = ConfigData.TryGetValue(RegistryAccessorConfigName, out var accessor) ? accessor as IRegistryAccessor : null;
             if (Accessor == null)
             {
-                SecureStorageRegistryAccessor.InitializeAccessor(agent, logHelper);
+                // The files go to this agent's secure storage plug-in (the accessor is shared by the process).
+                if (agent?.FindPluginByType(typeof(ISecureDataStorageAsync)) is ISecureDataStorageAsync storagePlugin)
+                {
+                    SecureStorageRegistryAccessor.InitializeAccessor(storagePlugin, logHelper);
+                }
+                else
+                {
+                    SecureStorageRegistryAccessor.InitializeAccessor(agent, logHelper);
+                }
             }
 
             if (!string.IsNullOrEmpty(secureStoragePath))

@@ -184,7 +184,7 @@ namespace Torritix.TrustedDevice.SecureEventLog
 
         private LogFile OpenFile(string logName, FileMode mode)
         {
-            var name = Path.GetFileNameWithoutExtension(logName);
+            var name = logName.EndsWith(".dlug", StringComparison.OrdinalIgnoreCase) ? logName.Substring(0, logName.Length - ".dlug".Length) : logName;
             var open = _openFiles.FirstOrDefault(f => f.LogName.Equals(name, StringComparison.OrdinalIgnoreCase));
             if (open != null)
             {

@@ -20,7 +20,8 @@ namespace DaldeLix.Security.Interfaces
     public enum PathCheckOption
     {
         NONE = 0,
-        STARTUP_FOLDER_ALLOW = 1
+        STARTUP_FOLDER_ALLOW = 1,
+        DoNotAllowSpecialCharactersInPath = 2
     }
 
     /// <summary>

@@ -42,6 +42,21 @@ namespace DaldeLix.Security
         }
 
         /// <summary>
+        /// The path must be a full folder path without invalid characters (with DoNotAllowSpecialCharactersInPath
+        /// also without wildcards, quotes or '|'); the folder need not exist yet.
+        /// </summary>
+        public static PathCheckErrorCodes ValidateDirectoryPath(string directoryPath, PathCheckOption option)
+        {
+            if (string.IsNullOrWhiteSpace(directoryPath) || directoryPath.IndexOfAny(Path.GetInvalidPathChars()) >= 0 ||
+                ((option & PathCheckOption.DoNotAllowSpecialCharactersInPath) != 0 && directoryPath.IndexOfAny(new[] { '*', '?', '"', '<', '>', '|' }) >= 0))
+            {
+                return PathCheckErrorCodes.InvalidPath;
+            }
+
+            return Path.IsPathRooted(directoryPath) ? PathCheckErrorCodes.NoError : PathCheckErrorCodes.NotRooted;
+        }
+
+        /// <summary>
         /// Reports a path whose file or one of whose folders is a link (reparse point) to somewhere else.
         /// </summary>
         public static PathRedirectionReturn CheckPathRedirection(string filePath)

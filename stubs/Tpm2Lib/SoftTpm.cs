@@ -1,10 +1,12 @@
 // Stand-in for a TPM 2.0 chip: the state of a TPM done in software. On first use it makes an endorsement key
 // (RSA 2048, restricted decryption key with the PolicySecret(endorsement) policy) at 0x81010001, its X.509
-// certificate issued by a software manufacturer CA in NV index 0x01C00002, a storage root key at 0x81000001 and
+// certificate issued by a software manufacturer CA in NV index 0x01C00002 (the CA's certificate is written beside
+// the state as <state>.ca.cer, for a server that checks EK certificates), a storage root key at 0x81000001 and
 // a proof value for tickets. Keys created under the SRK leave the TPM only wrapped (AES-CFB + HMAC with keys
 // derived from the SRK seed). Transient objects, sessions and hash sequences live as long as the connection.
 // For the secured component verification it also holds a platform signing key (DDID, restricted RSA signing key)
-// at 0x81800002 and an ECC P-256 endorsement certificate in NV index 0x01C0000A (added to older state files).
+// at 0x81800002 and an ECC P-256 endorsement certificate in NV index 0x01C0000A (added to older state files, there
+// issued by a CA of its own).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,7 +59,7 @@ namespace Tpm2Lib
                     tpm.Read();
                     if (!tpm._objects.ContainsKey(DdidHandle))
                     {
-                        tpm.ProvisionScv();
+                        tpm.ProvisionScv(CryptoLib.GenerateRsa(2048));
                         tpm.Write();
                     }
                 }
@@ -174,17 +176,20 @@ namespace Tpm2Lib
                 | ObjectAttr.Restricted | ObjectAttr.Decrypt, ekPolicy.GetPolicyDigest());
             NewPrimary(SrkHandle, ObjectAttr.FixedTPM | ObjectAttr.FixedParent | ObjectAttr.SensitiveDataOrigin | ObjectAttr.UserWithAuth
                 | ObjectAttr.NoDA | ObjectAttr.Restricted | ObjectAttr.Decrypt, Array.Empty<byte>());
-            _nv[EkCertIndex] = IssueEkCertificate(ek);
-            ProvisionScv();
+            var ca = CryptoLib.GenerateRsa(2048);
+            _nv[EkCertIndex] = IssueCertificate(ca, CryptoLib.PublicKey(ek.Public), "CN=Software TPM Endorsement Key");
+            ProvisionScv(ca);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_path)));
+            File.WriteAllBytes(_path + ".ca.cer", IssueCertificate(ca, new RsaKeyParameters(false, ca.Modulus, ca.PublicExponent), ManufacturerCa));
         }
 
-        private void ProvisionScv()
+        private void ProvisionScv(RsaPrivateCrtKeyParameters ca)
         {
             NewPrimary(DdidHandle, ObjectAttr.FixedTPM | ObjectAttr.FixedParent | ObjectAttr.SensitiveDataOrigin | ObjectAttr.UserWithAuth
                 | ObjectAttr.Restricted | ObjectAttr.Sign, Array.Empty<byte>());
             var ecc = new Org.BouncyCastle.Crypto.Generators.ECKeyPairGenerator();
             ecc.Init(new Org.BouncyCastle.Crypto.KeyGenerationParameters(new Org.BouncyCastle.Security.SecureRandom(), 256));
-            _nv[EkEccCertIndex] = IssueCertificate(ecc.GenerateKeyPair().Public, "CN=Software TPM Endorsement Key ECC");
+            _nv[EkEccCertIndex] = IssueCertificate(ca, ecc.GenerateKeyPair().Public, "CN=Software TPM Endorsement Key ECC");
         }
 
         private TpmObject NewPrimary(uint handle, ObjectAttr attributes, byte[] policy)
@@ -198,20 +203,24 @@ namespace Tpm2Lib
             return obj;
         }
 
-        /// <summary>The EK certificate, issued by a CA key made here and thrown away (the manufacturer's).</summary>
-        private static byte[] IssueEkCertificate(TpmObject ek) => IssueCertificate(CryptoLib.PublicKey(ek.Public), "CN=Software TPM Endorsement Key");
+        private const string ManufacturerCa = "CN=Software TPM Manufacturer CA,O=Tpm2Lib stand-in";
 
-        private static byte[] IssueCertificate(Org.BouncyCastle.Crypto.AsymmetricKeyParameter publicKey, string subject)
+        /// <summary>A certificate issued by the manufacturer CA key; for the CA's own key, its self-signed CA certificate.</summary>
+        private static byte[] IssueCertificate(RsaPrivateCrtKeyParameters ca, Org.BouncyCastle.Crypto.AsymmetricKeyParameter publicKey, string subject)
         {
-            var ca = CryptoLib.GenerateRsa(2048);
             var gen = new X509V3CertificateGenerator();
             gen.SetSerialNumber(new BigInteger(1, Globs.GetRandomBytes(8)));
-            gen.SetIssuerDN(new X509Name("CN=Software TPM Manufacturer CA,O=Tpm2Lib stand-in"));
+            gen.SetIssuerDN(new X509Name(ManufacturerCa));
             gen.SetSubjectDN(new X509Name(subject));
             gen.SetNotBefore(DateTime.UtcNow.AddDays(-1));
             gen.SetNotAfter(DateTime.UtcNow.AddYears(20));
             gen.SetPublicKey(publicKey);
-            gen.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(KeyUsage.KeyEncipherment));
+            var isCa = subject == ManufacturerCa;
+            if (isCa)
+            {
+                gen.AddExtension(X509Extensions.BasicConstraints, true, new BasicConstraints(true));
+            }
+            gen.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(isCa ? KeyUsage.KeyCertSign | KeyUsage.CrlSign : KeyUsage.KeyEncipherment));
             return gen.Generate(new Asn1SignatureFactory("SHA256WITHRSA", ca)).GetEncoded();
         }
 

@@ -32,14 +32,9 @@ namespace Win32Desktop
         /// </summary>
         public static IntPtr Find(string title)
         {
-            using (var client = Connect(PipeName(title)))
+            if (!Exchange(PipeName(title), 0, 0, null))
             {
-                if (client == null)
-                {
-                    return IntPtr.Zero;
-                }
-
-                new BinaryWriter(client).Write(0);
+                return IntPtr.Zero;
             }
 
             lock (FoundTitles)
@@ -72,20 +67,7 @@ namespace Win32Desktop
                 title = FoundTitles[index];
             }
 
-            using (var client = Connect(PipeName(title)))
-            {
-                if (client == null)
-                {
-                    return false;
-                }
-
-                var writer = new BinaryWriter(client, Encoding.UTF8);
-                writer.Write(1);
-                writer.Write(message);
-                writer.Write(text ?? string.Empty);
-                writer.Flush();
-                return true;
-            }
+            return Exchange(PipeName(title), 1, message, text);
         }
 
         /// <summary>
@@ -97,30 +79,45 @@ namespace Win32Desktop
         }
 
         /// <summary>
-        /// Connects to a window's pipe, trying again while its listener is between two connections; null when
-        /// no window listens within the timeout.
+        /// Writes a probe (kind 0) or a message (kind 1) to a window's pipe and waits for the listener's answer
+        /// byte. A connection can meet the listener between two connections (reset or refused): it is tried again
+        /// until the timeout, so false means no window listens.
         /// </summary>
-        private static NamedPipeClientStream Connect(string pipeName)
+        private static bool Exchange(string pipeName, int kind, int message, string text)
         {
             var deadline = DateTime.UtcNow.AddMilliseconds(ConnectTimeoutMilliseconds);
             while (true)
             {
-                var client = new NamedPipeClientStream(".", pipeName, PipeDirection.Out);
                 try
                 {
-                    client.Connect(ConnectTimeoutMilliseconds);
-                    return client;
+                    using (var client = new NamedPipeClientStream(".", pipeName, PipeDirection.InOut))
+                    {
+                        client.Connect(ConnectTimeoutMilliseconds);
+                        var writer = new BinaryWriter(client, Encoding.UTF8);
+                        writer.Write(kind);
+                        if (kind == 1)
+                        {
+                            writer.Write(message);
+                            writer.Write(text ?? string.Empty);
+                        }
+
+                        writer.Flush();
+                        if (client.ReadByte() >= 0)
+                        {
+                            return true;
+                        }
+                    }
                 }
                 catch (Exception e) when (e is TimeoutException || e is IOException)
                 {
-                    client.Dispose();
-                    if (DateTime.UtcNow >= deadline)
-                    {
-                        return null;
-                    }
-
-                    Thread.Sleep(50);
                 }
+
+                if (DateTime.UtcNow >= deadline)
+                {
+                    return false;
+                }
+
+                Thread.Sleep(50);
             }
         }
 
@@ -154,7 +151,7 @@ namespace Win32Desktop
             {
                 stopping = true;
                 // Wakes the listener that waits for a connection.
-                Connect(pipeName)?.Dispose();
+                Exchange(pipeName, 0, 0, null);
 
                 thread.Join(ConnectTimeoutMilliseconds);
             }
@@ -163,24 +160,29 @@ namespace Win32Desktop
             {
                 while (!stopping)
                 {
-                    using (var server = new NamedPipeServerStream(pipeName, PipeDirection.In, 1))
+                    using (var server = new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1))
                     {
                         server.WaitForConnection();
                         if (stopping)
                         {
+                            server.WriteByte(0);
                             return;
                         }
 
                         try
                         {
+                            // Each connection is answered with one byte once it is read, so that the sender's
+                            // next connection finds the next listener.
                             var reader = new BinaryReader(server, Encoding.UTF8);
                             if (reader.ReadInt32() != 1)
                             {
+                                server.WriteByte(0);
                                 continue;
                             }
 
                             int message = reader.ReadInt32();
                             string text = reader.ReadString();
+                            server.WriteByte(1);
                             if (message == ActivateMessage)
                             {
                                 onActivate?.Invoke();
@@ -190,7 +192,7 @@ namespace Win32Desktop
                                 onMessage?.Invoke(message, text);
                             }
                         }
-                        catch (EndOfStreamException)
+                        catch (IOException)
                         {
                         }
                     }

@@ -595,7 +595,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Handlers
         /// <summary>
         /// Cards erzeugen für Mifare Desfire-Cards
         /// </summary>
-        private MifareDesfireCardModel InternalCreate(string csnHex, string aesKeyHex, AuthorizationSegmentUuZModelV2 authorizationSegmentUuZModel, bool isInit)
+        internal MifareDesfireCardModel InternalCreate(string csnHex, string aesKeyHex, AuthorizationSegmentUuZModelV2 authorizationSegmentUuZModel, bool isInit)
         {
             #region Log-Eingang
             _Logger.LogTraceEnter(nameof(InternalCreate), csnHex, authorizationSegmentUuZModel);

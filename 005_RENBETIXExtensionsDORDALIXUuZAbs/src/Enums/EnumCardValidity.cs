@@ -29,5 +29,12 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.Enums
         /// für SuperCards (z.B.: archivieren von Benutzerdaten) ... gültig bis 2107.11.12, 23:59
         /// </summary>
         AlwaysValid = 4,
+
+        // The validity types of the device's card-writing settings.
+        Day = 5,
+        Week = 6,
+        Month = 7,
+        Year = 8,
+        NoValidity = 9,
     }
 }

@@ -8,5 +8,8 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.Enums
         Dissassembly = 3,
         ServiceKey = 4,
         Whitelist = 5,
+        // The write types of the device's card-writing settings.
+        Booking = 6,
+        MagicBits = 7,
     }
 }

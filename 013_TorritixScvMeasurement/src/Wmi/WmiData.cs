@@ -94,7 +94,7 @@ namespace Torritix.Scv.Measurement.Wmi
     }
 
     /// <summary>
-    /// The fixed disks of the platform (removable media and USB disks left out).
+    /// The fixed disks of the platform (removable media and USB disks left out); a value WMI lacks is empty.
     /// </summary>
     public class DiskDrives
     {
@@ -112,9 +112,9 @@ namespace Torritix.Scv.Measurement.Wmi
                             !(d.PnpDeviceId ?? string.Empty).StartsWith("USB", StringComparison.OrdinalIgnoreCase))
                 .Select(d => new DiskDriveData
                 {
-                    Manufacturer = d.Manufacturer?.Trim(),
-                    Model = d.Model?.Trim(),
-                    Serial = d.SerialNumber?.Trim()
+                    Manufacturer = d.Manufacturer?.Trim() ?? string.Empty,
+                    Model = d.Model?.Trim() ?? string.Empty,
+                    Serial = d.SerialNumber?.Trim() ?? string.Empty
                 });
         }
     }

@@ -27,9 +27,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
         /// </summary>
         public AttributeState()
         {
-            // Defaults to the Disabled code and an empty value, so a default-constructed pair
+            // Defaults to the Unknown code and an empty value, so a default-constructed pair
             // never holds a null value string.
-            AttributeCode = BIOSGeneratedEventCode.Disabled;
+            AttributeCode = BIOSGeneratedEventCode.Unknown;
             CurrentValue = string.Empty;
         }
 

@@ -10,11 +10,11 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
     using Agent.Plugin.IOA.EventPayloads;
     using Agent.Plugin.IOA.EventRecords;
     using Agent.Plugin.IOA.Interfaces;
-    using Common;
-    using Common.Enums;
+    using Torritix.TrustedDevice.Common;
+    using Torritix.TrustedDevice.Common.Enums;
     using Sel.Interfaces;
     using SecureEventLog;
-    using SecureEventLog.Cryptography;
+    using Sel.Common.Cryptography;
     using SecureEventLog.Interfaces;
     using SelCrypt;
     using SelCrypt.Interfaces;
@@ -253,7 +253,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
             // 
             _signingParameters = new EventQueueSigningParameters
             {
-                SignaturePadding = SecureEventLogSignaturePaddingAlgorithm.Ssa_Pkcs1v1_5,
+                SignaturePadding = SecureEventLogSignaturePaddingAlgorithm.PKCS1,
                 SigningAlgorithm = SecureEventLogSigningAlgorithm.Rsa,
                 SigningKey = _signingKey.GetBytes(),
                 SigningKeyLengthInBytes = _signingKey.PrivateKey.Modulus.Length,
@@ -476,7 +476,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
             }
 
             // Create the output event based on the serialized data
-            EventSeverity severity = EventSeverity.Informational;
+            EventSeverity severity = EventSeverity.Information;
             // Partial maps to Warning, Active to Error, and any other state to Informational.
             // Serialization-failure records are always Error.
             switch (threatStateChange.CurrentState)

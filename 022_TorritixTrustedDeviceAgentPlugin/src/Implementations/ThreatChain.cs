@@ -1,7 +1,7 @@
 namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
 {
     using Agent.Plugin.IOA.Interfaces;
-    using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture;
+    using AttributeEnums = Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
     using Torritix.TrustedDevice.Common;
     using Torritix.TrustedDevice.Common.Enums;
     using Sel.Interfaces;

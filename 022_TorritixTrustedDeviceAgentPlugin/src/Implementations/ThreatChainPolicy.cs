@@ -5,7 +5,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
     using System.Linq;
     using Agent.Plugin.IOA.Interfaces;
     using Common;
-    using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture;
+    using AttributeEnums = Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
     using Torritix.TrustedDevice.Common;
 
     /// <summary>

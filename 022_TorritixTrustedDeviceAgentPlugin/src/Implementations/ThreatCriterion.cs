@@ -6,7 +6,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
     using System.Text;
     using Agent.Plugin.IOA.Interfaces;
     using Common;
-    using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture;
+    using AttributeEnums = Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
 
     /// <summary>
     /// Threat criterion implementation
@@ -123,8 +123,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
 
             // Splitting at most twice on '+' keeps everything after the first '+' as the
             // requirement list.
-            var criteriaList = dictionaryKey.Split(CodeValuePairDelimeter, 2).ToList();
-            var unreqCodeValue = criteriaList.First().Split(CodeValueDelimeter, 2).ToList();
+            var criteriaList = dictionaryKey.Split(new[] { CodeValuePairDelimeter }, 2).ToList();
+            var unreqCodeValue = criteriaList.First().Split(new[] { CodeValueDelimeter }, 2).ToList();
 
             // Enum.Parse accepts names or numbers; an unknown name throws, and a key with no ':'
             // fails on ElementAt(1).
@@ -136,7 +136,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
                 this.RequiredAttributeStates = new List<AttributeState>();
                 foreach (var reqCodeStates in criteriaList.ElementAt(1).Split(RequiredAttributeStatesDelimeter))
                 {
-                    var typeValue = reqCodeStates.Split(CodeValueDelimeter, 2).ToList();
+                    var typeValue = reqCodeStates.Split(new[] { CodeValueDelimeter }, 2).ToList();
                     var attribState = new AttributeState((AttributeEnums.BIOSGeneratedEventCode)Enum.Parse(typeof(AttributeEnums.BIOSGeneratedEventCode), typeValue.First()), typeValue.ElementAt(1));
                     this.RequiredAttributeStates.Add(attribState);
                 }

@@ -2,7 +2,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
 {
     using Agent.Plugin.IOA.Interfaces;
     using BiosEventCapture.Records;
-    using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture;
+    using AttributeEnums = Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
     using Sel.Interfaces;
     using System;
 

@@ -1,4 +1,4 @@
-using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture;
+using AttributeEnums = Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
 using Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture;
+using AttributeEnums = Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
 using Torritix.TrustedDevice.Common.Enums;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Interfaces

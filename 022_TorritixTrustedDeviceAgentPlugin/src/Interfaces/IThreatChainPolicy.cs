@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture;
+using AttributeEnums = Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
 using Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Interfaces

@@ -1,4 +1,4 @@
-using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture;
+using AttributeEnums = Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
 using Torritix.TrustedDevice.Sel.Interfaces;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Interfaces

@@ -6,9 +6,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.KernelMsgLog.Interfaces
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Reflection;
-    using Client.Framework.Interfaces;
-    using Client.Framework.Common;
-    using Client.Framework.Common.Annotations;
+    using DaldeLix.Interfaces;
+    using DaldeLix.Common;
+    using DaldeLix.Common.Annotations;
     using Common;
     using Common.Interfaces;
     using Common.Constants;
@@ -456,7 +456,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.KernelMsgLog.Interfaces
                             // Only text containing "preventing deletion", matched without regard
                             // to case, becomes a KernelLogFull event. The level is cast directly
                             // to EventSeverity.
-                            var ev = new SystemNotificationEventRecord(SystemNotificationEventRecordSystemMessageId.KernelLogFull, Encoding.UTF8.GetBytes(l.MessageText), (EventSeverity)l.Level);
+                            var ev = new SystemNotificationEventRecord(SystemNotificationEventRecordSystemMessageId.KernelLogMessage, Encoding.UTF8.GetBytes(l.MessageText), (EventSeverity)l.Level);
                             _kernelMsgsLog.Post(ev);
                         }
                     }

@@ -30,8 +30,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Rest
         private const string ServiceTagClaim = "st";
 
         /// <summary>
-        /// Stripping this many characters assumes the token arrives as the bearer type, one space,
-        /// then the JWT; a bare JWT would lose its first characters.
+        /// Length of the "Bearer " prefix, stripped when the token arrives with it (the device manager's
+        /// GetJwt returns the bare JWT).
         /// </summary>
         private readonly int JwtBearerTokenHeaderLength = IETFJsonWebSignatureTokens.BearerTokenType.Length + 1; // extra 1 is for space in between Bearer and Token
         public WebException NetworkConnectivityException { get; private set; } = null;
@@ -142,9 +142,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Rest
                 return serviceTag;
             }
 
-            // Throws if the token is shorter than the header length or the rest is not a
-            // well-formed JWT; this is not caught here.
-            var jwtToken = new JwtSecurityToken(bearerToken.Substring(JwtBearerTokenHeaderLength));
+            // Throws if the token is not a well-formed JWT; this is not caught here.
+            var bearer = bearerToken.StartsWith(IETFJsonWebSignatureTokens.BearerTokenType + " ", StringComparison.Ordinal);
+            var jwtToken = new JwtSecurityToken(bearer ? bearerToken.Substring(JwtBearerTokenHeaderLength) : bearerToken);
 
             serviceTag = jwtToken.Claims.FirstOrDefault(c => c.Type == ServiceTagClaim)?.Value;
             return serviceTag;

@@ -45,7 +45,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Data
                 {
                     // Each entry is added to a fresh set, so duplicate hashes never collide; only
                     // the format of each hash decides the result.
-                    StringSet s = new SubjectPublicKeyInfoHashes();
+                    var s = new SubjectPublicKeyInfoHashes();
                     s.Add(entry);
                 }
             }

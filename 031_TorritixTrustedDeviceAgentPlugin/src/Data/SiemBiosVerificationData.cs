@@ -8,7 +8,6 @@ using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.CommandLine;
 using Torritix.TrustedDevice.Common.Interfaces;
 using System.Linq;
-using Torritix.TrustedDevice.Common.DataAccess;
 
 
 namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Data
@@ -145,7 +144,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Data
             SiemBiosVerificationData recordPayload = new(bvData);
             // Only an exact string match with the descriptive text for SUCCESS is Info. Any other
             // return code, null included, is reported as Error.
-            SiemIntegrationSeverity severity = bvData.ReturnCode == ReturnValue.DescriptiveMeaning(ReturnValue.ReturnCode.SUCCESS)
+            SiemIntegrationSeverity severity = bvData.ReturnCode == ReturnValue.DescriptiveMeaning(BiosReturnCodes.BIOS_RETURN_CODE_SUCCESS)
                 ? SiemIntegrationSeverity.Info
                 : SiemIntegrationSeverity.Error;
 

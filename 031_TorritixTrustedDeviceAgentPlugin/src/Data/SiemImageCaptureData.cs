@@ -9,7 +9,6 @@ using Torritix.TrustedDevice.Agent.Plugin.ImageStore.Events;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Enums;
 using Torritix.TrustedDevice.Common;
 using System.Linq;
-using Torritix.TrustedDevice.Common.DataAccess;
 using System.Globalization;
 using Torritix.TrustedDevice.Sel.Common.DataElements;
 

@@ -11,7 +11,6 @@ using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.Enums;
 using Torritix.TrustedDevice.Common.Interfaces;
 using System.Linq;
-using Torritix.TrustedDevice.Common.DataAccess;
 using System.Globalization;
 using Torritix.TrustedDevice.Common.DataObjects;
 using System.Text;

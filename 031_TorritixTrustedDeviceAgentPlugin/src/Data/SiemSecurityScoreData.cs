@@ -6,7 +6,6 @@ using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Enums;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.Enums;
 using Torritix.TrustedDevice.Common.Interfaces;
-using Torritix.TrustedDevice.Common.DataAccess;
 using System.Globalization;
 
 

@@ -1,4 +1,5 @@
 using Torritix.TrustedDevice.Common.Interfaces;
+using Torritix.TrustedDevice.Common.DataAggregator;
 
 
 namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Interfaces

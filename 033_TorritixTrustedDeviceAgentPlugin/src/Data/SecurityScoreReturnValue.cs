@@ -9,7 +9,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Data
         /// Order gives the underlying numeric values; inserting or reordering members changes them.
         /// </summary>
         Success,
-        Disabled,
+        DisabledByPolicy,
         UnknownError,
         PluginUnavailable
     }

@@ -1,4 +1,3 @@
-using Torritix.TrustedDevice.Common.Serialization;
 using Torritix.TrustedDevice.Common.Interfaces;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Interfaces

@@ -22,7 +22,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Authorization
         {
             var urlBuilder = new UriBuilder(AIFilterContext.HttpContext.Request.GetEncodedUrl());
             var returnUrl = urlBuilder.Uri;
-            var urlParams = new RouteValueDictionary(new { AILoginController = LoginController, AILoginAction = LoginAction, AIReturnUrl = returnUrl });
+            var urlParams = new RouteValueDictionary(new { controller = LoginController, action = LoginAction, returnUrl = returnUrl });
             var redirectResult = new RedirectToRouteResult(urlParams);
 
             typeof(T).GetProperty("Result").SetValue(AIFilterContext, redirectResult);

@@ -4,7 +4,6 @@ using RENBETIX.Extensions.ZW.Abstracts.Enums;
 using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Devicecontroller.WebApp.Models.SystemInfo;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.SystemInfo;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
 using Microsoft.AspNetCore.Mvc.Rendering;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AutoMapper;
-using RENBETIX.Extensions.ZK.Abstracts.Mapping;
 using LORVENIA.Devicecontroller.WebApp.Helpers;
 using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Devicecontroller.WebApp.Models.Zeiterfassungscontroller;

@@ -1,4 +1,3 @@
-using RENBETIX.Extensions.Zeiterfassungscontroller.DataLayer.NSwag.Generated;
 using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Devicecontroller.WebApp.Models.Zeiterfassungscontroller;
 using IdentityManagement.Service.NSwag;

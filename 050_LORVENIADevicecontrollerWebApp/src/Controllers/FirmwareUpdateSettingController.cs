@@ -1,9 +1,5 @@
 using LORVENIA.Base.Service.Globals;
-using LORVENIA.Base.Service.Interfaces.Configuration;
-using LORVENIA.Base.Service.Interfaces.Exceptions;
 using LORVENIA.Devicecontroller.WebApp.Configuration;
-using LORVENIA.Devicecontroller.WebApp.Extensions.AutoMapper;
-using LORVENIA.Devicecontroller.WebApp.Helpers.Attributes;
 using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.FirmwareUpdate;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.FirmwareUpdate;

@@ -1,7 +1,4 @@
-using LORVENIA.Base.Service.Interfaces.Configuration;
-using LORVENIA.Base.Service.Interfaces.Exceptions;
 using LORVENIA.Devicecontroller.WebApp.Configuration;
-using LORVENIA.Devicecontroller.WebApp.Helpers.Attributes;
 using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;

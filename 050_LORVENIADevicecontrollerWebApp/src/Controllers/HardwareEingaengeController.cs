@@ -6,7 +6,6 @@ using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen.Models;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enumerations;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TC;
 using log4net;
@@ -20,8 +19,6 @@ using RENBETIX.Core.BusinessLayer;
 using LORVENIA.Devicecontroller.WebApp.Resources;
 using LORVENIA.Base.Service.Globals;
 using Microsoft.AspNetCore.Http;
-using RENBETIX.Core.Helpers.Enum;
-using LORVENIA.Devicecontroller.WebApp.Views.HardwareEingaenge;
 using System.Web;
 using Microsoft.AspNetCore.Routing;
 

@@ -1,5 +1,4 @@
 using RENBETIX.Core.BusinessLayer;
-using LORVENIA.Base.Service.Constants;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Devicecontroller.WebApp.Authorization;

@@ -15,7 +15,6 @@ using Unity;
 
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
-using LORVENIA.Base.Service.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Devicecontroller.WebApp.Authorization;
 using LORVENIA.Devicecontroller.WebApp.Configuration;

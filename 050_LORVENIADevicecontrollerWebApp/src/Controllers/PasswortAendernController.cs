@@ -6,6 +6,7 @@ using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Devicecontroller.WebApp.Resources;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.Settings;
 using Microsoft.AspNetCore.Mvc;
 using System;
 using System.Collections.Generic;
@@ -158,7 +159,7 @@ public class PasswortAendernController : Controller
         // Berechtigungs-Manager ist nur wählbar, wenn TC-Erkennung aktiviert und gepairt ist und der benutzer-manager aktiv ist (normale funktion)
         if (!_DeviceIdentityService.IsTCAvailable() ||
             ((_DeviceRegisterService.GetRegisterDeviceModel()).RegisterDeviceState != EnumRegisterDeviceState.ApiKeyValidated) ||
-            (_EinstellungService.GetByName(EnumEinstellungKeys.BerechtigungsManagementActive.ToString())?.IsEnabled != true))
+            (_EinstellungService.GetByName(EnumTCEinstellungNamen.BerechtigungsManagementActive.ToString())?.IsEnabled != true))
         {
             users = users.Where(l => l != "Berechtigungs-Manager");
         }

@@ -116,14 +116,14 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 
 
         /// <summary>
-        /// The overload is exposed under the action name StartSpeedtestForServiceToken so its route
-        /// does not clash with the StartSpeedtest action that tests every hub.
+        /// Tests one hub under the action name StartSpeedtestForServiceToken, so its route does not
+        /// clash with the StartSpeedtest action that tests every hub.
         /// </summary>
         [HttpPost]
         [ValidateAntiForgeryToken]
         [ResponseCache(Location = ResponseCacheLocation.None, NoStore = true)] // disables page cache
         [ActionName(nameof(StartSpeedtestForServiceToken))]
-        public IActionResult StartSpeedtest(string datahubServiceToken)
+        public IActionResult StartSpeedtestForServiceToken(string datahubServiceToken)
         {
             // This check sits outside the try block, so a blank token throws rather than returning
             // a BadRequest with a status body.

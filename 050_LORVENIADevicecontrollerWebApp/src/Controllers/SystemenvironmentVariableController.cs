@@ -1,5 +1,4 @@
 using RENBETIX.Core.BusinessLayer;
-using RENBETIX.Extensions.LORVENIA.Abstracts.Exceptions;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Devicecontroller.WebApp.Configuration;
 using LORVENIA.Devicecontroller.WebApp.Models;

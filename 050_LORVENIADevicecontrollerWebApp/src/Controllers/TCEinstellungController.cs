@@ -1,5 +1,4 @@
 using AutoMapper;
-using LORVENIA.Base.Service.Security;
 using LORVENIA.Devicecontroller.WebApp.Configuration;
 using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;

@@ -6,7 +6,6 @@ using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using RENBETIX.Extensions.LORVENIA.Abstracts.Enums;
 using LORVENIA.TransponderConvertData.Contract.Models;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
-using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interface;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.Extensions.Configuration;
 using System;

@@ -1,6 +1,4 @@
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.GalsalixModuls;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.ZeitTransponder;
 
 namespace LORVENIA.Devicecontroller.WebApp.Models
 {

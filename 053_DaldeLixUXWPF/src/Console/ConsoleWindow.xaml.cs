@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows;
+using DaldeLix.Common;
 using DaldeLix.UX.WPF.Console.LaunchTypes;
 using Microsoft;
 
@@ -52,7 +53,7 @@ namespace DaldeLix.UX.WPF.Console
         /// <summary>
         /// plugin manager instance
         /// </summary>
-        private readonly Framework.Common.IPluginManager pluginManager;
+        private readonly IPluginManager pluginManager;
 
         /// <summary>
         /// Supplies the window title, product name and the default home page priority.
@@ -62,7 +63,7 @@ namespace DaldeLix.UX.WPF.Console
         /// <summary>
         /// ILog instance
         /// </summary>
-        private readonly Framework.Common.ILog Log;
+        private readonly ILog Log;
 
         /// <summary>
         /// IHomePagePluginPrioritization instance
@@ -104,9 +105,9 @@ namespace DaldeLix.UX.WPF.Console
             Requires.NotNull(formBuilder, "formBuilder");
 
             showPluginManager = formBuilder.GetSubsystem<IShowPluginManager>();
-            pluginManager = formBuilder.GetSubsystem<Framework.Common.IPluginManager>();
+            pluginManager = formBuilder.GetSubsystem<IPluginManager>();
             consoleConfig = formBuilder.GetSubsystem<IConsoleConfig>();
-            var logFactory = formBuilder.GetSubsystem<Framework.Common.ILogFactory>();
+            var logFactory = formBuilder.GetSubsystem<ILogFactory>();
             Log = logFactory.CreateLogger(subSystemName, typeof(ConsoleWindow));
             IWindowLayout uiLayoutImpl = formBuilder.GetSubsystem<IWindowLayout>();
             IThreadPoolMonitor _threadPoolMonitor = formBuilder.GetSubsystem<IThreadPoolMonitor>();
@@ -257,7 +258,7 @@ namespace DaldeLix.UX.WPF.Console
         private bool ShouldCancelClose()
         {
             // Returns false (close allowed) when no plugin can veto.
-            var cancelClosePlugins = pluginManager.FindPluginsByType<IConsolePluginCanCancel>(Framework.Common.PluginResolution.DeviceLorveniaSupport);
+            var cancelClosePlugins = pluginManager.FindPluginsByType(typeof(IConsolePluginCanCancel), PluginResolution.ByInterface).OfType<IConsolePluginCanCancel>().ToList();
 
             if (cancelClosePlugins == null)
             {
@@ -398,7 +399,7 @@ namespace DaldeLix.UX.WPF.Console
             // Collects titles of dirty pages and adds each dirty page, titled or not, to nDirty; a
             // plugin that throws counts as clean.
             var dirtyPages = new List<string>();
-            var plugins = pluginManager.FindPluginsByType(typeof(IConsolePluginSupportsDirtyPages), Framework.Common.PluginResolution.DeviceLorveniaSupport);
+            var plugins = pluginManager.FindPluginsByType(typeof(IConsolePluginSupportsDirtyPages), PluginResolution.ByInterface);
             foreach (var plugin in plugins)
             {
                 // A direct cast, so an object returned for this type that does not implement the
@@ -433,7 +434,7 @@ namespace DaldeLix.UX.WPF.Console
         private bool SaveDirtyPages()
         {
             // Saves each dirty page in turn and stops at the first page whose save returns false.
-            var plugins = pluginManager.FindPluginsByType(typeof(IConsolePluginSupportsDirtyPages), Framework.Common.PluginResolution.DeviceLorveniaSupport);
+            var plugins = pluginManager.FindPluginsByType(typeof(IConsolePluginSupportsDirtyPages), PluginResolution.ByInterface);
             foreach (var plugin in plugins)
             {
                 var sdPlugin = plugin as IConsolePluginSupportsDirtyPages;
@@ -534,7 +535,7 @@ namespace DaldeLix.UX.WPF.Console
         {
             var pluginId = string.Empty;
 
-            var consolePagePlugin = this.pluginManager.FindPluginByType(pluginType, Framework.Common.PluginResolution.DeviceLorveniaSupport) as IConsolePagePlugin;
+            var consolePagePlugin = this.pluginManager.FindPluginByType(pluginType, PluginResolution.ByInterface) as IConsolePagePlugin;
 
             if (consolePagePlugin != null)
             {
@@ -577,7 +578,7 @@ namespace DaldeLix.UX.WPF.Console
                             Guid pluginIdGuid;
                             if (Guid.TryParse(pluginId, out pluginIdGuid))
                             {
-                                display = showPluginManager.ShowPluginById(pluginId);
+                                display = showPluginManager.ShowPluginById(pluginId, null);
                                 consoleLaunchInfo.UpdateConsoleLaunchType(new ExistingWindowLaunchType(pluginIdGuid), Log);
                             }
                             else

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using DaldeLix.Common;
-using DaldeLix.UX.Common;
-using DaldeLix.UX.Common.DataModel;
 
 namespace DaldeLix.UX.WPF.Console
 {
@@ -40,7 +38,7 @@ namespace DaldeLix.UX.WPF.Console
         }
 
         // Extracts the StartingPlugin arguments values in string format key = pair value
-        internal static Dictionary<string, string> ParsePluginArguments(string[] startupArgs, Framework.Common.ILog log)
+        internal static Dictionary<string, string> ParsePluginArguments(string[] startupArgs, ILog log)
         {
             log?.Trace("ParsePluginArguments- Enter");
 
@@ -60,7 +58,7 @@ namespace DaldeLix.UX.WPF.Console
         }
 
 
-        private static Dictionary<string, string> ParseEncodedArguments(string[] startupArgs, Framework.Common.ILog log)
+        private static Dictionary<string, string> ParseEncodedArguments(string[] startupArgs, ILog log)
         {
             log?.Trace("ParsePluginArguments- Enter");
 
@@ -87,7 +85,7 @@ namespace DaldeLix.UX.WPF.Console
             return pairs;
         }
 
-        private static Dictionary<string, string> ParseUnEncodedArguments(string[] startupArgs, Framework.Common.ILog log)
+        private static Dictionary<string, string> ParseUnEncodedArguments(string[] startupArgs, ILog log)
         {
             log?.Trace("ParseUnEncodedArguments- Enter");
 
@@ -108,7 +106,7 @@ namespace DaldeLix.UX.WPF.Console
         }
 
         // Pasrase the unencoded arguments
-        private static Dictionary<string, string> ReadUnEncodedPluginArguments(string[] startupArgs, Framework.Common.ILog log)
+        private static Dictionary<string, string> ReadUnEncodedPluginArguments(string[] startupArgs, ILog log)
         {
             log?.Trace("ReadUnEncodedPluginArguments- Enter");
 
@@ -142,7 +140,7 @@ namespace DaldeLix.UX.WPF.Console
         }
 
         // Extracts the plugin parameter from the encoded or unencoded parameters
-        internal static string ExtractPluginParameter(string pluginParam, Framework.Common.ILog log)
+        internal static string ExtractPluginParameter(string pluginParam, ILog log)
         {
             log?.Trace("ExtractPluginParameter- Enter");
 
@@ -168,7 +166,7 @@ namespace DaldeLix.UX.WPF.Console
             return startingPluginParameter;
         }
 
-        private static StartingPluginParameterModel GetStartingParamModelFromRoot(string pluginParam, Framework.Common.ILog log)
+        private static StartingPluginParameterModel GetStartingParamModelFromRoot(string pluginParam, ILog log)
         {
             log?.Trace("GetStartingParamModelFromRoot- Enter");
 
@@ -205,7 +203,7 @@ namespace DaldeLix.UX.WPF.Console
             return null;
         }
 
-        private static ParameterModel GetParameterModel(StartingPluginParameterModel staringPluginModel, Framework.Common.ILog log)
+        private static ParameterModel GetParameterModel(StartingPluginParameterModel staringPluginModel, ILog log)
         {
             log?.Trace("GetParameterModel- Enter");
 

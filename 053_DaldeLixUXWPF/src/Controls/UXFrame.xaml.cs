@@ -774,7 +774,7 @@ public class UXFrame : Frame, IUXFrameIconUpdate, IUXFrame
     // The info button is visible for every icon type except iNone. It is only driven from here
     // while an IconUpdateModel is set; without one, InfoButtonVisible keeps whatever was set
     // directly.
-    uxFrame.InfoButtonVisible = (uxFrame.UXFrameIconType != UXFrameIconType.iNone);
+    uxFrame.InfoButtonVisible = (uxFrame.UXFrameIconType != UXFrameIconType.None);
   }
 
   #endregion

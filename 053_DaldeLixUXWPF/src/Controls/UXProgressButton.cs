@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using DaldeLix.UX.Utilities;
 
 namespace DaldeLix.UX.WPF.Controls
 {

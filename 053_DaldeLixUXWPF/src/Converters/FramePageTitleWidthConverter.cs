@@ -28,7 +28,7 @@ namespace DaldeLix.UX.WPF.Converters
             {
                 // In Fixed mode, or when no values are given, NaN is returned so the width falls
                 // back to automatic sizing.
-                if (ResourceManager.ResourceManager.CurrentResponsiveUIType != Controls.ResponsiveUIType.Fixed && values != null)
+                if (ResourceManager.ResourceManager.CurrentResponsiveUIType != ResourceManager.Enums.ResponsiveUIType.None && values != null)
                 {
                     // Exactly six values are needed in this order: title width, left indent, right
                     // indent, switch button width, wind down/up width and hitbox width.

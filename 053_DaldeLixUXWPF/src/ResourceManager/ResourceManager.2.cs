@@ -1,4 +1,3 @@
-using DaldeLix.UX.WPF.Common.Helpers;
 using DaldeLix.UX.WPF.Controls;
 using DaldeLix.UX.WPF.ResourceManager.Classes;
 using DaldeLix.UX.WPF.ResourceManager.Enums;
@@ -156,7 +155,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
             // builds share one font source.
             if (resourceVersion == ResourceVersion.Default || resourceVersion == ResourceVersion.Cyberel)
             {
-                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.RobotoFont] = new List<ResourceDictionaryInfo>
+                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.PreDefinedRobotoFont] = new List<ResourceDictionaryInfo>
                 {
                     // Some of these resources need to be available to both the ux control style as well as the app developer. So, we need to have them available at app start up.
                     new ResourceDictionaryInfo(
@@ -168,7 +167,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
             }
             else
             {
-                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.RobotoFont] = new List<ResourceDictionaryInfo>
+                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.PreDefinedRobotoFont] = new List<ResourceDictionaryInfo>
                 {
                     // Some of these resources need to be available to both the ux control style as well as the app developer. So, we need to have them available at app start up.
                     new ResourceDictionaryInfo(
@@ -189,7 +188,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
             // does not change the fonts.
             if (resourceVersion == ResourceVersion.Default || resourceVersion == ResourceVersion.Cyberel)
             {
-                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.DefaultFont] = new List<ResourceDictionaryInfo>
+                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.PreDefinedDefaultFont] = new List<ResourceDictionaryInfo>
                 {
                     new ResourceDictionaryInfo(ResourceManagerHelper.CreateResourceDictionaryFromXamlFile("pack://application:,,,/LORVENIA.UX.WPF;component/Resources/Fonts/ResourceDictionaries/UXControlDefaultFonts.xaml"),
                                                 ResourceType.PreDefinedFontTheme,
@@ -197,7 +196,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                                                 fontThemeType: FontThemeType.PreDefinedDefaultFont)
                 };
 
-                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.SystemFont] = new List<ResourceDictionaryInfo>
+                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.PreDefinedSystemFont] = new List<ResourceDictionaryInfo>
                 {
                     new ResourceDictionaryInfo(ResourceManagerHelper.CreateResourceDictionaryFromXamlFile("pack://application:,,,/LORVENIA.UX.WPF;component/Resources/Fonts/ResourceDictionaries/UXControlSystemFonts.xaml"),
                                                 ResourceType.PreDefinedFontTheme,
@@ -207,7 +206,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
             }
             else
             {
-                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.DefaultFont] = new List<ResourceDictionaryInfo>
+                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.PreDefinedDefaultFont] = new List<ResourceDictionaryInfo>
                 {
                     new ResourceDictionaryInfo(ResourceManagerHelper.CreateResourceDictionaryFromXamlFile("pack://application:,,,/LORVENIA.UX.WPF;component/Resources/Fonts/ResourceDictionaries/UXControlDefaultFonts.xaml"),
                                                 ResourceType.PreDefinedFontTheme,
@@ -215,7 +214,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                                                 fontThemeType: FontThemeType.PreDefinedDefaultFont)
                 };
 
-                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.SystemFont] = new List<ResourceDictionaryInfo>
+                PreDefinedFontThemeDictionary[PreDefinedFontThemeType.PreDefinedSystemFont] = new List<ResourceDictionaryInfo>
                 {
                     new ResourceDictionaryInfo(ResourceManagerHelper.CreateResourceDictionaryFromXamlFile("pack://application:,,,/LORVENIA.UX.WPF;component/Resources/Fonts/ResourceDictionaries/UXControlSystemFonts.xaml"),
                                                 ResourceType.PreDefinedFontTheme,

@@ -7,8 +7,6 @@ using System.Windows;
 using DaldeLix.UX.WPF.ResourceManager.Classes;
 using DaldeLix.UX.WPF.ResourceManager.CustomExceptions;
 using DaldeLix.UX.WPF.ResourceManager.Enums;
-using DaldeLix.UX.WPF.ResourceManager.Events;
-using DaldeLix.UX.WPF.ResourceManager.Extensions;
 using DaldeLix.UX.WPF.ResourceManager.HelperMethods;
 using DaldeLix.UX.WPF.ResourceManager.Interfaces;
 

@@ -23,7 +23,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
         /// </summary>
         internal static void ProcessColorUIResourceAction(ResourceDictionaryInfo listItem, ref bool colorUIResourceActionStart)
         {
-            if (listItem.ResourceAction == ResourceAction.Apply)
+            if (listItem.ResourceAction == ResourceAction.Add)
             {
                 // The start flag is true only for the first apply in a batch. That apply clears
                 // every installed colour UI theme of any kind, so exactly one colour theme stays
@@ -38,7 +38,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                     {
                         if (InstalledResourceDictionaries.ContainsKey(currenItem.Key))
                         {
-                            if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(currenItem.Value.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.Source)); }
+                            if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(currenItem.Value.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.ResourceDictionaryUri)); }
                             // The dictionary is removed from the application before its tracking
                             // entry. If removal fails, the exception leaves the entry in place,
                             // and the tracking still matches what is merged.
@@ -87,7 +87,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
             {
                 if (InstalledResourceDictionaries.ContainsKey(listItem.ResourceDictionaryName))
                 {
-                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.Source)); }
+                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.ResourceDictionaryUri)); }
                     InstalledResourceDictionaries.TryRemove(listItem.ResourceDictionaryName, out _);
                 }
                 if (listItem.ResourceType != ResourceType.PreDefinedColorUITheme)
@@ -112,7 +112,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
         /// </summary>
         internal static void ProcessFontResourceAction(ResourceDictionaryInfo listItem, ref bool fontResourceActionStart)
         {
-            if (listItem.ResourceAction == ResourceAction.Apply)
+            if (listItem.ResourceAction == ResourceAction.Add)
             {
                 // The predefined Roboto font neither starts nor is affected by the clear-out
                 // below. It can stay merged together with another font theme, and the start flag
@@ -129,7 +129,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                         {
                             if (InstalledResourceDictionaries.ContainsKey(currenItem.Key))
                             {
-                                if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(currenItem.Value.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.Source)); }
+                                if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(currenItem.Value.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.ResourceDictionaryUri)); }
                                 InstalledResourceDictionaries.TryRemove(currenItem.Key, out _);  //Remove the item from installed logger.
                             }
 
@@ -178,7 +178,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
             {
                 if (InstalledResourceDictionaries.ContainsKey(listItem.ResourceDictionaryName))
                 {
-                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.Source)); }
+                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.ResourceDictionaryUri)); }
                     InstalledResourceDictionaries.TryRemove(listItem.ResourceDictionaryName, out _);
                 }
                 if (listItem.ResourceType != ResourceType.PreDefinedFontTheme)
@@ -199,7 +199,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
 
         internal static void ProcessNonThemeColorDeclarationResourceAction(ResourceDictionaryInfo listItem)
         {
-            if (listItem.ResourceAction == ResourceAction.Apply) //Apply
+            if (listItem.ResourceAction == ResourceAction.Add) //Apply
             {
                 //Don't re-apply already installed resource dictionary.
                 if (!InstalledResourceDictionaries.ContainsKey(listItem.ResourceDictionaryName))
@@ -216,7 +216,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                 // Only installed names are removed. Resetting something not applied is a no-op.
                 if (InstalledResourceDictionaries.ContainsKey(listItem.ResourceDictionaryName))
                 {
-                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.Source)); }
+                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.ResourceDictionaryUri)); }
                     InstalledResourceDictionaries.TryRemove(listItem.ResourceDictionaryName, out _);
                     InstalledNonThemeColorResourceDictionaries.TryRemove(listItem.ResourceDictionaryName, out _);
                 }
@@ -229,7 +229,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
         /// </summary>
         internal static void ProcessControlBaseStyleResourceAction(ResourceDictionaryInfo listItem)
         {
-            if (listItem.ResourceAction == ResourceAction.Apply) //Apply
+            if (listItem.ResourceAction == ResourceAction.Add) //Apply
             {
 
                 //Don't re-apply already installed resource dictionary.
@@ -265,7 +265,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
 
         internal static void ProcessDefaultControlStyleResourceAction(ResourceDictionaryInfo listItem)
         {
-            if (listItem.ResourceAction == ResourceAction.Apply) //Apply
+            if (listItem.ResourceAction == ResourceAction.Add) //Apply
             {
                 //Don't re-apply already installed resource dictionary.
                 if (!InstalledResourceDictionaries.ContainsKey(listItem.ResourceDictionaryName))
@@ -280,7 +280,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                 // installed item throws and leaves it tracked.
                 if (InstalledResourceDictionaries.ContainsKey(listItem.ResourceDictionaryName))
                 {
-                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.Source)); }
+                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.ResourceDictionaryUri)); }
                     InstalledResourceDictionaries.TryRemove(listItem.ResourceDictionaryName, out _);
                 }
             }
@@ -288,7 +288,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
 
         internal static void ProcessCustomStyleResourceAction(ResourceDictionaryInfo listItem)
         {
-            if (listItem.ResourceAction == ResourceAction.Apply) //Apply
+            if (listItem.ResourceAction == ResourceAction.Add) //Apply
             {
                 //Don't re-apply already installed resource dictionary.
                 if (!InstalledResourceDictionaries.ContainsKey(listItem.ResourceDictionaryName))
@@ -301,7 +301,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
             {
                 if (InstalledResourceDictionaries.ContainsKey(listItem.ResourceDictionaryName))
                 {
-                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.Source)); }
+                    if (!RemoveResourceDictionaryFromApplicationMergedDictionaries(listItem.ResourceDictionary)) { throw new ResourceDictionaryNotRemovedFromMergedDictionariesException(nameof(ResourceDictionaryInfo.ResourceDictionaryUri)); }
                     InstalledResourceDictionaries.TryRemove(listItem.ResourceDictionaryName, out _);
                 }
             }

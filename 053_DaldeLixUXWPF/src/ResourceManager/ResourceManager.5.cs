@@ -1,5 +1,3 @@
-using DaldeLix.UX.WPF.Common;
-using DaldeLix.UX.WPF.Common.CustomStyles;
 using DaldeLix.UX.WPF.Controls;
 using DaldeLix.UX.WPF.ResourceManager.Classes;
 using DaldeLix.UX.WPF.ResourceManager.Enums;
@@ -14,8 +12,6 @@ using System.Windows;
 using System.Windows.Media;
 using Application = System.Windows.Application;
 using CommunityToolkit.Mvvm.Messaging;
-using DaldeLix.UX.WPF.Common.Messages;
-using DaldeLix.UX.WPF.ResourceManager.Messages;
 
 namespace DaldeLix.UX.WPF.ResourceManager
 {

@@ -6,14 +6,12 @@ using System.Linq;
 using System.Windows;
 using DaldeLix.Common;
 using DaldeLix.Common.Extensions;
-using DaldeLix.Logger;
 using DaldeLix.UX.WPF.Controls;
 using DaldeLix.UX.WPF.ResourceManager.Classes;
 using DaldeLix.UX.WPF.ResourceManager.CustomExceptions;
 using DaldeLix.UX.WPF.ResourceManager.Enums;
 using DaldeLix.UX.WPF.ResourceManager.HelperMethods;
 using DaldeLix.UX.WPF.ResourceManager.Interfaces;
-using DaldeLix.UX.WPF.ResourceManager.Resources;
 
 namespace DaldeLix.UX.WPF.ResourceManager
 {
@@ -44,7 +42,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
 
                 // The theme before processing is kept so a change can be detected afterwards; if
                 // either the old or new theme is null no ColorThemeChanged is raised.
-                ColorThemeType? currentColor = this.CurrentlyInstalledColorUIThemeType;
+                ColorThemeType? currentColor = CurrentlyInstalledColorUIThemeType;
 
                 //Pay attention to this order -- find the resources to be removed first, then the non-extra new ones to be added, then finally the extra new ones. The order is important because there might be dependencies between the different resource batches, which we need to process one by one and consecutively
                 List<List<ResourceDictionaryInfo>> processSequence = new List<List<ResourceDictionaryInfo>>();
@@ -388,16 +386,16 @@ namespace DaldeLix.UX.WPF.ResourceManager
         {
             lock (ResourceManagerSharedResourceLock)
             {
-                this.NumberOfActiveResourceManagerInstances--;
-                if (this.NumberOfActiveResourceManagerInstances == 0)
+                NumberOfActiveResourceManagerInstances--;
+                if (NumberOfActiveResourceManagerInstances == 0)
                 {
                     // Cancel is called before Dispose so running async work sees cancellation
                     // instead of a disposed token source.
                     _cancellationTokenSource.Cancel();   //cancel so that if any async operation still running then they will gracefully exit
                     _cancellationTokenSource.Dispose();
-                    this._resourcesLoaded = false;
-                    this.HighestNumberOfActiveResourceManagerInstances = 0;
-                    this.DefaultResourceManagerDictionaryNames.Clear();
+                    _resourcesLoaded = false;
+                    HighestNumberOfActiveResourceManagerInstances = 0;
+                    DefaultResourceManagerDictionaryNames.Clear();
                 }
                 UXSystemParameters.Instance.ParameterChangedEvent -=
                     new PropertyChangedEventHandler(this.UXSystemParametersChanged);

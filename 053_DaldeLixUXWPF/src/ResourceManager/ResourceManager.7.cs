@@ -2,7 +2,6 @@ using DaldeLix.UX.WPF.ResourceManager.Classes;
 using DaldeLix.UX.WPF.ResourceManager.Enums;
 using DaldeLix.UX.WPF.ResourceManager.HelperMethods;
 using DaldeLix.UX.WPF.ResourceManager.Interfaces;
-using Torritix.UX.WPF.ResourceManager.Common.HelperMethods;
 using System.Collections.Concurrent;
 using System.Resources;
 using System.Threading;

@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
-using UXCommon;
 
 namespace DaldeLix.UX.WPF.ResourceManager
 {
@@ -224,7 +223,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                     resourceAction,
                     colorThemeType: null,
                     fontThemeType: null,
-                    isOverrideStyle: false);
+                    isExtraResourceDictionary: false);
 
                 // Update the dictionary entry
                 StyleResourceDictionaries[info.ResourceDictionaryName] = info;
@@ -326,7 +325,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                             ResourceAction.Remove,
                             predefinedColorRd.ColorThemeType,
                             fontThemeType: null,
-                            isOverrideStyle: false);
+                            isExtraResourceDictionary: false);
 
                         ColorResourceDictionaries[info.ResourceDictionaryName] = info;
                     }
@@ -358,7 +357,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                                 ResourceAction.Remove,
                                 extraColorRd.Value.ColorThemeType,
                                 fontThemeType: null,
-                                isOverrideStyle: false);
+                                isExtraResourceDictionary: false);
 
                             ColorResourceDictionaries[info.ResourceDictionaryName] = info;
                         }
@@ -383,7 +382,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                                 ResourceAction.Remove,
                                 allExtraColorRd.Value.ColorThemeType,
                                 fontThemeType: null,
-                                isOverrideStyle: false);
+                                isExtraResourceDictionary: false);
 
                             ColorResourceDictionaries[info.ResourceDictionaryName] = info;
                         }
@@ -417,7 +416,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                             resourceAction,
                             colorThemeType,
                             fontThemeType: null,
-                            isOverrideStyle: false);
+                            isExtraResourceDictionary: false);
                 }
             }
             else
@@ -441,7 +440,7 @@ namespace DaldeLix.UX.WPF.ResourceManager
                 info.ResourceAction,
                 info.ColorThemeType,
                 fontThemeType: null,
-                isOverrideStyle: false);
+                isExtraResourceDictionary: false);
 
             return updatedInfo;
         }

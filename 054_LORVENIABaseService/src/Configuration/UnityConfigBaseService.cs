@@ -173,6 +173,7 @@ namespace LORVENIA.Base.Service.Configuration
             container.RegisterSingleton<ITransponderEinstellungenService, TransponderEinstellungenService>();
             container.RegisterSingleton<IDordalixService, DordalixService>();
             container.RegisterSingleton<IDordalixMifareDesfireService, DordalixMifareDesfireService>();
+            container.RegisterSingleton<RENBETIX.Extensions.DORDALIX.UuZ.Abstracts.Interfaces.IMifareDesfireCardService, RENBETIX.Extensions.DORDALIX.UuZ.Services.MifareDesfireCardService>();
             container.RegisterSingleton<IScheduleService, ScheduleService>();
             container.RegisterSingleton<IProfilSignierungGetHandler, ProfilSignierungGetHandler>();
             container.RegisterSingleton<IProfilSignierungEditHandler, ProfilSignierungEditHandler>();
@@ -218,6 +219,8 @@ namespace LORVENIA.Base.Service.Configuration
             container.RegisterSingleton<IDeviceAuthenticationV2Service, DeviceAuthenticationV2Service>();
             container.RegisterSingleton<IIdmAuthenticationTokenGetHandler, IdmAuthenticationTokenGetHandler>();
             container.RegisterSingleton<IAuthenticationModelGetHandler, AuthenticationModelGetHandler>();
+            container.RegisterFactory<RENBETIX.Extensions.Authentication.Abstracts.Interfaces.IJWTTokenValidateHandler>(
+                _ => new RENBETIX.Extensions.Authentication.Handlers.JWTTokenValidateHandler(CreateJwtValidationParameters()), new ContainerControlledLifetimeManager());
             container.RegisterSingleton<IProgrammierstationEnableHandler, ProgrammierstationEnableHandler>();
             container.RegisterSingleton<IProgrammierstationDisableHandler, ProgrammierstationDisableHandler>();
             container.RegisterSingleton<IZkmTuercontrollerGetHandler, ZkmTuercontrollerGetHandler>();
@@ -315,7 +318,11 @@ namespace LORVENIA.Base.Service.Configuration
                 container.RegisterInstance(services.BuildServiceProvider().GetRequiredService<IHttpClientFactory>());
             }
 
-            container.RegisterFactory<IMapper>(_ => CreateMapper(), new ContainerControlledLifetimeManager());
+            // The web app registers its own mapper (base, door and time controller maps) first.
+            if (!container.IsRegistered<IMapper>())
+            {
+                container.RegisterFactory<IMapper>(_ => CreateMapper(), new ContainerControlledLifetimeManager());
+            }
         }
 
         /// <summary>
@@ -339,6 +346,26 @@ namespace LORVENIA.Base.Service.Configuration
                     initialize!.Invoke(null, new object[] { cfg });
                 }
             }).CreateMapper();
+        }
+
+        /// <summary>
+        /// The JWTs of the Authentication service are checked against the settings of section
+        /// "Authentication": Issuer, Audience and the symmetric SigningKey.
+        /// </summary>
+        private static Microsoft.IdentityModel.Tokens.TokenValidationParameters CreateJwtValidationParameters()
+        {
+            var section = ConfigHelper.Configuration.GetSection("Authentication");
+            var signingKey = section["SigningKey"];
+            return new Microsoft.IdentityModel.Tokens.TokenValidationParameters
+            {
+                ValidIssuer = section["Issuer"],
+                ValidateIssuer = !string.IsNullOrEmpty(section["Issuer"]),
+                ValidAudience = section["Audience"],
+                ValidateAudience = !string.IsNullOrEmpty(section["Audience"]),
+                IssuerSigningKey = string.IsNullOrEmpty(signingKey) ? null : new Microsoft.IdentityModel.Tokens.SymmetricSecurityKey(System.Text.Encoding.UTF8.GetBytes(signingKey)),
+                ValidateIssuerSigningKey = true,
+                ValidateLifetime = true
+            };
         }
 
         private static void SetContainer(IUnityContainer container)

@@ -6,14 +6,15 @@ using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 namespace LORVENIA.Base.Service.MappingProfiles
 {
 	/// <summary>
-	/// The base members (Id, LastChange, LastModifier, Comment) that the derived maps include, read
-	/// from the database rows and from the file entries.
+	/// The base members (Id, LastChange, LastModifier, Comment) that the derived maps include, between
+	/// the models and the database rows, the event rows and the file entries.
 	/// </summary>
 	public class StandardModel_Profile : Profile
 	{
 		public StandardModel_Profile()
 		{
-			CreateMap<DBDefaultModel, StandardModel>();
+			CreateMap<DBDefaultModel, StandardModel>().ReverseMap();
+			CreateMap<StandardModel, LORVENIA.Base.Service.DBContext.Events.Entities.DefaultEntity>().ReverseMap();
 			CreateMap<StandardEntry, StandardModel>()
 				.ForMember(dest => dest.MandantToken, opts => opts.Ignore())
 				.ReverseMap();

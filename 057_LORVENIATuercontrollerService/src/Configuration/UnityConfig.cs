@@ -14,6 +14,8 @@ using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.ClientServices;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TC;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
+using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface.WorkerServices;
+using LORVENIA.Tuercontroller.Service.BusinessLayer.Services.WorkerServices;
 
 namespace LORVENIA.Tuercontroller.Service.Configuration;
 
@@ -47,6 +49,10 @@ public static class UnityConfig
         container
             .RegisterSingleton<IBerechtigungsprofilDataHubNotificationService,
                 BerechtigungsprofilDataHubNotificationService>();
+        // The permission profile is pulled from the DataHub on its schedule and when the
+        // notification hub reports a new one; the start service starts and registers both.
+        container.RegisterSingleton<IDataHubZKMessageBusinessService, DataHubZKMessageBusinessService>();
+        container.RegisterSingleton<ITuercontrollerNotificationService, TuercontrollerNotificationService>();
 
         container.RegisterType<IHardwareService, HardwareService>();
 

@@ -70,13 +70,13 @@ namespace DaldeLix.Common.PluginSource
         /// <summary>
         /// Only entries whose file exists now become sources; the rest are dropped silently.
         /// </summary>
-        public static void CreateSources(ref IList<PluginSource<T>> pluginSources, Log log, HashSet<AssemblyPluginsData> dataList)
+        public static void CreateSources(ref IList<PluginSource<T>> pluginSources, ILog log, HashSet<AssemblyPluginsData> dataList)
         {
             foreach (AssemblyPluginsData data in dataList)
                 if (data.IsValid()) pluginSources.Add(new AssemblyPlugins<T>(log, data));
         }
 
-        private AssemblyPlugins(Log log, AssemblyPluginsData data)
+        private AssemblyPlugins(ILog log, AssemblyPluginsData data)
             : base(log, typeof(T))
         {
             _data = data;

@@ -38,13 +38,13 @@ namespace DaldeLix.Common.PluginSource
     internal sealed class DirectoryPlugins<T> : PluginSource<T>
         where T : IFrameworkPlugin
     {
-        public static void CreateSources(ref IList<PluginSource<T>> pluginSources, Log log, List<DirectoryPluginsData> dataList)
+        public static void CreateSources(ref IList<PluginSource<T>> pluginSources, ILog log, List<DirectoryPluginsData> dataList)
         {
             foreach (DirectoryPluginsData data in dataList)
                 if (data.IsValid()) pluginSources.Add(new DirectoryPlugins<T>(log, data));
         }
 
-        private DirectoryPlugins(Log log, DirectoryPluginsData data)
+        private DirectoryPlugins(ILog log, DirectoryPluginsData data)
             : base(log, data.ExternalInterfaceType)
         {
             _data = data;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Microsoft.Win32;
 
@@ -10,12 +11,12 @@ namespace DaldeLix.Common.PluginSource
     public sealed class PluginSourcesBuilder<T>
         where T : IFrameworkPlugin
     {
-        private readonly Log log;
+        private readonly ILog log;
         private readonly HashSet<AssemblyPluginsData> assemblies = new HashSet<AssemblyPluginsData>();
         private readonly List<DirectoryPluginsData> directories = new List<DirectoryPluginsData>();
         private readonly List<RegistryPluginsData> registryKeys = new List<RegistryPluginsData>();
 
-        public PluginSourcesBuilder(Log log)
+        public PluginSourcesBuilder(ILog log)
         {
             this.log = log;
         }
@@ -33,6 +34,28 @@ namespace DaldeLix.Common.PluginSource
                 directories.Add(new DirectoryPluginsData(directory, wildcards, typeof(T)));
             }
 
+            return this;
+        }
+
+        /// <summary>
+        /// A folder whose DLLs matching the wildcards hold plug-ins of the given type (which implements T).
+        /// </summary>
+        public PluginSourcesBuilder<T> AddDirectory(string directory, IEnumerable<string> wildcards, Type externalInterfaceType)
+        {
+            if (directory != null)
+            {
+                directories.Add(new DirectoryPluginsData(directory, wildcards, externalInterfaceType ?? typeof(T)));
+            }
+
+            return this;
+        }
+
+        /// <summary>
+        /// A registry key whose sub-keys name DLLs holding plug-ins of the given type (which implements T).
+        /// </summary>
+        public PluginSourcesBuilder<T> AddRegistry(RegistryKey registryKey, Type externalInterfaceType)
+        {
+            registryKeys.Add(new RegistryPluginsData(registryKey, externalInterfaceType ?? typeof(T)));
             return this;
         }
 

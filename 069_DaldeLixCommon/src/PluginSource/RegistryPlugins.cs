@@ -27,13 +27,13 @@ namespace DaldeLix.Common.PluginSource
     internal sealed class RegistryPlugins<T> : PluginSource<T>
         where T : IFrameworkPlugin
     {
-        public static void CreateSources(ref IList<PluginSource<T>> pluginSources, Log log, List<RegistryPluginsData> dataList)
+        public static void CreateSources(ref IList<PluginSource<T>> pluginSources, ILog log, List<RegistryPluginsData> dataList)
         {
             foreach (RegistryPluginsData data in dataList)
                 if (data.IsValid()) pluginSources.Add(new RegistryPlugins<T>(log, data));
         }
 
-        private RegistryPlugins(Log log, RegistryPluginsData data)
+        private RegistryPlugins(ILog log, RegistryPluginsData data)
             : base(log, data.ExternalInterfaceType)
         {
             _data = data;

@@ -1,18 +1,6 @@
 using AutoMapper;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.AZ;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Buchung;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Debitoren;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Kauerfassung;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Kunde;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Materialerfassung;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Mitarbeiter;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Sonstige;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Terminals;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ValueObjects;
-using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.Zeiterfassung;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
-using LORVENIA.Zeiterfassungscontroller.DAL.Models;
 
 namespace LORVENIA.Zeiterfassungscontroller.Service.Configuration;
 

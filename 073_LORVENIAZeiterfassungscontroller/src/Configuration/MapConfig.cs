@@ -16,14 +16,13 @@ using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
 using LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.DBModels;
 using ZwIdentmediumModel = ZW.Service.NSwag.IdmIdentmediumModel;
 using ZWMessageModel = ZW.Service.NSwag.MessageModel;
-using RENBETIX.Extensions.ZW.Abstracts.Models.Konfiguration;
-using ZwMitarbeiterIdentityModel = ZW.Service.NSwag.ZwMitarbeiterIdentityModel;
+using ZwMitarbeiterIdentityModel = ZW.Service.NSwag.MitarbeiterIdentityModel;
 namespace LORVENIA.Zeiterfassungscontroller.Service.Configuration;
 
 /// <summary>
 /// Mapping für AutoMapper
 /// </summary>
-public static class MapConfig
+public static partial class MapConfig
 {
     public static void Initialize(IMapperConfigurationExpression cfg)
     {
@@ -100,39 +99,44 @@ public static class MapConfig
         cfg.CreateMap<DBLastEventModel, ZTLastEventModel>()
             .ForMember(dest => dest.IdentityTokenType,
                 opts => opts.MapFrom(src => (IdentityTypeEnum)src.IdentityTokenType));
-        // Each event input value becomes one input step, carrying its sort order and use.
+        // Each event input value becomes one input step, carrying its sort order and use; key, names,
+        // order and use come from the booking value it answers, and a chosen lookup shows its display
+        // value.
         cfg.CreateMap<ZTEventValueModel, EingabeschrittModel>()
             .ForMember(dest => dest.Value, opts => opts.MapFrom(src => src.Value))
-            .ForMember(dest => dest.Key, opts => opts.MapFrom(src => src.Key))
-            .ForMember(dest => dest.KeyAnzeigeName, opts => opts.MapFrom(src => src.KeyAnzeigeName))
-            .ForMember(dest => dest.Sortierung, opts => opts.MapFrom(src => src.Sortierung))
-            .ForMember(dest => dest.Use, opts => opts.MapFrom(src => src.Use))
-            .ForMember(dest => dest.ValueAnzeigeName, opts => opts.MapFrom(src => src.ValueAnzeigeName));
+            .ForMember(dest => dest.Key, opts => opts.MapFrom(src => src.BuchungValue.Name))
+            .ForMember(dest => dest.KeyAnzeigeName, opts => opts.MapFrom(src => src.BuchungValue.AnzeigeName))
+            .ForMember(dest => dest.Sortierung, opts => opts.MapFrom(src => src.BuchungValue.Sortierung ?? 0))
+            .ForMember(dest => dest.Use, opts => opts.MapFrom(src => src.BuchungValue.Use != ZEBuchungValueUseEnum.Ignore))
+            .ForMember(dest => dest.ValueAnzeigeName, opts => opts.MapFrom((src, dest) => src.BuchungValue?.LookupValues?.FirstOrDefault(l => l.Key == src.Value)?.DisplayValue ?? src.Value));
         cfg.CreateMap<ZTEventModel, BuchungModel>()
-            .ForMember(dest => dest.Zeitstempel, opts => opts.MapFrom(src => src.Zeitstempel))
-            .ForMember(dest => dest.ZeitstempelDTO, opts => opts.MapFrom(src => src.ZeitstempelDTO))
-            .ForMember(dest => dest.Typ, opts => opts.MapFrom(src => src.Typ))
-            .ForMember(dest => dest.ZEBuchungAktionName, opts => opts.MapFrom(src => src.ZEBuchungAktionName))
-            .ForMember(dest => dest.ZEStandort, opts => opts.MapFrom(src => src.ZEStandort))
-            .ForMember(dest => dest.Values, opts => opts.MapFrom(src => src.Values))
-            .ForMember(dest => dest.ValuesOrder, opts => opts.MapFrom(src => src.ValuesOrder))
-            .ForMember(dest => dest.Eingabeschritte, opts => opts.MapFrom(src => src.Eingabeschritte))
-            .ForMember(dest => dest.Version, opts => opts.MapFrom(src => src.Version))
-            .ForMember(dest => dest.IsManual, opts => opts.MapFrom(src => src.IsManual))
-            .ForMember(dest => dest.DeviceInfo, opts => opts.MapFrom(src => src.DeviceInfo))
-            .ForMember(dest => dest.UserAuthToken, opts => opts.MapFrom(src => src.UserAuthToken))
-            .ForMember(dest => dest.PhotoVerificationBase64, opts => opts.MapFrom(src => src.PhotoVerificationBase64))
-            .ForMember(dest => dest.Latitude, opts => opts.MapFrom(src => src.Latitude))
-            .ForMember(dest => dest.Longitude, opts => opts.MapFrom(src => src.Longitude))
-            .ForMember(dest => dest.ExternalToken, opts => opts.MapFrom(src => src.ExternalToken))
+            // The terminal's event has no version, manual flag, user token, photo, position or
+            // external token: those stay empty, and the sender sets DeviceInfo.
+            .ForMember(dest => dest.Zeitstempel, opts => opts.MapFrom(src => src.EventTime.UtcDateTime))
+            .ForMember(dest => dest.ZeitstempelDTO, opts => opts.MapFrom(src => src.EventTime))
+            .ForMember(dest => dest.Typ, opts => opts.MapFrom(src => src.BuchungType))
+            .ForMember(dest => dest.ZEBuchungAktionName, opts => opts.MapFrom(src => src.BuchungaktionName))
+            .ForMember(dest => dest.ZEStandort, opts => opts.MapFrom(src => src.Standort))
+            .ForMember(dest => dest.Values, opts => opts.MapFrom(src => MapBuchungValuesV2ToValues(src)))
+            .ForMember(dest => dest.ValuesOrder, opts => opts.MapFrom(src => MapBuchungValuesV2ToValuesOrder(src)))
+            .ForMember(dest => dest.Eingabeschritte, opts => opts.MapFrom(src => src.EventValuesV2))
+            .ForMember(dest => dest.Version, opts => opts.Ignore())
+            .ForMember(dest => dest.IsManual, opts => opts.Ignore())
+            .ForMember(dest => dest.DeviceInfo, opts => opts.Ignore())
+            .ForMember(dest => dest.UserAuthToken, opts => opts.Ignore())
+            .ForMember(dest => dest.PhotoVerificationBase64, opts => opts.Ignore())
+            .ForMember(dest => dest.Latitude, opts => opts.Ignore())
+            .ForMember(dest => dest.Longitude, opts => opts.Ignore())
+            .ForMember(dest => dest.ExternalToken, opts => opts.Ignore())
             ;
-        // Kennung and KennungType become the identity token fields used for the last event.
+        // The identity token fields of the last event are set by ZWMBusinessService.UpdateLastEvent
+        // (person token first, else the identmedium token).
         cfg.CreateMap<ZTEventModel, ZTLastEventModel>()
-            .ForMember(dest => dest.Zeitstempel, opts => opts.MapFrom(src => src.ZeitstempelDTO))
-            .ForMember(dest => dest.BuchungTyp, opts => opts.MapFrom(src => src.Typ))
-            .ForMember(dest => dest.BuchungaktionName, opts => opts.MapFrom(src => src.ZEBuchungAktionName))
-            .ForMember(dest => dest.IdentityToken, opts => opts.MapFrom(src => src.Kennung))
-            .ForMember(dest => dest.IdentityTokenType, opts => opts.MapFrom(src => src.KennungType));
+            .ForMember(dest => dest.Zeitstempel, opts => opts.MapFrom(src => src.EventTime))
+            .ForMember(dest => dest.BuchungTyp, opts => opts.MapFrom(src => src.BuchungType))
+            .ForMember(dest => dest.BuchungaktionName, opts => opts.MapFrom(src => src.BuchungaktionName))
+            .ForMember(dest => dest.IdentityToken, opts => opts.Ignore())
+            .ForMember(dest => dest.IdentityTokenType, opts => opts.Ignore());
 
         // A null default-action type is stored as an empty string so the reverse map can tell
         // "none" apart from value 0; storing "0" instead would read back as the enum member with
@@ -158,9 +162,10 @@ public static class MapConfig
                     ? default(ZEBuchungslogikDefaultAktionEnum?)
                     : (ZEBuchungslogikDefaultAktionEnum)int.Parse(src.BuchungslogikStandardaktionType))
                 )
-            .ForMember(dest => dest.IconPath, opts => opts.MapFrom(src => src.IconPath))
-            .ForMember(dest => dest.BuchungValues, opts => opts.MapFrom(src => src.BuchungValues))
-            .ForMember(dest => dest.BuchungslogikFolgeaktion, opts => opts.MapFrom(src => src.BuchungslogikFolgeaktion))
+            // Values and follow-up action are read from their own tables by ZTBuchungAktionService.
+            .ForMember(dest => dest.IconPath, opts => opts.Ignore())
+            .ForMember(dest => dest.BuchungValues, opts => opts.Ignore())
+            .ForMember(dest => dest.BuchungslogikFolgeaktion, opts => opts.Ignore())
             ;
         // ScanOption is written here as integer text or empty, but the reverse map does not name
         // it, so its round trip rests on AutoMapper's own conversion.
@@ -182,9 +187,10 @@ public static class MapConfig
                 opts => opts.MapFrom(src => string.IsNullOrWhiteSpace(src.InputControl)
                     ? default(ZEBuchungValueInputControlEnum?)
                     : (ZEBuchungValueInputControlEnum)int.Parse(src.InputControl)))
+            // The lookups and their name are read from TAB_BUCHUNGLOOKUPVALUES by ZTBuchungAktionService.
             .ForMember(destinationMember: dest => dest.LookupValues,
-                memberOptions: opts => opts.MapFrom(mapExpression: src => src.LookupValues))
-            .ForMember(dest => dest.LookupName, opts => opts.MapFrom(src => src.LookupName));
+                memberOptions: opts => opts.Ignore())
+            .ForMember(dest => dest.LookupName, opts => opts.Ignore());
 
         // The backend action's value list, follow-up action and numeric Id are renamed onto the
         // business model; ButtonId is the Id as text, the same as in the DB-to-business map.
@@ -239,16 +245,16 @@ public static class MapConfig
             .ForMember(dest => dest.Sortierung, opts => opts.MapFrom(src => src.Sortierung))
             .ForMember(dest => dest.LookupName, opts => opts.MapFrom(src => src.LookupName))
             .ForMember(dest => dest.ParentLookupName, opts => opts.MapFrom(src => src.ParentLookupName))
-            .ForMember(dest => dest.ParentLookupKeys, opts => opts.MapFrom(src => src.ParentLookupKeys))
+            .ForMember(dest => dest.ParentLookupKeys, MapParentLookupKeysToDb)
             ;
         cfg.CreateMap<DBBuchungLookupValueModel, ZTBuchungLookupValueModel>()
             .ForMember(dest => dest.Kategorien, opts => opts.MapFrom(src => src.Kategorien.Split(',', System.StringSplitOptions.RemoveEmptyEntries)))
             .ForMember(dest => dest.DisplayValue, opts => opts.MapFrom(src => src.DisplayValue))
-            .ForMember(dest => dest.ColorPreselect, opts => opts.MapFrom(src => src.ColorPreselect))
-            .ForMember(dest => dest.IsSelected, opts => opts.MapFrom(src => src.IsSelected))
+            .ForMember(dest => dest.ColorPreselect, opts => opts.Ignore())
+            .ForMember(dest => dest.IsSelected, opts => opts.Ignore())
             .ForMember(dest => dest.LookupName, opts => opts.MapFrom(src => src.LookupName))
             .ForMember(dest => dest.ParentLookupName, opts => opts.MapFrom(src => src.ParentLookupName))
-            .ForMember(dest => dest.ParentLookupKeys, opts => opts.MapFrom(src => src.ParentLookupKeys))
+            .ForMember(dest => dest.ParentLookupKeys, MapParentLookupKeysFromDb)
             ;
         // Only the time of day of ZeitVon and ZeitBis is stored; the date part and offset are
         // dropped, and the reverse map rebuilds a DateTimeOffset from the time string alone.
@@ -328,8 +334,7 @@ public static class MapConfig
                 opts => opts.MapFrom(src => src.KeyBeep))
             .ForMember(dest => dest.KeyRepeatMilliseconds,
                 opts => opts.MapFrom(src => src.KeyRepeat))
-            .ForMember(dest => dest.DisplayBrightness,
-                opts => opts.MapFrom(src => src.Brightness))
+            .ForMember(dest => dest.DisplayBrightness, MapDisplayBrightnessToHardware)
             ;
 
         // History entries from the backend fill the same last-event model as DB rows, so both

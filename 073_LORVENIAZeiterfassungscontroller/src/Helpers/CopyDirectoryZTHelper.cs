@@ -19,7 +19,7 @@ public static class CopyDirectoryZTHelper
 	/// Returns the number of files copied, or -1 if copying threw; the exception is logged, not
 	/// rethrown. Blank paths throw before anything is copied.
 	/// </summary>
-	public static int CopyDirectory(string srcDirectoryPath, string destDirectoryPath, bool keepDirectoryStructure)
+	public static int CopyDirectory(string srcDirectoryPath, string destDirectoryPath, bool keepDirectoryStructure = true)
 	{
 		if (string.IsNullOrWhiteSpace(srcDirectoryPath))
 		{

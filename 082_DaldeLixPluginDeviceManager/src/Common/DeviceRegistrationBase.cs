@@ -134,7 +134,7 @@ namespace DaldeLix.Plugin.DeviceManager.Common
             {
                 ["sub"] = AgentID.ToString(),
                 ["tid"] = TenantID,
-                ["svctag"] = ServiceTag,
+                ["st"] = ServiceTag,
                 ["iat"] = now.ToUnixTimeSeconds(),
                 ["nbf"] = now.ToUnixTimeSeconds(),
                 ["exp"] = (now + TokenLifetime).ToUnixTimeSeconds()

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
+using Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture.AttributeEnums;
 using Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture.Interfaces;
 using Torritix.TrustedDevice.Sel.Interfaces;
 using Newtonsoft.Json;
@@ -86,7 +87,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture.Records
         public BiosAttributeEventRecord() : base()
         {
             Data = new byte[dataSize];
-            Severity = EventSeverity.Info;
+            Severity = EventSeverity.Information;
         }
 
         protected override string StringData()

@@ -85,7 +85,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture.Records
         {
             // A full 12-byte buffer is allocated so both setters succeed right after construction.
             Data = new byte[dataSize];
-            Severity = EventSeverity.Info;
+            Severity = EventSeverity.Information;
         }
 
         protected override string StringData()

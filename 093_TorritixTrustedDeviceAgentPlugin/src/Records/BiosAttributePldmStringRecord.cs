@@ -115,7 +115,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture.Records
         public BiosAttributePldmStringRecord() : base()
         {
             Data = new byte[dataSize];
-            Severity = EventSeverity.Info;
+            Severity = EventSeverity.Information;
         }
 
         protected override string StringData()

@@ -25,6 +25,9 @@ namespace IdentityManagement.Service.NSwag
     {
         public string IdentityToken { get; set; }
 
+        /// <summary>The mandant the MAT belongs to.</summary>
+        public string MandantToken { get; set; }
+
         public string MATType { get; set; }
 
         public string ExternalToken { get; set; }

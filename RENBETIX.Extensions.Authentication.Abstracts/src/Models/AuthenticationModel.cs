@@ -17,5 +17,8 @@ namespace RENBETIX.Extensions.Authentication.Abstracts.Models
         public string UserName { get; set; }
         public string UserAnzeigename { get; set; }
         public string DeviceName { get; set; }
+
+        /// <summary>The secret the principal proves itself with (not a claim).</summary>
+        public string Key { get; set; }
     }
 }

@@ -71,7 +71,7 @@ namespace Torritix.TrustedDevice.Common.DataAggregator
     /// <summary>
     /// A consumer's subscription to data sources.
     /// </summary>
-    public interface IDataConsumer
+    public interface IDataConsumer : IDisposable
     {
         Guid DataConsumerId { get; }
 

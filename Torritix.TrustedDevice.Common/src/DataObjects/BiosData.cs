@@ -386,6 +386,30 @@ namespace Torritix.TrustedDevice.Common.DataObjects
 
         [JsonProperty("dsaInfos")]
         public List<DsaInfo> DsaInfos { get; set; } = new List<DsaInfo>();
+
+        /// <summary>
+        /// The CVEs that affect the installed version, with their base scores (the security score grades them).
+        /// </summary>
+        [JsonProperty("cveInfos")]
+        public List<CveInfo> CveInfos { get; set; } = new List<CveInfo>();
+
+        /// <summary>
+        /// How urgent the update is: optional, recommended, critical or urgent.
+        /// </summary>
+        [JsonProperty("criticality")]
+        public string Criticality { get; set; }
+    }
+
+    /// <summary>
+    /// A CVE and its CVSS base score (text, as the server sends it).
+    /// </summary>
+    public class CveInfo
+    {
+        [JsonProperty("cveId")]
+        public string CveId { get; set; }
+
+        [JsonProperty("baseScore")]
+        public string BaseScore { get; set; }
     }
 
     /// <summary>

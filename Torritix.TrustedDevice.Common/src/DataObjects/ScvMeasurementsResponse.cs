@@ -28,5 +28,29 @@ namespace Torritix.TrustedDevice.Common.DataObjects
         /// </summary>
         [JsonProperty("details")]
         public string Details { get; set; }
+
+        /// <summary>
+        /// The components that differ from the platform certificate, as lists.
+        /// </summary>
+        [JsonProperty("aberrations")]
+        public ScvAberrations Aberrations { get; set; }
+    }
+
+    public class ScvAberrations
+    {
+        [JsonProperty("missingComponents")]
+        public ScvComponentSet MissingComponents { get; set; }
+
+        [JsonProperty("unexpectedComponents")]
+        public ScvComponentSet UnexpectedComponents { get; set; }
+    }
+
+    public class ScvComponentSet
+    {
+        [JsonProperty("hardwareComponents")]
+        public System.Collections.Generic.List<Newtonsoft.Json.Linq.JObject> HardwareComponents { get; set; } = new System.Collections.Generic.List<Newtonsoft.Json.Linq.JObject>();
+
+        [JsonProperty("tpmComponents")]
+        public System.Collections.Generic.List<Newtonsoft.Json.Linq.JObject> TpmComponents { get; set; } = new System.Collections.Generic.List<Newtonsoft.Json.Linq.JObject>();
     }
 }

@@ -29,7 +29,14 @@ namespace Torritix.TrustedDevice.Common.DataObjects
         private ICancellableTaskWrapper _delayedStartTask;
         private bool _disposed;
 
-        public TrustedDevicePluginBase(IAgent agent, Guid pluginGuid, ILogHelper logHelper, string logId, ITaskFactory taskFactory = null)
+        // Where the agent is with this plug-in: not started by it, thread started (InitializePlugin pending or
+        // running), InitializePlugin returned.
+        private const int NotStartedByAgent = 0;
+        private const int Initializing = 1;
+        private const int Initialized = 2;
+        private volatile int _startPhase = NotStartedByAgent;
+
+        public TrustedDevicePluginBase(IAgent agent, Guid pluginGuid, ILogHelper logHelper = null, string logId = null, ITaskFactory taskFactory = null)
             : base(agent, logId)
         {
             PluginGuid = pluginGuid;
@@ -205,6 +212,14 @@ namespace Torritix.TrustedDevice.Common.DataObjects
             _delayedStartTask?.Cancel();
             _delayedStartTask = TaskFactory.StartTask(token =>
             {
+                // "The agent and all other initialization is complete": when the agent started this plug-in,
+                // the delay counts from the moment the agent has started and the trusted-device plug-ins it
+                // started have returned from InitializePlugin (at most PluginStartTimeout).
+                if (_startPhase != NotStartedByAgent && Agent != null)
+                {
+                    WaitUntil(() => Agent.IsStarted && !PeersInitializing(), token);
+                }
+
                 if (delay > TimeSpan.Zero && token.WaitHandle.WaitOne(delay))
                 {
                     return;
@@ -240,9 +255,20 @@ namespace Torritix.TrustedDevice.Common.DataObjects
             return plugin;
         }
 
+        /// <summary>
+        /// The policy proxy. The agent starts the plug-ins side by side; while the proxy (a core plug-in, started
+        /// first) is still initializing, this waits for it (at most PluginStartTimeout), so the policy the
+        /// caller reads next is there.
+        /// </summary>
         public ITrustedDevicePolicyProxy GetPolicyProxy()
         {
-            return Agent?.FindPluginByType<ITrustedDevicePolicyProxy>();
+            var proxy = Agent?.FindPluginByType<ITrustedDevicePolicyProxy>();
+            if (proxy is TrustedDevicePluginBase plugin && !ReferenceEquals(plugin, this) && plugin._startPhase == Initializing)
+            {
+                WaitUntil(() => plugin._startPhase != Initializing, PluginShutdownCancelToken);
+            }
+
+            return proxy;
         }
 
         public IDataAggregator GetDataAggregator()
@@ -323,10 +349,20 @@ namespace Torritix.TrustedDevice.Common.DataObjects
 
         #region Thread life cycle
 
+        /// <summary>
+        /// The agent starts the plug-in: its thread runs InitializePlugin.
+        /// </summary>
+        public override void StartThread()
+        {
+            _startPhase = Initializing;
+            base.StartThread();
+        }
+
         protected override void OnPluginStarting()
         {
             base.OnPluginStarting();
             IsPluginStopped = false;
+            _startPhase = Initializing;
             try
             {
                 InitializePlugin();
@@ -337,6 +373,40 @@ namespace Torritix.TrustedDevice.Common.DataObjects
                 if (GetManagerState() != ManagerState.FailedToStart)
                 {
                     SetManagerState(ManagerState.InitializingFailed);
+                }
+            }
+            finally
+            {
+                _startPhase = Initialized;
+            }
+        }
+
+        /// <summary>
+        /// True while another trusted-device plug-in the agent started has not returned from InitializePlugin.
+        /// </summary>
+        private bool PeersInitializing()
+        {
+            var peers = Agent?.FindPluginsByType(typeof(TrustedDevicePluginBase)) ?? new List<IFrameworkPlugin>();
+            return peers.OfType<TrustedDevicePluginBase>().Any(p => !ReferenceEquals(p, this) && p._startPhase == Initializing);
+        }
+
+        /// <summary>
+        /// Waits until the condition holds, at most PluginStartTimeout or until the token is cancelled.
+        /// </summary>
+        private void WaitUntil(Func<bool> condition, CancellationToken token)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(PluginStartTimeout);
+            while (!condition())
+            {
+                if (DateTime.UtcNow >= end)
+                {
+                    LogHelper?.LogWarning("Gave up waiting for the other plug-ins to start");
+                    return;
+                }
+
+                if (token.WaitHandle.WaitOne(50))
+                {
+                    return;
                 }
             }
         }

@@ -34,6 +34,16 @@ namespace Torritix.TrustedDevice.Common
 
         public object Value => _value;
 
+        /// <summary>
+        /// The value when it is a T2, else the T1 value transformed.
+        /// </summary>
+        public T2 GetOrTransform(Func<T1, T2> transform) => _value is T2 second ? second : transform((T1)_value);
+
+        /// <summary>
+        /// The value when it is a T1, else the T2 value transformed.
+        /// </summary>
+        public T1 GetOrTransform(Func<T2, T1> transform) => _value is T1 first ? first : transform((T2)_value);
+
         public override string ToString() => Convert.ToString(_value, System.Globalization.CultureInfo.InvariantCulture);
     }
 
@@ -75,31 +85,16 @@ namespace Torritix.TrustedDevice.Common
     }
 
     /// <summary>
-    /// Lists an exception a method handles (ThrownException: passed on to the caller) and the exception unit
-    /// tests inject to exercise that path.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property, AllowMultiple = true)]
-    public class ExceptionHandlingAttribute : Attribute
-    {
-        public Type ThrownException { get; set; }
-
-        public Type UnitTestGeneratedException { get; set; }
-
-        public bool IgnoreExceptionTesting { get; set; }
-
-        /// <summary>
-        /// False when the method passes on the exceptions it does not list instead of handling them.
-        /// </summary>
-        public bool HasDefaultExceptionHandler { get; set; } = true;
-    }
-
-    /// <summary>
-    /// How often a recurring log message is written.
+    /// How often the supported attributes are written to the event log: on every change, on the first pass
+    /// only, or on every pass.
     /// </summary>
     public enum LogFrequencySetting
     {
-        Never,
-        Once,
-        Always
+        EveryChange = 0,
+        First = 1,
+        FirstOnly = First,
+        EveryPass = 2,
+        AlwaysLog = EveryPass,
+        ReoccurringDaily = EveryPass
     }
 }

@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Management;
 using Torritix.TrustedDevice.Common.Interfaces;
 
-namespace Torritix.TrustedDevice.Common.Helpers
+namespace Torritix.TrustedDevice.Common
 {
     /// <summary>
     /// WMI queries (System.Management) on the local machine or, with a user and password, a remote one.
@@ -25,7 +27,7 @@ namespace Torritix.TrustedDevice.Common.Helpers
             _machineName = string.IsNullOrEmpty(machineName) ? "." : machineName;
         }
 
-        public ManagementObjectCollection Collection { get; private set; }
+        public WmiObjectCollection Collection { get; private set; }
 
         public int ConnectAndQueryObjects(string wmiNamespace, string className, bool throwOnError)
         {
@@ -37,7 +39,7 @@ namespace Torritix.TrustedDevice.Common.Helpers
                 var scope = new ManagementScope($@"\\{_machineName}\{wmiNamespace}", options);
                 scope.Connect();
                 _searcher = new ManagementObjectSearcher(scope, new ObjectQuery($"SELECT * FROM {className}"));
-                Collection = _searcher.Get();
+                Collection = new WmiObjectCollection(_searcher.Get());
                 return Collection.Count;
             }
             catch (Exception) when (!throwOnError)
@@ -71,6 +73,48 @@ namespace Torritix.TrustedDevice.Common.Helpers
         {
             Collection?.Dispose();
             _searcher?.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The objects a WMI query found. Enumerated as ManagementBaseObject (typed, so callers may hold the enumerator
+    /// as IEnumerator&lt;ManagementBaseObject&gt;), with Reset going back to the first object.
+    /// </summary>
+    public sealed class WmiObjectCollection : IEnumerable<ManagementBaseObject>, IDisposable
+    {
+        private readonly ManagementObjectCollection _collection;
+
+        public WmiObjectCollection(ManagementObjectCollection collection)
+        {
+            _collection = collection ?? throw new ArgumentNullException(nameof(collection));
+        }
+
+        public int Count => _collection.Count;
+
+        public IEnumerator<ManagementBaseObject> GetEnumerator() => new Enumerator(_collection.GetEnumerator());
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        public void Dispose() => _collection.Dispose();
+
+        private sealed class Enumerator : IEnumerator<ManagementBaseObject>
+        {
+            private readonly ManagementObjectCollection.ManagementObjectEnumerator _inner;
+
+            public Enumerator(ManagementObjectCollection.ManagementObjectEnumerator inner)
+            {
+                _inner = inner;
+            }
+
+            public ManagementBaseObject Current => _inner.Current;
+
+            object IEnumerator.Current => Current;
+
+            public bool MoveNext() => _inner.MoveNext();
+
+            public void Reset() => _inner.Reset();
+
+            public void Dispose() => _inner.Dispose();
         }
     }
 }

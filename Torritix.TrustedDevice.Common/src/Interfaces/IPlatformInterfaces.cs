@@ -55,7 +55,8 @@ namespace Torritix.TrustedDevice.Common.Interfaces
     /// </summary>
     public interface IWmiHelperWrapper : IDisposable
     {
-        ManagementObjectCollection Collection { get; }
+        /// <summary>The objects of the last query (null when it failed); enumerated as ManagementBaseObject.</summary>
+        WmiObjectCollection Collection { get; }
 
         /// <summary>
         /// Runs "SELECT * FROM className" in the namespace and returns the number of objects found (0 when the

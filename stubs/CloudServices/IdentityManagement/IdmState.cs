@@ -41,6 +41,7 @@ namespace CloudServices.IdentityManagement
             var mat = new IdmDeviceIdentityModelV2
             {
                 IdentityToken = request.MATToken,
+                MandantToken = mandantToken,
                 MATType = request.MATType,
                 ExternalToken = NullIfEmpty(request.ExternalToken),
                 Description = request.Description,

@@ -1,14 +1,10 @@
-using LORVENIA.Devicecontroller.WebApp.Constants;
-using LORVENIA.Devicecontroller.WebApp.Infrastructure;
 using LORVENIA.Devicecontroller.WebApp.Resources;
-using LORVENIA.Interfaces.Model.Common;
-using LORVENIA.Interfaces.Model.Sql;
 using System;
 using System.Collections.Generic;
 
 namespace LORVENIA.Devicecontroller.WebApp.Models.Zeiterfassungscontroller
 {
-    public class HomeZeiterfassungscontrollerViewModel : Base_Logon_ViewModel
+    public class HomeZeiterfassungscontrollerViewModel : HomeDevicecontrollerViewModel
     {
         public Guid SampleGuid { get; set; } = Guid.Empty;
 

@@ -34,9 +34,4 @@ public interface IToasterNotification : IDisposable
 
     void RemoveToastNotificationByStrategyId(Guid strategyId);
 
-    /// <summary>
-    /// This is a static interface property, so it is shared by the whole process rather than set
-    /// per instance.
-    /// </summary>
-    static bool UninstallAllToastNotificationsOnAppExit { get; set; }
 }

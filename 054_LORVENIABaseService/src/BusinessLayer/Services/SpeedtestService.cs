@@ -554,7 +554,7 @@ public class SpeedtestService : ISpeedtestService
     }
 
     private void GetSpeedtestModelFromDataHubV2<T>(CancellationToken cancellationToken,
-        AuthPrincipalModel authPrincipalModel, Type getModelType, IdmServiceModel dataHubService)
+        AuthPrincipalModel authPrincipalModel, Type getModelType, IdmServiceModel dataHubService) where T : IDataHubModel
     {
         if (authPrincipalModel == null)
         {

@@ -15,6 +15,8 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Interface
         TuerAlarmAus = 7,
         TuerUeberwachungTimeout = 4,
         TuerFreigebenTaster = 2,
+        TuerDauerfreiEin = 8,
+        TuerDauerfreiAus = 9,
         SabotageKontaktGeoeffnet = 20,
         SabotageKontaktGeschlossen = 21,
         SabotageAlarmEin = 22,
@@ -30,5 +32,9 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Interface
 
         //persistente Systemmeldung
         BerechtigungsprofilUpdate = 40,
+
+        // Transponder schreiben
+        WriteCardDataFailed = 50,
+        WriteCardDataSuccess = 51,
     }
 }

@@ -320,7 +320,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
                 var profilPerson = new Person() { Name = galsalixPerson.Vorname + " " + galsalixPerson.Nachname, Token = galsalixPerson.Id.ToString() };
                 var identMedium = new IdentMedium
                 {
-                    Typ = EnumIdentMediumTyp.Mifare,
+                    Typ = EnumIdentMediumTyp.Transponder,
                     IgnoreZutrittsWiederholverzoegerung = true,
                     Key = galsalixPerson.TransponderCodierung,
                     Label = galsalixPerson.TransponderAufdruck
@@ -358,7 +358,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
             }
             var dokument = saveResult.Dokument;
             // LastChange of the profile is passed along as the change time of the document.
-            _BerechtigungsService.UpdateV2(dokument, profil.LastChange, false, false, false);
+            _BerechtigungsService.UpdateV2(dokument, profil.LastChange.Value, false, false, false);
         }
 
         private bool CheckUniqueCodierung(TuercontrollerConfigurationDBContext dbContext, string codierung, Guid? excludeId = null)

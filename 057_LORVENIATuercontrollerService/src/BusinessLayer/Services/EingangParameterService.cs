@@ -204,7 +204,7 @@ public class EingangParameterService : IEingangParameterService
         }
 
         // A definition that takes no value input accepts any value, whatever its range.
-        if (parameterDefinition.ValueTyp == Interface.EnumValueTyp.KEINE_WERTEINGABE_MÖGLICH)
+        if (parameterDefinition.ValueTyp == Interface.EnumValueTyp.NoValue)
         {
             return true;
         }

@@ -56,12 +56,12 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 
 					switch (ua.Key)
 					{
-						case nameof(model.UKeyName):
+						case "UKeyName":
 							// Passing the model's own Id excludes it, so saving an existing
 							// entrance unchanged does not collide with itself.
 							return !this.ExistsName(model.Name, model.RefIdProfilTuerController, model.Id);
 
-						case nameof(model.UKeyRefIdGlobalEingang):
+						case "UKeyRefIdGlobalEingang":
 							// A global entrance is optional. Only when a name or token is set must
 							// the token be unique within the door controller profile.
 							if (string.IsNullOrEmpty(model.RefNameGlobalEingang) && string.IsNullOrEmpty(model.RefTokenGlobalEingang))
@@ -77,15 +77,15 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 					var model = (EingangModel)m;
 					switch (ua.Key)
 					{
-						case nameof(model.RKeyName):
+						case "RKeyName":
 							// The Required callback returns true when the value is missing, which
 							// is the inverse sense of the Unique and Range callbacks.
 							return string.IsNullOrWhiteSpace(model.Name);
 
-						case nameof(model.RKeyRefIdEingangDefinition):
+						case "RKeyRefIdEingangDefinition":
 							return model.RefIdEingangDefinition == Guid.Empty;
 
-						case nameof(model.RKeyRefIdProfilTuerController):
+						case "RKeyRefIdProfilTuerController":
 							return model.RefIdProfilTuerController == Guid.Empty;
 					}
 					return false;
@@ -96,7 +96,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 					var model = (EingangModel)m;
 					switch (ua.Key)
 					{
-						case nameof(model.RKeyFreigabezeitInSec):
+						case "RKeyFreigabezeitInSec":
 							// Without an IO device there is no relay whose duration could be
 							// limited, so the range check passes.
 							if (model.RefIdGeraet_IO == Guid.Empty)
@@ -116,7 +116,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 
 							return this._EingangPortAktionService.ValidateEingangPortAktionDauer(modulPortAktionDefinition.Id, model.FreigabezeitInSec);
 
-						case nameof(model.RKeyEingangParameter):
+						case "RKeyEingangParameter":
 							if (model.EingangParameter == null)
 								return true;
 							foreach (var parameter in model.EingangParameter)

@@ -319,7 +319,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
                                 RefIdGeraeteDefinition = result.Geraet.RefIdGeraeteDefinition,
                                 RefIdProfilTuerController = result.Geraet.RefIdProfilTuercontroller,
                                 RefNameGeraeteDefinition = result.Definition.Name,
-                                RefNrGeraeteDefinition = result.Definition.Nr,
+                                RefNrGeraeteDefinition = (int)result.Definition.Nr,
                                 IstAdresseFest = result.Definition.IstAdresseFest ?? false
                             });
 
@@ -360,7 +360,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
                                 RefIdGeraeteDefinition = result.Geraet.RefIdGeraeteDefinition,
                                 RefIdProfilTuerController = result.Geraet.RefIdProfilTuercontroller,
                                 RefNameGeraeteDefinition = result.Definition.Name,
-                                RefNrGeraeteDefinition = result.Definition.Nr,
+                                RefNrGeraeteDefinition = (int)result.Definition.Nr,
                                 IstAdresseFest = result.Definition.IstAdresseFest ?? false
                             });
 
@@ -400,7 +400,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
         }
 
         /// <summary>
-        /// Returns the devices of a profile that are LeserKey or LeserAndIO and whose definition is
+        /// Returns the devices of a profile that are Leser or LeserAndIO and whose definition is
         /// allowed for the given input definition.
         /// </summary>
         public GeraeteModel[] GetAllGeraeteLeser(Guid idProfilTuerControllerModel, Guid idEingangDefinition)
@@ -419,7 +419,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
                     .Join(
                         availabeGeraeteDefinitions
                             .Where(g => (g.GeraeteTyp == EnumGeraeteTyp.LeserAndIO ||
-                                        g.GeraeteTyp == EnumGeraeteTyp.LeserKey)
+                                        g.GeraeteTyp == EnumGeraeteTyp.Leser)
                                         && eingangGeraeteDefEntriesIds.Contains(g.Id)),
                                g => g.RefIdGeraeteDefinition,
                                gd => gd.Id,
@@ -448,7 +448,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
                 // still inside the using block. It must not be moved past the end of that block.
                 var geraetDefinitionsLeser = geraeteDefinitions
                             .Where(g => (g.GeraeteTyp == EnumGeraeteTyp.LeserAndIO ||
-                            g.GeraeteTyp == EnumGeraeteTyp.LeserKey)
+                            g.GeraeteTyp == EnumGeraeteTyp.Leser)
                             && eingangGeraeteDefEntriesIds.Contains(g.Id))
                             .Select(r => r.Id);
                 

@@ -9,7 +9,6 @@ using LORVENIA.Base.HardwareAdapter;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
-using LORVENIA.Tuercontroller.Service.Properties;
 
 namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 {

@@ -1,6 +1,7 @@
 using System;
 using RENBETIX.Extensions.ZK.Abstracts;
 using LORVENIA.Base.Service.BusinessLayer.Services;
+using LORVENIA.Base.Service.DBContext.Base;
 using LORVENIA.Base.Service.Configuration;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;

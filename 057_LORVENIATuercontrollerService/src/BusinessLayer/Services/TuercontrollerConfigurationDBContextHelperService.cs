@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using RENBETIX.Extensions.ZK.Abstracts;
 using LORVENIA.Base.Service.BusinessLayer.Services;
+using LORVENIA.Base.Service.DBContext.Base;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;

@@ -14,5 +14,12 @@ namespace LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces.Enum
         Port_disable = 0,
         Port_enable = 1,
         Port_sequenz = 2,
-        CloseRadioConnection = 64
+        CloseRadioConnection = 64,
+
+        // The actions of the time terminal's beeper and relay (HardwareAdapterZT): an undefined
+        // count runs without end like Infinite; a short pulse, the test blink and the double blink.
+        Undefined = Infinite,
+        ShortIn = 3,
+        BlinkModuleTest = 4,
+        BlinkModuleDuo = 5
     }

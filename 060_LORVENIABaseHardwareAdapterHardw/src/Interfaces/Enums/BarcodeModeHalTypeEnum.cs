@@ -9,5 +9,7 @@ namespace LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces.Enum
     public enum BarcodeModeHalTypeEnum
     {
         Default = 0,
-        KeypressWithEnter = 1
+        KeypressWithEnter = 1,
+        /// <summary>Scanner attached over USB (time terminal).</summary>
+        USB = 2
     }

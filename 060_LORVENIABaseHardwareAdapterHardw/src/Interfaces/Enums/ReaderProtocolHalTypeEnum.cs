@@ -18,5 +18,10 @@ public enum ReaderProtocolHalTypeEnum
     /// <summary>
     /// Chipkartenleser mit Mifare Protokoll
     /// </summary>
-    Mfrc630 = 2
+    Mfrc630 = 2,
+
+    /// <summary>
+    /// Chipkartenleser am RS485-Bus mit DORDALIX-Protokoll
+    /// </summary>
+    PromassDordalixRS485 = 3
 }

@@ -10,6 +10,7 @@ using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.ZT;
@@ -684,7 +685,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
         private bool IsFingerprintSensorAvailable()
         {
             var systemconfig = _SystemconfigGetHandler.Get();
-            return systemconfig.FingerprintSensorType != EnumHardwareKonfigurationFingerprintVersion.NONE;
+            return systemconfig.FingerprintSensorType != EnumFingerprintSensorType.None;
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
 using LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.DBModels;
 using log4net;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
-using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Common;
 
 namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
 {

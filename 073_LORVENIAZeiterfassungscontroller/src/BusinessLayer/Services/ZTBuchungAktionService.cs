@@ -3,7 +3,6 @@ using RENBETIX.Extensions.ZEProfil.Abstracts.Enums;
 using log4net;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
-using LORVENIA.Berechtigung.Abstractions.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces;

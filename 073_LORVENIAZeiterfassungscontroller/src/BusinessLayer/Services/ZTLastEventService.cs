@@ -1,6 +1,5 @@
 using AutoMapper;
 using RENBETIX.Extensions.ZW.Abstracts.Enums;
-using LORVENIA.Base.Service.BusinessLayer.Extensions;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;

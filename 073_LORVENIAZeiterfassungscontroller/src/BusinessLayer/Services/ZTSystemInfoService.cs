@@ -1,9 +1,5 @@
 using AutoMapper;
-using RENBETIX.Extensions.ZEProfil.Abstracts.Extensions;
-using RENBETIX.Extensions.ZEProfil.Abstracts.XmlSchemas;
 using RENBETIX.Extensions.ZEProfil.XmlSchemas;
-using RENBETIX.Extensions.ZW.Abstracts.DTOs;
-using LORVENIA.Base.Service.BusinessLayer.Extensions;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;

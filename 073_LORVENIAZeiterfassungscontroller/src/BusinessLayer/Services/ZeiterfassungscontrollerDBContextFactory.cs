@@ -1,4 +1,4 @@
-using LORVENIA.Base.Service.BusinessLayer.Services;
+using LORVENIA.Base.Service.DBContext.Base;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;

@@ -1,4 +1,5 @@
 using LORVENIA.Base.Service.BusinessLayer.Services;
+using LORVENIA.Base.Service.DBContext.Base;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;

@@ -4,6 +4,8 @@ using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.Settings;
 using RENBETIX.Extensions.DataHub.Abstracts;
+using RENBETIX.Extensions.ZEProfil.Abstracts.Models;
+using RENBETIX.Extensions.ZW.Abstracts.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.ZT;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.WorkerServices;
 using log4net;

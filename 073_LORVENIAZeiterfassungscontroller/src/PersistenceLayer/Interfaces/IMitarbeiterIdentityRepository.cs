@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using ZW.Service.NSwag;
 using RENBETIX.Extensions.ZEProfil.Abstracts.Models;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
+using MitarbeiterIdentityModel = LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model.MitarbeiterIdentityModel;
+using ZwMitarbeiterIdentityModel = ZW.Service.NSwag.MitarbeiterIdentityModel;
 
 namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Interfaces;
 

@@ -11,6 +11,9 @@ using log4net;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using ZW.Service.NSwag;
+using MitarbeiterIdentityModel = LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model.MitarbeiterIdentityModel;
+using MitarbeiterModel = LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model.MitarbeiterModel;
+using ZwMitarbeiterIdentityModel = ZW.Service.NSwag.MitarbeiterIdentityModel;
 
 namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Services
 {

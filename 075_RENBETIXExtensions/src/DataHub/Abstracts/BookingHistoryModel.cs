@@ -1,3 +1,4 @@
+using RENBETIX.Extensions.ZW.Abstracts.Enums;
 using System;
 
 namespace RENBETIX.Extensions.DataHub.Abstracts
@@ -22,6 +23,12 @@ namespace RENBETIX.Extensions.DataHub.Abstracts
         public DateTimeOffset Timestamp { get; set; }
 
         public string ZEBuchungAktionName { get; set; }
+
+        public BuchungsTypeEnum Typ { get; set; }
+
+        public BuchungsTypeEnum BookingType { get; set; }
+
+        public IdentityTokenTypeEnum IdentityTokenType { get; set; }
 
         public string Activity { get; set; }
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace DataHub.Service.NSwag
 {
     /// <summary>A stored message or event.</summary>
-    public partial class DataModel
+    public partial class DataModel : RENBETIX.Extensions.DataHub.Abstracts.IDataHubModel
     {
         public Guid Id { get; set; }
 

@@ -1,8 +1,5 @@
 using AutoMapper;
 using RENBETIX.Extensions.DataHub.Abstracts;
-using RENBETIX.Extensions.DataHub.Abstracts.Exceptions;
-using RENBETIX.Extensions.DataHub.Abstracts.Models.Requests;
-using RENBETIX.Extensions.DataHub.Abstracts.Responses;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;

@@ -1,5 +1,4 @@
 using LORVENIA.Base.Service;
-using LORVENIA.Base.Service.Base;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;

@@ -6,8 +6,6 @@ using log4net;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.BusinessLayer.Interfaces;
 using LORVENIA.Base.Service.Globals;
-using LORVENIA.Interfaces.Domain.DataModel.WerktorControl;
-using LORVENIA.Interfaces.Globals;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.TC;
 
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;

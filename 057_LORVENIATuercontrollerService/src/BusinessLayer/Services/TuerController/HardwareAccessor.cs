@@ -1,11 +1,10 @@
 using LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
-using LORVENIA.Interfaces.HardwareLayer.Interfaces.Handlers;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
-using LORVENIA.Tuercontroller.Service.HardwareAbstractionLayer.Base;
 using LORVENIA.Tuercontroller.Service.HardwareAbstractionLayer.Interface;
+using IHardwareAdapter = LORVENIA.Tuercontroller.Service.HardwareAbstractionLayer.Interface.IHardwareAdapter;
 using System;
 using System.Collections.Generic;
 using System.Linq;

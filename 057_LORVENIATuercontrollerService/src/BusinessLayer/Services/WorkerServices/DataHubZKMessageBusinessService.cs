@@ -9,8 +9,9 @@ using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface.WorkerServices;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
 using RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Models;
-using LORVENIA.Interfaces.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TC;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
 
 namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services.WorkerServices
 {
@@ -34,7 +35,9 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services.WorkerServices
                     IDeviceRegisterService deviceRegisterService,
                     IDeviceAuthenticationV2Service deviceAuthenticationService,
                     IDeviceIdentityService deviceIdentityService,
-                    IDataHubBusinessService dataHubBusinessService
+                    IDataHubBusinessService dataHubBusinessService,
+                    IDataHubLatestMessageGetHandler dataHubLatestMessageGetHandler,
+                    IDataHubMessageDeserializeHandler dataHubMessageDeserializeHandler
                     )
             : base(
                 clientFactoryService,
@@ -45,7 +48,9 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services.WorkerServices
                 deviceRegisterService,
                 deviceAuthenticationService,
                 deviceIdentityService,
-                dataHubBusinessService)
+                dataHubBusinessService,
+                dataHubLatestMessageGetHandler,
+                dataHubMessageDeserializeHandler)
         {
             _BerechtigungService = berechtigungService ?? throw new ArgumentNullException(nameof(berechtigungService));
         }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using LORVENIA.Base.Service.DbContext.Interface;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels;
 

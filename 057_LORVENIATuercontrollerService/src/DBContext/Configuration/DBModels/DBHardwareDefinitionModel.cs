@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using LORVENIA.Base.Service.DbContext.Interface;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels;
 

@@ -1,5 +1,4 @@
 using LORVENIA.Tuercontroller.Service.DBContext.Configuration.DBModels;
-using RENBETIX.Core.Service.JsonConverters;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using System;

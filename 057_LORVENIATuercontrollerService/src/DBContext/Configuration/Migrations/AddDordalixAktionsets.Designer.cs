@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    [Migration("20220607132037_AddDordalixAktionsets")]
     public partial class AddDordalixAktionsets
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations;
 
-[DbContext(typeof(TuercontrollerConfigurationDBContext))]
-[Migration("20200220154058_AddExtraIOBoxPortaktionUeberwacheSabotag2")]
 public partial class AddExtraIOBoxPortaktionUeberwacheSabotag2 : Migration
 {
 }

@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    [Migration("20210908095332_AddProgrammierstationParameter")]
     public partial class AddProgrammierstationParameter : Migration
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Migrations.Operations;
@@ -14,5 +15,11 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
         public AddSeedData()
         {
         }
+
+        /// <summary>
+        /// The seed rows change no schema, so the model after them is the one of InitialCreate; the
+        /// inserts take their column types from it.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder) => InitialCreate.BuildInitialModel(modelBuilder);
     }
 }

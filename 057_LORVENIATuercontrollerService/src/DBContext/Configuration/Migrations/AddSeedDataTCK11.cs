@@ -16,6 +16,20 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The model of this migration gives the device definitions a default address and a
+            // fixed-address flag; the row below is the first to fill them.
+            migrationBuilder.AddColumn<bool>(
+                name: "IstAdresseFest",
+                table: "TAB_GERAETEDEFINITION",
+                type: "INTEGER",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "StandardAdresse",
+                table: "TAB_GERAETEDEFINITION",
+                type: "TEXT",
+                nullable: true);
+
             // The fixed ID is the anchor for every RefIdGeraeteDefinition in this migration and
             // for the final delete in Down. It must not be regenerated. The audit columns name
             // this migration as the modifier and use a date-only timestamp with Unspecified kind,
@@ -231,6 +245,14 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
                 table: "TAB_GERAETEDEFINITION",
                 keyColumn: "ID",
                 keyValue: new Guid("da200fff-ffff-0000-1000-000000000000"));
+
+            migrationBuilder.DropColumn(
+                name: "IstAdresseFest",
+                table: "TAB_GERAETEDEFINITION");
+
+            migrationBuilder.DropColumn(
+                name: "StandardAdresse",
+                table: "TAB_GERAETEDEFINITION");
         }
     }
 }

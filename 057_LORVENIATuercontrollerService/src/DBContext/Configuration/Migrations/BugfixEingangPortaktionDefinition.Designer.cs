@@ -6,8 +6,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    [Migration("20220614055117_BugfixEingangPortaktionDefinition")]
     public partial class BugfixEingangPortaktionDefinition : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

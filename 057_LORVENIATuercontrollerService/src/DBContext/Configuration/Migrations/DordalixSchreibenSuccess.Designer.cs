@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    [Migration("20220609115414_DordalixSchreibenSuccess")]
     partial class DordalixSchreibenSuccess
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

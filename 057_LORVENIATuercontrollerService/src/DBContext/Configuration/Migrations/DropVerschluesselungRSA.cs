@@ -1,5 +1,4 @@
 using System;
-using LORVENIA.Tuercontroller.Service.DBContext.Configuration.DAO;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;

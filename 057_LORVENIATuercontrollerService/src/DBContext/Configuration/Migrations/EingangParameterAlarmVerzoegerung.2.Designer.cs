@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    [Migration("20210323055817_EingangParameterAlarmVerzoegerung")]
     public partial class EingangParameterAlarmVerzoegerung : Migration
     {
     }

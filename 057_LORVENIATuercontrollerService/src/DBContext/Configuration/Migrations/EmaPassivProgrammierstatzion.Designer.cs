@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    [Migration("20210903095033_EmaPassivProgrammierstatzion")]
     public partial class EmaPassivProgrammierstatzion : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

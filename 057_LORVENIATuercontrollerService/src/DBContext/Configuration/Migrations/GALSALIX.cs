@@ -10,7 +10,7 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
     /// </summary>
     [DbContext(typeof(TuercontrollerConfigurationDBContext))]
     [Migration("20210812134410_GALSALIX")]
-    public class GALSALIX : Migration
+    public partial class GALSALIX : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

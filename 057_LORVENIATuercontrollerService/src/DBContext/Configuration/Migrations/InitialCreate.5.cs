@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 
@@ -5,5 +6,9 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
     public partial class InitialCreate : Migration
     {
+        /// <summary>
+        /// The model after InitialCreate, for migrations that change data only and keep its schema.
+        /// </summary>
+        internal static void BuildInitialModel(ModelBuilder modelBuilder) => new InitialCreate().BuildTargetModel(modelBuilder);
     }
 }

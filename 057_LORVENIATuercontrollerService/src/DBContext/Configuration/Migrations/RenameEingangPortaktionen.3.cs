@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    [Migration("20220609062022_RenameEingangPortaktionen")]
     public partial class RenameEingangPortaktionen : Migration
     {
     }

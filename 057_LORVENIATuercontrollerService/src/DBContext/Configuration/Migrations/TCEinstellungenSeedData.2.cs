@@ -9,8 +9,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 {
-    [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    [Migration("20210816104940_TCEinstellungenSeedData")]
     public partial class TCEinstellungenSeedData : Migration
     {
 

@@ -10,7 +10,7 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
     /// Binds this model to its context type so that the EF Core tools can find it for that context.
     /// </summary>
     [DbContext(typeof(TuercontrollerConfigurationDBContext))]
-    class TuercontrollerConfigurationDBContextModelSnapshot : ModelSnapshot
+    partial class TuercontrollerConfigurationDBContextModelSnapshot : ModelSnapshot
     {
         /// <summary>
         /// This describes the model as it stood after the latest migration. When a migration is

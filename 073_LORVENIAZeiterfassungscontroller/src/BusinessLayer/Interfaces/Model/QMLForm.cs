@@ -250,10 +250,10 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Mod
     }
 
 
-    protected virtual void ShowIsBusy(bool enable)
+    protected virtual void ShowIsBusy(bool isBusy = true)
     {
       _logger.LORVENIADebug("ShowIsBusy Form '{0}' ...'", FormName);
-      CurrentBaseService.SetBusy(QmlPropertyNameBusyIndicatorEnable, enable);
+      CurrentBaseService.SetBusy(QmlPropertyNameBusyIndicatorEnable, isBusy);
     }
 
 
@@ -460,17 +460,17 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Mod
     }
 
 
-    protected void InitTimer(int? timeout= null)
+    protected void InitTimer(int? timeoutSecounds= null)
     {
       try
       {
-        if(timeout.HasValue == false)
+        if(timeoutSecounds.HasValue == false)
         {
-          timeout = _TimeoutSeconds;
+          timeoutSecounds = _TimeoutSeconds;
         }
         // Seconds are turned into milliseconds for the timer; for example the default of 5 becomes
         // 5000, used both as first delay and as period.
-        timeout = timeout * 1000;
+        timeoutSecounds = timeoutSecounds * 1000;
         lock (_LockTimer)
         {
           if (_Timer == null)
@@ -479,7 +479,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Mod
             // due time and period.
             _Timer = new Timer(t => ShowTimeoutElapsed());
           }
-          _Timer.Change(timeout.Value, timeout.Value);
+          _Timer.Change(timeoutSecounds.Value, timeoutSecounds.Value);
         }
       }
       catch (ObjectDisposedException)
@@ -693,7 +693,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Mod
       await PlayAudio(new string[] { text }).ConfigureAwait(false);
     }
 
-    protected async Task PlayAudiosAsync(string[] texts)
+    protected async Task PlayAudiosAsync(params string[] texts)
     {
       if (texts == null || texts.Length == 0)
       {

@@ -8,9 +8,10 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Vie
     public ZTEventModel ZTEventModel { get; set; }
 
     /// <summary>
-    /// A blank message falls back to the default event text, so DisplayMessage is never blank.
+    /// A blank message falls back to the default event text, so DisplayMessage is never blank;
+    /// without arguments it is an error with that text.
     /// </summary>
-    public static ConfirmErrorViewModel Create(string displayMessage, bool isError, ZTEventModel saveEventModel = null, bool isRelaisSchaltungSucceeded = false)
+    public static ConfirmErrorViewModel Create(string displayMessage = null, bool isError = true, ZTEventModel saveEventModel = null, bool isRelaisSchaltungSucceeded = false)
     {
       if (string.IsNullOrWhiteSpace(displayMessage))
       {

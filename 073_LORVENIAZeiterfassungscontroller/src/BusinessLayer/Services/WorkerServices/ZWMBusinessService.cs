@@ -8,9 +8,7 @@ using RENBETIX.Extensions.ZEProfil.Abstracts;
 using RENBETIX.Extensions.ZEProfil.Abstracts.Enums;
 using RENBETIX.Extensions.ZEProfil.Abstracts.Models;
 using RENBETIX.Extensions.ZEProfil.Services;
-using RENBETIX.Extensions.ZEProfil.Services.Exceptions;
 using RENBETIX.Extensions.ZK.Abstracts;
-using LORVENIA.Base.HardwareAdapter.Resources;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Base.Service.Resources;
@@ -29,8 +27,6 @@ using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.WorkerServices;
 using LORVENIA.Zeiterfassungscontroller.Service.HardwareAbstractionLayer.Interfaces;
 using LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Interfaces;
-using LORVENIA.Zeiterfassungscontroller.Service.Resources;
-using LORVENIA.Zeiterfassungscontroller.Service.Utils;
 using IdentityManagement.Service.NSwag;
 using log4net;
 using System;
@@ -330,7 +326,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 					// may be higher than the number stored.
 					if (ztBuchungAktionModel == null)
 					{
-						_logger.LORVENIAError("SaveBuchungAktionenToDB buchungAktionModel null. Ignoriere Buchungaktion '{0}'", zEBuchungAktionModel.Name);
+						_logger.LORVENIAError("SaveBuchungAktionenToDB buchungAktionModel null. Ignoriere Buchungaktion '{0}'", null, zEBuchungAktionModel.Name);
 						continue;
 					}
 					zTBuchungAktionModels.Add(ztBuchungAktionModel);
@@ -494,7 +490,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 					var ztAutomatikmodus = _Mapper.Map<ZTAutomatikmodusModel>(zEAutomatikmodus);
 					if (ztAutomatikmodus == null)
 					{
-						_logger.LORVENIAError("SaveAutomatikmodusToDB AutomatikmodusModel null. Ignoriere Automatikmodus '{0}' Von '{1}' Bis '{2}'", zEAutomatikmodus.Automatikmodus.ToString(), zEAutomatikmodus.ZeitVon, zEAutomatikmodus.ZeitBis);
+						_logger.LORVENIAError("SaveAutomatikmodusToDB AutomatikmodusModel null. Ignoriere Automatikmodus '{0}' Von '{1}' Bis '{2}'", null, zEAutomatikmodus.Automatikmodus.ToString(), zEAutomatikmodus.ZeitVon, zEAutomatikmodus.ZeitBis);
 						continue;
 					}
 					toSave.Add(ztAutomatikmodus);
@@ -783,7 +779,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 			// employee reference.
 			if (Guid.Empty == refIdMitarbeiter)
 			{
-				_logger.LORVENIAError("GetAllMessageMitarbeiter '{0}' null or empty", nameof(refIdMitarbeiter));
+				_logger.LORVENIAError("GetAllMessageMitarbeiter '{0}' null or empty", null, nameof(refIdMitarbeiter));
 				return new ZTMessageModel[] { };
 			}
 
@@ -904,7 +900,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 		{
 			if (string.IsNullOrWhiteSpace(identityToken))
 			{
-				_logger.LORVENIAError("GetLastEvent '{0}' null or empty", nameof(identityToken));
+				_logger.LORVENIAError("GetLastEvent '{0}' null or empty", null, nameof(identityToken));
 				return null;
 			}
 

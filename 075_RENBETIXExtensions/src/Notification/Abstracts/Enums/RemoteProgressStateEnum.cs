@@ -9,6 +9,15 @@ namespace RENBETIX.Extensions.Notification.Abstracts.Enums
 
         Success = 2,
 
-        Failure = 3
+        Failure = 3,
+
+        // The names the device's progress reports use.
+        Pending = InProgress,
+
+        Succeeded = Success,
+
+        Error = Failure,
+
+        Failed = Failure
     }
 }

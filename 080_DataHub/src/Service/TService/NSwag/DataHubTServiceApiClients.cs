@@ -66,7 +66,7 @@ namespace DataHub.Service.TService.NSwag
             => PostAsync<List<BookingHistoryModel>>("GetLastBookingsV2", body, cancellationToken);
     }
 
-    public partial class DataModel
+    public partial class DataModel : RENBETIX.Extensions.DataHub.Abstracts.IDataHubModel
     {
         public Guid Id { get; set; }
 

@@ -23,5 +23,24 @@ namespace ZW.Service.NSwag {
 		[global::Newtonsoft.Json.JsonPropertyAttribute("Message", Required = global::Newtonsoft.Json.Required.Default, NullValueHandling = global::Newtonsoft.Json.NullValueHandling.Ignore)]
 		public string Message { get; set; }
 
+
+		[global::Newtonsoft.Json.JsonPropertyAttribute("RefIdPerson", Required = global::Newtonsoft.Json.Required.Default, NullValueHandling = global::Newtonsoft.Json.NullValueHandling.Ignore)]
+		public System.Guid RefIdPerson { get; set; }
+
+		[global::Newtonsoft.Json.JsonPropertyAttribute("Id", Required = global::Newtonsoft.Json.Required.Default, NullValueHandling = global::Newtonsoft.Json.NullValueHandling.Ignore)]
+		public System.Guid Id { get; set; }
+
+		[global::Newtonsoft.Json.JsonPropertyAttribute("MandantToken", Required = global::Newtonsoft.Json.Required.Default, NullValueHandling = global::Newtonsoft.Json.NullValueHandling.Ignore)]
+		public string MandantToken { get; set; }
+
+		[global::Newtonsoft.Json.JsonPropertyAttribute("LastChange", Required = global::Newtonsoft.Json.Required.Default, NullValueHandling = global::Newtonsoft.Json.NullValueHandling.Ignore)]
+		public System.DateTime LastChange { get; set; }
+
+		[global::Newtonsoft.Json.JsonPropertyAttribute("LastModifier", Required = global::Newtonsoft.Json.Required.Default, NullValueHandling = global::Newtonsoft.Json.NullValueHandling.Ignore)]
+		public string LastModifier { get; set; }
+
+		[global::Newtonsoft.Json.JsonPropertyAttribute("Comment", Required = global::Newtonsoft.Json.Required.Default, NullValueHandling = global::Newtonsoft.Json.NullValueHandling.Ignore)]
+		public string Comment { get; set; }
+
 	}
 }

@@ -202,7 +202,38 @@ namespace ZW.Service.NSwag
 
     public partial class MitarbeiterMitarbeiterkategorieModel { }
 
-    public partial class MitarbeiterModel { }
+    public partial class MitarbeiterModel
+    {
+        public Guid Id { get; set; }
+
+        public string MandantToken { get; set; }
+
+        public DateTime LastChange { get; set; }
+
+        public string LastModifier { get; set; }
+
+        public string Comment { get; set; }
+
+        public string PersonToken { get; set; }
+
+        public string Personalnummer { get; set; }
+
+        public string Vorname { get; set; }
+
+        public string Nachname { get; set; }
+
+        public string DisplayName { get; set; }
+
+        public string Title { get; set; }
+
+        public string Salutation { get; set; }
+
+        public ICollection<string> Categories { get; set; }
+
+        public bool IsUserActive { get; set; }
+
+        public bool IsActiveInZW { get; set; }
+    }
 
     public partial class MitarbeiterNeustartModel { }
 

@@ -1,0 +1,13 @@
+namespace LORVENIA.Devicecontroller.WebApp.Models
+{
+    /// <summary>
+    /// The shutdown page only asks for confirmation.
+    /// </summary>
+    public class SystemShutdownViewModel
+    {
+        public static SystemShutdownViewModel Create()
+        {
+            return new SystemShutdownViewModel();
+        }
+    }
+}

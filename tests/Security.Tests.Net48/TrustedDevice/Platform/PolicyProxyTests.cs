@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Threading;
+using DaldeLix.Agent;
+using DaldeLix.Common;
+using Microsoft.Win32;
+using Torritix.TrustedDevice.Agent.Plugin.PolicyProxy;
+using Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Policy;
+using Torritix.TrustedDevice.Common.Helpers;
+
+namespace Security.Tests.Net48.TrustedDevice.Platform
+{
+    /// <summary>
+    /// The policy proxy: the policy groups of the static policy extenders, merged, with the registry overrides of
+    /// the group applied; a change below the agent's registry key raises PolicyUpdate.
+    /// </summary>
+    public sealed class PolicyProxyTests : IDisposable
+    {
+        private const string Fragment1 = "<?xml version=\"1.0\"?><PolicyGroups><SecuredComponentVerificationPolicy>" +
+                                         "<DelayedStartupInMinutes>5</DelayedStartupInMinutes></SecuredComponentVerificationPolicy></PolicyGroups>";
+        private const string Fragment2 = "<?xml version=\"1.0\"?><PolicyGroups><TdpmPolicy encoding=\"json\">{\"PollingInterval\":7}</TdpmPolicy></PolicyGroups>";
+
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "policy-" + Guid.NewGuid().ToString("N"));
+        private readonly Agent _agent;
+        private readonly PolicyProxyPlugin _proxy;
+
+        public PolicyProxyTests()
+        {
+            _agent = new Agent(new AgentConfig("Tests", Guid.NewGuid(), Guid.NewGuid())
+            {
+                ProductName = "PolicyTests", AgentDataDirectory = _folder, LogRootFolder = _folder, AllowUnelevatedExecution = true,
+                AutoLoadPlugins = false, AllowRegistryPluginLoading = false
+            });
+            _proxy = new PolicyProxyPlugin(_agent, new StaticPolicyProvider(new Torritix.TrustedDevice.LogHelper(null), () => new[] { Fragment1, null, Fragment2 }), null);
+            Registry.LocalMachine.DeleteSubKeyTree(@"Software\Torritix\TrustedDevice\SecuredComponentVerificationPolicy", false);
+            _proxy.InitializePlugin();
+        }
+
+        [Fact]
+        public void Policy_groups_are_merged_and_registry_overrides_apply_and_announce_themselves()
+        {
+            Assert.True(_proxy.PolicyAvailable);
+            Assert.Equal(7, _proxy.GetPolicy<Torritix.TrustedDevice.Agent.Plugin.TDPM.Policy.TdpmPolicy>("TdpmPolicy").PollingInterval);
+            var policy = _proxy.GetPolicy<ScvPolicy>(ScvPolicy.PolicyName);
+            Assert.Equal(5, policy.DelayedStartupInMinutes);
+            Assert.Equal(0, policy.BaseUri);
+
+            using (var updated = new ManualResetEventSlim())
+            {
+                _proxy.PolicyUpdate += (s, e) => updated.Set();
+                using (var key = Registry.LocalMachine.CreateSubKey(@"Software\Torritix\TrustedDevice\SecuredComponentVerificationPolicy"))
+                {
+                    key.SetValue("BaseUri", 2, RegistryValueKind.DWord);
+                }
+
+                Assert.True(updated.Wait(TimeSpan.FromSeconds(30)), "no PolicyUpdate after the registry change");
+            }
+
+            Assert.Equal(2, _proxy.GetPolicy<ScvPolicy>(ScvPolicy.PolicyName).BaseUri);
+        }
+
+        [Fact]
+        public void A_caller_default_is_refused_and_a_missing_group_gives_no_policy()
+        {
+            Assert.Null(_proxy.GetPolicy<ScvPolicy>("NoSuchGroup"));
+            Assert.Throws<ArgumentOutOfRangeException>(() => _proxy.GetPolicyRaw(ScvPolicy.PolicyName, typeof(ScvPolicy)));
+        }
+
+        public void Dispose()
+        {
+            _proxy.StopPlugin();
+            _proxy.Dispose();
+            Registry.LocalMachine.DeleteSubKeyTree(@"Software\Torritix\TrustedDevice\SecuredComponentVerificationPolicy", false);
+            _agent.Dispose();
+            try
+            {
+                Directory.Delete(_folder, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
