@@ -27,7 +27,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.EndpointData
     /// The Endpoint Data Plugin which manages Endpoint data collection to be shared with other plugins and servers.
     /// </summary>
     [PluginAttribute("4B85556D-23AE-4F93-BA48-9EB59182040A", "Endpoint Data Plugin", Version = EndpointDataPlugin.PluginVersion)]
-    public class EndpointDataPlugin : TrustedDevicePluginBase, IEndpointDataPlugin
+    public class EndpointDataPlugin : TrustedDevicePluginBase, IEndpointDataPlugin, IDataProvider
     {
         /// <summary>
         /// Built from PluginId so this field always matches the Guid passed to the base constructor
@@ -97,7 +97,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.EndpointData
             }
 
             // Store the plugin information
-            PluginInfo = new Client.Framework.Common.AgentPluginInfo
+            PluginInfo = new DaldeLix.Common.AgentPluginInfo
             {
                 PluginName = PluginName,
                 PluginGuid = _pluginGuid,
@@ -135,7 +135,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.EndpointData
             }
 
             // Store the plugin information
-            PluginInfo = new Client.Framework.Common.AgentPluginInfo
+            PluginInfo = new DaldeLix.Common.AgentPluginInfo
             {
                 PluginName = PluginName,
                 PluginGuid = _pluginGuid,

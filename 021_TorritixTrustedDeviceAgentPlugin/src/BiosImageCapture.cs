@@ -346,6 +346,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture
                 {
                     LogHelper?.LogDebug($"BIOS Image Capture - InitializePlugin called!");
                     EventQueueManager = (IEventQueueController)Agent.FindPluginByType(typeof(IEventQueueController));
+                    // The agent starts the secure event log alongside this plug-in: its queues open once it has
+                    // initialized.
+                    WaitForPluginInitialization(EventQueueManager);
                     var policyProxy = AcquireInterfaceFromPlugin<ITrustedDevicePolicyProxy>("9B01AAD3-86AD-436A-831D-1417850CF421");
 
                     if (policyProxy == null)

@@ -185,7 +185,10 @@ namespace Torritix.TrustedDevice.SelCrypt
 
         public void SaveData(string id, byte[] data) => Change(id, values => { values.Clear(); values.Add(data); });
 
-        public byte[] RetrieveData(string id) => Take(id, true, false);
+        /// <summary>
+        /// The value of the id; KeyNotFoundException when the storage holds none.
+        /// </summary>
+        public byte[] RetrieveData(string id) => Take(id, true, false) ?? throw new KeyNotFoundException($"No secure data {id}");
 
         public void DeleteData(string id)
         {

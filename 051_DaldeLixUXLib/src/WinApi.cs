@@ -13,7 +13,8 @@ namespace DaldeLix.UXLib
     public static class WinApi
     {
         /// <summary>
-        /// WM_COPYDATA: the message that carries a user message (COPYDATASTRUCT.dwData) and its text.
+        /// WM_COPYDATA: the message that carries a user message (in wParam) and its text (COPYDATASTRUCT.lpData), as
+        /// the WPF console (DaldeLix.UX.WPF WindowHelper/ConsoleWindow) sends and reads it.
         /// </summary>
         public const int WM_COPYDATA = 0x004A;
 
@@ -38,7 +39,7 @@ namespace DaldeLix.UXLib
 
             var data = new NativeMethods.COPYDATASTRUCT
             {
-                dwData = new IntPtr(message),
+                dwData = IntPtr.Zero,
                 cbData = ((text ?? string.Empty).Length + 1) * 2,
                 lpData = Marshal.StringToHGlobalUni(text ?? string.Empty)
             };
@@ -46,7 +47,7 @@ namespace DaldeLix.UXLib
             try
             {
                 Marshal.StructureToPtr(data, pData, false);
-                NativeMethods.SendMessage(hWnd, WM_COPYDATA, 0, pData);
+                NativeMethods.SendMessage(hWnd, WM_COPYDATA, (int)message, pData);
                 return true;
             }
             finally
@@ -69,7 +70,7 @@ namespace DaldeLix.UXLib
             }
 
             var data = (NativeMethods.COPYDATASTRUCT)Marshal.PtrToStructure(m.LParam, typeof(NativeMethods.COPYDATASTRUCT));
-            message = (uint)data.dwData.ToInt64();
+            message = (uint)m.WParam.ToInt64();
             text = Marshal.PtrToStringUni(data.lpData);
             return true;
         }

@@ -8,13 +8,13 @@ using System.Threading.Tasks;
 using DaldeLix.Common;
 using DaldeLix.Common.Annotations;
 using DaldeLix.Interfaces;
-using Torritix.LORVENIA.Interfaces;
 using Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture.Records;
 using Torritix.TrustedDevice.Agent.Plugin.TelemetryConsumer.Policy;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.DataAggregator;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;
+using Torritix.TrustedDevice.Common.Factory;
 using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.IPC;
 using Torritix.TrustedDevice.PolicyManager.Interfaces;
@@ -130,7 +130,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.TelemetryConsumer
             {
                 // The object is built only to test that construction works and is then discarded.
                 // Only ArgumentNullException is caught.
-                new SystemInformation(LogHelper);
+                new SystemInformationFactory(LogHelper).Create();
             }
             catch (ArgumentNullException ex)
             {
@@ -785,11 +785,10 @@ namespace Torritix.TrustedDevice.Agent.Plugin.TelemetryConsumer
                     LogHelper.LogTrace("eventData record is type BiosEventRecord");
                     try
                     {
-                        // newValue starts empty and oldValue starts null, so OldValue may be sent
-                        // as null when the call leaves it unset.
+                        // OldValue may be sent as null when the record has no previous value.
                         string newValue = String.Empty;
                         string oldValue = null;
-                        ev.GetIoAEventData(ref newValue, ref oldValue, false);
+                        ev.GetIoAEventData(out newValue, out oldValue, false);
 
                         List<KeyValuePair<string, string>> values = new List<KeyValuePair<string, string>>()
                         {

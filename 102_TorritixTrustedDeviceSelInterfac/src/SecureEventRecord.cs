@@ -177,6 +177,21 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
             return record;
         }
 
+        /// <summary>
+        /// A concrete record class; a type that cannot be loaded (its assembly's dependencies are missing) is none.
+        /// </summary>
+        private static bool IsRecordType(Type type)
+        {
+            try
+            {
+                return typeof(SecureEventRecord).IsAssignableFrom(type) && !type.IsAbstract;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
         private static IEnumerable<EventRecordAttribute> RecordAttributes(Type type)
         {
             return type.GetCustomAttributes(typeof(EventRecordAttribute), true).Cast<EventRecordAttribute>();
@@ -207,7 +222,7 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
                     continue;
                 }
 
-                foreach (var type in types.Where(t => typeof(SecureEventRecord).IsAssignableFrom(t) && !t.IsAbstract))
+                foreach (var type in types.Where(IsRecordType))
                 {
                     foreach (var attribute in type.GetCustomAttributes(typeof(EventRecordAttribute), false).Cast<EventRecordAttribute>())
                     {

@@ -51,7 +51,14 @@ namespace Torritix.TrustedDevice.SecureEventLog
                     }
                     else
                     {
-                        signingKey.Open(secureStorage, keyName);
+                        try
+                        {
+                            signingKey.Open(secureStorage, keyName);
+                        }
+                        catch (System.Collections.Generic.KeyNotFoundException)
+                        {
+                        }
+
                         if (signingKey.PrivateKey == null)
                         {
                             logHelper?.LogInfo($"Event queue '{queueName}' has no signing key and is not created");

@@ -1,7 +1,7 @@
 // Stand-in for the BV wrapper's event logging (Torritix.TrustedDevice.TorritixBVInterface.WindowsEventLogger,
 // KernelEtwEventWrapper) and its SPI device look-up (TorritixSpiDeviceManagement): the Windows event log is a folder
-// of text files, one per source (<ProgramData>/Torritix/WindowsEventLog/<source>.log); the SPI device id is the
-// driver's SpiDeviceId parameter unless a supplemental id is given.
+// of text files, one per source (<TORRITIX_DATA>/WindowsEventLog/<source>.log, default <ProgramData>/Torritix); the SPI
+// device id is the driver's (TORRITIX_BV_SPI_DEVICE_ID) unless a supplemental id is given.
 using System;
 using System.Globalization;
 using System.IO;

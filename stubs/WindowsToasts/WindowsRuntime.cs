@@ -1,7 +1,7 @@
 // Stand-in for the Windows Runtime types of toast notifications (Windows.UI.Notifications, Windows.Data.Xml.Dom,
 // Windows.Foundation), which .NET Framework gets from Microsoft.Windows.SDK.Contracts (not served). The XML document
 // works on System.Xml; toasts are kept in this process's notification history, as no Windows notification center
-// is here to show them.
+// is here to show them. Windows.System.Launcher opens URIs through the shell.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -58,12 +58,12 @@ namespace Windows.Data.Xml.Dom
 
     public class XmlNode : IXmlNode
     {
-        internal XmlNode(System.Xml.XmlNode node)
+        internal XmlNode(global::System.Xml.XmlNode node)
         {
             Node = node;
         }
 
-        internal System.Xml.XmlNode Node { get; }
+        internal global::System.Xml.XmlNode Node { get; }
 
         public XmlNamedNodeMap Attributes => Node.Attributes == null ? null : new XmlNamedNodeMap(Node.Attributes);
 
@@ -82,16 +82,16 @@ namespace Windows.Data.Xml.Dom
 
     public sealed class XmlAttribute : XmlNode
     {
-        internal XmlAttribute(System.Xml.XmlAttribute attribute) : base(attribute)
+        internal XmlAttribute(global::System.Xml.XmlAttribute attribute) : base(attribute)
         {
         }
     }
 
     public sealed class XmlNamedNodeMap
     {
-        private readonly System.Xml.XmlAttributeCollection attributes;
+        private readonly global::System.Xml.XmlAttributeCollection attributes;
 
-        internal XmlNamedNodeMap(System.Xml.XmlAttributeCollection attributes)
+        internal XmlNamedNodeMap(global::System.Xml.XmlAttributeCollection attributes)
         {
             this.attributes = attributes;
         }
@@ -104,8 +104,8 @@ namespace Windows.Data.Xml.Dom
 
         public IXmlNode SetNamedItem(IXmlNode node)
         {
-            var attribute = (System.Xml.XmlAttribute)((XmlNode)node).Node;
-            return new XmlAttribute((System.Xml.XmlAttribute)attributes.SetNamedItem(attribute));
+            var attribute = (global::System.Xml.XmlAttribute)((XmlNode)node).Node;
+            return new XmlAttribute((global::System.Xml.XmlAttribute)attributes.SetNamedItem(attribute));
         }
     }
 
@@ -129,7 +129,7 @@ namespace Windows.Data.Xml.Dom
 
     public sealed class XmlDocument
     {
-        private readonly System.Xml.XmlDocument document = new System.Xml.XmlDocument { XmlResolver = null };
+        private readonly global::System.Xml.XmlDocument document = new global::System.Xml.XmlDocument { XmlResolver = null };
 
         public void LoadXml(string xml)
         {
@@ -138,12 +138,12 @@ namespace Windows.Data.Xml.Dom
 
         public void LoadXml(string xml, XmlLoadSettings settings)
         {
-            var readerSettings = new System.Xml.XmlReaderSettings
+            var readerSettings = new global::System.Xml.XmlReaderSettings
             {
-                DtdProcessing = settings?.ProhibitDtd == false ? System.Xml.DtdProcessing.Ignore : System.Xml.DtdProcessing.Prohibit,
-                XmlResolver = settings?.ResolveExternals == true ? new System.Xml.XmlUrlResolver() : null
+                DtdProcessing = settings?.ProhibitDtd == false ? global::System.Xml.DtdProcessing.Ignore : global::System.Xml.DtdProcessing.Prohibit,
+                XmlResolver = settings?.ResolveExternals == true ? new global::System.Xml.XmlUrlResolver() : null
             };
-            using (var reader = System.Xml.XmlReader.Create(new System.IO.StringReader(xml), readerSettings))
+            using (var reader = global::System.Xml.XmlReader.Create(new global::System.IO.StringReader(xml), readerSettings))
             {
                 document.Load(reader);
             }
@@ -153,7 +153,7 @@ namespace Windows.Data.Xml.Dom
 
         public XmlNodeList GetElementsByTagName(string tagName)
         {
-            return new XmlNodeList(document.GetElementsByTagName(tagName).Cast<System.Xml.XmlNode>().Select(n => (IXmlNode)new XmlNode(n)));
+            return new XmlNodeList(document.GetElementsByTagName(tagName).Cast<global::System.Xml.XmlNode>().Select(n => (IXmlNode)new XmlNode(n)));
         }
 
         public XmlAttribute CreateAttribute(string name) => new XmlAttribute(document.CreateAttribute(name));
@@ -352,6 +352,41 @@ namespace Windows.UI.Notifications
             {
                 toast.OnDismissed(ToastDismissalReason.ApplicationHidden);
             }
+        }
+    }
+}
+
+namespace Windows.System
+{
+    using global::System.Diagnostics;
+    using global::System.Threading.Tasks;
+
+    /// <summary>
+    /// Opens a URI with the app registered for its scheme (ms-settings:, http:, ...), as the Windows shell does.
+    /// </summary>
+    public static class Launcher
+    {
+        public static Task<bool> LaunchUriAsync(Uri uri)
+        {
+            if (uri == null)
+            {
+                throw new ArgumentNullException(nameof(uri));
+            }
+
+            return Task.Run(() =>
+            {
+                try
+                {
+                    using (Process.Start(new ProcessStartInfo(uri.OriginalString) { UseShellExecute = true }))
+                    {
+                        return true;
+                    }
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            });
         }
     }
 }

@@ -80,6 +80,11 @@ namespace Authentication.Client
             return _Client.GetAuthenticationLogonUrlV2();
         }
 
+        public int GetAuthCookieValidity()
+        {
+            return _Client.GetAuthCookieValidity();
+        }
+
         public AuthenticationModelV2 GetAuthenticationModel(string authToken, string refTokenAuthentication)
         {
             if (string.IsNullOrWhiteSpace(authToken))

@@ -93,17 +93,17 @@ namespace Torritix.TrustedDevice.Agent.Plugin.EndpointData.DataModel
         {
             // Used by deserialization. It creates its own log helper because no caller supplies
             // one.
-            _log = new Torritix.TrustedDevice.Common.LogHelper();
-            _systemInformation = new Torritix.TrustedDevice.Common.DataObjects.SystemInformation(_log);
-            _registryInformation = new Torritix.TrustedDevice.Common.DataObjects.RegistryInformation();
+            _log = new Torritix.TrustedDevice.LogHelper();
+            _systemInformation = new Torritix.TrustedDevice.Common.Factory.SystemInformationFactory(_log).Create();
+            _registryInformation = new Torritix.TrustedDevice.Common.Helpers.RegistryInformation();
             _endpointGeoLocation = new Torritix.TrustedDevice.Common.DataObjects.EndpointGeoLocation();
         }
 
         public EndpointDataInfo(ILogHelper logHelper)
         {
             _log = logHelper ?? throw new ArgumentNullException(nameof(logHelper));
-            _systemInformation = new Torritix.TrustedDevice.Common.DataObjects.SystemInformation(_log);
-            _registryInformation = new Torritix.TrustedDevice.Common.DataObjects.RegistryInformation();
+            _systemInformation = new Torritix.TrustedDevice.Common.Factory.SystemInformationFactory(_log).Create();
+            _registryInformation = new Torritix.TrustedDevice.Common.Helpers.RegistryInformation();
             _endpointGeoLocation = new Torritix.TrustedDevice.Common.DataObjects.EndpointGeoLocation();
         }
 

@@ -32,7 +32,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Helpers
             // empty key behind.
             var selRegistryKey = RegistryAccess.Factory.CreateKey(key, null, RegistryView.Registry64);
             // SourceMap is stored as a multi-string of "name=number" lines, for example "Audit=3",
-            // and is read back as a Dictionary of string to int.
+            // and is read back as a Dictionary of string to ushort, the type the queues keep it in.
             if (valueName == @"SourceMap")
             {
                 try
@@ -41,7 +41,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Helpers
                         selRegistryKey.QueryValue<string[]>(valueName, null);
                     if (sourceEntries != null)
                     {
-                        Dictionary<string, int> sourceMap = new Dictionary<string, int>();
+                        Dictionary<string, ushort> sourceMap = new Dictionary<string, ushort>();
                         foreach (var sourceEntry in sourceEntries)
                         {
                             if (!string.IsNullOrEmpty(sourceEntry))
@@ -51,7 +51,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Helpers
                                 // not parse throws FormatException to the caller.
                                 if (parts.Length == 2)
                                 {
-                                    sourceMap[parts[0]] = int.Parse(parts[1], CultureInfo.InvariantCulture);
+                                    sourceMap[parts[0]] = ushort.Parse(parts[1], CultureInfo.InvariantCulture);
                                 }
                             }
                         }
@@ -95,11 +95,11 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Helpers
             string key = $@"{DefaultRegistryPath}\{eqId}";
             using (var selRegistryKey = RegistryAccess.Factory.CreateKey(key, null, RegistryView.Registry64))
             {
-                // Check if value is Sources Dictionary<string, int> - save as String[]
-                if (value.GetType() == typeof(Dictionary<string, int>))
+                // Check if value is Sources Dictionary<string, ushort> - save as String[]
+                if (value.GetType() == typeof(Dictionary<string, ushort>))
                 {
                     List<string> sourceEntries = new List<string>();
-                    var sourceMap = value as Dictionary<string, int>;
+                    var sourceMap = value as Dictionary<string, ushort>;
                     var keys = sourceMap?.Keys;
                     if (keys != null)
                     {

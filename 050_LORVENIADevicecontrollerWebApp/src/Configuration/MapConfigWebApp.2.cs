@@ -2,6 +2,7 @@ using AutoMapper;
 using LORVENIA.Base.Service.Configuration;
 using LORVENIA.Devicecontroller.WebApp.Models;
 using LORVENIA.Devicecontroller.WebApp.Models.SystemInfo;
+using LORVENIA.Devicecontroller.WebApp.Models.Zeiterfassungscontroller;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.FirmwareUpdate;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
@@ -10,7 +11,7 @@ using LORVENIA.Zeiterfassungscontroller.Service.Configuration;
 
 namespace LORVENIA.Devicecontroller.WebApp.Configuration;
 
-public static class MapConfigWebApp
+public static partial class MapConfigWebApp
 {
     public static void Initialize(IMapperConfigurationExpression cfg)
     {
@@ -74,71 +75,6 @@ public static class MapConfigWebApp
             .ForMember(dest => dest.LastChange, opt => opt.Ignore())
             .ForMember(dest => dest.LastModifier, opt => opt.Ignore())
             .ForMember(dest => dest.IsCommentReadOnly, opt => opt.Ignore());
-
-        cfg.CreateMap<LORVENIA.Interfaces.HardwareLayer.Interfaces.Models.HardwareAdapterLibVersionModel, HardwareAdapterLibVersionViewModel>();
-
-        // Every German display member is ignored, so none of them is set from TCEventModel. The
-        // caller fills them after mapping.
-        cfg.CreateMap<LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.TC.TCEventModel, EventTCViewModel>()
-            .ForMember(dest => dest.EreignisZeit, opt => opt.Ignore())
-            .ForMember(dest => dest.EreignisLogTyp, opt => opt.Ignore())
-            .ForMember(dest => dest.RefTokenPerson, opt => opt.Ignore())
-            .ForMember(dest => dest.IdentMediumKey, opt => opt.Ignore())
-            .ForMember(dest => dest.Sended, opt => opt.Ignore())
-            .ForMember(dest => dest.InfoText, opt => opt.Ignore())
-            .ForMember(dest => dest.RefTokenEingang, opt => opt.Ignore())
-            .ForMember(dest => dest.GeraeteAdresse, opt => opt.Ignore())
-            .ForMember(dest => dest.RefNameGeraet, opt => opt.Ignore())
-            .ForMember(dest => dest.RefNameGlobalEingang, opt => opt.Ignore())
-            .ForMember(dest => dest.SelectedProfileTuerControllerId, opt => opt.Ignore())
-            .ForMember(dest => dest.IsCommentReadOnly, opt => opt.Ignore());
-
-        // The view model uses German-named members and the business model English ones, so names
-        // do not match. Event time, type, person, medium and device fields are all ignored rather
-        // than carried back. Mapping a view model onto a new TCEventModel yields defaults for
-        // these members.
-        cfg.CreateMap<EventTCViewModel, LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.TC.TCEventModel>()
-            .ForMember(dest => dest.EventTime, opt => opt.Ignore())
-            .ForMember(dest => dest.EventType, opt => opt.Ignore())
-            .ForMember(dest => dest.PersonToken, opt => opt.Ignore())
-            .ForMember(dest => dest.IdentmediumToken, opt => opt.Ignore())
-            .ForMember(dest => dest.DeletedTime, opt => opt.Ignore())
-            .ForMember(dest => dest.Details, opt => opt.Ignore())
-            .ForMember(dest => dest.EingangToken, opt => opt.Ignore())
-            .ForMember(dest => dest.EventDeviceAddress, opt => opt.Ignore())
-            .ForMember(dest => dest.DataHubToken, opt => opt.Ignore())
-            .ForMember(dest => dest.MandantToken, opt => opt.Ignore());
-
-        // Booking values and names are ignored here and must be supplied by the caller for
-        // display.
-        cfg.CreateMap<ZTEventModel, EventZTViewModel>()
-            .ForMember(dest => dest.EreignisZeit, opt => opt.Ignore())
-            .ForMember(dest => dest.RefTokenPerson, opt => opt.Ignore())
-            .ForMember(dest => dest.IdentMediumKey, opt => opt.Ignore())
-            .ForMember(dest => dest.Sended, opt => opt.Ignore())
-            .ForMember(dest => dest.AnzeigeName, opt => opt.Ignore())
-            .ForMember(dest => dest.ZTBuchungaktionName, opt => opt.Ignore())
-            .ForMember(dest => dest.ZTEventType, opt => opt.Ignore())
-            .ForMember(dest => dest.BuchungValues, opt => opt.Ignore())
-            .ForMember(dest => dest.BuchungValuesDisplay, opt => opt.Ignore())
-            .ForMember(dest => dest.IsCommentReadOnly, opt => opt.Ignore());
-
-        // As with the door controller event, the booking specific members (BuchungType,
-        // EventValuesV2, RefIdMitarbeiter, IconId, Standort) are not restored from the view model.
-        cfg.CreateMap<EventZTViewModel, ZTEventModel>()
-            .ForMember(dest => dest.EventTime, opt => opt.Ignore())
-            .ForMember(dest => dest.PersonToken, opt => opt.Ignore())
-            .ForMember(dest => dest.IdentmediumToken, opt => opt.Ignore())
-            .ForMember(dest => dest.DeletedTime, opt => opt.Ignore())
-            .ForMember(dest => dest.AnzeigeName, opt => opt.Ignore())
-            .ForMember(dest => dest.BuchungaktionName, opt => opt.Ignore())
-            .ForMember(dest => dest.BuchungType, opt => opt.Ignore())
-            .ForMember(dest => dest.EventValuesV2, opt => opt.Ignore())
-            .ForMember(dest => dest.RefIdMitarbeiter, opt => opt.Ignore())
-            .ForMember(dest => dest.IconId, opt => opt.Ignore())
-            .ForMember(dest => dest.Standort, opt => opt.Ignore())
-            .ForMember(dest => dest.DataHubToken, opt => opt.Ignore())
-            .ForMember(dest => dest.MandantToken, opt => opt.Ignore());
 
         //Hardware:
 
@@ -218,10 +154,6 @@ public static class MapConfigWebApp
             .ForMember(dest => dest.AnzahlGeraete, opt => opt.Ignore())
             .ForMember(dest => dest.AnzahlEingaenge, opt => opt.Ignore())
             .ForMember(dest => dest.IsCommentReadOnly, opt => opt.Ignore());
-
-        // IsDefault has no source and stays unset.
-        cfg.CreateMap<UserModel, UserViewModel>()
-            .ForMember(dest => dest.IsDefault, opt => opt.Ignore());
 
         // MacAdresse, IpAdresse, Gateway, DnsServer and Netzmaske stay unset after mapping. They
         // have to be derived from the list members by the caller.
@@ -390,13 +322,14 @@ public static class MapConfigWebApp
             .ForMember(dest => dest.MandantToken, opt => opt.Ignore())
             .ForMember(dest => dest.Eingaenge, opt => opt.Ignore());
 
-        // The validity duration is split on the view into time, days and hours. That split,
-        // AesKey, State and IsRoleExpert are all left unset by the mapper.
+        // The validity duration is split on the view into time, days and hours by the validity
+        // type (MapDordalixValidity*Member). AesKey, State and IsRoleExpert are left unset by the
+        // mapper.
         cfg.CreateMap<LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.DordalixEinstellungenModel, DordalixViewModel>()
             .IncludeBase<StandardModel, StandardViewModel>()
-            .ForMember(dest => dest.ValidityDurationTime, opt => opt.Ignore())
-            .ForMember(dest => dest.ValidityDurationDays, opt => opt.Ignore())
-            .ForMember(dest => dest.ValidityDurationHours, opt => opt.Ignore())
+            .ForMember(dest => dest.ValidityDurationTime, MapDordalixValidityTimeMember)
+            .ForMember(dest => dest.ValidityDurationDays, MapDordalixValidityDaysMember)
+            .ForMember(dest => dest.ValidityDurationHours, MapDordalixValidityHoursMember)
             .ForMember(dest => dest.AesKey, opt => opt.Ignore())
             .ForMember(dest => dest.State, opt => opt.Ignore())
             .ForMember(dest => dest.IsRoleExpert, opt => opt.Ignore())
@@ -410,15 +343,15 @@ public static class MapConfigWebApp
             .ForMember(dest => dest.ValidityDuration, opt => opt.Ignore())
             .ForMember(dest => dest.HasChanges, opt => opt.Ignore());
 
-        // HoursMinutes is ignored in both directions, so the reboot time on the view and on the
-        // model are converted outside this mapping.
+        // HoursMinutes is the text "HH:mm" on the view and a time of day on the model; both
+        // directions convert through MapRebootHoursMinutes.
         cfg.CreateMap<RebootModel, RebootViewModel>()
             .IncludeBase<StandardModel, StandardViewModel>()
-            .ForMember(dest => dest.HoursMinutes, opt => opt.Ignore());
+            .ForMember(dest => dest.HoursMinutes, MapRebootTimeText);
 
         cfg.CreateMap<RebootViewModel, RebootModel>()
             .IncludeBase<StandardViewModel, StandardModel>()
-            .ForMember(dest => dest.HoursMinutes, opt => opt.Ignore());
+            .ForMember(dest => dest.HoursMinutes, MapRebootTime);
 
         // MobileCountryCode and MobileNetworkCode are not filled from the view model. The view
         // offers them through MobilfunkMccMncDropDownItems, so splitting the selection into the

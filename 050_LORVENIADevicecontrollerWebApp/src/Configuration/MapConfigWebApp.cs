@@ -7,7 +7,7 @@ using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using System;
 using System.Globalization;
 
-public static class MapConfigWebApp
+public static partial class MapConfigWebApp
 {
     /// <summary>
     /// Volatile so that a thread skipping the lock in GetMapper sees a fully built mapper.
@@ -43,32 +43,13 @@ public static class MapConfigWebApp
         }
     }
 
+    /// <summary>
+    /// The maps of Initialize (MapConfigWebApp.2.cs): those of the base service, the door controller and
+    /// the time terminal, and the web app's own.
+    /// </summary>
     private static MapperConfiguration Register()
     {
-        return new MapperConfiguration(cfg =>
-        {
-            // Unset parts count as zero and all parts add up, e.g. 1 day, 2 hours, 30 minutes and
-            // no time span give 26:30.
-            cfg.CreateMap<DordalixEinstellungenViewModel, DordalixEinstellungenModel>()
-                .ConvertUsing(src => new DordalixEinstellungenModel(
-                    src.ValidityType, 
-                    TimeSpan.FromDays(src.ValidityDays ?? 0) + TimeSpan.FromHours(src.ValidityHours ?? 0) + TimeSpan.FromMinutes(src.ValidityMinutes ?? 0) + (src.ValidityTimeSpan ?? TimeSpan.Zero), 
-                    src.Pages));
-            // The time-span field keeps only hours and minutes, so 1.02:30:15 shows as 02:30.
-            cfg.CreateMap<DordalixEinstellungenModel, DordalixEinstellungenViewModel>()
-                .ConvertUsing((src, dest, context) => new (
-                    src.ValidityType,
-                    MapDordalixValidityDays(src),
-                    MapDordalixValidityHours(src),
-                    src.ValidityDuration is not null ? new TimeSpan(src.ValidityDuration.Value.Hours, src.ValidityDuration.Value.Minutes, 0) : null,
-                    MapDordalixValidityTime(src),
-                    src.Pages));
-
-            cfg.CreateMap<RebootViewModel, RebootModel>()
-                .ConvertUsing(src => new RebootModel(src.IsEnabled, src.Interval, MapRebootHoursMinutes(src)));
-            cfg.CreateMap<RebootModel, RebootViewModel>()
-                .ConvertUsing((src, dest, context) => new (src.IsEnabled, src.Interval, MapRebootHoursMinutes(src), src.IsNextRebootEnabled, src.NextRebootDate, src.NextRebootDate));
-        });
+        return new MapperConfiguration(Initialize);
     }
 
     private static TimeSpan? MapDordalixValidityTime(DordalixEinstellungenModel? src)

@@ -19,6 +19,7 @@ using RENBETIX.Core.BusinessLayer;
 using LORVENIA.Devicecontroller.WebApp.Resources;
 using LORVENIA.Base.Service.Globals;
 using Microsoft.AspNetCore.Http;
+using LORVENIA.Devicecontroller.WebApp.Views.HardwareEingaenge;
 using System.Web;
 using Microsoft.AspNetCore.Routing;
 
@@ -129,7 +130,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             {
                 var isWriteRights = ((AuthPrincipal)HttpContext.User).IsInRole(EnumRole.Admin);
 
-                var eingaenge = _EingangService.GetAllForProfilTuerController(selectedProfilTuerControllerId: id, includeSystemEingaenge: true);
+                var eingaenge = _EingangService.GetAllForProfilTuerController(idProfilTuerControllerModel: id, completeEingangModelWithDetails: true);
 
                 var globalEingaenge = _BerechtigungService.GetAllGlobalEingaenge();
 
@@ -415,7 +416,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             {
                 // Non-admins may still post edits, but the service is told to skip read-only
                 // fields so only the fields they may change are written.
-                _EingangService.Edit(eingang, skipReadOnlyFields: !isWriteRights);
+                _EingangService.Edit(eingang, parameterOnly: !isWriteRights);
 
                 return RedirectToAction(actionName: "Index", routeValues: new RouteValueDictionary(new { selectedProfileTuerControllerId = eingang.RefIdProfilTuerController }));
             }

@@ -105,7 +105,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 				var lvl = Enum.Parse<EnumLogLevel>(logLevel);
 				_LogfileInfoReaderService.SetLogLevel(lvl, logFileKey);
 
-				return PartialView("LogFilePartialView", "LogLevel von " + logFileKey + " auf " + logLevel + " geändert.");												// Zeigt die Logfile-Index-Seite an
+				return PartialView("LogfilePartialView", "LogLevel von " + logFileKey + " auf " + logLevel + " geändert.");												// Zeigt die Logfile-Index-Seite an
 			}
 			catch (Exception ex)																				// Tritt auf, wenn die Log-Datei nicht geladen werden kann
 			{

@@ -6,6 +6,7 @@ using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
 using RENBETIX.Extensions.LORVENIA.Abstracts.Enums;
 using LORVENIA.TransponderConvertData.Contract.Models;
 using LORVENIA.Tuercontroller.Service.BusinessLayer.Interface;
+using GlobalEingangModel = LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen.Models.GlobalEingangModel;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.Extensions.Configuration;
 using System;

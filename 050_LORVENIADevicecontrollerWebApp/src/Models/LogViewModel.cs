@@ -41,7 +41,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Models {
       AuthPrincipal authPrincipal) {
       var model = new LogViewModel {
         ConfiguredLogfiles = CreateDropDownItems.GetLogFilesDropDownItems(configuredLogfileModels, authPrincipal),
-        Dates = CreateDropDownItems.GetDatumDropDownItems(format: _DATE_FORMAT, take: 30),
+        Dates = CreateDropDownItems.GetDatumDropDownItems(dateFormat: _DATE_FORMAT, lastDayCount: 30),
         SelectedDate = DateTime.Now.ToString(_DATE_FORMAT),
         LogLevels = EnumHelper.ConvertEnumToSelectListItems<EnumLogLevel>(),
         SelectedLogLevel = EnumLogLevel.Information.ToString()

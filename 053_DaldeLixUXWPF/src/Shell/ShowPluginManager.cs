@@ -19,7 +19,7 @@ namespace DaldeLix.UX.WPF
     internal sealed class ShowPluginManager : IShowPluginManager
     {
         private readonly IServiceProvider serviceProvider;
-        private readonly IWindowLayout windowLayout;
+        private IWindowLayout windowLayout;
         private readonly IViewNavigationService viewNavigationService;
         private readonly ITakeoverViewNavigationService takeoverViewNavigationService;
         private readonly IHomePagePluginPrioritizationInternal homePagePrioritization;
@@ -30,7 +30,6 @@ namespace DaldeLix.UX.WPF
 
         public ShowPluginManager(
             IServiceProvider serviceProvider,
-            IWindowLayout windowLayout,
             IViewNavigationService viewNavigationService,
             ITakeoverViewNavigationService takeoverViewNavigationService,
             IHomePagePluginPrioritizationInternal homePagePrioritization,
@@ -38,7 +37,6 @@ namespace DaldeLix.UX.WPF
             ILogFactory logFactory)
         {
             this.serviceProvider = serviceProvider;
-            this.windowLayout = windowLayout;
             this.viewNavigationService = viewNavigationService;
             this.takeoverViewNavigationService = takeoverViewNavigationService;
             this.homePagePrioritization = homePagePrioritization;
@@ -49,6 +47,12 @@ namespace DaldeLix.UX.WPF
         public event EventHandler<PageNavigatedEventArgs> PageNavigated;
 
         private IPluginManager PluginManager => serviceProvider.GetService<IPluginManager>();
+
+        /// <summary>
+        /// The window layout holds WPF elements, so it is created on first use, which is always on the UI thread
+        /// (inside the dispatcher calls below), not when a plug-in asks for the console while the plug-ins load.
+        /// </summary>
+        private IWindowLayout WindowLayout => windowLayout ?? (windowLayout = serviceProvider.GetService<IWindowLayout>());
 
         public void ShowPlugin(IConsolePagePlugin plugin) => ShowPlugin(plugin, null);
 
@@ -111,7 +115,7 @@ namespace DaldeLix.UX.WPF
             bool done = false;
             dispatcher.Invoke(() =>
             {
-                var frame = windowLayout.Frame;
+                var frame = WindowLayout?.Frame;
                 if (frame != null && frame.CanGoBack)
                 {
                     frame.GoBack();
@@ -126,7 +130,7 @@ namespace DaldeLix.UX.WPF
             bool done = false;
             dispatcher.Invoke(() =>
             {
-                var frame = windowLayout.Frame;
+                var frame = WindowLayout?.Frame;
                 if (frame != null && frame.CanGoForward)
                 {
                     frame.GoForward();
@@ -176,7 +180,7 @@ namespace DaldeLix.UX.WPF
                     viewNavigationService.NavigateForwardToPage(info);
                 }
 
-                windowLayout.Frame?.Navigate(page, pluginParameter);
+                WindowLayout?.Frame?.Navigate(page, pluginParameter);
                 SetBackground(plugin as ISetsBackgroundContent);
                 PageNavigated?.Invoke(this, new PageNavigatedEventArgs(plugin.HeaderText, isHomePage));
                 return true;
@@ -210,9 +214,9 @@ namespace DaldeLix.UX.WPF
 
             backgroundOwner?.BackgroundContentHidden();
             backgroundOwner = owner;
-            if (windowLayout.BackgroundContent != null)
+            if (WindowLayout?.BackgroundContent != null)
             {
-                windowLayout.BackgroundContent.Content = owner?.BackgroundContent == null ? null : ActivatorUtilities.CreateInstance(serviceProvider, owner.BackgroundContent);
+                WindowLayout.BackgroundContent.Content = owner?.BackgroundContent == null ? null : ActivatorUtilities.CreateInstance(serviceProvider, owner.BackgroundContent);
             }
 
             owner?.BackgroundContentShown();

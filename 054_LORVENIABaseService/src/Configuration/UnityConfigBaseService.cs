@@ -372,7 +372,8 @@ namespace LORVENIA.Base.Service.Configuration
         {
             if (container == null) throw new ArgumentNullException(nameof(container));
 
-            _Container ??= container;
+            // The container being configured is the program's; a program configures one.
+            _Container = container;
         }
     }
 }

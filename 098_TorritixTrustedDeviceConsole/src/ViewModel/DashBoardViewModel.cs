@@ -49,6 +49,7 @@ namespace Torritix.TrustedDevice.Console.ViewModel
         private string _upToDateText;
         private string _runsDailyText;
         private string _runsSacnAgainButtonText;
+        private string _noScanDataText;
         private ObservableCollection<SecurityScoreDetails> _securityDetailsList;
         private Visibility _showActionGrid;
         private ObservableCollection<SecurityScoreDetails> _securityDetailsListNoAction;
@@ -253,6 +254,15 @@ namespace Torritix.TrustedDevice.Console.ViewModel
         }
 
         /// <summary>
+        /// Property to bind with the hint shown when no scan result is available
+        /// </summary>
+        public string NoScanDataText
+        {
+            get { return _noScanDataText; }
+            set { SetProperty(ref _noScanDataText, value); }
+        }
+
+        /// <summary>
         /// Property to bind with the collection of sceurity score details
         /// </summary>
         public ObservableCollection<SecurityScoreDetails> SecurityDetailsList
@@ -413,6 +423,7 @@ namespace Torritix.TrustedDevice.Console.ViewModel
                 SecurityScoreLatestScanText = DefaultResource.ScanResultText;
                 UpToDateText = DefaultResource.UptoDateText;
                 RunsSacnAgainButtonText = DefaultResource.RunScanAgainText;
+                NoScanDataText = DefaultResource.RebootMachineText;
             }
             catch (Exception ex)
             {

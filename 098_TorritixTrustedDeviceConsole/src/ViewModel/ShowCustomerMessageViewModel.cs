@@ -1,7 +1,7 @@
 using DaldeLix.Common;
 using Torritix.TrustedDevice.Console.Common.Constants;
 using Torritix.TrustedDevice.Console.Model;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Diagnostics;

@@ -21,6 +21,7 @@ namespace Torritix.TrustedDevice.Console.ViewModel
         /// </summary>
         private string _applicationTitle;
         private string _splashCopyRightText;
+        private string _briefDescriptionText;
         private ICommand _minimizeCommand;
         private ICommand _closeCommand;
         private WindowState _splashScreenWindowState;
@@ -49,6 +50,15 @@ namespace Torritix.TrustedDevice.Console.ViewModel
         {
             get { return _splashCopyRightText; }
             set { SetProperty(ref _splashCopyRightText, value); }
+        }
+
+        /// <summary>
+        /// Gets or sets what the product does (shown by the splash of an unmanaged installation).
+        /// </summary>
+        public string BriefDescriptionText
+        {
+            get { return _briefDescriptionText; }
+            set { SetProperty(ref _briefDescriptionText, value); }
         }
 
         // Declare the command to be bound to the button in the splash screen view
@@ -108,6 +118,7 @@ namespace Torritix.TrustedDevice.Console.ViewModel
                 _closeCommand = new RelayCommand(SplashScreenCloseClickCommand);
                 ApplicationTitle = DefaultResource.ApplicationTitleText;
                 SplashCopyRightText = DefaultResource.SplashScreenCopyrightText;
+                BriefDescriptionText = DefaultResource.BriefDescriptionText;
             }
             catch (Exception ex)
             {

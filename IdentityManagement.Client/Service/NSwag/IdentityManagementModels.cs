@@ -11,6 +11,12 @@ namespace IdentityManagement.Service.NSwag
         public string ConnectionUrl { get; set; }
 
         public string Category { get; set; }
+
+        public bool IsWebApp { get; set; }
+
+        public bool IsMandatory { get; set; }
+
+        public bool IsActive { get; set; }
     }
 
     public partial class IdmRequestGetServiceByCategoryForMandant

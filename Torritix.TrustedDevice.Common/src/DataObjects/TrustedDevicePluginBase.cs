@@ -36,6 +36,10 @@ namespace Torritix.TrustedDevice.Common.DataObjects
         private const int Initialized = 2;
         private volatile int _startPhase = NotStartedByAgent;
 
+        // Which plug-in each plug-in is waiting for (WaitForPluginInitialization), to see waits that go round.
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<TrustedDevicePluginBase, TrustedDevicePluginBase> WaitingFor =
+            new System.Collections.Concurrent.ConcurrentDictionary<TrustedDevicePluginBase, TrustedDevicePluginBase>();
+
         public TrustedDevicePluginBase(IAgent agent, Guid pluginGuid, ILogHelper logHelper = null, string logId = null, ITaskFactory taskFactory = null)
             : base(agent, logId)
         {
@@ -242,7 +246,8 @@ namespace Torritix.TrustedDevice.Common.DataObjects
         }
 
         /// <summary>
-        /// The plug-in with this id, as T; null (and an error logged) when it is not loaded or is no T.
+        /// The plug-in with this id, as T; null (and an error logged) when it is not loaded or is no T. Like the
+        /// other look-ups below, it waits for a plug-in the agent is still starting (WaitForPluginInitialization).
         /// </summary>
         public T AcquireInterfaceFromPlugin<T>(string pluginId) where T : class
         {
@@ -252,33 +257,66 @@ namespace Torritix.TrustedDevice.Common.DataObjects
                 LogHelper?.LogError($"Failed to acquire {typeof(T).Name} from plugin {pluginId}");
             }
 
+            WaitForPluginInitialization(plugin);
             return plugin;
         }
 
         /// <summary>
-        /// The policy proxy. The agent starts the plug-ins side by side; while the proxy (a core plug-in, started
-        /// first) is still initializing, this waits for it (at most PluginStartTimeout), so the policy the
-        /// caller reads next is there.
+        /// The policy proxy (a core plug-in: the agent starts it first), once it has initialized, so the policy
+        /// the caller reads next is there.
         /// </summary>
         public ITrustedDevicePolicyProxy GetPolicyProxy()
         {
             var proxy = Agent?.FindPluginByType<ITrustedDevicePolicyProxy>();
-            if (proxy is TrustedDevicePluginBase plugin && !ReferenceEquals(plugin, this) && plugin._startPhase == Initializing)
+            WaitForPluginInitialization(proxy);
+            return proxy;
+        }
+
+        /// <summary>
+        /// The agent starts its plug-ins side by side, each on its own thread. When the plug-in is a trusted-device
+        /// plug-in whose InitializePlugin is still to return, this waits for it (at most PluginStartTimeout, or
+        /// until this plug-in shuts down), so what it offers is ready. It does not wait for a plug-in that waits,
+        /// directly or through others, for this one.
+        /// </summary>
+        protected void WaitForPluginInitialization(object plugin)
+        {
+            if (!(plugin is TrustedDevicePluginBase other) || ReferenceEquals(other, this) || other._startPhase != Initializing)
             {
-                WaitUntil(() => plugin._startPhase != Initializing, PluginShutdownCancelToken);
+                return;
             }
 
-            return proxy;
+            var steps = 0;
+            for (var waited = other; waited != null && steps < 1000; WaitingFor.TryGetValue(waited, out waited), steps++)
+            {
+                if (ReferenceEquals(waited, this))
+                {
+                    return;
+                }
+            }
+
+            WaitingFor[this] = other;
+            try
+            {
+                WaitUntil(() => other._startPhase != Initializing, PluginShutdownCancelToken);
+            }
+            finally
+            {
+                WaitingFor.TryRemove(this, out _);
+            }
         }
 
         public IDataAggregator GetDataAggregator()
         {
-            return Agent?.FindPluginByType<IDataAggregatorPlugin>();
+            var aggregator = Agent?.FindPluginByType<IDataAggregatorPlugin>();
+            WaitForPluginInitialization(aggregator);
+            return aggregator;
         }
 
         public IDataCollector GetDataCollector()
         {
-            return Agent?.FindPluginByType<IDataAggregatorPlugin>();
+            var aggregator = Agent?.FindPluginByType<IDataAggregatorPlugin>();
+            WaitForPluginInitialization(aggregator);
+            return aggregator;
         }
 
         /// <summary>

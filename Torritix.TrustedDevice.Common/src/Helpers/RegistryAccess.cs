@@ -151,6 +151,14 @@ namespace Torritix.TrustedDevice.Common.Helpers
         /// The installed version (value "Version" of the agent's configuration key); the version of this
         /// library when the installer has written none.
         /// </summary>
+        /// <summary>
+        /// The version of the operating system the agent runs on.
+        /// </summary>
+        public string OperatingSystemVersion()
+        {
+            return Environment.OSVersion.VersionString;
+        }
+
         public string ApplicationInstallerVersion()
         {
             try

@@ -29,8 +29,13 @@ namespace Torritix.TrustedDevice.Common
 
         public WmiObjectCollection Collection { get; private set; }
 
+        public string ClassName { get; private set; }
+
+        public int ObjectCount => Collection?.Count ?? 0;
+
         public int ConnectAndQueryObjects(string wmiNamespace, string className, bool throwOnError)
         {
+            ClassName = className;
             try
             {
                 Collection?.Dispose();

@@ -64,6 +64,12 @@ namespace Torritix.TrustedDevice.Common.Interfaces
         /// </summary>
         int ConnectAndQueryObjects(string wmiNamespace, string className, bool throwOnError);
 
+        /// <summary>The class of the last query.</summary>
+        string ClassName { get; }
+
+        /// <summary>The number of objects the last query found.</summary>
+        int ObjectCount { get; }
+
         string GetProp(ManagementBaseObject managementObject, string propertyName);
 
         string GetServiceTag();

@@ -112,5 +112,7 @@ namespace Torritix.TrustedDevice.Common.Interfaces
     public interface IRegistryInformation
     {
         string ApplicationInstallerVersion();
+
+        string OperatingSystemVersion();
     }
 }

@@ -43,18 +43,6 @@ namespace Torritix.TrustedDevice.Common.Enums
         FlagDisabled
     }
 
-    /// <summary>
-    /// State of a security product (anti-virus, firewall) as the security center reports it.
-    /// </summary>
-    public enum SecurityProductStatus
-    {
-        Unknown,
-        ON,
-        Off,
-        Snoozed,
-        Expired,
-        OnInvalidRealtimeSecurityAgent
-    }
 
     /// <summary>
     /// State of an indicator-of-attack threat chain.
@@ -77,6 +65,14 @@ namespace Torritix.TrustedDevice.Common.Enums
 
 namespace Torritix.TrustedDevice.Common.DataAggregator
 {
+    /// <summary>
+    /// A consumer's position in a collected data source: data collected before the high-water mark was served.
+    /// </summary>
+    public class DataFilter
+    {
+        public DateTime HighWaterMark { get; set; }
+    }
+
     /// <summary>
     /// Data that carries a correlation id, kept while the data stays the same.
     /// </summary>
@@ -141,6 +137,16 @@ namespace Torritix.TrustedDevice.Common.Interfaces
         byte[] ExtraData { get; }
 
         object[] MessageFormatArgs { get; }
+    }
+
+    /// <summary>
+    /// Posture data that collects itself (again, once it is stale) and tells when it did.
+    /// </summary>
+    public interface IFilterableData
+    {
+        DateTime LocalCollectionTime { get; }
+
+        bool CollectData(TimeSpan? serviceNotStartedDelay = null, System.Threading.CancellationToken? cancellationToken = null);
     }
 
     public interface IComponentMeasurements
@@ -208,11 +214,35 @@ namespace Torritix.TrustedDevice.Common.Interfaces
     }
 
     /// <summary>
+    /// State of a security product (anti-virus, firewall) as the security center reports it.
+    /// </summary>
+    public enum SecurityProductStatus
+    {
+        Unknown,
+        ON,
+        Off,
+        Snoozed,
+        Expired,
+        OnInvalidRealtimeSecurityAgent
+    }
+
+    /// <summary>
+    /// Whether a security product's signatures are current.
+    /// </summary>
+    public enum SecurityProductSignatureStatus
+    {
+        UpToDate,
+        OutOfDate
+    }
+
+    /// <summary>
     /// A security product as the security center lists it.
     /// </summary>
     public interface IWscProductStatusData
     {
         string ProductName { get; }
+
+        string ProductGuid { get; }
 
         string ReportedStatus { get; }
     }
@@ -224,7 +254,7 @@ namespace Torritix.TrustedDevice.Common.Interfaces
     {
         bool CollectionSuccessful { get; }
 
-        IEnumerable<IWscProductStatusData> ProductStatuses { get; }
+        List<IWscProductStatusData> ProductStatuses { get; }
     }
 
     public interface IFirewallStatusData : IProductStatusData
@@ -270,6 +300,11 @@ namespace Torritix.TrustedDevice.Common.Interfaces
         string OperatingSystemGeoLocation { get; }
 
         string OperatingSystemVersion { get; }
+
+        /// <summary>
+        /// Collects the data anew.
+        /// </summary>
+        void CollectData();
     }
 
     /// <summary>

@@ -169,7 +169,7 @@ namespace CloudServices.DeviceRegistration
             subject.AddCommonName(deviceId);
             subject.AddOrganizationalUnitName(tenant.Uuid);
             subject.Add("2.5.4.5", serviceTag); // serialNumber
-            var request = new CertificateRequest(subject.Build(), key, HashAlgorithmName.SHA256);
+            var request = new CertificateRequest(subject.Build(), key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
             request.CertificateExtensions.Add(new X509KeyUsageExtension(X509KeyUsageFlags.DigitalSignature, true));
             var identity = Issue(request, TimeSpan.FromDays(365));
             return (deviceId, tenant.Uuid, Convert.ToBase64String(identity.RawData),

@@ -226,7 +226,9 @@ namespace DaldeLix.Security
             var keyPair = GeneratorUtilities.GetKeyPairGenerator("RSA");
             keyPair.Init(new Org.BouncyCastle.Crypto.KeyGenerationParameters(new SecureRandom(), 2048));
             var pair = keyPair.GenerateKeyPair();
-            var request = new Pkcs10CertificationRequest(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private), new X509Name(subjectName), pair.Public, null);
+            // PKCS#10 requires the attributes field: an empty set, not left out
+            var request = new Pkcs10CertificationRequest(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private), new X509Name(subjectName), pair.Public,
+                new Org.BouncyCastle.Asn1.DerSet());
             var pem = new StringWriter();
             new PemWriter(pem).WriteObject(request);
             var rsa = new RSACryptoServiceProvider();

@@ -189,7 +189,7 @@ namespace Security.Tests.Net48.DeviceRegistration
 
         /// <summary>The registration the device manager stored for the server and tenant.</summary>
         private SecureStorageHelper Storage() =>
-            new SecureStorageHelper(_agent.FindPluginByType<IPublicSecureDataStorageAsync>(), null,
+            new SecureStorageHelper(_agent.FindPluginByType<IPublicSecureDataStorageAsync>(), _agent.CreateLogger("Tests", GetType()),
                 CertificateStoreFactory.Create(new CertificateStoreSettings("DeviceManager")));
 
         /// <summary>
@@ -237,7 +237,6 @@ namespace Security.Tests.Net48.DeviceRegistration
             var tenant = new DeviceManagerTenantInfo("tenant-a");
             var context = plugin.StartContext(new DeviceManagerCommunicationProvider(new ServerInfo { ServerUrl = _server.Url }, verifier), tenant);
             var registration = ((IDeviceManagerBase)plugin).GetDeviceRegistration(context);
-            registration.RegistrationResponse += (o, e) => File.AppendAllText("/tmp/devreg-debug.txt", Newtonsoft.Json.JsonConvert.SerializeObject(e.Response) + "\n" + (e.Response as IExceptionRegistrationResponse)?.Exceptions + "\n");
 
             Assert.Equal(ReregisterStatus.Success, registration.RegisterEndpoint(tenant, false));
             // A valid identity is stored: the next registration is not needed
@@ -270,7 +269,6 @@ namespace Security.Tests.Net48.DeviceRegistration
         public void TpmRegistrationGivesADeviceJwtThatVerifiesWithTheStoredCertificate()
         {
             var plugin = _agent.FindPluginByType<IEnhancedDeviceManagerCustom>();
-            ((IEnhancedDeviceManagerSimple)plugin).RegistrationResponse += (o, e) => File.AppendAllText("/tmp/devreg-debug.txt", Newtonsoft.Json.JsonConvert.SerializeObject(e.Response) + "\n" + (e.Response as IExceptionRegistrationResponse)?.Exceptions + "\n");
 
             var claims = VerifyJwt(plugin.GetJwt(_server.Url, _paths, Pins, new Dictionary<string, string> { ["appver"] = "1.0" }).Result, "TORRITIX");
 
@@ -290,6 +288,7 @@ namespace Security.Tests.Net48.DeviceRegistration
         {
             var plugin = _agent.FindPluginByType<IEnhancedDeviceManagerCustom>();
             var data = Encoding.UTF8.GetBytes("measurements");
+            Assert.NotEmpty(plugin.GetJwt(_server.Url, _paths, Pins).Result);
 
             var (digest, signature) = plugin.Sign(data, _server.Url, _paths, Pins).Result;
 
@@ -317,6 +316,7 @@ namespace Security.Tests.Net48.DeviceRegistration
         public void ReregistrationKeepsTheDeviceAndIsKnownByItsEndorsementKey()
         {
             var plugin = _agent.FindPluginByType<IEnhancedDeviceManagerCustom>();
+            Assert.NotEmpty(plugin.GetJwt(_server.Url, _paths, Pins).Result);
             var agentId = plugin.GetAgentId(_server.Url, _paths, Pins).Result;
             var first = Storage().LoadIdentityCertificate(new Uri(_server.Url), "TORRITIX").Result;
 
@@ -344,10 +344,14 @@ namespace Security.Tests.Net48.DeviceRegistration
         }
 
         [Fact]
-        public void ServerWithoutThePinnedKeyIsNotTrusted()
+        public void ServerWhoseKeyIsNotPinnedIsRefused()
         {
             var plugin = _agent.FindPluginByType<IEnhancedDeviceManagerCustom>();
+            // An open connection is reused without a new certificate check: this one starts a new one
+            ServicePointManager.FindServicePoint(new Uri(_server.Url)).CloseConnectionGroup(null);
 
+            // The CA issued the server's certificate, but the chain Mono hands over holds the server certificate
+            // alone (the handshake leaves the self-signed CA out, and it is not trusted here)
             Assert.Equal(string.Empty, plugin.GetJwt(_server.Url, _paths, new List<string> { SubjectPublicKeyInfoHashes.Hash(_server.Ca) }).Result);
         }
 

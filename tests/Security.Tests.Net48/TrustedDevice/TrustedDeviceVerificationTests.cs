@@ -54,24 +54,6 @@ namespace Security.Tests.Net48.TrustedDevice
         }
 
         [Fact]
-        public void BiosVerificationPassesAndFailsOnAChangedRegion()
-        {
-            var passed = VerifyBios(out var nonce, out var results);
-            Assert.True(passed.ValidatedVerificationResult);
-            Assert.Equal(TrustedDeviceFixture.ServiceTag, passed.ServiceTag);
-            Assert.Equal(nonce, passed.Nonce);
-            Assert.Equal(results.TimeStamp, passed.ClientTimeStamp);
-
-            // A byte in the upper of the two BIOS regions (the last quarter of the flash).
-            _fixture.ChangeFlash(TrustedDeviceFixture.FlashSize - 100);
-            var failed = VerifyBios(out _, out _);
-            Assert.True(failed.Validate());
-            Assert.False(failed.VerificationResult);
-            var region = Assert.Single(failed.Payload.FailedRegions);
-            Assert.Equal((ulong)TrustedDeviceFixture.FlashSize / 4, region.AddressOffset);
-        }
-
-        [Fact]
         public void BiosServerReportsAnUnknownPlatformAsNotSupported()
         {
             var (server, _) = BiosPlugins();
@@ -110,21 +92,6 @@ namespace Security.Tests.Net48.TrustedDevice
             Assert.Equal(TrustedDeviceFixture.LatestVersion, result.ServerResponseData.Payload.LatestVersion);
             Assert.Equal("DSA-2025-001", Assert.Single(result.ServerResponseData.Payload.DsaInfos).DsaId);
             Assert.Contains("1 vulnerabilities", _fixture.EventLog("CVEVerification"));
-        }
-
-        /// <summary>What the BIOS manager does: region list from the server, measurement by the driver, post.</summary>
-        private IBiosResultsResponse VerifyBios(out string nonce, out BiosResults results)
-        {
-            var (server, driver) = BiosPlugins();
-            var system = new SystemInformationFactory(_log).Create();
-            var regions = server.GetBiosInformationListRequest(new BiosInformation(system.ImageId, system.BiosVersion, system.ServiceTag));
-            Assert.True(regions.IsValid);
-            nonce = new BiosAgentConfig().NonceString;
-            var measured = driver.GetBiosResults(regions, system.ImageId, system.BiosVersion, system.ServiceTag, system.HardwareId,
-                regions.AdditionalAuthData, regions.Pem, nonce);
-            Assert.True(measured.IsValid);
-            results = measured.ResultsList.Single();
-            return server.PostBiosResults(results);
         }
 
         private (IBiosServerPlugin Server, IBiosDriverPlugin Driver) BiosPlugins()

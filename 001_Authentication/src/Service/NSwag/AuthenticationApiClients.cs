@@ -44,6 +44,9 @@ namespace Authentication.Service.NSwag
 
         public string GetAuthenticationLogonUrlV2() => Post<string>(nameof(GetAuthenticationLogonUrlV2), null);
 
+        /// <summary>How many days a browser keeps the sign-in cookie of the service.</summary>
+        public int GetAuthCookieValidity() => Post<int>(nameof(GetAuthCookieValidity), null);
+
         public AuthenticationModelV2 GetAuthenticationModel(AuthenticationRequestGetAuthenticationModel body) => Post<AuthenticationModelV2>(nameof(GetAuthenticationModel), body);
     }
 

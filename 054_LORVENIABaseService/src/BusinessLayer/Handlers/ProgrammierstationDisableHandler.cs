@@ -6,22 +6,23 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
 {
     /// <summary>
     /// Ends the programming station mode that ProgrammierstationEnableHandler started: removes the
-    /// door controller's external token at the access control management and on the device.
+    /// door controller's external token at the access control management and on the device. It
+    /// authenticates through the state service, because the authentication service calls it.
     /// </summary>
     public class ProgrammierstationDisableHandler : IProgrammierstationDisableHandler
     {
         private static readonly log4net.ILog _Logger = log4net.LogManager.GetLogger(System.Reflection.Assembly.GetEntryAssembly(), GlobalConst.LoggerNameService);
 
         private readonly IDeviceRegisterService _DeviceRegisterService;
-        private readonly IDeviceAuthenticationV2Service _DeviceAuthenticationV2Service;
+        private readonly IDeviceAuthenticationStateService _DeviceAuthenticationStateService;
         private readonly IZkmTuercontrollerExternaltokenDeleteHandler _ZkmTuercontrollerExternaltokenDeleteHandler;
 
         public ProgrammierstationDisableHandler(IDeviceRegisterService deviceRegisterService,
-                                                IDeviceAuthenticationV2Service deviceAuthenticationV2Service,
+                                                IDeviceAuthenticationStateService deviceAuthenticationStateService,
                                                 IZkmTuercontrollerExternaltokenDeleteHandler zkmTuercontrollerExternaltokenDeleteHandler)
         {
             _DeviceRegisterService = deviceRegisterService ?? throw new ArgumentNullException(nameof(deviceRegisterService));
-            _DeviceAuthenticationV2Service = deviceAuthenticationV2Service ?? throw new ArgumentNullException(nameof(deviceAuthenticationV2Service));
+            _DeviceAuthenticationStateService = deviceAuthenticationStateService ?? throw new ArgumentNullException(nameof(deviceAuthenticationStateService));
             _ZkmTuercontrollerExternaltokenDeleteHandler = zkmTuercontrollerExternaltokenDeleteHandler ?? throw new ArgumentNullException(nameof(zkmTuercontrollerExternaltokenDeleteHandler));
         }
 
@@ -35,7 +36,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers
                 return;
             }
 
-            var authenticationModel = _DeviceAuthenticationV2Service.GetAuthenticationModel(registerDeviceModel, true);
+            var authenticationModel = _DeviceAuthenticationStateService.GetAuthenticationModel(registerDeviceModel, true);
             if (authenticationModel?.AuthPrincipalModel == null)
             {
                 throw new BusinessLayerException(ModelTextBaseService.ProgrammierstationDisableHandler_ErrMsg_AuthenticationFailed);

@@ -762,6 +762,10 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
                     return "ftp";
                 case SystemServiceTypeEnum.Ping:
                     return "ping";
+                case SystemServiceTypeEnum.NodeRED:
+                    return "nodered";
+                case SystemServiceTypeEnum.NetworkMonitor:
+                    return "networkmonitor";
                 default:
                     throw new ArgumentOutOfRangeException(nameof(systemService), systemService, null);
             }

@@ -10,6 +10,12 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Interface
         EMApassiv = 3,
         EMAaktiv = 4,
         Fahrstuhl = 5,
-        Programmierstation = 6
+        Programmierstation = 6,
+        /// <summary>
+        /// The two entrance kinds of the 'Automat' module (reader and I/O on one device), which the web app
+        /// asks for; no seed data defines them.
+        /// </summary>
+        IoZLeserIoNutzer = 7,
+        IoZLeserLeserNutzer = 8
     }
 }

@@ -10,6 +10,7 @@ using RENBETIX.Extensions.ZEProfil.Abstracts.Models;
 using RENBETIX.Extensions.ZEProfil.Services;
 using RENBETIX.Extensions.ZK.Abstracts;
 using LORVENIA.Base.Service.Extensions;
+using LORVENIA.Berechtigung.Abstractions.Interfaces;
 using LORVENIA.Base.Service.Globals;
 using LORVENIA.Base.Service.Resources;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
@@ -82,6 +83,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 		private readonly IDeviceAuthenticationV2Service _DeviceAuthenticationService;
 		private readonly IDeviceRegisterService _DeviceRegisterService;
 		private readonly IClientFactoryService _IdmClientFactoryService;
+		private readonly IZKMPublicRsaKeyGetHandler _ZKMPublicRsaKeyGetHandler;
 
 		private IHardwareAdapter? _HardwareAdapter;
 		private IZeiterfassungscontrollerService? _ZeiterfassungscontrollerService;
@@ -121,7 +123,8 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 			IZTCorporateIdentityLogoGetHandler zTCorporateIdentityLogoGetHandler,
 			IZTCorporateIdentityLogoDeleteHandler zTCorporateIdentityLogoDeleteHandler,
 			IZEParameterSaveHandler zEParameterSaveHandler,
-			IZEParameterGetHandler zEParameterGetHandler)
+			IZEParameterGetHandler zEParameterGetHandler,
+			IZKMPublicRsaKeyGetHandler zkmPublicRsaKeyGetHandler)
 		{
 			_Mapper = mapper ?? throw new ArgumentNullException(nameof(mapper));
 			_MitarbeiterIdentityRepository = mitarbeiterIdentityRepository ?? throw new ArgumentNullException(nameof(mitarbeiterIdentityRepository));
@@ -143,6 +146,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 			_ZTCorporateIdentityLogoDeleteHandler = zTCorporateIdentityLogoDeleteHandler ?? throw new ArgumentNullException(nameof(zTCorporateIdentityLogoDeleteHandler));
 			_ZEParameterSaveHandler = zEParameterSaveHandler ?? throw new ArgumentNullException(nameof(zEParameterSaveHandler));
 			_ZEParameterGetHandler = zEParameterGetHandler ?? throw new ArgumentNullException(nameof(zEParameterGetHandler));
+			_ZKMPublicRsaKeyGetHandler = zkmPublicRsaKeyGetHandler ?? throw new ArgumentNullException(nameof(zkmPublicRsaKeyGetHandler));
 
 			//Deinitialize
 			Deinit();
@@ -1072,7 +1076,8 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 		}
 
 		/// <summary>
-		/// Prueft die Signatur des Buffers mit dem gespeicherten Key. Ohne gueltigen Key wird eine Exception geworfen.
+		/// Prueft die Signatur des Buffers mit dem gespeicherten Key. Verifiziert dieser nicht, wird der aktuelle
+		/// oeffentliche Schluessel vom Management heruntergeladen, geprueft und gespeichert.
 		/// </summary>
 		private VerifyResultModel VerifyBufferWithDownload(byte[] xmlZEProfilAsByteArray, ProfilSignierungModel keyRsaModel)
 		{
@@ -1087,10 +1092,9 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 					_logger.LORVENIAWarn("Verify failed. Public Signing-Key invalid. Try download new key ...");
 			}
 
-			PublicRsaKeyModel? publicRsaKeyModel = null;
-			// When a stored key is absent or fails, this branch is reached with no downloaded key
-			// model, so the method throws "Public Signing-Key is missing" before any second
-			// verification is attempted.
+			// A stored key that is absent or fails is replaced by the key downloaded from the management
+			// server; the download throws a BusinessLayerException when the device cannot reach it.
+			PublicRsaKeyModel? publicRsaKeyModel = _ZKMPublicRsaKeyGetHandler.Get();
 			if (string.IsNullOrWhiteSpace(publicRsaKeyModel?.RsaKey))
 			{
 				throw new BusinessLayerException("Public Signing-Key is missing");

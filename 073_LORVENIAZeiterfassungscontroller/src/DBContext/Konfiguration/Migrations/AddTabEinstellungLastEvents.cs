@@ -44,11 +44,13 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
             migrationBuilder.InsertData(
                 table: "TAB_EINSTELLUNG",
                 columns: new[] { "ID", "S_LASTCHANGE", "S_LASTMODIFIER", "Name", "IsEnabled", "DefaultIsEnabled" },
+                columnTypes: new[] { "TEXT", "TEXT", "TEXT", "TEXT", "INTEGER", "INTEGER" },
                 values: new object[] { new Guid("6bf43401-ca33-4f51-be15-9d1adbc4863b"), new DateTime(2020, 3, 2, 0, 0, 0, 0, DateTimeKind.Unspecified), "Initial", "BookingWildcard", false, false });
 
             migrationBuilder.InsertData(
                 table: "TAB_EINSTELLUNG",
                 columns: new[] { "ID", "S_LASTCHANGE", "S_LASTMODIFIER", "Name", "IsEnabled", "DefaultIsEnabled" },
+                columnTypes: new[] { "TEXT", "TEXT", "TEXT", "TEXT", "INTEGER", "INTEGER" },
                 values: new object[] { new Guid("d425ec8b-a885-4945-98d8-0dd09082821b"), new DateTime(2020, 3, 2, 0, 0, 0, 0, DateTimeKind.Unspecified), "Initial", "BookingRepeatedWarning", true, true });
 
             migrationBuilder.CreateTable(

@@ -21,11 +21,12 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
             // SQLite string literal. A null path becomes an empty literal, so the attach target is
             // not the shared configuration file. REPLACE overwrites rows in configDB whose key
             // already matches, so running this against a configuration database that already holds
-            // these settings updates them instead of failing.
+            // these settings updates them instead of failing. The target columns are named because
+            // the shared table orders them differently (Name, IsRequired, Wert, IsEnabled, ...).
             migrationBuilder.Sql(@"
                 ATTACH DATABASE '"+ conf.LORVENIAConfigDatabaseFilePath?.Replace("'", "''") + @"' AS configDB;
 
-                REPLACE INTO configDB.TAB_EINSTELLUNG
+                REPLACE INTO configDB.TAB_EINSTELLUNG (ID, S_LASTCHANGE, S_LASTMODIFIER, S_COMMENT, S_MANDANTTOKEN, Name, IsEnabled, Wert, DefaultIsEnabled, DefaultWert, IsRequired, Scope)
                 SELECT ID, CURRENT_TIMESTAMP, '20211213131707_DeleteTabEinstellung', S_COMMENT, S_MANDANTTOKEN, Name, IsEnabled, Wert, DefaultIsEnabled, DefaultWert, false, 1
                 FROM main.TAB_EINSTELLUNG;
             ");

@@ -7,7 +7,6 @@ using DaldeLix.UX.WPF.ResourceManager.Enums;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Console;
 using Torritix.TrustedDevice.Console.Views;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,8 +65,9 @@ namespace Torritix.TrustedDevice.UserLocalConsole
             // later launches see it.
             mutex = new Mutex(false, mutexId, out bFirstInstance);
 
-            //Initializing new instance of resource manager (used for registering custom styles)
-            _resourceManagerInstance = new ResourceManager(instantiateCategoryDefaultStyles: true);
+            //Initializing new instance of resource manager (used for registering custom styles); it loads the
+            //fonts, the light colour theme, the common styles and the default control styles of every control.
+            _resourceManagerInstance = new ResourceManager(PreDefinedColorType.PreDefinedLightUI);
 
             var appCustomLightColorDictionaries = new List<ResourceDictionary>
             {
@@ -81,13 +81,13 @@ namespace Torritix.TrustedDevice.UserLocalConsole
 
             // The extra light dictionaries are declared before the light theme is added and
             // committed.
-            _resourceManagerInstance.DeclareExtraPreDefinedColorUIResourceDictionaries(PreDefinedColorType.light, appCustomLightColorDictionaries);
+            _resourceManagerInstance.DeclareExtraPreDefinedColorUIResourceDictionaries(PreDefinedColorType.PreDefinedLightUI, appCustomLightColorDictionaries);
 
-            _resourceManagerInstance.AddColorUITheme(ColorThemeType.light).StageAndCommitResources();
+            _resourceManagerInstance.AddColorUITheme(ColorThemeType.PreDefinedLightUI).StageAndCommitResources();
 
             // The high-contrast extras are only declared here; no high-contrast theme is committed
             // in this constructor.
-            _resourceManagerInstance.DeclareExtraPreDefinedColorUIResourceDictionaries(PreDefinedColorType.highContrast, appCustomHighContrastColorDictionaries);
+            _resourceManagerInstance.DeclareExtraPreDefinedColorUIResourceDictionaries(PreDefinedColorType.PreDefinedHighContrastUI, appCustomHighContrastColorDictionaries);
 
             //Initializing new list of dictionaries containing custom styles and backgrounds
             var appCustomDictionaries = new List<ResourceDictionary>

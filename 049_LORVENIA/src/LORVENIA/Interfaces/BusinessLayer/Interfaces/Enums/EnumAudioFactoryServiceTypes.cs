@@ -6,6 +6,7 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         /// Only one value, so it is the default.
         /// </summary>
         Azure,
-        Mary,
+        // The name the audio file service asks for; the factory builds the one speech service.
+        Mary = Azure,
     }
 }

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using Torritix.TrustedDevice.Agent.Plugin.SSDataCollector.Interfaces;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.DataAggregator;
-using Torritix.TrustedDevice.Common.Exceptions.GuardRail;
 using Torritix.TrustedDevice.Common.Interfaces;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.SSDataCollector.BaseClasses

@@ -5,7 +5,7 @@ using wscapiimp;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.SSDataCollector.BaseClasses
 {
-    public class WscProductListFactory
+    public class WscProductListFactory : IWscProductListFactory
     {
         /// <summary>
         /// Returns null when the COM class cannot be created; GetStatusFromSecurityCenter accepts
@@ -20,7 +20,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataCollector.BaseClasses
                 Guid clsid = new Guid("17072F7B-9ABE-4A74-A261-1EB76B55107A");
                 wscProductList = (WSCProductList)Activator.CreateInstance(Marshal.GetTypeFromCLSID(clsid));
             }
-            catch (COMException wscException)
+            catch (Exception wscException) when (wscException is COMException || wscException is PlatformNotSupportedException)
             {
                 logHelper?.LogWarning("This machine does not support COM so data collection will be limited error = " + wscException.Message);
             }

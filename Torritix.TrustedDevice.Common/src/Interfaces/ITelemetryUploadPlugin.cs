@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
-namespace Torritix.TrustedDevice.Agent.Plugin.TelemetryUpload.Interfaces
+namespace Torritix.TrustedDevice.Common.Interfaces
 {
     /// <summary>
-    /// The telemetry upload plug-in as the telemetry consumer uses it.
+    /// The telemetry upload plug-in (097) as the telemetry consumer (096) uses it.
     /// </summary>
     public interface ITelemetryUploadPlugin
     {
