@@ -15,6 +15,12 @@ namespace Torritix.TrustedDevice.IPC
         [EnumMember]
         Message,
         [EnumMember]
-        ResendComplete
+        ResendComplete,
+
+        // The names the IPC plug-in (095) maps the primary-action states to
+        ActionSucceeded = Completed,
+        ActionFailed = Error,
+        ActionInfo = Message,
+        ActionWarning = Message
     }
 }

@@ -151,7 +151,7 @@ namespace Torritix.TrustedDevice.IPC
 
             // When an EK RSA certificate is present, the server flags must also cover RSA
             // validation.
-            if (_deviceManager.GetEkRsaCert() != null)
+            if (_deviceManager.GetEkRsaCert().GetAwaiter().GetResult() != null)
             {
                 deviceValidationFlags |= DeviceValidations.Certificate_RSA;
             }

@@ -16,6 +16,12 @@ namespace Torritix.TrustedDevice.IPC
         Bios = 2,
         [EnumMember]
         EndpointData = 3,
+
+        // The names the IPC plug-in (095) uses
+        None = Unknown,
+        PluginDB = Unknown,
+        BIOS = Bios,
+        Endpoint = EndpointData
     }
 
     [DataContract(Name = "TelemetryContentType")]
@@ -44,7 +50,12 @@ namespace Torritix.TrustedDevice.IPC
         [EnumMember]
         InternalError = 103,
         [EnumMember]
-        PluginUnavailable = 104
+        PluginUnavailable = 104,
+
+        // The names the IPC plug-in (095) uses
+        UnknownErrorOccurred = UnknownError,
+        FailureToCommunicate = PluginUnavailable,
+        TelemetryOpNotSupported = InternalError
     }
 
     [DataContract]

@@ -36,6 +36,22 @@ RenbetixHttpContext.Configure(app.Services.GetRequiredService<IHttpContextAccess
 app.UseExceptionHandler("/Home/Error");
 app.UseStaticFiles();
 app.UseRouting();
+// The login filter (AuthFilterAttribute) sets the principal from the auth cookie as an action filter, after the
+// antiforgery check of [ValidateAntiForgeryToken]; the forms' tokens are issued to the logged-in user, so the
+// principal is set from the cookie here as well, before MVC, so that check sees the same user.
+app.Use(async (context, next) =>
+{
+    var cookieValue = AuthCookie.GetValue(context.Request);
+    if (!string.IsNullOrEmpty(cookieValue))
+    {
+        var principalModel = container.Resolve<IAuthorizationService>().Authorize(cookieValue);
+        if (principalModel is not null)
+        {
+            context.User = new AuthPrincipal(principalModel);
+        }
+    }
+    await next();
+});
 app.MapControllerRoute("default", "{controller=Home}/{action=Index}/{id?}");
 
 lifecycle.Start();

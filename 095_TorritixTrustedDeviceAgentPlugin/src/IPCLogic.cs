@@ -3,6 +3,7 @@ using Torritix.TrustedDevice.Agent.Plugin.BIOS.Interfaces;
 using Torritix.TrustedDevice.Agent.Plugin.ImageCapture.Interfaces;
 using Torritix.TrustedDevice.Agent.Plugin.ImageStore.Interfaces;
 using Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Interfaces;
+using Torritix.TrustedDevice.Common.CommandLine;
 using Torritix.TrustedDevice.Common.Constants;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;

@@ -18,5 +18,7 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
         All         = 0xFFFFFFFE,
         SEV_ALL     = All,
         Unknown     = 0xFFFFFFFF,
+        // no severity asked for (the event log panel): every event passes
+        Undefined   = Unknown,
     }
 }

@@ -31,7 +31,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Panels
             PromptText = Resources.strPanelIoAPrompt;
         }
 
-        public IndicatorsOfAttackPanel(Client.Framework.UXLib.IConsole console) : base(new Guid(PluginId), console)
+        public IndicatorsOfAttackPanel(DaldeLix.UXLib.IConsole console) : base(new Guid(PluginId), console)
         {
             HeaderText = Resources.strPanelIoAHeader;
             PromptText = Resources.strPanelIoAPrompt;

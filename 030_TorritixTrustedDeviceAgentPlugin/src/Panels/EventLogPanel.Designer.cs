@@ -201,7 +201,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Panels
 
         #endregion
 
-        private Client.Framework.UXLib.Controls.UXButton _buttonPrimary;
+        private DaldeLix.UXLib.Controls.UXButton _buttonPrimary;
         private System.Windows.Forms.Label _labelStatus;
         private System.Windows.Forms.Panel _panelButtons;
         private System.Windows.Forms.SplitContainer splitContainer1;

@@ -16,7 +16,7 @@ using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.LocalConsole.Common.DataObjects;
 using Torritix.TrustedDevice.LocalConsole.Common.Interfaces;
 using Torritix.TrustedDevice.LocalConsole.Common.Panels;
-using Resources = Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Properties.Resources;
+using Resources = Torritix.TrustedDevice.Resources;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Panels
 {

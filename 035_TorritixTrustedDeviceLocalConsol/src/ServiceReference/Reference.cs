@@ -33,7 +33,7 @@ namespace Torritix.TrustedDevice.IPC.Service.Client.ServiceReference
         [OperationContract]
         void ResendQueuedNotifications(Guid pluginGuid);
 
-        [OperationContract]
+        [OperationContract(Name = "GetTelemetryConfiguration")]
         PlatinumConfiguration GetPlatinumConfiguration();
     }
 
@@ -143,7 +143,10 @@ namespace Torritix.TrustedDevice.IPC.Service.Client.ServiceReference
         [EnumMember]
         Log = 1,
         [EnumMember]
-        ORTDS = 3
+        ORTDS = 3,
+
+        // the endpoint data (registry audit) as the endpoint panel (020) names it
+        RegistryAudit = ORTDS
     }
 
     [DataContract(Name = "TelemetryContentType", Namespace = DataContracts.Namespace)]
@@ -152,7 +155,10 @@ namespace Torritix.TrustedDevice.IPC.Service.Client.ServiceReference
         [EnumMember]
         Unknown,
         [EnumMember]
-        Content
+        Content,
+
+        // as the endpoint panel (020) names it
+        Json = Content
     }
 
     [DataContract(Name = "TelemetryResultReturn", Namespace = DataContracts.Namespace)]
@@ -184,12 +190,12 @@ namespace Torritix.TrustedDevice.IPC.Service.Client.ServiceReference
     }
 
     /// <summary>
-    /// The telemetry (Platinum) settings of the agent.
+    /// The telemetry (Platinum) settings of the agent, under the names of the agent's contract (036).
     /// </summary>
-    [DataContract(Name = "PlatinumConfiguration", Namespace = DataContracts.Namespace)]
+    [DataContract(Name = "TelemetryConfiguration", Namespace = "http://schemas.datacontract.org/2004/07/Torritix.TrustedDevice.Common.DataObjects")]
     public class PlatinumConfiguration
     {
-        [DataMember]
+        [DataMember(Name = "Initialized")]
         public bool Enabled { get; set; }
     }
 

@@ -398,6 +398,9 @@ namespace DaldeLix.Agent
 
                     if (userServiceHost.IsActiveClientConnected() == false)
                     {
+                        // the process started here joins no session, so nothing would stop it
+                        // (under Mono its mutex does not show it to the next request either)
+                        new UserSession(activeSessionId, process, log).Dispose();
                         throw new Exception(string.Format("User process failed to connect in time in session {0}", activeSessionId));
                     }
 

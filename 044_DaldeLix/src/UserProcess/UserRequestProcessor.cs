@@ -122,7 +122,7 @@ namespace DaldeLix.UserProcess
             }
             catch (Exception e)
             {
-                log?.Error("unhandled exception in request processor for command {0} - {1}", data.Request.ToString(), e.ToString()); // TEMPDEBUG
+                log?.Error("unhandled exception in request processor for command {0} - {1}", data.Request.ToString(), e.Message);
             }
 
             if (ProcessComplete != null)

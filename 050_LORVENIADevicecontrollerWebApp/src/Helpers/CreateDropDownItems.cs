@@ -319,7 +319,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Helpers {
 
             // Labels come from localized resources, and unmapped members fall back to their
             // identifier.
-            foreach (EnumDordalixCardValidityType enumCardValidityType in Enum.GetValues(typeof(EnumDordalixCardValidityType))) {
+            foreach (EnumDordalixCardValidityType enumCardValidityType in Enum.GetValues(typeof(EnumDordalixCardValidityType)).Cast<EnumDordalixCardValidityType>().Distinct()) {
                 dordalixValidityTypeDropDownItems.Add(new SelectListItem
                 {
                     Text = MapEnumCardValidityTypeToDisplayText(enumCardValidityType),
@@ -395,7 +395,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Helpers {
         {
             var loglevelDropDownItems = new List<SelectListItem>();
 
-            foreach (EnumLogLevel enumLoglevel in Enum.GetValues(typeof(EnumLogLevel))) {
+            foreach (EnumLogLevel enumLoglevel in Enum.GetValues(typeof(EnumLogLevel)).Cast<EnumLogLevel>().Distinct()) {
                 loglevelDropDownItems.Add(new SelectListItem
                 {
                     Text = enumLoglevel.ToString(),
@@ -412,7 +412,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Helpers {
         {
             var iconCollectionDropDownItems = new List<SelectListItem>();
 
-            foreach (EnumIconCollectionTypes enumIconCollection in Enum.GetValues(typeof(EnumIconCollectionTypes))) {
+            foreach (EnumIconCollectionTypes enumIconCollection in Enum.GetValues(typeof(EnumIconCollectionTypes)).Cast<EnumIconCollectionTypes>().Distinct()) {
                 // The Custom collection is listed only when a custom icon library exists. A stored
                 // Custom selection otherwise has no entry to show it.
                 if (isCustomIconLibAvailable || enumIconCollection != EnumIconCollectionTypes.Custom) {
@@ -458,7 +458,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Helpers {
         {
             var brightnessDropDownItems = new List<SelectListItem>();
 
-            foreach (EnumDisplayBrightness enumDisplayBrightness in Enum.GetValues(typeof(EnumDisplayBrightness))) {
+            foreach (EnumDisplayBrightness enumDisplayBrightness in Enum.GetValues(typeof(EnumDisplayBrightness)).Cast<EnumDisplayBrightness>().Distinct()) {
                 // Undefined is never offered, so a stored Undefined value leaves nothing selected.
                 if (enumDisplayBrightness != EnumDisplayBrightness.Undefined) {
                     brightnessDropDownItems.Add(new SelectListItem
@@ -518,7 +518,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Helpers {
         {
             var authModeDropDownItems = new List<SelectListItem>();
 
-            foreach (WirelessLanAuthenticationmodeEnum authenticationMode in Enum.GetValues(typeof(WirelessLanAuthenticationmodeEnum))) {
+            foreach (WirelessLanAuthenticationmodeEnum authenticationMode in Enum.GetValues(typeof(WirelessLanAuthenticationmodeEnum)).Cast<WirelessLanAuthenticationmodeEnum>().Distinct()) {
                 // Only values above zero are offered, so a zero "none" member never appears. The
                 // enum is treated as flags: when a supported mask is given, a mode is listed only
                 // if every bit of it is set in that mask. For example, a mask holding WPA2 and

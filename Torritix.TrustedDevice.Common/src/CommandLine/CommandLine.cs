@@ -94,6 +94,11 @@ namespace Torritix.TrustedDevice.Common.CommandLine
         /// Fresh for every configuration; the server echoes it in its answer.
         /// </summary>
         public string NonceString { get; set; }
+
+        /// <summary>
+        /// A run needs a nonce for the server to echo.
+        /// </summary>
+        public bool Validate() => !string.IsNullOrEmpty(NonceString);
     }
 
     /// <summary>

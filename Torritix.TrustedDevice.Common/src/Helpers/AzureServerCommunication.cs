@@ -36,28 +36,46 @@ namespace Torritix.TrustedDevice.Common.Helpers
                 throw new ArgumentNullException(nameof(policy));
             }
 
-            ServiceUrl = EnsureTrailingSlash(policy.Servers?.FirstOrDefault(s => !string.IsNullOrWhiteSpace(s)) ?? DefaultServer(policy));
-            ServiceSslCertVerifier = CreateVerifier(policy.ServerRootCertificates);
-            _logHelper.LogInfo($"Server: {ServiceUrl}");
-
-            ApplyDeviceRegistrationPolicy(policy as IDeviceRegistrationPolicy);
+            ApplyServerPolicy(policy);
+            ApplyRegistrationServer(policy as IDeviceRegistrationPolicy);
         }
 
-        public string ServiceUrl { get; }
+        public string ServiceUrl { get; private set; }
 
         public string ApiUrl => ServiceUrl;
 
-        public ISslCertVerifier ServiceSslCertVerifier { get; }
+        public ISslCertVerifier ServiceSslCertVerifier { get; private set; }
 
         public string DevRegUrl { get; private set; }
 
         public List<string> DevRegCertPinList { get; private set; } = new List<string>();
 
+        /// <summary>
+        /// Takes the registration server of an updated policy, and, when the policy names the service servers too
+        /// (the plug-ins' server policies do), those.
+        /// </summary>
         public void ApplyDeviceRegistrationPolicy(IDeviceRegistrationPolicy policy)
+        {
+            if (policy is IServerCommunicationPolicy serverPolicy)
+            {
+                ApplyServerPolicy(serverPolicy);
+            }
+
+            ApplyRegistrationServer(policy);
+        }
+
+        private void ApplyRegistrationServer(IDeviceRegistrationPolicy policy)
         {
             DevRegUrl = policy?.DevRegServers?.FirstOrDefault(s => !string.IsNullOrWhiteSpace(s)) ?? DefaultServers.McsgProduction;
             DevRegCertPinList = policy?.DevRegServerRootCertificates?.SelectMany(c => c ?? new List<string>()).ToList() ?? new List<string>();
             _logHelper.LogInfo($"Registration server: {DevRegUrl}");
+        }
+
+        private void ApplyServerPolicy(IServerCommunicationPolicy policy)
+        {
+            ServiceUrl = EnsureTrailingSlash(policy.Servers?.FirstOrDefault(s => !string.IsNullOrWhiteSpace(s)) ?? DefaultServer(policy));
+            ServiceSslCertVerifier = CreateVerifier(policy.ServerRootCertificates);
+            _logHelper.LogInfo($"Server: {ServiceUrl}");
         }
 
         private static string DefaultServer(IServerCommunicationPolicy policy)

@@ -25,6 +25,8 @@ namespace Torritix.TrustedDevice.Common.Interfaces
 
         ManagerState Status { get; }
 
+        IPrimaryAction PrimaryAction { get; }
+
         /// <summary>
         /// Milliseconds the plug-in manager (TDPM) waits for InitializePlugin and StopPlugin to report.
         /// </summary>

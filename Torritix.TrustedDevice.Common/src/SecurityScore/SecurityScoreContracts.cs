@@ -214,7 +214,8 @@ namespace Torritix.TrustedDevice.Common.Interfaces
     }
 
     /// <summary>
-    /// State of a security product (anti-virus, firewall) as the security center reports it.
+    /// State of a security product (anti-virus, firewall) as the security center reports it. The collector (032)
+    /// names a product that is on OnInvalidRealtimeSecurityAgent, the score (033) asks for ON: one state.
     /// </summary>
     public enum SecurityProductStatus
     {
@@ -223,7 +224,7 @@ namespace Torritix.TrustedDevice.Common.Interfaces
         Off,
         Snoozed,
         Expired,
-        OnInvalidRealtimeSecurityAgent
+        OnInvalidRealtimeSecurityAgent = ON
     }
 
     /// <summary>

@@ -58,7 +58,6 @@ public class Publisher : BaseAgentPlugin, IServiceProvider, IReceivesUserProcess
             Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -keyout \"{KeyFile}\" -out \"{CertificateFile}\" -days 2 -subj \"/CN=DaldeLix Test\" -addext extendedKeyUsage=codeSigning");
             certificate = new X509Certificate2(CertificateFile);
             Company = "DaldeLixTest" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (var k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + Company + @"\Agent\Logging")) k.SetValue("Verbosity", 7); // TEMPDEBUG
         }
 
         public string PluginFolder => Path.Combine(root, "plugins");
@@ -125,7 +124,6 @@ public class Publisher : BaseAgentPlugin, IServiceProvider, IReceivesUserProcess
             }
 
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\" + Company, false);
-            Run("cp", "-r \"" + root + "\" /tmp/dlxlogs/", false); // TEMPDEBUG
             Directory.Delete(root, true);
         }
 

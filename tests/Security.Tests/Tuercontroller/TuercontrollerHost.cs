@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
@@ -44,12 +43,16 @@ namespace Security.Tests.Tuercontroller
         {
             _Eingang = new Lazy<bool>(AddEingang);
             Environment.SetEnvironmentVariable("ctihomedir", _HomeDir);
-            // The base service keeps the first container it is given for the whole process; this host's container
-            // takes the place of one another host left behind.
-            SetBaseServiceContainer(Container);
             // The identity the device's hardware data names: a door controller TCI12.
             Directory.CreateDirectory(Path.Combine(_HomeDir, "hw_data"));
             File.WriteAllText(Path.Combine(_HomeDir, "hw_data", "device_identity.json"), "{\"SerialNumber\":\"TC-TEST-1\",\"DeviceType\":\"TCI12\"}");
+            // The device's system scripts are the stand-ins of stubs/DeviceScripts.
+            var scripts = Directory.CreateDirectory(Path.Combine(_HomeDir, "shellscripts")).FullName;
+            foreach (var script in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "DeviceScripts")))
+            {
+                File.Copy(script, Path.Combine(scripts, Path.GetFileName(script)));
+                File.SetUnixFileMode(Path.Combine(scripts, Path.GetFileName(script)), (UnixFileMode)0x1ED); // rwxr-xr-x
+            }
             UnityConfigBaseService.ConfigureLogging(Container);
             UnityConfigBaseService.RegisterIModelConfiguration(Container);
             UnityConfigBaseService.RegisterRepositories(Container);
@@ -64,9 +67,13 @@ namespace Security.Tests.Tuercontroller
             Container.RegisterInstance(Fake<IZeiterfassungscontrollerFactoryDefaultService>.Create());
             Container.RegisterInstance(Fake<IZTDeviceRegisterDataService>.Create());
 
-            // The identity is kept process-wide too; read it from this device's hardware data.
+            // The base service keeps the device's identity, registration, settings and sign-in process-wide; this
+            // device reads its own, also when another device's tests ran before in this process.
             Resolve<ITCSystemInfoService>().Deinit();
-            Resolve<IDeviceIdentityService>().Init();
+            Resolve<IDeviceIdentityService>().Deinit();
+            Resolve<IDeviceRegisterService>().Deinit();
+            Resolve<IEinstellungService>().Deinit();
+            Resolve<IDeviceAuthenticationStateService>().Logout();
 
             Directory.CreateDirectory(Container.Resolve<IModelConfiguration>().DataDirPath);
             Container.Resolve<IDevicecontrollerConfigurationDBContextFactory>().DataBaseMigrate();
@@ -176,15 +183,9 @@ namespace Security.Tests.Tuercontroller
             }
         }
 
-        private static void SetBaseServiceContainer(IUnityContainer container)
-        {
-            typeof(UnityConfigBaseService).GetField("_Container", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, container);
-        }
-
         public void Dispose()
         {
             Resolve<IHardwareService>().Stop();
-            SetBaseServiceContainer(null);
             try
             {
                 Directory.Delete(_HomeDir, true);

@@ -1,5 +1,6 @@
 using System.Text.Json;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.Settings;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TC;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
@@ -115,6 +116,40 @@ namespace Security.Tests.Tuercontroller
             }
 
             Assert.Empty(_Host.Resolve<IHardwareService>().GetMontageModusAktivBisInfo());
+        }
+
+        [Fact]
+        public void GalsalixPersonIsStoredWithItsEntranceAndReadBack()
+        {
+            _Host.EnsureEingang();
+            var einstellungService = _Host.Resolve<IEinstellungService>();
+            var einstellung = einstellungService.GetByName(EnumTCEinstellungNamen.BerechtigungsManagementActive.ToString());
+            einstellung.IsEnabled = true;
+            einstellungService.Edit(einstellung);
+            var service = _Host.Resolve<IBerechtigungsManagementService>();
+            var eingang = Assert.Single(service.GetAllEingaengeForStandardProfilTuerController());
+            var person = new GALSALIXPersonModel
+            {
+                Vorname = "Berta",
+                Nachname = "Beispiel",
+                TransponderCodierung = "0F0F0F0F",
+                TransponderAufdruck = "Karte 7",
+                Eingaenge = [new GALSALIXPersonEingangModel { EingangId = eingang.Id }],
+            };
+            try
+            {
+                service.Add(person);
+
+                var stored = service.Get(person.Id);
+                Assert.Equal(("Berta", "Beispiel", "0F0F0F0F", "Karte 7"), (stored.Vorname, stored.Nachname, stored.TransponderCodierung, stored.TransponderAufdruck));
+                Assert.Equal(eingang.Id, Assert.Single(stored.Eingaenge).EingangId);
+            }
+            finally
+            {
+                service.Delete(person.Id);
+                einstellung.IsEnabled = false;
+                einstellungService.Edit(einstellung);
+            }
         }
 
         [Fact]

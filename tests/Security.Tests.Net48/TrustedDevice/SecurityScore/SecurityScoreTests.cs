@@ -7,17 +7,21 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using DaldeLix.Plugin.DeviceManager.Interfaces;
 using Newtonsoft.Json.Linq;
+using SecurityCenter;
 using Torritix.TrustedDevice;
 using Torritix.TrustedDevice.Agent.Plugin.DataAggregator;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Data;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Policy;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Senders;
+using Torritix.TrustedDevice.Agent.Plugin.SSDataCollector.StatusCollectors;
 using Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher;
 using Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Policy;
 using Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Rest;
 using Torritix.TrustedDevice.Common.Constants;
+using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.DataAggregator;
+using Torritix.TrustedDevice.Common.Discovery;
 using Torritix.TrustedDevice.Common.Factory;
 using Torritix.TrustedDevice.Common.Helpers;
 using Torritix.TrustedDevice.Common.Interfaces;
@@ -112,6 +116,28 @@ namespace Security.Tests.Net48.TrustedDevice.SecurityScore
             Assert.Equal(publisher.SecurityScoreAssessment.EventPayload.CorrelationId, (string)record["correlationId"]);
         }
 
+        [Fact]
+        public void ProductsAndVolumesOffWindowsAreGraded()
+        {
+            // The stand-ins 032 takes off Windows, with their fixture: an anti-virus and a firewall that are on, a protected volume
+            var logic = Publisher(new DataAggregatorPlugin(_fixture.Agent), new Device());
+            var antiVirus = new AntiVirusStatusData(_log, new SecurityCenterProductListFactory(), new WmiHelperWrapper());
+            var firewall = new FirewallStatusData(_log, new SecurityCenterProductListFactory(), new WmiHelperWrapper());
+            var registry = new RegistryKeyFactory();
+            var encryption = new EncryptionStatusData(null, _log, new EncryptableVolumeFactory(), new RegistryUpgradeCodeManager(_log, registry), registry);
+            Assert.True(antiVirus.CollectData() & firewall.CollectData() & encryption.CollectData());
+            logic.RetrieveData(new SourceDataAvailableEventArgs(Guid.Empty, new Guid("8FFD9F23-6026-4D61-B18D-9B0AFD86F607"), DataSourceType.EmbedJsonIntoXml), antiVirus);
+            logic.RetrieveData(new SourceDataAvailableEventArgs(Guid.Empty, new Guid("60A64EF5-586B-4C73-85B2-0F8A90783BF2"), DataSourceType.EmbedJsonIntoXml), firewall);
+            logic.RetrieveData(new SourceDataAvailableEventArgs(Guid.Empty, new Guid("A8144E2D-1AA3-417F-B8DC-FE7BAE1D31D6"), DataSourceType.EmbedJsonIntoXml), encryption);
+            logic.PerformSecurityScoreAssessment();
+
+            var measurements = logic.SecurityScoreAssessment.EventPayload.Measurements;
+            Assert.Equal("Stand-in Antivirus", antiVirus.ProductStatuses.Single().ProductName);
+            Assert.Equal(SecurityScoreConstants.Grade.Good, measurements.Antivirus.Grade);
+            Assert.Equal(SecurityScoreConstants.Grade.Good, measurements.Firewall.Grade);
+            Assert.Equal(SecurityScoreConstants.Grade.Good, measurements.DiskEncryption.Grade);
+        }
+
         private JArray Uploaded(Device device) =>
             Get($"{_fixture.ServerUrl}devicesvc/api/v2/tenants/{device.TenantId}/devices/{device.AgentId}/event");
 
@@ -164,8 +190,8 @@ namespace Security.Tests.Net48.TrustedDevice.SecurityScore
         }
 
         /// <summary>
-        /// A device registered with the registration server (which has no stand-in), with its own ids and an
-        /// RSA endorsement key the server validated.
+        /// A device registered with the registration server (which has no stand-in), with its own ids and no RSA
+        /// endorsement key, so the server's tenant validation is all that is demanded.
         /// </summary>
         private sealed class Device : IEnhancedDeviceManagerCustom
         {
@@ -195,7 +221,7 @@ namespace Security.Tests.Net48.TrustedDevice.SecurityScore
                 => Task.FromResult<IEnumerable<string>>(new[] { "tenant-certificate" });
 
             public Task<DeviceValidations> GetDeviceValidationFlags(string server, EnhancedRegistrationResourcePaths resourcePaths, List<string> certPinList)
-                => Task.FromResult(DeviceValidations.Certificate_TenantId | DeviceValidations.Certificate_RSA);
+                => Task.FromResult(DeviceValidations.Certificate_TenantId);
 
             public Task<X509Certificate2> GetEkRsaCert() => Task.FromResult<X509Certificate2>(null);
         }

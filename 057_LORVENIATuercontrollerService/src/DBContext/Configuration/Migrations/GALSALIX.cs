@@ -19,45 +19,45 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
                 columns: table => new
                 {
                     ID = table.Column<Guid>(nullable: false),
-                    StartDatumGueltigkeit = table.Column<DateTime>(nullable: false),
-                    EndDatumGueltigkeit = table.Column<string>(nullable: false),
-                    Grund = table.Column<string>(nullable: true),
+                    S_COMMENT = table.Column<string>(nullable: true),
+                    S_LASTCHANGE = table.Column<DateTime>(nullable: false),
+                    S_LASTMODIFIER = table.Column<string>(nullable: false),
+                    S_MANDANTTOKEN = table.Column<string>(nullable: true),
                     Vorname = table.Column<string>(nullable: true),
-                    Name = table.Column<string>(nullable: true),
-                    PersonalNummer = table.Column<string>(nullable: true),
+                    Nachname = table.Column<string>(nullable: true),
                     TransponderCodierung = table.Column<string>(nullable: false),
-                    TransponderTyp = table.Column<string>(nullable: false)
+                    TransponderAufdruck = table.Column<string>(nullable: false)
                 },
                 constraints: table =>
                 {
                     table.PrimaryKey("PK_TAB_GALSALIX_PERSON", x => x.ID);
                 });
 
-            // The passage table is created after TAB_GALSALIX_PERSON because its foreign key points at
-            // that table.
+            // The person-entrance link table is created after TAB_GALSALIX_PERSON because its foreign key
+            // points at that table.
             migrationBuilder.CreateTable(
                 name: "TAB_GALSALIX_PERSON_EINGANG",
                 columns: table => new
                 {
                     ID = table.Column<Guid>(nullable: false),
-                    Zeitstempel = table.Column<DateTime>(nullable: false),
-                    Ergebnis = table.Column<string>(nullable: false),
-                    Fehlercode = table.Column<string>(nullable: true),
-                    Fehlertext = table.Column<string>(nullable: true),
+                    S_COMMENT = table.Column<string>(nullable: true),
+                    S_LASTCHANGE = table.Column<DateTime>(nullable: false),
+                    S_LASTMODIFIER = table.Column<string>(nullable: false),
+                    S_MANDANTTOKEN = table.Column<string>(nullable: true),
                     GALSALIXPersonId = table.Column<Guid>(nullable: false),
                     EingangId = table.Column<Guid>(nullable: false)
                 },
                 constraints: table =>
                 {
                     table.PrimaryKey("PK_TAB_GALSALIX_PERSON_EINGANG", x => x.ID);
-                    // Deleting a person also deletes all of that person's recorded passages.
+                    // Deleting a person also deletes all of that person's entrance links.
                     table.ForeignKey(
                         name: "FK_TAB_GALSALIX_PERSON_EINGANG_TAB_GALSALIX_PERSON_GALSALIXPersonId",
                         column: x => x.GALSALIXPersonId,
                         principalTable: "TAB_GALSALIX_PERSON",
                         principalColumn: "ID",
                         onDelete: ReferentialAction.Cascade);
-                    // Deleting an entrance also deletes every passage recorded at it.
+                    // Deleting an entrance also deletes every person link to it.
                     table.ForeignKey(
                         name: "FK_TAB_GALSALIX_PERSON_EINGANG_TAB_EINGANG_EingangId",
                         column: x => x.EingangId,
@@ -74,7 +74,7 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
                 column: "TransponderCodierung",
                 unique: true);
 
-            // These indexes on the foreign key columns serve lookups of passages by person or by
+            // These indexes on the foreign key columns serve lookups of links by person or by
             // entrance, and the cascading deletes.
             migrationBuilder.CreateIndex(
                 name: "IX_TAB_GALSALIX_PERSON_EINGANG_GALSALIXPersonId",
@@ -89,7 +89,7 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // The passage table is dropped first, because its foreign key still references
+            // The link table is dropped first, because its foreign key still references
             // TAB_GALSALIX_PERSON.
             migrationBuilder.DropTable(
                 name: "TAB_GALSALIX_PERSON_EINGANG");

@@ -22,12 +22,12 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
             var modelConfiguration = UnityConfigBaseService.GetConfiguredContainer().Resolve<IModelConfiguration>();
 
             // Quotes in the path are doubled so the ATTACH literal stays valid SQL. REPLACE lets a
-            // row with the same key in configDB be overwritten instead of failing. The SELECT is
-            // positional, so its column order must match configDB.TAB_EINSTELLUNG exactly.
+            // row with the same key in configDB be overwritten instead of failing. The target columns
+            // are named because configDB.TAB_EINSTELLUNG orders them differently (Name, IsRequired, Wert, IsEnabled, ...).
             migrationBuilder.Sql($@"
                 ATTACH DATABASE '{modelConfiguration.LORVENIAConfigDatabaseFilePath?.Replace("'", "''")}' AS configDB;
 
-                REPLACE INTO configDB.TAB_EINSTELLUNG
+                REPLACE INTO configDB.TAB_EINSTELLUNG (ID, S_LASTCHANGE, S_LASTMODIFIER, S_COMMENT, S_MANDANTTOKEN, Name, IsEnabled, Wert, DefaultIsEnabled, DefaultWert, IsRequired, Scope)
                 SELECT ID, CURRENT_TIMESTAMP, '20211213133839_RemoveTabEinstellung', S_COMMENT, S_MANDANTTOKEN, Name, IsEnabled, Wert, DefaultIsEnabled, DefaultWert, false, 2
                 FROM main.TAB_EINSTELLUNG;
             ");

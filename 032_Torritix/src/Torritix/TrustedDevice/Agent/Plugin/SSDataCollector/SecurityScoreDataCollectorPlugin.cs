@@ -77,7 +77,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataCollector
 
                     if (_wscProductListFactory == null)
                     {
-                        _wscProductListFactory = new WscProductListFactory();
+                        // The Security Center exists on Windows only; elsewhere its stand-in lists the products
+                        _wscProductListFactory = Environment.OSVersion.Platform == PlatformID.Win32NT ? new WscProductListFactory() : new SecurityCenter.SecurityCenterProductListFactory();
                     }
 
                     if (_wmiHelperWrapper == null)
@@ -110,7 +111,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataCollector
                         return;
                     }
 
-                    WmiEncryptableVolumeFactory wmiEncryptableVolumeFactory = new WmiEncryptableVolumeFactory(LogHelper);
+                    IWmiEncryptableVolumeFactory wmiEncryptableVolumeFactory = Environment.OSVersion.Platform == PlatformID.Win32NT
+                        ? new WmiEncryptableVolumeFactory(LogHelper)
+                        : new SecurityCenter.EncryptableVolumeFactory();
                     RegistryKeyFactory registryKeyFactory = new RegistryKeyFactory();
                     RegistryUpgradeCodeManager registryUpgradeCodeMgr = new RegistryUpgradeCodeManager(LogHelper, registryKeyFactory);
                     // The plugin passes itself as the data provider, so the core logic registers

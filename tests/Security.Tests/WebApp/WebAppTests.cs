@@ -1,0 +1,159 @@
+using System.Net;
+
+namespace Security.Tests.WebApp
+{
+    [CollectionDefinition(nameof(TimeTerminalWebApp))]
+    public sealed class TimeTerminalWebAppCollection : ICollectionFixture<TimeTerminalWebApp>;
+
+    [CollectionDefinition(nameof(DoorControllerWebApp))]
+    public sealed class DoorControllerWebAppCollection : ICollectionFixture<DoorControllerWebApp>;
+
+    /// <summary>Login through AuthController and the global AuthFilterAttribute (the time terminal's web app).</summary>
+    [Collection(nameof(TimeTerminalWebApp))]
+    public sealed class LoginTests(TimeTerminalWebApp app)
+    {
+        [Fact]
+        public async Task A_page_asked_for_while_logged_out_leads_to_the_login_page_with_its_address()
+        {
+            var page = await app.NewBrowser().Get("/Hostname/Edit");
+
+            Assert.Equal(HttpStatusCode.Redirect, page.Status);
+            Assert.StartsWith("/Auth/Login?returnUrl=", page.Location);
+            Assert.Contains("Hostname", Uri.UnescapeDataString(page.Location));
+        }
+
+        [Fact]
+        public async Task A_wrong_password_stays_on_the_login_page_with_the_message_and_opens_nothing()
+        {
+            var browser = app.NewBrowser();
+
+            var page = await browser.Submit("/Auth/Login", "/Auth/Login", new() { ["Password"] = "wrong" });
+
+            Assert.Equal(HttpStatusCode.OK, page.Status);
+            Assert.Contains("Benutzername oder Passwort ist falsch.", page.Errors);
+            Assert.StartsWith("/Auth/Login", (await browser.Get("/Hostname/Edit")).Location);
+        }
+
+        [Fact]
+        public async Task The_right_password_opens_the_dashboard_of_the_device_kind_until_logout()
+        {
+            var browser = await app.LoggedIn();
+
+            var home = await browser.Get("/");
+            Assert.Equal("/HomeZeiterfassungscontroller", home.Location);
+            var dashboard = await browser.Follow(home);
+            Assert.Equal(HttpStatusCode.OK, dashboard.Status);
+            Assert.Contains("ZT-SIM-1", dashboard.Body);
+            Assert.Contains("href=\"/Auth/Logout\"", dashboard.Body);
+
+            await browser.Get("/Auth/Logout");
+            Assert.StartsWith("/Auth/Login", (await browser.Get("/HomeZeiterfassungscontroller")).Location);
+        }
+    }
+
+    /// <summary>Settings family: the time server (SystemzeitEinstellung, 054 SystemzeitService and the system script).</summary>
+    [Collection(nameof(TimeTerminalWebApp))]
+    public sealed class SettingsPageTests(TimeTerminalWebApp app)
+    {
+        [Fact]
+        public async Task The_time_server_is_checked_then_stored_and_handed_to_the_system()
+        {
+            var browser = await app.LoggedIn();
+
+            var empty = await browser.Submit("/SystemzeitEinstellung", "/SystemzeitEinstellung/EditZeitserver", new() { ["Zeitserver"] = "" });
+            Assert.Equal(HttpStatusCode.OK, empty.Status);
+            Assert.Contains("Der Zeitserver muss angegeben werden.", empty.Errors);
+
+            var saved = await browser.Submit("/SystemzeitEinstellung", "/SystemzeitEinstellung/EditZeitserver", new() { ["Zeitserver"] = "time.example.org" });
+            Assert.Equal("/SystemzeitEinstellung", saved.Location);
+            Assert.Equal("time.example.org", File.ReadAllLines(Path.Combine(app.HomeDir, "conf", "zeitserver.conf"))[0]);
+            Assert.Contains("servertime time.example.org", File.ReadAllText(Path.Combine(app.HomeDir, "stub_state", "renbetix_sys_script.log")));
+            Assert.Contains("value=\"time.example.org\"", (await browser.Get("/SystemzeitEinstellung")).Body);
+        }
+    }
+
+    /// <summary>Network family: the DNS servers (Nameserver, 054 NameserverService).</summary>
+    [Collection(nameof(TimeTerminalWebApp))]
+    public sealed class NetworkPageTests(TimeTerminalWebApp app)
+    {
+        [Fact]
+        public async Task A_name_server_needs_an_address_and_is_listed_once_added()
+        {
+            var browser = await app.LoggedIn();
+
+            var empty = await browser.Submit("/Nameserver/Create", "/Nameserver/Create", new() { ["NameServer"] = "", ["Description"] = "eth0" });
+            Assert.Equal(HttpStatusCode.OK, empty.Status);
+            Assert.Contains(empty.Errors, e => e.Contains("NameServer"));
+
+            var added = await browser.Submit("/Nameserver/Create", "/Nameserver/Create", new() { ["NameServer"] = "9.9.9.9", ["Description"] = "eth0" });
+            Assert.Equal("/Nameserver", added.Location);
+            Assert.Contains("<td>9.9.9.9</td>", (await browser.Get("/Nameserver")).Body);
+        }
+    }
+
+    /// <summary>Maintenance family: the weekly reboot (Reboot, 054 RebootService and the helper script).</summary>
+    [Collection(nameof(TimeTerminalWebApp))]
+    public sealed class MaintenancePageTests(TimeTerminalWebApp app)
+    {
+        private string HelperLog => Path.Combine(app.HomeDir, "stub_state", "system_helper.log");
+
+        [Fact]
+        public async Task A_weekly_reboot_time_that_is_no_time_of_day_is_refused_and_a_right_one_is_set()
+        {
+            var browser = await app.LoggedIn();
+            var fields = new Dictionary<string, string> { ["IsEnabledAutoReboot"] = "true", ["DayOfWeekSetting"] = "Monday", ["HoursMinutes"] = "25:99" };
+
+            var refused = await browser.Submit("/Reboot", "/Reboot/EditAutoReboot", fields);
+            Assert.Equal(HttpStatusCode.OK, refused.Status);
+            Assert.NotEmpty(refused.Errors);
+            Assert.False(File.Exists(HelperLog) && File.ReadAllText(HelperLog).Contains("set_weekly_reboot"));
+
+            fields["HoursMinutes"] = "03:30";
+            var set = await browser.Submit("/Reboot", "/Reboot/EditAutoReboot", fields);
+            Assert.Equal("/Reboot", set.Location);
+            Assert.Contains("set_weekly_reboot", File.ReadAllText(HelperLog));
+            Assert.Contains("value=\"03:30\"", (await browser.Get("/Reboot")).Body);
+        }
+    }
+
+    /// <summary>Hardware set-up family on the door controller: its dashboard and the bus devices (HardwareGeraete, 057 GeraeteService).</summary>
+    [Collection(nameof(DoorControllerWebApp))]
+    public sealed class HardwareSetupPageTests(DoorControllerWebApp app)
+    {
+        private const string Profile = "00000000-0000-0000-c000-000000000001";
+
+        [Fact]
+        public async Task The_door_controller_logs_in_to_its_own_dashboard()
+        {
+            var browser = await app.LoggedIn();
+
+            var home = await browser.Get("/");
+            Assert.Equal("/HomeTuercontroller", home.Location);
+            var dashboard = await browser.Follow(home);
+            Assert.Equal(HttpStatusCode.OK, dashboard.Status);
+            Assert.Contains("TC-1", dashboard.Body);
+        }
+
+        [Fact]
+        public async Task A_reader_needs_an_RS485_bus_address_and_is_listed_in_the_profile_once_added()
+        {
+            var browser = await app.LoggedIn();
+            var createPage = $"/HardwareGeraete/Create?profilId={Profile}";
+            var fields = new Dictionary<string, string>
+            {
+                ["Name"] = "Leser Haupteingang", ["Adresse"] = "3.0"
+            };
+
+            var refused = await browser.Submit(createPage, createPage, fields);
+            Assert.Equal(HttpStatusCode.OK, refused.Status);
+            Assert.Contains(refused.Errors, e => e.Contains("ist nicht zulässig"));
+
+            fields["Adresse"] = "1.3";
+            var added = await browser.Submit(createPage, createPage, fields);
+            Assert.Equal($"/HardwareGeraete?selectedProfileTuerControllerId={Profile}", added.Location);
+            var list = await browser.Follow(added);
+            Assert.Contains("Leser Haupteingang", list.Body);
+            Assert.Contains("<td>1.3</td>", list.Body);
+        }
+    }
+}
