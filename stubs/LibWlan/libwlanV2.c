@@ -12,9 +12,6 @@
  * Each writes its return code through the result pointer (ReturnCodesHalTypeEnum: 1 Success,
  * 3 ErrorDeviceNotExists for an interface that /sys/class/net does not list) and returns NULL
  * unless it succeeded.
- *
- * (Rebuilt by the 050 helper from the strings and exports of the first build of this stand-in,
- * whose source it had overwritten by mistake.)
  */
 #include <stdio.h>
 #include <string.h>

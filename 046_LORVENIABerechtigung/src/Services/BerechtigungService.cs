@@ -507,7 +507,8 @@ namespace LORVENIA.Berechtigung.Services
                         return new BerechtigungsPruefungResult()
                         {
                             IsBerechtigt = false,
-                            Message = BerechtigungTexts.BerechtigungService_Message_PersonWithIdmNotFound
+                            Message = string.Format(BerechtigungTexts.BerechtigungService_Message_PersonWithIdmNotFound,
+                                ereignisType == EnumPortEreignisTyp.Pin ? RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil.EnumIdentMediumTyp.PinIdentifikation : RENBETIX.Extensions.BerechtigungsProfil.Abstracts.Profil.EnumIdentMediumTyp.Transponder, keyIdentmedium)
                         };
                     }
 

@@ -37,7 +37,7 @@ namespace Security.Tests.BaseService
 
             Directory.CreateDirectory(Path.Combine(HomeDir, "hw_data"));
             File.WriteAllText(Path.Combine(HomeDir, "hw_data", "device_identity.json"),
-                $"{{\"SerialNumber\":\"{SerialNumber}\",\"DeviceType\":\"{EnumDeviceIdentityDeviceTypes.Simulation}\"}}");
+                $"{{\"SerialNumber\":\"{SerialNumber}\",\"DeviceType\":\"{EnumDeviceIdentityDeviceTypes.ZTSimulator}\"}}");
             // The device's system scripts are the stand-ins of stubs/DeviceScripts.
             var scripts = Directory.CreateDirectory(Path.Combine(HomeDir, "shellscripts")).FullName;
             foreach (var script in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "DeviceScripts")))

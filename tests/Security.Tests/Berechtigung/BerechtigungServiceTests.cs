@@ -119,6 +119,7 @@ namespace Security.Tests.Berechtigung
             var unknownMedium = service.PruefeBerechtigung("E1", "0x9999", EnumPortEreignisTyp.EingabeTransponder, _Monday.AddHours(10));
             Assert.False(unknownMedium.IsBerechtigt);
             Assert.Null(unknownMedium.RefId_GlobalPerson);
+            Assert.Equal("Person mit Transponder Nummer 0x9999 nicht vorhanden", unknownMedium.Message);
 
             Assert.False(service.PruefeBerechtigung("E2", "0x1234", EnumPortEreignisTyp.EingabeTransponder, _Monday.AddHours(10)).IsBerechtigt);
             Assert.Equal(Xml(Profil()), File.ReadAllBytes(Path.Combine(_DataDir, "berechtigungprofil.xml")));

@@ -27,7 +27,7 @@ namespace Security.Tests.Berechtigung
             AssertNames<EnumEinstellungNamen>("Sprachausgabe", "SysLogPermanent", "UpdateZEProfileByNotification", "UpdateEventsByNotification",
                 "UpdateZKProfileByNotification", "AutoSendSystemreport", "FirmwareUpdateUrl", "SysServiceSsh", "SysServiceFtp", "SysServicePing");
             AssertNames<EnumScheduleName>("SyncZKProfile", "SyncZEProfile", "SyncEvents", "SendHeartbeat", "Notification", "CheckPasswordReset");
-            AssertNames<EnumDeviceIdentityDeviceTypes>("ZTKaro", "ZTKaroTouch", "ZTSimulator");
+            AssertNames<EnumDeviceIdentityDeviceTypes>("ZTKaro", "ZTKaroTouch", "ZTSimulator", "Simulation");
             AssertNames<EnumIconCollectionTypes>("ZTKaro", "ZTKaroTouch");
             AssertNames<EnumRole>("Experte", "BerechtigungsManager");
 

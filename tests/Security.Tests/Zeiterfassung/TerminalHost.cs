@@ -7,7 +7,6 @@ using LORVENIA.Interfaces.BusinessLayer.Interfaces.ZT;
 using LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Simulator.Adapter;
 using LORVENIA.Interfaces.Base.Accessors;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using System.Security.Cryptography;
@@ -47,7 +46,7 @@ namespace Security.Tests.Zeiterfassung
         {
             Cloud.InitializeAsync().GetAwaiter().GetResult();
             Environment.SetEnvironmentVariable("ctihomedir", HomeDir);
-            var identity = new { SerialNumber = "ZT-SIM-1", DeviceType = EnumDeviceIdentityDeviceTypes.Simulation.ToString() };
+            var identity = new { SerialNumber = "ZT-SIM-1", DeviceType = EnumDeviceIdentityDeviceTypes.ZTSimulator.ToString() };
             Directory.CreateDirectory(Path.Combine(HomeDir, "hw_data"));
             File.WriteAllText(Path.Combine(HomeDir, "hw_data", "device_identity.json"), JsonConvert.SerializeObject(identity));
             // The device's system scripts are the stand-ins of stubs/DeviceScripts.
@@ -96,18 +95,6 @@ namespace Security.Tests.Zeiterfassung
             DataDir = Resolve<IModelConfiguration>().DataDirPath;
             Directory.CreateDirectory(Path.Combine(DataDir, "FactoryDefault"));
             File.Copy(Path.Combine(AppContext.BaseDirectory, "App_Data", "FactoryDefault", "zeprofil.xml"), Path.Combine(DataDir, "FactoryDefault", "zeprofil.xml"));
-
-            // The terminal's styles are seeded for the Karo terminals only; the simulated one shows the Karo style.
-            var factory = Resolve<IZeiterfassungscontrollerDBContextFactory>();
-            factory.DataBaseMigrate();
-            using (var db = factory.CreateDbContext())
-            {
-                var karo = db.TAB_USERINTERFACEPARAMETER.AsNoTracking().Single(u => u.DeviceIdentityScope == "ZTKaro");
-                karo.Id = Guid.NewGuid();
-                karo.DeviceIdentityScope = identity.DeviceType;
-                db.TAB_USERINTERFACEPARAMETER.Add(karo);
-                db.SaveChanges();
-            }
 
             Assert.Equal(EnumRegisterDeviceState.Registered, Register()?.RegisterDeviceState);
             Resolve<IDeviceControllerLifecycle>().Start();

@@ -138,9 +138,9 @@ namespace LORVENIA.Base.Service.Businesslayer.Services
             }
         }
         /// <summary>
-        /// The adapter type is chosen from the device type: Simulation selects the simulator
-        /// adapter and every other value selects the hardware adapter. It is written before the
-        /// controller service is resolved and set up.
+        /// The adapter type is chosen from the device type: Simulation and ZTSimulator select the
+        /// simulator adapter and every other value selects the hardware adapter. It is written
+        /// before the controller service is resolved and set up.
         /// </summary>
         private void OnStartRegisterZT(
             IDevicecontrollerBaseService devicecontrollerBaseService, IDeviceIdentityService deviceIdentityService)
@@ -158,7 +158,8 @@ namespace LORVENIA.Base.Service.Businesslayer.Services
                     // Throws NullReferenceException if the identity model or its DeviceType is
                     // null; the catch below logs it and leaves the time-recording controller
                     // unregistered.
-                    if (deviceIdentityModel.DeviceType.Equals(EnumDeviceIdentityDeviceTypes.Simulation.ToString()))
+                    if (deviceIdentityModel.DeviceType.Equals(EnumDeviceIdentityDeviceTypes.Simulation.ToString())
+                        || deviceIdentityModel.DeviceType.Equals(EnumDeviceIdentityDeviceTypes.ZTSimulator.ToString()))
                     {
                         modelConfiguration.ZT.ZTHAL_Type = "LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Simulator.Adapter.HardwareAdapterSimulation, LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Simulator";
                     }

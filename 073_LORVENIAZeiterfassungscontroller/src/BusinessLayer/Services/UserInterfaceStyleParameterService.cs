@@ -236,8 +236,8 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
             }
 
             using var dbContext = _ZTDBConfigurationContextFactory.CreateDbContext();
-            // The row for this device type comes first. The row scoped to Default is used only
-            // when no such row exists, and null is returned only when both are missing.
+            // The row for this device type comes first. The row of the Default type (the Karo's)
+            // is used only when no such row exists, and null is returned only when both are missing.
             var userInterfaceStyleParameterDBModel = dbContext.TAB_USERINTERFACEPARAMETER
                 .FirstOrDefault(u => u.DeviceIdentityScope == deviceIdentity.DeviceType);
             if (userInterfaceStyleParameterDBModel == null)

@@ -17,8 +17,8 @@ namespace LORVENIA.Base.HardwareAdapter.Configuration
             // Interfaces
             container.RegisterSingleton<IHardwareLibrary, HardwareLibrary>();
             // Shared single instance, so every resolve of IHardwareWLanLibrary sees the same
-            // state. A device of type Simulation gets the simulated WLAN, as it gets the
-            // simulated hardware adapter.
+            // state. A simulated device (Simulation, or the time terminal's ZTSimulator) gets the
+            // simulated WLAN, as it gets the simulated hardware adapter.
             container.RegisterFactory<IHardwareWLanLibrary>(c => IsSimulation(c) ? new HardwareWLanSimulatorLibrary() : new HardwareWLanLibrary(),
                 new ContainerControlledLifetimeManager());
             // Not a singleton: with no lifetime manager, Unity resolves a new factory each time.
@@ -28,7 +28,8 @@ namespace LORVENIA.Base.HardwareAdapter.Configuration
         private static bool IsSimulation(IUnityContainer container)
         {
             var deviceType = container.Resolve<IDeviceIdentityService>().GetDeviceIdentity()?.DeviceType;
-            return EnumDeviceIdentityDeviceTypes.Simulation.ToString().Equals(deviceType);
+            return EnumDeviceIdentityDeviceTypes.Simulation.ToString().Equals(deviceType)
+                || EnumDeviceIdentityDeviceTypes.ZTSimulator.ToString().Equals(deviceType);
         }
     }
 }

@@ -25,10 +25,11 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
         ZTKaro = 101,
         LORVENIACoreDevice = ZTKaro,
         Z_KS_710 = ZTKaro,
+        // A device type without settings of its own (e.g. a display style) takes the Karo's.
+        Default = ZTKaro,
         ZTKaroTouch = 102,
         LORVENIAHardwareAdapter = ZTKaroTouch,
         ZTSimulator = 103,
-        Simulation = ZTSimulator,
         ZTMobileApp = 104,
         ZTWebApp = 105,
         KeypadII = 106,
@@ -38,6 +39,7 @@ namespace LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums
 
         DCDevelopment = 200,
 
-        Default = 999,
+        // A simulated device of any base type (the simulated time terminal is ZTSimulator).
+        Simulation = 900,
     }
 }
