@@ -26,7 +26,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.TDPM
     [Plugin(PluginId, PluginName, Version = PluginVersion)]
     public class TdpmPlugin : TrustedDevicePluginBase
     {
-        public const string PluginId = "C640F049-D70A-4775-B8C8-756F827AB3D3";
+        public const string PluginId = TdpmPluginId;
         public const string PluginName = "Trusted Device Plugin Manager";
         public const string PluginVersion = "1.0";
         private const string PluginLogId = "TDPM";
@@ -151,7 +151,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.TDPM
             var controller = (ITdpmPluginController)sender;
             if (controller.Plugin is TrustedDevicePluginBase plugin)
             {
-                plugin.ManagerStateChanged += (s, state) => controller.NotifyStateChange();
+                plugin.StatusChanged += (s, state) => controller.NotifyStateChange();
             }
         }
 

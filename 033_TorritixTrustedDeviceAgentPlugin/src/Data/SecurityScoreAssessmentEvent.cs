@@ -76,18 +76,30 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Data
                      $"\nScore: {GetScore()}\n" +
                      $"\nRisk Areas Scanned:\n" +
                      $"(Passed: {grades[SecurityScoreConstants.Grade.Pass]}, Warning: {grades[SecurityScoreConstants.Grade.Warning]}, Fail: {grades[SecurityScoreConstants.Grade.Fail]})\n" +
-                     $"- Antivirus solution detected and enabled: {EventPayload.Measurements.Antivirus.Grade.ToString().ToUpper()}\n" +
-                     $"- BIOS Admin Password set: {EventPayload.Measurements.BiosAdminPasswordSet.Grade.ToString().ToUpper()}\n" +
-                     $"- BIOS Verification: {EventPayload.Measurements.BiosVerification.Grade.ToString().ToUpper()}\n" +
-                     $"- ME Verification: {EventPayload.Measurements.MEVerification.Grade.ToString().ToUpper()}\n" +
-                     $"- Disk Encryption: {EventPayload.Measurements.DiskEncryption.Grade.ToString().ToUpper()}\n" +
-                     $"- Firewall solution detected and enabled: {EventPayload.Measurements.Firewall.Grade.ToString().ToUpper()}\n" +
-                     $"- Indicators of Attack detected: {EventPayload.Measurements.BiosIoaDetection.Grade.ToString().ToUpper()}\n" +
-                     $"- CVE Verification: {EventPayload.Measurements.CveVerification.Grade.ToString().ToUpper()}\n" +
-                     $"- Secured Component Verification: {EventPayload.Measurements.ScvVerification.Grade.ToString().ToUpper()}\n" +
-                     $"- TPM enabled: {EventPayload.Measurements.Tpm.Grade.ToString().ToUpper()}\n";
+                     $"- Antivirus solution detected and enabled: {GradeText(EventPayload.Measurements.Antivirus.Grade)}\n" +
+                     $"- BIOS Admin Password set: {GradeText(EventPayload.Measurements.BiosAdminPasswordSet.Grade)}\n" +
+                     $"- BIOS Verification: {GradeText(EventPayload.Measurements.BiosVerification.Grade)}\n" +
+                     $"- ME Verification: {GradeText(EventPayload.Measurements.MEVerification.Grade)}\n" +
+                     $"- Disk Encryption: {GradeText(EventPayload.Measurements.DiskEncryption.Grade)}\n" +
+                     $"- Firewall solution detected and enabled: {GradeText(EventPayload.Measurements.Firewall.Grade)}\n" +
+                     $"- Indicators of Attack detected: {GradeText(EventPayload.Measurements.BiosIoaDetection.Grade)}\n" +
+                     $"- CVE Verification: {GradeText(EventPayload.Measurements.CveVerification.Grade)}\n" +
+                     $"- Secured Component Verification: {GradeText(EventPayload.Measurements.ScvVerification.Grade)}\n" +
+                     $"- TPM enabled: {GradeText(EventPayload.Measurements.Tpm.Grade)}\n";
             return assessment;
         }
+
+        /// <summary>
+        /// A grade has two names (Pass/Good, Warning/Moderate, Fail/Bad, NotMeasured/Unknown) and ToString() may give
+        /// either; the text names it as its counts do, which the console reads.
+        /// </summary>
+        private static string GradeText(SecurityScoreConstants.Grade grade) => grade switch
+        {
+            SecurityScoreConstants.Grade.Pass => "PASS",
+            SecurityScoreConstants.Grade.Warning => "WARNING",
+            SecurityScoreConstants.Grade.Fail => "FAIL",
+            _ => "NOTMEASURED"
+        };
 
         /// <inheritdoc />
         public string GetScore()

@@ -116,7 +116,21 @@ namespace Torritix.TrustedDevice.IPC.Service.Client.ServiceReference
         [EnumMember]
         UserCancelled,
         [EnumMember]
-        CommandFailed
+        CommandFailed,
+        [EnumMember]
+        ImageUnavailable = 3,
+        [EnumMember]
+        ImageReadError = 4,
+        [EnumMember]
+        ImageWriteError = 5,
+        [EnumMember]
+        ImageCapturePluginUnavailable = 6,
+        [EnumMember]
+        ImageCaptureInvalidParameter = 7,
+
+        // as the image capture panel (021) names them
+        ImageCaptureSucceeded = Success,
+        ImageCaptureFailed = CommandFailed
     }
 
     [DataContract(Name = "TelemetryDataParameters", Namespace = DataContracts.Namespace)]

@@ -26,6 +26,7 @@ namespace Torritix.TrustedDevice.Common.DataObjects
         private readonly object _stateLock = new object();
         private readonly List<IDataSource> _sources = new List<IDataSource>();
         private ManagerState _managerState = ManagerState.Uninitialized;
+        private volatile ManagerState _status = ManagerState.SystemStarted;
         private ICancellableTaskWrapper _delayedStartTask;
         private bool _disposed;
 
@@ -57,13 +58,18 @@ namespace Torritix.TrustedDevice.Common.DataObjects
 
         public Guid PluginGuid { get; protected set; }
 
-        public CancellationTokenSource CancelTokenSource { get; }
+        public CancellationTokenSource CancelTokenSource { get; private set; }
 
         public CancellationToken PluginShutdownCancelToken => CancelTokenSource.Token;
 
         public bool IsPluginStopped { get; private set; }
 
-        public ManagerState Status => GetManagerState();
+        /// <summary>
+        /// Where the plug-in is in its life cycle, as the plug-in manager (TDPM) reads it: SystemStarted (loaded),
+        /// Starting, Started, FailedToStart (InitializePlugin threw or set FailedToStart or InitializingFailed),
+        /// Stopping, Stopped. The state of its work that the plug-in sets is GetManagerState.
+        /// </summary>
+        public ManagerState Status => _status;
 
         public virtual int PluginStartTimeout { get; set; } = 60000;
 
@@ -80,6 +86,25 @@ namespace Torritix.TrustedDevice.Common.DataObjects
 
         public virtual void StopPlugin()
         {
+        }
+
+        /// <summary>
+        /// The plug-in manager starts a plug-in that the agent did not start, or one it stopped; one the agent
+        /// starts is started once.
+        /// </summary>
+        void ITrustedDevicePluginBase.InitializePlugin()
+        {
+            if (_startPhase == NotStartedByAgent || _status == ManagerState.Stopped)
+            {
+                Start(false);
+            }
+        }
+
+        void ITrustedDevicePluginBase.StopPlugin()
+        {
+            SetStatus(ManagerState.Stopping);
+            StopPlugin();
+            SetStatus(ManagerState.Stopped);
         }
 
         public void SetTdpmRegistered()
@@ -110,9 +135,9 @@ namespace Torritix.TrustedDevice.Common.DataObjects
         public ITaskFactory TaskFactory { get; set; }
 
         /// <summary>
-        /// Raised after the manager state changed.
+        /// Raised after Status changed.
         /// </summary>
-        public event EventHandler<ManagerState> ManagerStateChanged;
+        public event EventHandler<ManagerState> StatusChanged;
 
         public override AgentPluginInfo GetAgentPluginInfo()
         {
@@ -138,8 +163,15 @@ namespace Torritix.TrustedDevice.Common.DataObjects
                 LogHelper?.LogDebug($"Manager state {_managerState} -> {state}");
                 _managerState = state;
             }
+        }
 
-            ManagerStateChanged?.Invoke(this, state);
+        private void SetStatus(ManagerState status)
+        {
+            if (_status != status)
+            {
+                _status = status;
+                StatusChanged?.Invoke(this, status);
+            }
         }
 
         public ManagerState GetManagerState()
@@ -320,12 +352,17 @@ namespace Torritix.TrustedDevice.Common.DataObjects
         }
 
         /// <summary>
-        /// What starts and stops the trusted-device plug-ins: the agent's plug-in manager, which runs this
-        /// class's life cycle.
+        /// The id of the trusted-device plug-in manager (TDPM, 034).
         /// </summary>
-        public IPluginManager GetTdpmInstance()
+        public const string TdpmPluginId = "C640F049-D70A-4775-B8C8-756F827AB3D3";
+
+        /// <summary>
+        /// The trusted-device plug-in manager (TDPM), which follows the plug-ins its policy lists and restarts
+        /// failed ones; null when it is not loaded.
+        /// </summary>
+        public ITrustedDevicePluginBase GetTdpmInstance()
         {
-            return Agent?.PluginManager;
+            return AcquireInterfaceFromPlugin<ITrustedDevicePluginBase>(TdpmPluginId);
         }
 
         #region Data provider
@@ -401,6 +438,22 @@ namespace Torritix.TrustedDevice.Common.DataObjects
             base.OnPluginStarting();
             IsPluginStopped = false;
             _startPhase = Initializing;
+            Start(true);
+        }
+
+        /// <summary>
+        /// Runs InitializePlugin with its status; when the agent starts the plug-in, an exception is logged, else
+        /// (the plug-in manager starts it) passed on.
+        /// </summary>
+        private void Start(bool byAgent)
+        {
+            if (CancelTokenSource.IsCancellationRequested)
+            {
+                // started again after a stop
+                CancelTokenSource = new CancellationTokenSource();
+            }
+
+            SetStatus(ManagerState.Starting);
             try
             {
                 InitializePlugin();
@@ -412,10 +465,20 @@ namespace Torritix.TrustedDevice.Common.DataObjects
                 {
                     SetManagerState(ManagerState.InitializingFailed);
                 }
+
+                if (!byAgent)
+                {
+                    throw;
+                }
             }
             finally
             {
-                _startPhase = Initialized;
+                var state = GetManagerState();
+                SetStatus(state == ManagerState.FailedToStart || state == ManagerState.InitializingFailed ? ManagerState.FailedToStart : ManagerState.Started);
+                if (byAgent)
+                {
+                    _startPhase = Initialized;
+                }
             }
         }
 
@@ -454,6 +517,7 @@ namespace Torritix.TrustedDevice.Common.DataObjects
             SetCancellation();
             try
             {
+                SetStatus(ManagerState.Stopping);
                 StopPlugin();
             }
             catch (Exception ex)
@@ -463,6 +527,7 @@ namespace Torritix.TrustedDevice.Common.DataObjects
             finally
             {
                 IsPluginStopped = true;
+                SetStatus(ManagerState.Stopped);
                 base.OnPluginStopping();
             }
         }

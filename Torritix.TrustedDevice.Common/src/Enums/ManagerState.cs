@@ -1,8 +1,8 @@
 namespace Torritix.TrustedDevice.Common.Enums
 {
     /// <summary>
-    /// State a trusted-device plug-in reports through SetManagerState; the plug-in manager (TDPM) reads it
-    /// through ITrustedDevicePluginBase.Status.
+    /// State a trusted-device plug-in reports through SetManagerState; the plug-in manager (TDPM) reads the
+    /// plug-in's life cycle in the same terms through ITrustedDevicePluginBase.Status.
     /// </summary>
     public enum ManagerState
     {

@@ -93,14 +93,15 @@ namespace Torritix.TrustedDevice.Common.Enums
     }
 
     /// <summary>
-    /// Which server environment a plug-in talks to (policy BaseUri, registry override "BaseUri").
+    /// Which server environment a plug-in talks to (policy BaseUri, registry override "BaseUri"): the index of
+    /// its server in the policy's servers, which list them in this order (029's ScvPolicy).
     /// </summary>
     public enum ServerEnvironment
     {
         Production = 0,
-        Development = 1,
+        Staging = 1,
         Test = 2,
-        Staging = 3,
+        Development = 3,
         Local = 4
     }
 }

@@ -10,11 +10,11 @@ using Torritix.TrustedDevice.Common.Interfaces;
 namespace Torritix.TrustedDevice.Common.Helpers
 {
     /// <summary>
-    /// The server addresses of a plug-in, taken from its policy: the first of the policy's servers, else the
-    /// plug-in's default server of the environment the policy's BaseUri selects (the policy class's
-    /// Default{Production,Dev,Test,Staging}Server constants); the registration server likewise from
-    /// DevRegServers, else the production registration server. Server certificates are pinned to the
-    /// policy's root certificate hashes when it has any.
+    /// The server addresses of a plug-in, taken from its policy: the policy's server at the index BaseUri, else the
+    /// plug-in's default server of the environment BaseUri selects (the policy class's
+    /// Default{Production,Dev,Test,Staging}Server constants); the registration server from DevRegServers (the
+    /// first), else the production registration server. The server's certificate is pinned to the root
+    /// certificate hashes at the same index of the policy's list when there are any.
     /// </summary>
     public class AzureServerCommunication : IServerCommunication
     {
@@ -73,8 +73,9 @@ namespace Torritix.TrustedDevice.Common.Helpers
 
         private void ApplyServerPolicy(IServerCommunicationPolicy policy)
         {
-            ServiceUrl = EnsureTrailingSlash(policy.Servers?.FirstOrDefault(s => !string.IsNullOrWhiteSpace(s)) ?? DefaultServer(policy));
-            ServiceSslCertVerifier = CreateVerifier(policy.ServerRootCertificates);
+            var server = policy.Servers?.ElementAtOrDefault(policy.BaseUri);
+            ServiceUrl = EnsureTrailingSlash(string.IsNullOrWhiteSpace(server) ? DefaultServer(policy) : server);
+            ServiceSslCertVerifier = CreateVerifier(policy.ServerRootCertificates?.ElementAtOrDefault(policy.BaseUri));
             _logHelper.LogInfo($"Server: {ServiceUrl}");
         }
 
@@ -91,9 +92,9 @@ namespace Torritix.TrustedDevice.Common.Helpers
                    ?? throw new InvalidOperationException($"{policy.GetType().Name} names no server for {environment}");
         }
 
-        private static ISslCertVerifier CreateVerifier(List<List<string>> rootCertificates)
+        private static ISslCertVerifier CreateVerifier(List<string> rootCertificates)
         {
-            var hashes = rootCertificates?.SelectMany(c => c ?? new List<string>()).Where(h => !string.IsNullOrWhiteSpace(h)).ToList();
+            var hashes = rootCertificates?.Where(h => !string.IsNullOrWhiteSpace(h)).ToList();
             if (hashes == null || hashes.Count == 0)
             {
                 return null;

@@ -22,8 +22,9 @@ namespace Torritix.TrustedDevice.Common.Interfaces
     }
 
     /// <summary>
-    /// Where a plug-in's server is: the server list (the first one is used), or the default server of the
-    /// environment BaseUri selects; the root certificates the server's certificate is pinned to.
+    /// Where a plug-in's server is: the server list (BaseUri is the index of the one used), or the default server
+    /// of the environment BaseUri selects; the root certificates the server's certificate is pinned to (aligned
+    /// with the servers).
     /// </summary>
     public interface IServerCommunicationPolicy
     {

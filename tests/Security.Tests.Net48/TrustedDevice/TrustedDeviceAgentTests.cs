@@ -14,6 +14,8 @@ using DaldeLix.Plugin.DeviceManager.Interfaces;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums;
+using Torritix.TrustedDevice.Agent.Plugin.TDPM;
+using Torritix.TrustedDevice.Agent.Plugin.TDPM.Interfaces;
 using Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture.Records;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.CommandLine;
@@ -76,6 +78,12 @@ namespace Security.Tests.Net48.TrustedDevice
                 {
                     Assert.IsAssignableFrom<TrustedDevicePluginBase>(agent.FindPluginByGuid(new Guid(id)));
                 }
+
+                // The plug-in manager follows the plug-ins of its policy, which the agent started: none is taken
+                // for failed (and restarted) for the state of its work (Active).
+                var tdpm = (TdpmPlugin)agent.FindPluginByGuid(new Guid(TdpmPlugin.PluginId));
+                Assert.True(WaitFor(() => tdpm.Controllers.Count == 3 && tdpm.Controllers.All(c => c.State == TdpmPluginControllerState.Initialized)),
+                    string.Join(", ", tdpm.Controllers.Select(c => $"{c.PluginGuid}: {c.State} ({c.CurrentState})")));
 
                 // The BIOS manager verifies once its (zero) startup delay has passed and writes the server's answer.
                 var biosResult = Path.Combine(BiosAppConsts.ApplicationLogPath, "Result.json");
@@ -222,6 +230,8 @@ namespace Security.Tests.Net48.TrustedDevice
                    $"<BIOSServerPolicy encoding=\"json\">{{{servers}}}</BIOSServerPolicy>" +
                    $"<MEServerPolicy encoding=\"json\">{{{servers}}}</MEServerPolicy>" +
                    "<MEDriverPolicy encoding=\"json\">{}</MEDriverPolicy>" +
+                   "<TdpmPolicy encoding=\"json\">{\"PollingInterval\":100,\"RegistrationTimeout\":10000,\"MaximumNumberOfRestarts\":2,\"Plugins\":[" +
+                   $"{{\"PluginGuid\":\"{BiosManagerId}\"}},{{\"PluginGuid\":\"{MEVerificationId}\"}},{{\"PluginGuid\":\"{CveVerificationId}\"}}]}}</TdpmPolicy>" +
                    "<BiosManagerPolicy encoding=\"json\">{\"DelayedStartupInMinutes\":0,\"BiosRefreshIntervalInMinutes\":600}</BiosManagerPolicy>" +
                    "<MEVerificationPolicy encoding=\"json\">{\"DelayedStartupInMinutes\":0}</MEVerificationPolicy>" +
                    "<CveVerificationPolicy encoding=\"json\">{\"DelayedStartupInMinutes\":600}</CveVerificationPolicy>" +
