@@ -182,6 +182,16 @@ namespace Security.Tests.WebApp
             return await Page.Read(response);
         }
 
+        /// <summary>Posts a file as the file field of a multipart form, with the antiforgery token of the form's page.</summary>
+        public async Task<Page> Upload(string pageUrl, string action, string field, string path)
+        {
+            var page = await Get(pageUrl);
+            var token = Regex.Match(page.Body, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
+            using var form = new MultipartFormDataContent { { new StringContent(token), "__RequestVerificationToken" }, { new ByteArrayContent(File.ReadAllBytes(path)), field, Path.GetFileName(path) } };
+            using var response = await _Http.PostAsync(action, form);
+            return await Page.Read(response);
+        }
+
         /// <summary>Follows one redirect of a page.</summary>
         public Task<Page> Follow(Page page) => Get(page.Location);
     }

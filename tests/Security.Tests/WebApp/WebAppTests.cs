@@ -156,4 +156,34 @@ namespace Security.Tests.WebApp
             Assert.Contains("<td>1.3</td>", list.Body);
         }
     }
+
+    /// <summary>
+    /// The door controller's permission profile (BerechtigungsProfil, 046 BerechtigungService).
+    /// </summary>
+    [Collection(nameof(DoorControllerWebApp))]
+    public sealed class PermissionProfileAndEventPageTests(DoorControllerWebApp app)
+    {
+        private static readonly string Profil = Path.Combine(AppContext.BaseDirectory, "Renbetix", "Data", "ProfilV7.xml");
+
+        /// <summary>Sets the signing mode of the permission profile on the profile signing page (0 none, 1 automatic).</summary>
+        private static Task<Page> SetSigningMode(Browser browser, int mode) =>
+            browser.Submit("/ProfilSignierung", "/ProfilSignierung", new() { ["ProfilSignierungZKViewModel.Mode"] = mode.ToString() });
+
+        [Fact]
+        public async Task An_unsigned_profile_is_refused_while_signatures_are_checked_and_loaded_once_they_are_not()
+        {
+            var browser = await app.LoggedIn();
+            await SetSigningMode(browser, 1);
+
+            var refused = await browser.Upload("/BerechtigungsProfil", "/BerechtigungsProfil/UploadBerechtigungsProfil?isSigned=false", "RegelFile", Profil);
+            Assert.Contains("Verify failed. Unsigned profile detected.", refused.Errors);
+
+            await SetSigningMode(browser, 0);
+            var loaded = await browser.Upload("/BerechtigungsProfil", "/BerechtigungsProfil/UploadBerechtigungsProfil?isSigned=false", "RegelFile", Profil);
+            Assert.Empty(loaded.Errors);
+            Assert.Contains("Profil wurde erfolgreich geladen: ProfilV7.xml", loaded.Body);
+            Assert.Contains("<tr><th>Personen</th><td>1</td></tr>", (await browser.Get("/BerechtigungsProfil")).Body);
+            Assert.Equal(File.ReadAllText(Profil), (await browser.Get("/BerechtigungsProfil/Download")).Body);
+        }
+    }
 }
