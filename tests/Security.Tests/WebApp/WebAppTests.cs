@@ -158,7 +158,8 @@ namespace Security.Tests.WebApp
     }
 
     /// <summary>
-    /// The door controller's permission profile (BerechtigungsProfil, 046 BerechtigungService).
+    /// The door controller's permission profile (BerechtigungsProfil, 046 BerechtigungService) and its event log
+    /// (Ereignisse, 054 event handlers and DataHub sending).
     /// </summary>
     [Collection(nameof(DoorControllerWebApp))]
     public sealed class PermissionProfileAndEventPageTests(DoorControllerWebApp app)
@@ -184,6 +185,26 @@ namespace Security.Tests.WebApp
             Assert.Contains("Profil wurde erfolgreich geladen: ProfilV7.xml", loaded.Body);
             Assert.Contains("<tr><th>Personen</th><td>1</td></tr>", (await browser.Get("/BerechtigungsProfil")).Body);
             Assert.Equal(File.ReadAllText(Profil), (await browser.Get("/BerechtigungsProfil/Download")).Body);
+        }
+
+        [Fact]
+        public async Task The_event_log_shows_a_profile_load_with_its_details_sends_only_when_registered_and_deletes_all()
+        {
+            var browser = await app.LoggedIn();
+            await SetSigningMode(browser, 0);
+            await browser.Upload("/BerechtigungsProfil", "/BerechtigungsProfil/UploadBerechtigungsProfil?isSigned=false", "RegelFile", Profil);
+
+            var list = await browser.Get("/Ereignisse?limit=1");
+            Assert.Contains("<td>BerechtigungsprofilUpdate</td>", list.Body);
+            var details = await browser.Get(System.Text.RegularExpressions.Regex.Match(list.Body, "/Ereignisse/Details/[0-9a-f-]+").Value);
+            Assert.Contains("Personen=1", details.Body);
+
+            var sync = await browser.Submit("/Ereignisse/IndexSync", "/Ereignisse/Sync", new());
+            Assert.Contains("Das Gerät ist nicht registriert. Buchungen können nicht an den DataHub gesendet werden.", sync.Errors);
+
+            var deleted = await browser.Submit("/Ereignisse", "/Ereignisse/DeleteEreignisse", new());
+            Assert.Contains("Alle Ereignisse wurden erfolgreich gelöscht", deleted.Body);
+            Assert.DoesNotContain("/Ereignisse/Details/", (await browser.Get("/Ereignisse")).Body);
         }
     }
 }
