@@ -1,6 +1,7 @@
 using LORVENIA.Base.Service.BusinessLayer.Services;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.WorkerServices;
@@ -12,7 +13,8 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services;
 
 /// <summary>
 /// The door controller as the base service starts it: migrates the door controller database,
-/// runs the hardware for the standard profile and pulls the permission profile from the DataHub.
+/// loads the stored permission profile, runs the hardware for the standard profile and pulls the
+/// permission profile from the DataHub.
 /// Configuration and hardware calls go to the running hardware service.
 /// </summary>
 public class TuercontrollerStartService : DevicecontrollerService, ITuercontrollerStartService
@@ -23,6 +25,7 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
     private readonly ITuercontrollerCleanupService _TcCleanupService;
     private readonly ITuercontrollerNotificationService _TcNotificationService;
     private readonly IDataHubZKMessageBusinessService _DataHubZKMessageBusinessService;
+    private readonly IBerechtigungService _BerechtigungService;
 
     private readonly object _tcLockObject = new object();
     private bool _IsStarted;
@@ -36,7 +39,8 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
         IProfilTuerControllerService profilTuerControllerService,
         ITuercontrollerCleanupService tuercontrollerCleanupService,
         ITuercontrollerNotificationService tuercontrollerNotificationService,
-        IDataHubZKMessageBusinessService dataHubZKMessageBusinessService)
+        IDataHubZKMessageBusinessService dataHubZKMessageBusinessService,
+        IBerechtigungService berechtigungService)
         : base(cleanupService, sysScriptService, notificationHubClientService)
     {
         _DBContextFactory = tuercontrollerConfigurationDBContextFactory ?? throw new ArgumentNullException(nameof(tuercontrollerConfigurationDBContextFactory));
@@ -45,6 +49,7 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
         _TcCleanupService = tuercontrollerCleanupService ?? throw new ArgumentNullException(nameof(tuercontrollerCleanupService));
         _TcNotificationService = tuercontrollerNotificationService ?? throw new ArgumentNullException(nameof(tuercontrollerNotificationService));
         _DataHubZKMessageBusinessService = dataHubZKMessageBusinessService ?? throw new ArgumentNullException(nameof(dataHubZKMessageBusinessService));
+        _BerechtigungService = berechtigungService ?? throw new ArgumentNullException(nameof(berechtigungService));
     }
 
     /// <summary>
@@ -73,6 +78,7 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
             {
                 _CleanupService.Register(_TcCleanupService);
                 _NotificationHubClientService.Register(_TcNotificationService);
+                _BerechtigungService.InitBerechtigungsprofil();
 
                 var standardProfil = _ProfilTuerControllerService.GetStandardProfil()
                     ?? throw new InvalidOperationException("no standard hardware profile");
