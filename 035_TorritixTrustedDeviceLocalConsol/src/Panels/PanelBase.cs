@@ -9,7 +9,7 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.Panels
     /// <summary>
     /// base class for plugin ConsolePanelLeftNavSettings
     /// </summary>
-    public class PanelBase : ConsolePanelLeftNavSettings
+    public class PanelBase : ConsolePanelLeftNavSettings, IConsolePanelPlugin
     {
 
         /// <summary>

@@ -8,6 +8,9 @@ using System.Windows.Forms;
 using DaldeLix.UXLib.Console;
 using DaldeLix.UXLib.Controls;
 using Microsoft.Win32;
+using Torritix.TrustedDevice.Agent.Plugin.EndpointData.Panels;
+using Torritix.TrustedDevice.Agent.Plugin.ImageCapture.Panels;
+using Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.Panels;
 using Torritix.TrustedDevice.IPC.Service.Client.ServiceReference;
 using Torritix.TrustedDevice.LocalConsole.Common;
 
@@ -60,6 +63,24 @@ namespace Security.Tests.Net48.UX
             Assert.Equal("Test action", navText);
             Assert.Equal("Status:  Last check passed at " + new DateTime(2026, 12, 13, 10, 0, 0), status);
             Assert.Equal("{\"Result\":\"Passed\"}", telemetry);
+        }
+
+        [Fact]
+        public void HomePageListsThePanelsOfThePlugInsBuiltOnPanelBase()
+        {
+            var panels = new[] { typeof(EndpointPanel), typeof(ImageCapturePanel), typeof(EventLogPanel) };
+            foreach (var type in panels)
+            {
+                using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Torritix\" + product + @"\ConsolePlugins\" + type.Name))
+                {
+                    key.SetValue("DllPath", type.Assembly.Location);
+                }
+            }
+
+            Type[] listed = null;
+            RunConsole(console => listed = AllControls(console).OfType<UXLeftNavItem>().Select(i => i.PanelObject?.GetType()).ToArray());
+
+            Assert.Subset(new HashSet<Type>(listed), new HashSet<Type>(panels));
         }
 
         [Fact]
