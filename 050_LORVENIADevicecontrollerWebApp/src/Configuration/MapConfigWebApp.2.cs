@@ -447,23 +447,20 @@ public static partial class MapConfigWebApp
             .IncludeBase<StandardModel, StandardViewModel>()
             .ForMember(dest => dest.IconCollectionDropDownItems, opt => opt.Ignore());
 
-        // Only members that are not ignored are copied into the edit request. All colours, the
-        // icon collection, the analog clock flag, the device identity scope and every *Default
-        // value are left as they are. When mapping onto an existing request, those values survive.
+        // Only the members the page posts are copied into the edit request. The colours it does
+        // not post, the device identity scope and every *Default value are left as they are, so
+        // mapping onto a request filled from the stored style keeps those stored values.
+        cfg.CreateMap<LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model.UserInterfaceStyleParameterModel, LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model.UserInterfaceStyleParameterEditByDeviceRequestModel>();
         cfg.CreateMap<Models.Zeiterfassungscontroller.ZTUserInterfaceStyleParameterViewModel, LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model.UserInterfaceStyleParameterEditByDeviceRequestModel>()
-            .ForMember(dest => dest.Id, opt => opt.Ignore())
-            .ForMember(dest => dest.Comment, opt => opt.Ignore())
-            .ForMember(dest => dest.TextColor, opt => opt.Ignore())
-            .ForMember(dest => dest.ActiveColor, opt => opt.Ignore())
+            .ForMember(dest => dest.Id, MapZtStyleId)
+            .ForMember(dest => dest.Comment, MapZtStyleComment)
+            .ForMember(dest => dest.TextColor, MapZtStyleTextColor)
+            .ForMember(dest => dest.ActiveColor, MapZtStyleActiveColor)
             .ForMember(dest => dest.DisplayBackgroundColor, opt => opt.Ignore())
             .ForMember(dest => dest.TextStatusColor, opt => opt.Ignore())
             .ForMember(dest => dest.ListButtonFillColor, opt => opt.Ignore())
             .ForMember(dest => dest.ClockLargeColor, opt => opt.Ignore())
-            .ForMember(dest => dest.ListButtonTextColor, opt => opt.Ignore())
-            .ForMember(dest => dest.ThirdColor, opt => opt.Ignore())
-            .ForMember(dest => dest.IconCollection, opt => opt.Ignore())
             .ForMember(dest => dest.DeviceIdentityScope, opt => opt.Ignore())
-            .ForMember(dest => dest.AnalogClockEnabled, opt => opt.Ignore())
             .ForMember(dest => dest.TextColorDefault, opt => opt.Ignore())
             .ForMember(dest => dest.ActiveColorDefault, opt => opt.Ignore())
             .ForMember(dest => dest.DisplayBackgroundColorDefault, opt => opt.Ignore())

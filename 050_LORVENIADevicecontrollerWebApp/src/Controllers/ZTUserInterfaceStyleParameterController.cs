@@ -70,7 +70,9 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
                     return View(viewModel);
                 }
 
-                var model = viewModel.WriteModel<ZTUserInterfaceStyleParameterViewModel, Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model.UserInterfaceStyleParameterEditByDeviceRequestModel>(HttpContext);
+                // The stored style fills the request first; the page's members are mapped over it.
+                var model = MapConfigWebApp.GetMapper().Map<Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model.UserInterfaceStyleParameterEditByDeviceRequestModel>(_UserInterfaceParameterService.Get());
+                MapConfigWebApp.GetMapper().Map(viewModel, model);
                 var _model =_UserInterfaceParameterService.EditByDevice(model);
                 // The style is applied only when the service returns a saved model; otherwise the
                 // redirect happens with no change applied.
