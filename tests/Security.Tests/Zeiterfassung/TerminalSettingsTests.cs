@@ -65,8 +65,6 @@ namespace Security.Tests.Zeiterfassung
                 archive.CreateEntry("standard/common/buttons/kommen_48.png");
             zip.Position = 0;
 
-            // The device's file system has the folder of the uploaded icon library.
-            Directory.CreateDirectory(_Host.Resolve<IModelConfiguration>().ZT.CustomIconLibDirPath);
             var iconLib = _Host.Resolve<IZeiterfassungscontrollerIconLibService>();
             await iconLib.WriteFile(zip, "icons.zip");
 

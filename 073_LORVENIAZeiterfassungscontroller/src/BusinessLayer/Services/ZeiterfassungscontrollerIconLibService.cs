@@ -96,8 +96,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
             // upload regardless of the uploaded file name.
             var targetFilePath = Path.Combine(IconLibUpdateDirPath, _ModelConfiguration.ZT.IconLibArchiveFileName);
 
-            // File.Create throws if the custom icon directory does not exist; it is not created
-            // here.
+            Directory.CreateDirectory(IconLibUpdateDirPath);
             using (var targetStream = File.Create(targetFilePath))
             {
                 await uploadStream.CopyToAsync(targetStream).ConfigureAwait(false);
