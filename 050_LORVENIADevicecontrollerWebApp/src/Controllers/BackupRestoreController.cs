@@ -103,6 +103,25 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             }
         }
 
+        /// <summary>
+        /// Creates a backup of the databases and VPN files and returns it as a zip file.
+        /// </summary>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        public IActionResult Backup()
+        {
+            try
+            {
+                var backupFile = _BackupRestoreService.Backup();
+                return File(backupFile.FileContents, "application/zip", backupFile.FileName);
+            }
+            catch (Exception ex)
+            {
+                _logger.LORVENIAFatal($"BackupRestore.Backup mit Fehlern beendet", ex);
+                return BadRequest(new { Message = ex.Message });
+            }
+        }
+
         private async Task<string> UploadFiles(HttpRequest request)
         {
             if (request == null) { throw new ArgumentNullException("request"); }

@@ -201,7 +201,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
                     return BadRequest(new { message = textError });
                 }
 
-                var urlHelper = new UrlHelper(ControllerContext);
+                var urlHelper = Url;
 
                 if (firmwareUpdateResult.SuccessfulPreparedTypes is null || firmwareUpdateResult.SuccessfulPreparedTypes.Count == 0)
                 {

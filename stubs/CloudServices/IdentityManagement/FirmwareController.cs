@@ -18,7 +18,7 @@ namespace CloudServices.IdentityManagement
             return new IdmResponseCheckForLatestFirmware
             {
                 LatestVersion = latest?["Version"],
-                ServerDownloadUrl = latest == null ? null : $"{OwnBaseUrl}Firmware/{request.Feed}/{request.TargetPlatform}/{latest["Version"]}"
+                ServerDownloadUrl = latest == null ? null : $"{OwnBaseUrl}Firmware/{request.Feed}/{request.TargetPlatform}/{latest["Version"]}/{Path.GetFileName(latest["File"])}"
             };
         }
 
@@ -36,7 +36,8 @@ namespace CloudServices.IdentityManagement
             };
         }
 
-        [HttpGet("/Firmware/{feed}/{targetPlatform}/{version}")]
+        // The device names the downloaded file after the last segment of the URL.
+        [HttpGet("/Firmware/{feed}/{targetPlatform}/{version}/{fileName}")]
         public IActionResult Download(string feed, string targetPlatform, string version)
         {
             var entry = Entries(feed, targetPlatform).FirstOrDefault(e => e["Version"] == version);
