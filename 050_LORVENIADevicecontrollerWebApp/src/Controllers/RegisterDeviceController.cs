@@ -287,6 +287,7 @@ public class RegisterDeviceController : Controller
                 throw new Exception($"{nameof(RegisterStep2)} AuthPrincipalModel null");
             }
 
+            model.MandantToken = authPrincipalModel.MandantToken;
             model.RegisterDeviceState = EnumRegisterDeviceState.IdmUriEntered;
             model = _DeviceRegisterService.Register(model, authPrincipalModel);
             if (model == null)
