@@ -93,6 +93,8 @@ namespace LORVENIA.Devicecontroller.WebApp.Models
                 .Select((s, i) => new TransponderKonvertierungenModel
                 {
                     RefIdTransponderEinstellungen = Id,
+                    LastChange = model.LastChange,
+                    LastModifier = model.LastModifier,
                     TransponderKonvertierungsTyp = s.Item1,
                     TransponderKonvertierungsTyp_Value = s.Item2,
                     OrderNr = i + 1
