@@ -520,7 +520,7 @@ namespace LORVENIA.Berechtigung.Services
                         {
                             IsBerechtigt = false,
                             RefId_GlobalPerson = person.Token,
-                            Message = BerechtigungTexts.BerechtigungService_Message_EntryWasNotFound
+                            Message = string.Format(BerechtigungTexts.BerechtigungService_Message_EntryWasNotFound, person.Token, idGlobalEingang)
                         };
                     }
 					

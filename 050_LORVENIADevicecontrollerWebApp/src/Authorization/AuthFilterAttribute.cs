@@ -20,8 +20,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Authorization
 
         protected void Redirect2LoginPage<T>(T AIFilterContext) where T : FilterContext
         {
-            var urlBuilder = new UriBuilder(AIFilterContext.HttpContext.Request.GetEncodedUrl());
-            var returnUrl = urlBuilder.Uri;
+            var returnUrl = AIFilterContext.HttpContext.Request.GetEncodedPathAndQuery();
             var urlParams = new RouteValueDictionary(new { controller = LoginController, action = LoginAction, returnUrl = returnUrl });
             var redirectResult = new RedirectToRouteResult(urlParams);
 

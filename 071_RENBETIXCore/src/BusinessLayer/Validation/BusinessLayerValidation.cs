@@ -156,7 +156,7 @@ namespace RENBETIX.Core.BusinessLayer.Validation
             }
             if (OnCheckFormatRENBETIX(pi, attr, model) == false)
             {
-                throw new BusinessLayerException(attr.ErrorMessage ?? pi.Name + " " + ModelText.BusinessLayerValidation_ValidateFormat_Invalid);
+                throw new BusinessLayerException(string.Format(attr.ErrorMessage ?? pi.Name + " " + ModelText.BusinessLayerValidation_ValidateFormat_Invalid, pi.GetValue(model)));
             }
         }
 
