@@ -121,7 +121,9 @@ namespace Security.Tests.Berechtigung
             Assert.Null(unknownMedium.RefId_GlobalPerson);
             Assert.Equal("Person mit Transponder Nummer 0x9999 nicht vorhanden", unknownMedium.Message);
 
-            Assert.False(service.PruefeBerechtigung("E2", "0x1234", EnumPortEreignisTyp.EingabeTransponder, _Monday.AddHours(10)).IsBerechtigt);
+            var otherEntrance = service.PruefeBerechtigung("E2", "0x1234", EnumPortEreignisTyp.EingabeTransponder, _Monday.AddHours(10));
+            Assert.False(otherEntrance.IsBerechtigt);
+            Assert.Equal("Berechtigungsprofil für P1 in E2 nicht vorhanden", otherEntrance.Message);
             Assert.Equal(Xml(Profil()), File.ReadAllBytes(Path.Combine(_DataDir, "berechtigungprofil.xml")));
             Assert.Equal(new[] { ("E1", "Haupteingang") }, service.GetAllGlobalEingaenge().Select(e => (e.Token, e.GlobalName)));
             var info = service.GetBerechtigungsProfilInfo();

@@ -152,9 +152,11 @@ namespace Security.Tests.WebApp
         /// Opens the form's page and posts the form to its action as a browser does: the values the page shows (with its
         /// antiforgery token), changed by the given fields.
         /// </summary>
-        public async Task<Page> Submit(string pageUrl, string action, Dictionary<string, string> fields)
+        public async Task<Page> Submit(string pageUrl, string action, Dictionary<string, string> fields) => await Submit(await Get(pageUrl), action, fields);
+
+        /// <summary>Posts the form of a page already opened (to another action when a button names one).</summary>
+        public async Task<Page> Submit(Page page, string action, Dictionary<string, string> fields, string formAction = null)
         {
-            var page = await Get(pageUrl);
             var form = Regex.Match(page.Body, $"<form[^>]*action=\"{Regex.Escape(action)}\"[^>]*>(.*?)</form>", RegexOptions.Singleline).Groups[1].Value;
             var values = new List<KeyValuePair<string, string>>();
             foreach (Match input in Regex.Matches(form, "<input ([^>]*)>"))
@@ -178,7 +180,17 @@ namespace Security.Tests.WebApp
             }
             values.RemoveAll(v => fields.ContainsKey(v.Key));
             values.AddRange(fields);
-            using var response = await _Http.PostAsync(action, new FormUrlEncodedContent(values));
+            using var response = await _Http.PostAsync(formAction ?? action, new FormUrlEncodedContent(values));
+            return await Page.Read(response);
+        }
+
+        /// <summary>Sends a file to an upload action as the pages' scripts do: multipart, the form's antiforgery token in the header.</summary>
+        public async Task<Page> Upload(string pageUrl, string action, string fileName, byte[] content)
+        {
+            var form = Regex.Match((await Get(pageUrl)).Body, $"<form[^>]*action=\"{Regex.Escape(action)}\"[^>]*>(.*?)</form>", RegexOptions.Singleline).Groups[1].Value;
+            using var request = new HttpRequestMessage(HttpMethod.Post, action) { Content = new MultipartFormDataContent { { new ByteArrayContent(content), "file", fileName } } };
+            request.Headers.Add("RequestVerificationToken", Regex.Match(form, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value);
+            using var response = await _Http.SendAsync(request);
             return await Page.Read(response);
         }
 

@@ -13,13 +13,15 @@ namespace Security.Tests.WebApp
     public sealed class LoginTests(TimeTerminalWebApp app)
     {
         [Fact]
-        public async Task A_page_asked_for_while_logged_out_leads_to_the_login_page_with_its_address()
+        public async Task A_page_asked_for_while_logged_out_leads_over_the_login_page_back_to_it()
         {
-            var page = await app.NewBrowser().Get("/Hostname/Edit");
+            var browser = app.NewBrowser();
+            var page = await browser.Get("/Hostname/Edit");
 
             Assert.Equal(HttpStatusCode.Redirect, page.Status);
             Assert.StartsWith("/Auth/Login?returnUrl=", page.Location);
-            Assert.Contains("Hostname", Uri.UnescapeDataString(page.Location));
+            var login = await browser.Submit(page.Location, "/Auth/Login", new() { ["Password"] = WebAppHost.AdminPassword });
+            Assert.Equal("/Hostname/Edit", login.Location);
         }
 
         [Fact]
@@ -116,6 +118,63 @@ namespace Security.Tests.WebApp
         }
     }
 
+    /// <summary>Cloud registration (RegisterDevice, 054 DeviceRegisterService) over the sign-in of the cloud stand-in.</summary>
+    [Collection(nameof(TimeTerminalWebApp))]
+    public sealed class RegistrationPageTests(TimeTerminalWebApp app)
+    {
+        [Fact]
+        public async Task The_terminal_registers_at_the_identity_management_for_the_mandant_signed_in()
+        {
+            var browser = await app.LoggedIn();
+
+            var signIn = await browser.Submit("/RegisterDevice/RegisterStep1", "/RegisterDevice/RegisterStep1", new() { ["IdmHostName"] = "127.0.0.1" });
+            var step2 = await browser.Get((await browser.Get(signIn.Location)).Location);
+            var registered = await browser.Submit(step2, "/RegisterDevice/RegisterStep2", new() { ["ZwmZeiterfassungsgeraetToken"] = "ZT-1" });
+            Assert.Equal("/RegisterDevice", registered.Location);
+            var overview = (await browser.Follow(registered)).Body;
+            Assert.Contains("MANDANT-DEMO", overview);
+            Assert.Contains("ZT-1", overview);
+        }
+    }
+
+    /// <summary>Time terminal family: the display style (ZTUserInterfaceStyleParameter, 073 UserInterfaceStyleParameterService).</summary>
+    [Collection(nameof(TimeTerminalWebApp))]
+    public sealed class TimeTerminalPageTests(TimeTerminalWebApp app)
+    {
+        [Fact]
+        public async Task A_display_colour_is_saved_and_reset_to_its_default()
+        {
+            var browser = await app.LoggedIn();
+            const string page = "/ZTUserInterfaceStyleParameter/Edit";
+
+            var saved = await browser.Submit(page, page, new() { ["ActiveColor"] = "#FF5722" });
+            Assert.Equal("/Zeiterfassung", saved.Location);
+            Assert.Contains("value=\"#FF5722\"", (await browser.Get(page)).Body);
+
+            Assert.Equal(page, (await browser.Submit(await browser.Get(page), page, new(), "/ZTUserInterfaceStyleParameter/Reset")).Location);
+            Assert.Contains("value=\"#2196F3\"", (await browser.Get(page)).Body);
+        }
+    }
+
+    /// <summary>Backup and firmware upload (BackupRestore, FirmwareUpdate; 054 BackupRestoreService, FirmwareService).</summary>
+    [Collection(nameof(TimeTerminalWebApp))]
+    public sealed class BackupAndFirmwarePageTests(TimeTerminalWebApp app)
+    {
+        [Fact]
+        public async Task A_backup_of_the_databases_is_made_and_an_uploaded_firmware_archive_is_taken()
+        {
+            var browser = await app.LoggedIn();
+
+            var backup = await browser.Submit("/Cleanup", "/BackupRestore/Backup", new());
+            Assert.Equal(HttpStatusCode.OK, backup.Status);
+            Assert.Contains("LORVENIA.ConfigDB.sqlite", backup.Body);
+
+            var upload = await browser.Upload("/FirmwareUpdateSetting", "/FirmwareUpdate/Upload", "firmware.zip", new byte[] { 0x50, 0x4B, 5, 6 });
+            Assert.Equal(HttpStatusCode.OK, upload.Status);
+            Assert.Contains("erfolgreich hochgeladen", upload.Body);
+        }
+    }
+
     /// <summary>Hardware set-up family on the door controller: its dashboard and the bus devices (HardwareGeraete, 057 GeraeteService).</summary>
     [Collection(nameof(DoorControllerWebApp))]
     public sealed class HardwareSetupPageTests(DoorControllerWebApp app)
@@ -146,7 +205,7 @@ namespace Security.Tests.WebApp
 
             var refused = await browser.Submit(createPage, createPage, fields);
             Assert.Equal(HttpStatusCode.OK, refused.Status);
-            Assert.Contains(refused.Errors, e => e.Contains("ist nicht zulässig"));
+            Assert.Contains("Die Adresse 3.0 ist nicht zulässig", refused.Errors);
 
             fields["Adresse"] = "1.3";
             var added = await browser.Submit(createPage, createPage, fields);
@@ -154,6 +213,26 @@ namespace Security.Tests.WebApp
             var list = await browser.Follow(added);
             Assert.Contains("Leser Haupteingang", list.Body);
             Assert.Contains("<td>1.3</td>", list.Body);
+        }
+    }
+
+    /// <summary>Permissions family on the door controller: the transponder conversion (TransponderEinstellungen, 054 TransponderEinstellungenService).</summary>
+    [Collection(nameof(DoorControllerWebApp))]
+    public sealed class TransponderPageTests(DoorControllerWebApp app)
+    {
+        [Fact]
+        public async Task A_conversion_rule_is_saved_and_the_stored_rules_stay()
+        {
+            var browser = await app.LoggedIn();
+
+            var saved = await browser.Submit("/TransponderEinstellungen", "/TransponderEinstellungen", new()
+            {
+                ["ListTransponderEinstellungen[0].TransponderKonvertierung_1"] = "5", ["ListTransponderEinstellungen[0].TransponderKonvertierung_1_Value"] = "8"
+            });
+            Assert.Equal(HttpStatusCode.OK, saved.Status);
+            var page = (await browser.Get("/TransponderEinstellungen")).Body;
+            Assert.Contains("name=\"ListTransponderEinstellungen[0].TransponderKonvertierung_1_Value\" value=\"8\"", page);
+            Assert.Contains("name=\"ListTransponderEinstellungen[1].TransponderKonvertierung_2_Value\" value=\"10\"", page);
         }
     }
 }
