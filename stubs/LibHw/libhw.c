@@ -16,6 +16,10 @@
  *   iBusAdr, iDeviceAdr, iPortNr, cData, cCSN_Hex), e.g. a transponder held to a reader, to the
  *   event callback on the library's own thread; it returns 0 when no callback is set.
  * - HwStub_TakeActions() returns the action JSONs received since the last call, one per line.
+ * From outside the process, below <ctihomedir>/stub_state/ (environment variable ctihomedir):
+ * - a line appended to libhw_events is delivered as HwStub_SendEvent delivers it (read from the
+ *   moment the event callback is first set; lines written before are skipped);
+ * - every action JSON received is also appended to libhw_actions, one per line.
  *
  * Return codes follow the managed ReturnCodesHalTypeEnum: 0 Error, 1 Success.
  */
@@ -24,6 +28,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
+#include <unistd.h>
 
 #define EXPORT __attribute__((visibility("default")))
 
@@ -62,6 +67,19 @@ static char *taken_actions;
 
 static char reply[8192];
 
+static int watching;
+
+/* The path of a file below <ctihomedir>/stub_state, or NULL without a device home. */
+static char *state_path(const char *name)
+{
+    const char *home = getenv("ctihomedir");
+    if (!home || !*home) return NULL;
+    size_t length = strlen(home) + strlen(name) + 13;
+    char *path = malloc(length);
+    if (path) snprintf(path, length, "%s/stub_state/%s", home, name);
+    return path;
+}
+
 static void log_message(unsigned int type, const char *message)
 {
     if (on_log) on_log(type, message);
@@ -77,6 +95,14 @@ static void append_action(const char *json)
     actions_length += length;
     actions[actions_length++] = '\n';
     actions[actions_length] = '\0';
+
+    static char *path;
+    if (!path) path = state_path("libhw_actions");
+    FILE *file = path ? fopen(path, "a") : NULL;
+    if (file) {
+        fprintf(file, "%s\n", json);
+        fclose(file);
+    }
 }
 
 /* Reads the integer that follows position p after the colon of a "key": value pair. */
@@ -173,6 +199,33 @@ static void queue_event(const char *json, long delay_ms)
     pthread_cond_broadcast(&queue_changed);
 }
 
+EXPORT int HwStub_SendEvent(const char *json);
+
+/* Follows libhw_events like tail -f: each complete line goes to HwStub_SendEvent. */
+static void *watch_events(void *path)
+{
+    char line[4096];
+    size_t used = 0;
+    long offset = -1;
+    for (;; usleep(100000)) {
+        FILE *file = fopen(path, "r");
+        if (!file) { offset = 0; continue; }
+        fseek(file, 0, SEEK_END);
+        long size = ftell(file);
+        if (offset < 0) offset = size;
+        if (size < offset) { offset = 0; used = 0; }
+        fseek(file, offset, SEEK_SET);
+        for (int c; (c = fgetc(file)) != EOF; offset++) {
+            if (c != '\n') { if (used < sizeof line - 1) line[used++] = (char)c; continue; }
+            line[used] = '\0';
+            if (used && !HwStub_SendEvent(line)) log_message(3, "libhw_events: no event callback, line dropped");
+            used = 0;
+        }
+        fclose(file);
+    }
+    return NULL;
+}
+
 EXPORT void SetCallBackFkt_AddLog(log_callback callback) { on_log = callback; }
 EXPORT void UnSetCallBackFkt_AddLog(log_callback callback) { (void)callback; on_log = NULL; }
 
@@ -181,6 +234,15 @@ EXPORT void SetCallBackFkt_HandleEreignisJson(event_callback callback)
     pthread_mutex_lock(&delivery_lock);
     on_event = callback;
     pthread_mutex_unlock(&delivery_lock);
+
+    pthread_mutex_lock(&state_lock);
+    char *path = watching ? NULL : state_path("libhw_events");
+    pthread_t watcher;
+    if (path && pthread_create(&watcher, NULL, watch_events, path) == 0) {
+        pthread_detach(watcher);
+        watching = 1;
+    }
+    pthread_mutex_unlock(&state_lock);
 }
 
 EXPORT void UnSetCallBackFkt_HandleEreignisJson(event_callback callback)

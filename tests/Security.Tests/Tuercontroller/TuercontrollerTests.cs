@@ -1,5 +1,6 @@
 using System.Text.Json;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums.Settings;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TC;
@@ -42,12 +43,13 @@ namespace Security.Tests.Tuercontroller
 
         /// <summary>
         /// Starts the door controller and waits until the reader booted after the bus reset; only then does the
-        /// entrance check transponders.
+        /// entrance check transponders. The profile is stored, not held, as after a restart of the device.
         /// </summary>
         private ITuercontrollerStartService Start()
         {
             _Host.EnsureEingang();
             _Host.LoadProfil();
+            _Host.Resolve<IBerechtigungService>().DeInitBerechtigungsprofile();
             var boots = Stored(EnumTCEventType.ModulBoot).Length;
             var startService = _Host.Resolve<ITuercontrollerStartService>();
             startService.Start();

@@ -1,6 +1,7 @@
 using LORVENIA.Base.Service.BusinessLayer.Services;
 using LORVENIA.Base.Service.Extensions;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Berechtigungen;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.TC;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.WorkerServices;
@@ -23,6 +24,7 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
     private readonly ITuercontrollerCleanupService _TcCleanupService;
     private readonly ITuercontrollerNotificationService _TcNotificationService;
     private readonly IDataHubZKMessageBusinessService _DataHubZKMessageBusinessService;
+    private readonly IBerechtigungService _BerechtigungService;
 
     private readonly object _tcLockObject = new object();
     private bool _IsStarted;
@@ -36,7 +38,8 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
         IProfilTuerControllerService profilTuerControllerService,
         ITuercontrollerCleanupService tuercontrollerCleanupService,
         ITuercontrollerNotificationService tuercontrollerNotificationService,
-        IDataHubZKMessageBusinessService dataHubZKMessageBusinessService)
+        IDataHubZKMessageBusinessService dataHubZKMessageBusinessService,
+        IBerechtigungService berechtigungService)
         : base(cleanupService, sysScriptService, notificationHubClientService)
     {
         _DBContextFactory = tuercontrollerConfigurationDBContextFactory ?? throw new ArgumentNullException(nameof(tuercontrollerConfigurationDBContextFactory));
@@ -45,6 +48,7 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
         _TcCleanupService = tuercontrollerCleanupService ?? throw new ArgumentNullException(nameof(tuercontrollerCleanupService));
         _TcNotificationService = tuercontrollerNotificationService ?? throw new ArgumentNullException(nameof(tuercontrollerNotificationService));
         _DataHubZKMessageBusinessService = dataHubZKMessageBusinessService ?? throw new ArgumentNullException(nameof(dataHubZKMessageBusinessService));
+        _BerechtigungService = berechtigungService ?? throw new ArgumentNullException(nameof(berechtigungService));
     }
 
     /// <summary>
@@ -74,6 +78,9 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
                 _CleanupService.Register(_TcCleanupService);
                 _NotificationHubClientService.Register(_TcNotificationService);
 
+                // The stored permission profile is in force before the entrances check transponders;
+                // a device that never received one has none yet.
+                Try(() => _BerechtigungService.InitBerechtigungsprofil(), "BerechtigungService.InitBerechtigungsprofil");
                 var standardProfil = _ProfilTuerControllerService.GetStandardProfil()
                     ?? throw new InvalidOperationException("no standard hardware profile");
                 _HardwareService.Start(standardProfil.Id);
