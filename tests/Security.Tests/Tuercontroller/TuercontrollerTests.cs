@@ -42,8 +42,8 @@ namespace Security.Tests.Tuercontroller
         }
 
         /// <summary>
-        /// Starts the door controller as after a restart (the profile stored, none in memory) and waits until the
-        /// reader booted after the bus reset; only then does the entrance check transponders.
+        /// Starts the door controller and waits until the reader booted after the bus reset; only then does the
+        /// entrance check transponders. The profile is stored, not held, as after a restart of the device.
         /// </summary>
         private ITuercontrollerStartService Start()
         {

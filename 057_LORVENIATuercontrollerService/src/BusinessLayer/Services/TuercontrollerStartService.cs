@@ -78,8 +78,10 @@ public class TuercontrollerStartService : DevicecontrollerService, ITuercontroll
             {
                 _CleanupService.Register(_TcCleanupService);
                 _NotificationHubClientService.Register(_TcNotificationService);
-                _BerechtigungService.InitBerechtigungsprofil();
 
+                // The stored permission profile is in force before the entrances check transponders;
+                // a device that never received one has none yet.
+                Try(() => _BerechtigungService.InitBerechtigungsprofil(), "BerechtigungService.InitBerechtigungsprofil");
                 var standardProfil = _ProfilTuerControllerService.GetStandardProfil()
                     ?? throw new InvalidOperationException("no standard hardware profile");
                 _HardwareService.Start(standardProfil.Id);
