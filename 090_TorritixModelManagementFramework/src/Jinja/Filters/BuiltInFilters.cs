@@ -621,11 +621,11 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Filters
 
                     if (attribute != null)
                     {
-                        // Attribute lookup is exact-case public property only; items lacking the
-                        // property yield null and sort first through CompareValues.
+                        // Dictionary keys and properties, as map looks them up; items lacking the
+                        // attribute yield null and sort first through CompareValues.
                         list.Sort((a, b) => {
-                            object aVal = a?.GetType().GetProperty(attribute)?.GetValue(a);
-                            object bVal = b?.GetType().GetProperty(attribute)?.GetValue(b);
+                            object aVal = GetAttributeValue(a, attribute);
+                            object bVal = GetAttributeValue(b, attribute);
                             return CompareValues(aVal, bVal, caseSensitive);
                         });
                     }

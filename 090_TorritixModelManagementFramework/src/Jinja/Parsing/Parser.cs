@@ -1082,7 +1082,9 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                     var savePos = _position;
                     Consume(TokenType.BlockStart);
                     
-                    if (Current()?.Type == TokenType.WhitespaceControl)
+                    // A `-` after `{%` trims before the tag, one before `%}` after it.
+                    var leadingTrim = Current()?.Type == TokenType.WhitespaceControl;
+                    if (leadingTrim)
                     {
                         Advance(); // Skip whitespace control
                     }
@@ -1124,14 +1126,12 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                         {
                             Consume(TokenType.EndIf);
                             
-                            var endTrimLeft = false;
+                            var endTrimLeft = leadingTrim;
                             var endTrimRight = false;
                             
-                            // A single `-` before `%}` of endif sets both end trim flags.
                             if (Current()?.Type == TokenType.WhitespaceControl)
                             {
                                 Advance();
-                                endTrimLeft = true;
                                 endTrimRight = true;
                             }
                             
@@ -1306,7 +1306,8 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                     var savePos = _position;
                     Consume(TokenType.BlockStart);
                     
-                    if (Current()?.Type == TokenType.WhitespaceControl)
+                    var leadingTrim = Current()?.Type == TokenType.WhitespaceControl;
+                    if (leadingTrim)
                     {
                         Advance(); // Skip whitespace control
                     }
@@ -1332,21 +1333,12 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                         {
                             Consume(TokenType.EndFor);
                             
-                            // Parse the whitespace control for endfor if present
-                            if (Current()?.Type == TokenType.WhitespaceControl)
+                            // A `-` after `{%` of endfor trims before it, one before `%}` after it.
+                            _endBlockTrimLeft = leadingTrim;
+                            _endBlockTrimRight = Current()?.Type == TokenType.WhitespaceControl;
+                            if (_endBlockTrimRight)
                             {
-                                var wsToken = Advance();
-                                var content = wsToken.GetStringValue();
-                                // The leading and trailing `-` of the endfor control token are
-                                // checked separately. They are stored in fields and then copied
-                                // into the node.
-                                _endBlockTrimLeft = content.StartsWith('-');
-                                _endBlockTrimRight = content.EndsWith('-');
-                            }
-                            else
-                            {
-                                _endBlockTrimLeft = false;
-                                _endBlockTrimRight = false;
+                                Advance();
                             }
                             
                             Consume(TokenType.BlockEnd);
@@ -1575,7 +1567,8 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                     var savePos = _position;
                     Consume(TokenType.BlockStart);
                     
-                    if (Current()?.Type == TokenType.WhitespaceControl)
+                    var leadingTrim = Current()?.Type == TokenType.WhitespaceControl;
+                    if (leadingTrim)
                     {
                         Advance(); // Skip whitespace control
                     }
@@ -1585,17 +1578,11 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                     {
                         Consume(TokenType.EndMacro);
                         
-                        bool endTrimLeft = false;
-                        bool endTrimRight = false;
-                        
-                        if (Current()?.Type == TokenType.WhitespaceControl)
+                        bool endTrimLeft = leadingTrim;
+                        bool endTrimRight = Current()?.Type == TokenType.WhitespaceControl;
+                        if (endTrimRight)
                         {
-                            var wsToken = Advance();
-                            // The first and last characters of the control token decide the end
-                            // trim flags independently.
-                            var content = wsToken.GetStringValue();
-                            endTrimLeft = content.StartsWith('-');
-                            endTrimRight = content.EndsWith('-');
+                            Advance();
                         }
                         
                         Consume(TokenType.BlockEnd);
