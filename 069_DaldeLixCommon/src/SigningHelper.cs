@@ -66,6 +66,15 @@ namespace DaldeLix.Common
 
                 try
                 {
+#if NET
+                    // WinVerifyTrust stand-in: the signer of a file that still matches its signature
+                    // (CreateFromSignedFile does not read Authenticode signatures on .NET off Windows)
+                    X509Certificate certificate = WinTrust.WinVerifyTrust.GetSignerCertificate(dllName);
+                    if (certificate == null)
+                    {
+                        return signingInfo;
+                    }
+#else
                     // WinVerifyTrust stand-in: the file must still match its signature
                     if (!WinTrust.WinVerifyTrust.IsFileIntact(dllName))
                     {
@@ -73,6 +82,7 @@ namespace DaldeLix.Common
                     }
 
                     X509Certificate certificate = X509Certificate.CreateFromSignedFile(dllName);
+#endif
 
                     var info = new SigningInfo { Certificate = new X509Certificate2(certificate) };
                     signingInfo.Add(info);

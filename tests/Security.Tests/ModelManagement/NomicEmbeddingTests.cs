@@ -1,5 +1,6 @@
 using DaldeLix.Common;
 using Nerdbank.Streams;
+using NomicModels;
 using StreamJsonRpc;
 using Torritix.Model.NomicEmbedText.Types;
 using Torritix.ModelManagement.Framework.Exceptions;

@@ -1,6 +1,9 @@
+// Stand-in for the nomic-embed-text-v1.5 model files, which no package ships: writes small ONNX models of the
+// same inputs and outputs. Run as a program with the folder to write to (the models/ folder beside the Nomic
+// plug-in); the tests call WriteTo.
 using System.Text;
 
-namespace Security.Tests.ModelManagement;
+namespace NomicModels;
 
 /// <summary>
 /// Writes the two model files the Nomic plug-in loads, models/tokenizer.onnx and
@@ -9,8 +12,10 @@ namespace Security.Tests.ModelManagement;
 /// vocabulary of letters and common words) and an embedding model that looks up a fixed
 /// pseudo-random 768-wide vector per token and token type and zeroes padded positions.
 /// </summary>
-internal static class NomicModelFiles
+public static class NomicModelFiles
 {
+    public static void Main(string[] args) => WriteTo(args.Length > 0 ? args[0] : "models");
+
     public const int HiddenSize = 768;
 
     private static readonly string[] Words =
