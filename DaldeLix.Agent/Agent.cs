@@ -38,6 +38,9 @@ namespace DaldeLix.Agent
         private IAgentUserServiceHost userServiceHost;
         private UserProcessRequestFilter userProcessRequestFilter;
         private bool disposed;
+#if NET
+        private Torritix.UnifiedAgent.Common.PluginPublisher publisher;
+#endif
 
         public Agent(IAgentConfig config)
         {
@@ -161,6 +164,12 @@ namespace DaldeLix.Agent
             var sources = CreatePluginSources();
             pluginLoader.SetupPluginsFromSources<IAgentPlugin>(sources);
             LoadUserServiceHost();
+#if NET
+            if (config is Torritix.UnifiedAgent.Common.UnifiedAgentConfig unifiedConfig)
+            {
+                publisher = new Torritix.UnifiedAgent.Common.PluginPublisher(pluginLoader, ServiceName, unifiedConfig.PluginsToPublish, log);
+            }
+#endif
 
             State = AgentState.Started;
             AgentNotificationsEventHandler?.Invoke(this, Common.AgentNotification.AgentStarted);
@@ -183,6 +192,10 @@ namespace DaldeLix.Agent
             }
 
             log.Info("stopping agent");
+#if NET
+            publisher?.Dispose();
+            publisher = null;
+#endif
             Notify(global::AgentNotification.StoppingPlugins, Common.AgentNotification.StoppingPlugins);
             try
             {

@@ -11,11 +11,17 @@ namespace Security.Tests.ModelManagement;
 /// </summary>
 internal sealed class AgentHost : IDisposable
 {
-    public AgentHost(params string[] pluginWildcards)
+    public AgentHost(params string[] pluginWildcards) : this([], pluginWildcards)
+    {
+    }
+
+    public AgentHost(Guid[] pluginsToPublish, params string[] pluginWildcards)
     {
         Agent = new Agent(new UnifiedAgentConfig(Guid.NewGuid(), Guid.NewGuid())
         {
             ProductName = "ModelManagementTests",
+            ServiceName = "ModelManagementTests." + Environment.ProcessId,
+            PluginsToPublish = [.. pluginsToPublish],
             LogDirectory = Path.Combine(Path.GetTempPath(), "ModelManagementTests"),
             PluginWildcards = pluginWildcards,
             AutoLoadPlugins = true,

@@ -1,5 +1,5 @@
 using DaldeLix.Common;
-using Nerdbank.Streams;
+using System.IO.Pipes;
 using NomicModels;
 using StreamJsonRpc;
 using Torritix.Model.NomicEmbedText.Types;
@@ -7,18 +7,24 @@ using Torritix.ModelManagement.Framework.Exceptions;
 using Torritix.ModelManagement.Framework.Interfaces;
 using Torritix.ModelManagement.Framework.Interfaces.StrongTypes;
 using Torritix.ModelManagement.Framework.Middleware;
+using Torritix.UnifiedAgent.Common;
 
 namespace Security.Tests.ModelManagement;
 
 /// <summary>
 /// The Nomic embedding job: the agent hosts the nomic-embed-text plug-in on the ONNX Runtime CPU
-/// provider; jobs reach it as RunJobs, or through a model proxy over StreamJsonRpc.
+/// provider; jobs reach it as RunJobs, or through a model proxy over StreamJsonRpc on the pipe on
+/// which the agent publishes it.
 /// </summary>
 public class NomicEmbeddingTests : IClassFixture<NomicEmbeddingTests.NomicHost>
 {
     public sealed class NomicHost : IAsyncLifetime
     {
+        public static readonly Guid NomicPluginId = new("AD4DF020-A6C7-4AEE-9755-0C672442DF05");
+
         private AgentHost _host;
+
+        public string ServiceName => _host.Agent.ServiceName;
 
         public IModelPlugin Model { get; private set; }
 
@@ -27,7 +33,7 @@ public class NomicEmbeddingTests : IClassFixture<NomicEmbeddingTests.NomicHost>
         public async Task InitializeAsync()
         {
             NomicModelFiles.WriteTo(Path.Combine(AppContext.BaseDirectory, "models"));
-            _host = new AgentHost("Torritix.Model.NomicEmbedText*.dll", "Torritix.ModelManagement.Framework.ORTCpuRuntimeProvider.dll");
+            _host = new AgentHost([NomicPluginId], "Torritix.Model.NomicEmbedText*.dll", "Torritix.ModelManagement.Framework.ORTCpuRuntimeProvider.dll");
             Model = _host.Plugin<IModelPlugin>();
             Log = _host.Agent.CreateLogger("NomicTests", typeof(NomicEmbeddingTests));
             await Model.InitializeAsync(CancellationToken.None);
@@ -107,11 +113,11 @@ public class NomicEmbeddingTests : IClassFixture<NomicEmbeddingTests.NomicHost>
     }
 
     [Fact]
-    public async Task AModelProxyRunsTheJobOverStreamJsonRpc()
+    public async Task AModelProxyRunsTheJobOverTheAgentsPipe()
     {
-        var (serverStream, clientStream) = FullDuplexStream.CreatePair();
-        using var server = JsonRpc.Attach(serverStream, new PluginModel(_host.Model));
-        var remoteModel = JsonRpc.Attach<IModel>(clientStream);
+        using var pipe = new NamedPipeClientStream(".", PluginPublisher.PipeName(_host.ServiceName, NomicHost.NomicPluginId), PipeDirection.InOut, PipeOptions.Asynchronous);
+        await pipe.ConnectAsync(5000);
+        using var remoteModel = JsonRpc.Attach<IModel>(pipe);
 
         using var proxy = await RunModelProxy<NomicEmbedTextInput, NomicEmbedTextOutput>.CreateAsync<INomicEmbedText>(
             remoteModel, (IFrameworkPluginConditionNotification)_host.Model, _host.Log, CancellationToken.None);
@@ -119,40 +125,5 @@ public class NomicEmbeddingTests : IClassFixture<NomicEmbeddingTests.NomicHost>
 
         Assert.Equal(nameof(INomicEmbedText), proxy.ModelDescriptor.Name);
         Assert.Equal((await EmbedAsync("The cat sat on the mat"))[0], output.Embeddings[0].Data);
-    }
-
-    /// <summary>
-    /// The serving side of a model as the model manager hands it out: each call becomes a job of
-    /// the plug-in.
-    /// </summary>
-    private sealed class PluginModel(IModelPlugin plugin) : IModel
-    {
-        public async Task<ModelOutput> RunAsync(ModelInput input, ConstraintSpec constraints, string traceId = null, CancellationToken ct = default)
-        {
-            var job = RunJob.CreateJob(Details(constraints, traceId), input);
-            await plugin.RunJobAsync(job, ct);
-            return await job.WaitForCompletionAsync(ct);
-        }
-
-        public async ValueTask<ModelDescriptor> GetModelDescriptorAsync(CancellationToken ct) =>
-            (await plugin.GetModelPluginInfoAsync(ct)).ModelDescriptors.Descriptors[0];
-
-        public Task StreamAsync(ModelInput input, IAsyncObserver<ModelOutput> observer, ConstraintSpec constraints, string traceId = null, CancellationToken ct = default) => throw new NotSupportedException();
-
-        public ValueTask<IReadOnlyList<ConstraintId>> GetSupportedConstraintsAsync(CancellationToken ct) => plugin.GetConstraintsAsync(ct);
-
-        public ValueTask<IReadOnlyList<ConstraintId>> GetSupportedConstraintsByPluginIdAsync(PluginId pluginId, CancellationToken ct) => plugin.GetConstraintsAsync(ct);
-
-        public ValueTask<IReadOnlyList<IConstraintValue>> GetConstraintValuesAsync(ConstraintId constraintId, CancellationToken ct) => throw new NotSupportedException();
-
-        public ValueTask<IConstraintValue> GetConstraintValueByPluginIdAsync(PluginId pluginId, ConstraintId id, CancellationToken ct) => plugin.GetConstraintValueAsync(id, ct);
-
-        public ValueTask LoadModelAsync(ConstraintSpec constraints, CancellationToken ct) => new(plugin.InitializeAsync(ct));
-
-        public ValueTask<bool> IsLoadedAsync(ConstraintSpec constraints, CancellationToken ct) => ValueTask.FromResult(true);
-
-        public void Dispose()
-        {
-        }
     }
 }
