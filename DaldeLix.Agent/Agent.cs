@@ -128,10 +128,16 @@ namespace DaldeLix.Agent
         #region Life cycle
 
         /// <summary>
-        /// Starts the agent, runs until StopAgent is called, then stops the plug-ins and the agent.
+        /// Starts the agent, runs until StopAgent is called (or, on .NET, Ctrl+C or SIGTERM), then stops the
+        /// plug-ins and the agent.
         /// </summary>
         public void RunAndBlock()
         {
+#if NET
+            // Under Mono AgentService.RunConsole waits for these signals.
+            using var interrupt = System.Runtime.InteropServices.PosixSignalRegistration.Create(System.Runtime.InteropServices.PosixSignal.SIGINT, OnStopSignal);
+            using var terminate = System.Runtime.InteropServices.PosixSignalRegistration.Create(System.Runtime.InteropServices.PosixSignal.SIGTERM, OnStopSignal);
+#endif
             Start();
             stopEvent.WaitOne();
             Stop();
@@ -216,6 +222,14 @@ namespace DaldeLix.Agent
         {
             stopEvent.Set();
         }
+#if NET
+
+        private void OnStopSignal(System.Runtime.InteropServices.PosixSignalContext context)
+        {
+            context.Cancel = true;
+            StopAgent();
+        }
+#endif
 
         public void Dispose()
         {
