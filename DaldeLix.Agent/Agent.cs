@@ -38,6 +38,9 @@ namespace DaldeLix.Agent
         private IAgentUserServiceHost userServiceHost;
         private UserProcessRequestFilter userProcessRequestFilter;
         private bool disposed;
+#if NET
+        private Torritix.UnifiedAgent.Common.PluginPublisher publisher;
+#endif
 
         public Agent(IAgentConfig config)
         {
@@ -125,10 +128,16 @@ namespace DaldeLix.Agent
         #region Life cycle
 
         /// <summary>
-        /// Starts the agent, runs until StopAgent is called, then stops the plug-ins and the agent.
+        /// Starts the agent, runs until StopAgent is called (or, on .NET, Ctrl+C or SIGTERM), then stops the
+        /// plug-ins and the agent.
         /// </summary>
         public void RunAndBlock()
         {
+#if NET
+            // Under Mono AgentService.RunConsole waits for these signals.
+            using var interrupt = System.Runtime.InteropServices.PosixSignalRegistration.Create(System.Runtime.InteropServices.PosixSignal.SIGINT, OnStopSignal);
+            using var terminate = System.Runtime.InteropServices.PosixSignalRegistration.Create(System.Runtime.InteropServices.PosixSignal.SIGTERM, OnStopSignal);
+#endif
             Start();
             stopEvent.WaitOne();
             Stop();
@@ -161,6 +170,12 @@ namespace DaldeLix.Agent
             var sources = CreatePluginSources();
             pluginLoader.SetupPluginsFromSources<IAgentPlugin>(sources);
             LoadUserServiceHost();
+#if NET
+            if (config is Torritix.UnifiedAgent.Common.UnifiedAgentConfig unifiedConfig)
+            {
+                publisher = new Torritix.UnifiedAgent.Common.PluginPublisher(pluginLoader, ServiceName, unifiedConfig.PluginsToPublish, log);
+            }
+#endif
 
             State = AgentState.Started;
             AgentNotificationsEventHandler?.Invoke(this, Common.AgentNotification.AgentStarted);
@@ -183,6 +198,10 @@ namespace DaldeLix.Agent
             }
 
             log.Info("stopping agent");
+#if NET
+            publisher?.Dispose();
+            publisher = null;
+#endif
             Notify(global::AgentNotification.StoppingPlugins, Common.AgentNotification.StoppingPlugins);
             try
             {
@@ -203,6 +222,14 @@ namespace DaldeLix.Agent
         {
             stopEvent.Set();
         }
+#if NET
+
+        private void OnStopSignal(System.Runtime.InteropServices.PosixSignalContext context)
+        {
+            context.Cancel = true;
+            StopAgent();
+        }
+#endif
 
         public void Dispose()
         {
