@@ -105,7 +105,7 @@ namespace Security.Tests.BaseService
         }
 
         [Fact]
-        public void DataHubSync_RegisteredDeviceSendsItsStoredEventsToTheCloudAndMarksThemSent()
+        public void DataHubSync_StartedWithTheSystem_SendsTheStoredEventsOfARegisteredDeviceAndMarksThemSent()
         {
             var sync = fixture.Resolve<IDataHubEventBusinessService>();
             // An unregistered device has nowhere to send to.
@@ -126,7 +126,18 @@ namespace Security.Tests.BaseService
                 EventTime = DateTimeOffset.Now, PersonToken = "P-9", FingerprintData = "{\"finger\":3}", FingerJSONVersion = 2
             });
 
-            Assert.Equal(EnumWorkerServiceResult.SUCCEEDED, sync.ForceSyncBuchungen());
+            // The system's start runs the sync on its schedule; nothing has to force it.
+            var system = fixture.Resolve<IDevicecontrollerBaseService>();
+            system.StartSystem();
+            try
+            {
+                for (var i = 0; i < 60 && fixture.Resolve<IEnrollFingerEventGetHandler>().GetNotDeletedCount() > 0; i++)
+                    Thread.Sleep(500);
+            }
+            finally
+            {
+                system.StopSystem("test");
+            }
 
             var received = fixture.Cloud.State<DataHubState>().Query(true, "EnrollFingerModel", null, CloudServicesFixture.MandantToken, null, null, null);
             Assert.Contains(received, e => e.Data.Contains("P-9"));

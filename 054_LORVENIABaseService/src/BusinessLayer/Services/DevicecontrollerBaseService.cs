@@ -20,6 +20,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         private readonly ICleanupFirmwareupdateService _CleanupFirmwareupdateService;
         private readonly ICleanupLogfilesService _CleanupLogfilesService;
         private readonly IHeartBeatBusinessService _HeartBeatBusinessService;
+        private readonly IDataHubEventBusinessService _DataHubEventBusinessService;
         private readonly IPasswordResetBusinessService _PasswordResetBusinessService;
         private readonly INotificationHubClientService _NotificationHubClientService;
         private readonly IFirmwareAutomaticUpdateService _FirmwareAutomaticUpdateService;
@@ -37,7 +38,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             ICleanupLogfilesService cleanupLogfilesService, IHeartBeatBusinessService heartBeatBusinessService,
             IPasswordResetBusinessService passwordResetBusinessService, INotificationHubClientService notificationHubClientService,
             IFirmwareAutomaticUpdateService firmwareAutomaticUpdateService, INetworkCheckDhcpService networkCheckDhcpService,
-            ISystemCrashDetectionService systemCrashDetectionService)
+            ISystemCrashDetectionService systemCrashDetectionService, IDataHubEventBusinessService dataHubEventBusinessService)
         {
             _MonitoringBussinessService = monitoringBussinessService ?? throw new ArgumentNullException(nameof(monitoringBussinessService));
             _CleanupService = cleanupService ?? throw new ArgumentNullException(nameof(cleanupService));
@@ -50,6 +51,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             _FirmwareAutomaticUpdateService = firmwareAutomaticUpdateService ?? throw new ArgumentNullException(nameof(firmwareAutomaticUpdateService));
             _NetworkCheckDhcpService = networkCheckDhcpService ?? throw new ArgumentNullException(nameof(networkCheckDhcpService));
             _SystemCrashDetectionService = systemCrashDetectionService ?? throw new ArgumentNullException(nameof(systemCrashDetectionService));
+            _DataHubEventBusinessService = dataHubEventBusinessService ?? throw new ArgumentNullException(nameof(dataHubEventBusinessService));
         }
 
         public void Register(IDevicecontrollerService devicecontrollerService)
@@ -87,12 +89,14 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
 
             SystemBootTime = DateTimeOffset.Now - TimeSpan.FromMilliseconds(Environment.TickCount64);
             _HeartBeatBusinessService.Start(SystemBootTime.Value);
+            _DataHubEventBusinessService.Start();
             _PasswordResetBusinessService.Start();
             _NotificationHubClientService.Start();
             _FirmwareAutomaticUpdateService.Start();
 
             _MonitoringBussinessService.UnregisterAll();
             _MonitoringBussinessService.Register(_HeartBeatBusinessService);
+            _MonitoringBussinessService.Register(_DataHubEventBusinessService);
             _MonitoringBussinessService.Register(_PasswordResetBusinessService);
             _MonitoringBussinessService.Register(_NotificationHubClientService);
             _MonitoringBussinessService.Start();
@@ -114,6 +118,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             Try(_FirmwareAutomaticUpdateService.Stop);
             Try(_NotificationHubClientService.Stop);
             Try(_PasswordResetBusinessService.Stop);
+            Try(_DataHubEventBusinessService.Stop);
             Try(_HeartBeatBusinessService.Stop);
             Try(_CleanupService.Stop);
             Try(_CleanupService.UnregisterAll);
