@@ -88,6 +88,15 @@ namespace Security.Tests.BaseService
         }
 
         [Fact]
+        public void NetworkSettings_MalformedStaticAddressIsRefused()
+        {
+            var network = fixture.Resolve<INetworkService>();
+            var ex = Assert.Throws<BusinessLayerException>(() => network.EditNetworkSettings(
+                new NetworkV4Model { InterfaceName = "eth0", IpAdresse = "192.168.300.7x", Netzmaske = "255.255.255.0" }));
+            Assert.Equal(LORVENIA.Interfaces.Resources.InterfacesTexts.NetzwerkEinstellungModel_MetaData_FormatRENBETIX_FKeyIPv4AdressFormat, ex.Message);
+        }
+
+        [Fact]
         public void Event_StoredIsFetchedUntilDeleted()
         {
             var add = fixture.Resolve<IEnrollFingerEventAddHandler>();

@@ -30,10 +30,10 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                 throw new ArgumentNullException(nameof(hostnameModel));
             }
 
-            // The network update uses the name read back after the edit, not the requested one.
             HostnameModel newHostnameModel = _HostnameService.Edit(hostnameModel);
 
-            _NetworkService.UpdateHostname(newHostnameModel.Hostname);
+            // The network conf takes the requested name; the system applies it when the interface restarts.
+            _NetworkService.UpdateHostname(hostnameModel.Hostname);
 
             return newHostnameModel;
         }

@@ -4,6 +4,8 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Reflection;
+using AutoMapper;
+using RENBETIX.Core.BusinessLayer.Validation;
 using LORVENIA.Base.Service.Helpers;
 using LORVENIA.Base.Service.PersistenceLayer.Interfaces;
 using LORVENIA.Base.Service.PersistenceLayer.Interfaces.Models;
@@ -41,10 +43,21 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         private readonly ISysScriptRepository _SysScriptRepository;
         private readonly IWirelessLanHardwareService _WirelessLanHardwareService;
         private readonly IMobilfunkHardwareService _MobilfunkHardwareService;
+        private readonly IMapper _Mapper;
+
+        /// <summary>
+        /// The rules of NetworkV4Model_MetaData: a static interface needs an address in IPv4 form and a netmask.
+        /// </summary>
+        private readonly BusinessLayerValidation _Validation = new BusinessLayerValidation
+        {
+            OnIsRequiredRENBETIX = (pi, ra, m) => !((NetworkV4Model)m).IsDhcp && string.IsNullOrWhiteSpace((string)pi.GetValue(m)),
+            OnCheckFormatRENBETIX = (pi, fa, m) => ((NetworkV4Model)m).IsDhcp
+                || (IPAddress.TryParse((string)pi.GetValue(m), out var ip) && ip.AddressFamily == AddressFamily.InterNetwork && ip.ToString() == (string)pi.GetValue(m)),
+        };
 
         public NetworkService(INetworkRepository networkRepository, INameserverService nameserverService,
             IWpaSupplicantLinuxRepository wpaSupplicantRepository, ISysScriptRepository sysScriptRepository,
-            IWirelessLanHardwareService wirelessLanHardwareService, IMobilfunkHardwareService mobilfunkHardwareService)
+            IWirelessLanHardwareService wirelessLanHardwareService, IMobilfunkHardwareService mobilfunkHardwareService, IMapper mapper)
         {
             _NetworkRepository = networkRepository ?? throw new ArgumentNullException(nameof(networkRepository));
             _NameserverService = nameserverService ?? throw new ArgumentNullException(nameof(nameserverService));
@@ -52,6 +65,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             _SysScriptRepository = sysScriptRepository ?? throw new ArgumentNullException(nameof(sysScriptRepository));
             _WirelessLanHardwareService = wirelessLanHardwareService ?? throw new ArgumentNullException(nameof(wirelessLanHardwareService));
             _MobilfunkHardwareService = mobilfunkHardwareService ?? throw new ArgumentNullException(nameof(mobilfunkHardwareService));
+            _Mapper = mapper ?? throw new ArgumentNullException(nameof(mapper));
         }
 
         public bool FactoryResetNameserverSettings() => _NameserverService.FactoryReset();
@@ -105,11 +119,16 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         }
 
         /// <summary>
-        /// Writes the interface's settings and its DNS server and restarts the interface.
+        /// Writes the interface's settings, its WLAN and its DNS server and restarts the interface.
         /// </summary>
         public bool EditNetworkSettings(NetworkV4Model networkV4Model)
         {
             if (string.IsNullOrWhiteSpace(networkV4Model?.InterfaceName)) throw new ArgumentNullException(nameof(networkV4Model));
+            _Validation.ValidateModel(networkV4Model);
+            if (networkV4Model.WpaSupplicantModel != null)
+            {
+                _WpaSupplicantRepository.Edit(_Mapper.Map<WpaSupplicantEntry>(networkV4Model.WpaSupplicantModel));
+            }
 
             var entry = new NetworkV4Entry
             {
@@ -197,6 +216,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             }
 
             entry.IsEnabled = true;
+            entry.Hostname = hostname;
             return _NetworkRepository.Edit(entry) != null && Restart(MainInterfaceName);
         }
 
@@ -224,6 +244,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             try
             {
                 entry = _NetworkRepository.Get(name);
+                if (name == WlanInterfaceName) model.WpaSupplicantModel = _Mapper.Map<WpaSupplicantModel>(_WpaSupplicantRepository.Get());
             }
             catch (Exception ex)
             {

@@ -580,7 +580,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             else
             {
                 // Dhcp: hostname now in network.conf
-                var hostname = _HostnameService.Get()?.Hostname;
+                var hostname = editNetworkV4Entry.Hostname ?? _HostnameService.Get()?.Hostname;
                 if (!string.IsNullOrWhiteSpace(hostname))
                 {
                     outputNetworkFileContent.Add(CreateHostnameEntry(hostname));

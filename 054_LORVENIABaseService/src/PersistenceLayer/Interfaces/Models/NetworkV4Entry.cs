@@ -21,5 +21,8 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Interfaces.Models
         public int? MtuSize { get; set; }
 
         public bool UseDefaultMtuSize { get; set; } = true;
+
+        /// <summary>The host name a DHCP section announces; null for the machine's current name.</summary>
+        public string Hostname { get; set; }
     }
 }
