@@ -627,6 +627,8 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                     string logPath = logFile.RollingFileAppenderLogDirectory;
                     if (!string.IsNullOrWhiteSpace(logPath))
                     {
+                        // A relative folder lies below the program, where the log files are written.
+                        logPath = Path.Combine(AppContext.BaseDirectory, logPath);
                         DirectoryInfo dirInfo = new DirectoryInfo(logPath);
                         try
                         {
