@@ -42,8 +42,9 @@ namespace CloudServices
             });
             builder.WebHost.UseUrls($"http://127.0.0.1:{builder.Configuration.GetValue("Port", 5080)}");
 
-            foreach (var type in typeof(CloudServicesHost).Assembly.GetTypes()
-                         .Where(t => t.IsClass && !t.IsAbstract && typeof(IStandInState).IsAssignableFrom(t)))
+            var states = typeof(CloudServicesHost).Assembly.GetTypes()
+                .Where(t => t.IsClass && !t.IsAbstract && typeof(IStandInState).IsAssignableFrom(t)).ToArray();
+            foreach (var type in states)
                 builder.Services.AddSingleton(type);
 
             // Strings are answered as JSON too, as the generated clients read every answer.
@@ -52,6 +53,9 @@ namespace CloudServices
                 .AddNewtonsoftJson(o => o.SerializerSettings.ContractResolver = new DefaultContractResolver());
 
             var app = builder.Build();
+            // The states (and their seeds, e.g. the MAT secrets) exist from the start, not from their first use.
+            foreach (var type in states)
+                app.Services.GetRequiredService(type);
             app.MapControllers();
             return app;
         }
