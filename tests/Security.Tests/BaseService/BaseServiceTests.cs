@@ -93,7 +93,7 @@ namespace Security.Tests.BaseService
             var network = fixture.Resolve<INetworkService>();
             var ex = Assert.Throws<BusinessLayerException>(() => network.EditNetworkSettings(
                 new NetworkV4Model { InterfaceName = "eth0", IpAdresse = "192.168.300.7x", Netzmaske = "255.255.255.0" }));
-            Assert.Equal(LORVENIA.Interfaces.Resources.InterfacesTexts.NetzwerkEinstellungModel_MetaData_FormatRENBETIX_FKeyIPv4AdressFormat, ex.Message);
+            Assert.Equal(string.Format(LORVENIA.Interfaces.Resources.InterfacesTexts.NetzwerkEinstellungModel_MetaData_FormatRENBETIX_FKeyIPv4AdressFormat, "192.168.300.7x"), ex.Message);
         }
 
         [Fact]
