@@ -78,7 +78,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Policy
         /// True = Enabled; False = Disabled
         /// </summary>
         [XmlElement("SecurityScoreEnabled")]
-        public bool SecurityScoreEnabled { get; set; }
+        public bool SecurityScoreEnabled { get; set; } = DefaultSecurityScoreEnabled;
 
         /// <summary>
         /// Gets or sets a value indicate the number of minutes to wait before establishing a
@@ -86,14 +86,14 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Policy
         /// connect to a server at the same time after some interruption.
         /// </summary>
         [XmlElement("DelayedStartupInMinutes")]
-        public int DelayedStartupInMinutes { get; set; }
+        public int DelayedStartupInMinutes { get; set; } = DefaultDelayedStartupInMinutes;
 
         /// <summary>
         /// Gets or sets a value indicating the minimum number of minutes between
         /// Security Score assessments and publishing results to the server.
         /// </summary>
         [XmlElement("SecurityScoreAssessmentIntervalInMinutes")]
-        public int SecurityScoreAssessmentIntervalInMinutes { get; set; }
+        public int SecurityScoreAssessmentIntervalInMinutes { get; set; } = DefaultSecurityScoreAssessmentIntervalInMinutes;
 
         /// <summary>
         /// Gets or sets a value indicating which specific algorithms are used when
@@ -145,19 +145,19 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Policy
         /// Gets or sets a value representing the policy value for the amount of time to wait after reconnect
         /// </summary>
         [XmlElement("WaitMillisecondsAfterReconnect")]
-        public int WaitMillisecondsAfterReconnect { get; set; }
+        public int WaitMillisecondsAfterReconnect { get; set; } = DefaultWaitMilliseconds;
 
         /// <summary>
         /// Gets or sets a value representing the policy value for the soft error retry limit
         /// </summary>
         [XmlElement("SoftFailureRetryCount")]
-        public int SoftFailureRetryCount { get; set; }
+        public int SoftFailureRetryCount { get; set; } = DefaultSoftErrorRetryLimit;
 
         /// <summary>
         /// Gets or sets a value representing the policy value for the hard error retry limit
         /// </summary>
         [XmlElement("HardFailureRetryCount")]
-        public int HardFailureRetryCount { get; set; }
+        public int HardFailureRetryCount { get; set; } = DefaultHardErrorRetryLimit;
 
         /// <summary>
         /// Logs all the policy values using the passed in logger.
