@@ -103,7 +103,8 @@ namespace DaldeLix.Plugin.DeviceManager.Common
             var tenantInfo = TenantInfo ?? new DeviceManagerTenantInfo(DeviceManagerTenantInfo.DefaultTenantId);
             var tenant = tenantInfo.GetRegistryKeyUUIDComponent();
             var cert = SecureStorageHelper.LoadIdentityCertificate(BaseUri, tenant).Result;
-            if (cert == null && RegisterEndpoint(tenantInfo, false) == ReregisterStatus.Success)
+            // NotNeeded: another caller registered meanwhile (under the same mutex), so the certificate is stored too
+            if (cert == null && RegisterEndpoint(tenantInfo, false) is ReregisterStatus.Success or ReregisterStatus.NotNeeded)
             {
                 cert = SecureStorageHelper.LoadIdentityCertificate(BaseUri, tenant).Result;
             }
@@ -114,8 +115,11 @@ namespace DaldeLix.Plugin.DeviceManager.Common
             }
             if (AgentID == Guid.Empty)
             {
+                // Registered before this start: what a registration sets is loaded, as RegisterEndpoint does
+                TenantInfo = tenantInfo;
                 AgentID = SecureStorageHelper.LoadAgentId(BaseUri, tenant).Result;
                 TenantID = SecureStorageHelper.LoadTenantId(BaseUri, tenant).Result;
+                DeviceValidations = SecureStorageHelper.LoadDeviceValidations(BaseUri, tenant).Result;
             }
             var header = new Dictionary<string, object> { ["alg"] = SignatureAlgorithm, ["typ"] = "JWT" };
             if (AuthenticationSource == JWTHeader.AuthSha256CertificateHash)
