@@ -1,6 +1,6 @@
 // Stand-in for the device registration server: its certificate authority (made at start; it issues the server's
-// TLS certificate, the tenants' certificates and the devices' identity certificates), the tenants and devices it
-// registered and the challenges it handed out, all in memory. The TPM manufacturer CAs whose endorsement key
+// TLS certificate for a fixed key, the tenants' certificates and the devices' identity certificates), the tenants
+// and devices it registered and the challenges it handed out, all in memory. The TPM manufacturer CAs whose endorsement key
 // certificates it accepts are the certificate files of the setting DeviceRegistration:EkCaCertificates.
 
 using System.Collections.Concurrent;
@@ -27,7 +27,11 @@ namespace CloudServices.DeviceRegistration
             EkMatchesPreviousRegistration = 0b1000_0000,
             EkRsaCertMissing = 0b1_0000_0000,
             CertificateTenantId = 0b10_0000_0000,
-            CertificateRsa = 0b100_0000_0000
+            CertificateRsa = 0b100_0000_0000,
+            AppInstallerVerified = 0b1000_0000_0000,
+            GlobalPolicyInstalled = 0b1_0000_0000_0000,
+            DeviceManagerInstalled = 0b10_0000_0000_0000,
+            EventProcessorInstalled = 0b100_0000_0000_0000
         }
 
         private static readonly Lazy<X509Certificate2> LazyCa = new(() =>
@@ -40,9 +44,14 @@ namespace CloudServices.DeviceRegistration
             return request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(10));
         });
 
+        /// <summary>
+        /// The TLS key is the fixed one of tls-key.pem beside the stand-in (a test key), so that devices can pin it
+        /// across starts (041's sample policy does); its certificate is issued at start.
+        /// </summary>
         private static readonly Lazy<X509Certificate2> LazyServer = new(() =>
         {
-            var key = RSA.Create(2048);
+            var key = RSA.Create();
+            key.ImportFromPem(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "DeviceRegistration", "tls-key.pem")));
             var request = new CertificateRequest("CN=localhost", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
             var names = new SubjectAlternativeNameBuilder();
             names.AddDnsName("localhost");
