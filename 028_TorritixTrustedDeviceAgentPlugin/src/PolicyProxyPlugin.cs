@@ -188,6 +188,25 @@ namespace Torritix.TrustedDevice.Agent.Plugin.PolicyProxy
                         ApplyKey(nested, subKey);
                     }
                 }
+                else if (target.IsCollectionOverride(property?.Name ?? string.Empty) && property.GetValue(target) is IEnumerable items)
+                {
+                    // A collection's items: a sub key per item, named as the item's key property (UseRegistryKeyAsValue)
+                    using (var subKey = key.OpenSubKey(subKeyName))
+                    {
+                        foreach (var item in items.OfType<IPolicyObject>())
+                        {
+                            var (_, itemKey) = item.FindPropertyByValueOrSubKeyName(RegistryOverridePropertyAttribute.UseRegistryKeyAsValue);
+                            var itemKeyName = subKey.GetSubKeyNames().FirstOrDefault(n => string.Equals(n, itemKey?.GetValue(item) as string, StringComparison.OrdinalIgnoreCase));
+                            if (itemKeyName != null)
+                            {
+                                using (var itemSubKey = subKey.OpenSubKey(itemKeyName))
+                                {
+                                    ApplyKey(item, itemSubKey);
+                                }
+                            }
+                        }
+                    }
+                }
             }
         }
 

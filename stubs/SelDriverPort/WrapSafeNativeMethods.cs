@@ -1,8 +1,11 @@
 // Stand-in for the filter-manager port calls of the secure event log kernel driver (FilterConnectCommunicationPort,
 // FilterGetMessage, FilterReplyMessage, CloseHandle on the port), which need the driver. The port is in-process:
-// DriverPort is the driver's side.
+// DriverPort is the driver's side; messages written from outside reach it through a file (see ReadMessageFile).
 using System;
 using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Text;
 using System.Threading;
 
 namespace Torritix.TrustedDevice.SecureEventLog
@@ -64,6 +67,7 @@ namespace Torritix.TrustedDevice.SecureEventLog
         private static long _nextId;
         private static long _nextPort;
         private static IntPtr _port = IntPtr.Zero;
+        private static Thread _messageFile;
 
         public static bool IsConnected
         {
@@ -114,7 +118,57 @@ namespace Torritix.TrustedDevice.SecureEventLog
             {
                 _port = new IntPtr(Interlocked.Increment(ref _nextPort));
                 _messages = new BlockingCollection<Message>();
+                if (_messageFile == null)
+                {
+                    _messageFile = new Thread(ReadMessageFile) { IsBackground = true, Name = "SelDriverPort messages" };
+                    _messageFile.Start();
+                }
+
                 return _port;
+            }
+        }
+
+        /// <summary>
+        /// The driver's messages written from outside while the agent runs: each line appended to
+        /// &lt;data&gt;/SelDriverPort/messages (data: TORRITIX_DATA, else ProgramData\Torritix) is sent, "1 &lt;heartbeat&gt;"
+        /// or "2 &lt;level&gt; &lt;category&gt; &lt;text&gt;" (a log message); the line, the agent's status and its reply
+        /// (base64) are appended to &lt;data&gt;/SelDriverPort/replies.
+        /// </summary>
+        private static void ReadMessageFile()
+        {
+            var data = Environment.GetEnvironmentVariable("TORRITIX_DATA");
+            var folder = Path.Combine(string.IsNullOrEmpty(data) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Torritix") : data, "SelDriverPort");
+            Directory.CreateDirectory(folder);
+            using (var reader = new StreamReader(new FileStream(Path.Combine(folder, "messages"), FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+            {
+                reader.BaseStream.Seek(0, SeekOrigin.End);
+                while (true)
+                {
+                    var line = reader.ReadLine();
+                    if (line == null)
+                    {
+                        Thread.Sleep(500);
+                        continue;
+                    }
+
+                    var fields = line.Split(new[] { ' ' }, 4);
+                    string answer;
+                    try
+                    {
+                        var operation = uint.Parse(fields[0]);
+                        var text = operation == 2 ? Encoding.Unicode.GetBytes(fields[3]) : null;
+                        var request = text == null ? BitConverter.GetBytes(uint.Parse(fields[1]))
+                            : new[] { uint.Parse(fields[1]), uint.Parse(fields[2]), (uint)text.Length }.SelectMany(u => BitConverter.GetBytes(u)).Concat(text).ToArray();
+                        answer = Send(operation, request, TimeSpan.FromSeconds(10), out var status, out var reply)
+                            ? $"{status:x8} {Convert.ToBase64String(reply ?? new byte[0])}" : "no answer";
+                    }
+                    catch (Exception e) when (e is FormatException || e is OverflowException || e is IndexOutOfRangeException)
+                    {
+                        answer = "not a message";
+                    }
+
+                    File.AppendAllText(Path.Combine(folder, "replies"), line + " -> " + answer + Environment.NewLine);
+                }
             }
         }
 

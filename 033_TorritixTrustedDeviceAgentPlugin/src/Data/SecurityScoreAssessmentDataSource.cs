@@ -12,7 +12,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Data
     /// </summary>
     public class SecurityScoreAssessmentDataSource : DataSource
     {
-        public static readonly Guid SourceId = new Guid("0E5C7A1B-9F41-4D7A-8E2B-3C6D5A4F1B27");
+        public static readonly Guid SourceId = new Guid("F082AB6B-2D48-400E-9EC6-B772CD75DDB7");
         private readonly object _sync = new object();
         private ISecurityScoreAssessmentEvent _report;
 

@@ -209,7 +209,10 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
                     _secureDataStoragePlugin.DeleteStoreAsync(storeContext).GetAwaiter().GetResult();
                     // The context is dropped from the cache without CloseStoreAsync, since the
                     // store was just deleted.
-                    _storeContextCache.Remove(storeName);
+                    lock (_storeContextCache)
+                    {
+                        _storeContextCache.Remove(storeName);
+                    }
                 }
             }
             catch (Exception ex) {
@@ -471,28 +474,32 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
         
         /// <summary>
         /// Returns null when the store does not exist, and does not create it; only non-null
-        /// contexts are cached.
+        /// contexts are cached. The cache is shared by all accessors (plug-ins open queues at
+        /// once), so it is used under its lock.
         /// </summary>
         private SecureStoreContext GetOrOpenStoreContext(string storeName)
         {
-            //Already there, just return it
-            if (_storeContextCache.TryGetValue(storeName, out SecureStoreContext cachedStoreContext))
+            lock (_storeContextCache)
             {
-                return cachedStoreContext;
+                //Already there, just return it
+                if (_storeContextCache.TryGetValue(storeName, out SecureStoreContext cachedStoreContext))
+                {
+                    return cachedStoreContext;
+                }
+                //Does it exist? then open it from storage
+                if (!_secureDataStoragePlugin.StoreExistsAsync(storeName, _secureDataStorageId).GetAwaiter().GetResult())
+                { 
+                    //file dne
+                    return null;
+                }
+                _logger?.LogInfo("GetOrOpenStoreContext: Opening Secure Data Storage " + storeName);
+                SecureStoreContext storeContext = _secureDataStoragePlugin.OpenStoreAsync(storeName, _secureDataStorageId, _securityContext).GetAwaiter().GetResult();
+                if (storeContext != null)
+                {
+                    _storeContextCache[storeName] = storeContext;
+                }
+                return storeContext;
             }
-            //Does it exist? then open it from storage
-            if (!_secureDataStoragePlugin.StoreExistsAsync(storeName, _secureDataStorageId).GetAwaiter().GetResult())
-            { 
-                //file dne
-                return null;
-            }
-            _logger?.LogInfo("GetOrOpenStoreContext: Opening Secure Data Storage " + storeName);
-            SecureStoreContext storeContext = _secureDataStoragePlugin.OpenStoreAsync(storeName, _secureDataStorageId, _securityContext).GetAwaiter().GetResult();
-            if (storeContext != null)
-            {
-                _storeContextCache[storeName] = storeContext;
-            }
-            return storeContext;
         }
 
         /// <summary>
@@ -501,34 +508,37 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
         /// </summary>
         private SecureStoreContext GetOrCreateStoreContext(string storeName)
         {
-            //Already there, just return it
-            if (_storeContextCache.TryGetValue(storeName, out SecureStoreContext cachedStoreContext))
+            lock (_storeContextCache)
             {
-                return cachedStoreContext;
-            }
+                //Already there, just return it
+                if (_storeContextCache.TryGetValue(storeName, out SecureStoreContext cachedStoreContext))
+                {
+                    return cachedStoreContext;
+                }
 
-            //Create or get it from storage
-            SecureStoreContext storeContext = null;
-            //Does it already exist? then open it from storage
-            if (_secureDataStoragePlugin.StoreExistsAsync(storeName, _secureDataStorageId).GetAwaiter().GetResult())
-            {
-                _logger?.LogInfo("GetOrCreateStoreContext: Opening Secure Data Storage " + storeName);
+                //Create or get it from storage
+                SecureStoreContext storeContext = null;
+                //Does it already exist? then open it from storage
+                if (_secureDataStoragePlugin.StoreExistsAsync(storeName, _secureDataStorageId).GetAwaiter().GetResult())
+                {
+                    _logger?.LogInfo("GetOrCreateStoreContext: Opening Secure Data Storage " + storeName);
 
-                storeContext = _secureDataStoragePlugin.OpenStoreAsync(storeName, _secureDataStorageId, _securityContext).GetAwaiter().GetResult();
-            }
-            else
-            {
-                //Create a new store
-                _logger?.LogInfo("GetOrCreateStoreContext: Creating Secure Data Storage " + storeName );
-                storeContext = _secureDataStoragePlugin.CreateStoreAsync(storeName, _secureDataStorageId, _securityContext).GetAwaiter().GetResult();
-            }
+                    storeContext = _secureDataStoragePlugin.OpenStoreAsync(storeName, _secureDataStorageId, _securityContext).GetAwaiter().GetResult();
+                }
+                else
+                {
+                    //Create a new store
+                    _logger?.LogInfo("GetOrCreateStoreContext: Creating Secure Data Storage " + storeName );
+                    storeContext = _secureDataStoragePlugin.CreateStoreAsync(storeName, _secureDataStorageId, _securityContext).GetAwaiter().GetResult();
+                }
 
-            if (storeContext != null)
-            {
-                _storeContextCache[storeName] = storeContext;
-            }
+                if (storeContext != null)
+                {
+                    _storeContextCache[storeName] = storeContext;
+                }
 
-            return storeContext;
+                return storeContext;
+            }
         }
 
         /// <summary>
@@ -536,18 +546,21 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
         /// </summary>
         private void CloseAndRemoveStoreContext(string storeName)
         {
-            if (_storeContextCache.TryGetValue(storeName, out SecureStoreContext cachedStoreContext))
+            lock (_storeContextCache)
             {
-                try
+                if (_storeContextCache.TryGetValue(storeName, out SecureStoreContext cachedStoreContext))
                 {
-                    _logger?.LogInfo("GetOrCreateStoreContext: Closing Secure Data Storage " + storeName);
-                    _secureDataStoragePlugin.CloseStoreAsync(cachedStoreContext).Wait();
+                    try
+                    {
+                        _logger?.LogInfo("GetOrCreateStoreContext: Closing Secure Data Storage " + storeName);
+                        _secureDataStoragePlugin.CloseStoreAsync(cachedStoreContext).Wait();
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger?.LogException("CloseAndRemoveStoreContext: Exception closing store " + storeName, ex);    
+                    }
+                    _storeContextCache.Remove(storeName);
                 }
-                catch (Exception ex)
-                {
-                    _logger?.LogException("CloseAndRemoveStoreContext: Exception closing store " + storeName, ex);    
-                }
-                _storeContextCache.Remove(storeName);
             }
         }
 

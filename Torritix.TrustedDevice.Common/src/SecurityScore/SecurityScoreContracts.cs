@@ -45,20 +45,21 @@ namespace Torritix.TrustedDevice.Common.Enums
 
 
     /// <summary>
-    /// State of an indicator-of-attack threat chain.
+    /// State of an indicator-of-attack threat chain. A state has several names: the chain raises Alert or
+    /// Suspicious, the event-log writer reads Tripped or Reduced, the secure event log's records Active or Partial.
     /// </summary>
     public enum ThreatState
     {
         None,
         Initial,
-        Open,
-        Partial,
-        Active,
-        Suspicious,
-        Alert,
-        Tripped,
-        Reduced,
-        Clear,
+        Open = None,
+        Partial = 2,
+        Active = 3,
+        Suspicious = Partial,
+        Alert = Active,
+        Tripped = Active,
+        Reduced = Partial,
+        Clear = 4,
         Final
     }
 }

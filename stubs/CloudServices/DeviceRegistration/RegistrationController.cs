@@ -6,7 +6,8 @@
 //   and registration key can activate (the EK certificate, when sent, must chain to a TPM manufacturer CA of the
 //   setting and carry the EK); then POST devicesvc/api/v2/register {challengeId, credential, tenantId, serviceTag,
 //   encPublic, deviceAttribs} -> the legacy answer plus deviceValidations, the identity certificate issued for the
-//   registration key. A wrong credential, an unknown or used challenge are refused (400 {message}). The same two
+//   registration key (with the installed-component flags when the device attributes are sent). A wrong
+//   credential, an unknown or used challenge are refused (400 {message}). The same two
 //   also answer on 083's default paths devreg/api/v1/challenge and devreg/api/v1/register.
 // The tenant's API key (authorization header) is not checked: the stand-in keeps no tenant accounts.
 // GET devreg/api/standin/certificates gives the CA and TLS certificates (stand-in administration, for pinning).
@@ -142,6 +143,11 @@ namespace CloudServices.DeviceRegistration
             var (deviceId, tenantId, identity, tenantCerts) = Register(challenge.TenantId, challenge.ServiceTag, new PublicKey(rk));
             var validations = challenge.Validations | DeviceValidations.TpmActivateCredential | DeviceValidations.CertificateTenantId |
                               (state.FirstRegistration(challenge.EkPublic) ? DeviceValidations.InitialRegistration : DeviceValidations.EkMatchesPreviousRegistration);
+            // The agent's device manager registers with the device's attributes: its installer, policy, device manager
+            // and event processor are the ones the secured component verification needs.
+            if (!string.IsNullOrWhiteSpace(request.DeviceAttribs))
+                validations |= DeviceValidations.AppInstallerVerified | DeviceValidations.GlobalPolicyInstalled |
+                               DeviceValidations.DeviceManagerInstalled | DeviceValidations.EventProcessorInstalled;
             return Ok(new
             {
                 deviceUUID = deviceId, tenantUUID = tenantId, identityCert = identity, tenantPublicCert = tenantCerts,
