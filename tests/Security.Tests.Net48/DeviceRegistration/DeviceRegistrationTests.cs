@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using DaldeLix.Agent;
 using DaldeLix.Common;
 using DaldeLix.Common.PluginSource;
@@ -159,7 +160,13 @@ namespace Security.Tests.Net48.DeviceRegistration
             Environment.SetEnvironmentVariable("DALDELIX_DATA", _folder);
             Environment.SetEnvironmentVariable("TPM2LIB_STATE", server.TpmState);
             Environment.SetEnvironmentVariable("DALDELIX_SMBIOS_TABLE", WriteSmBiosTable(ServiceTag));
-            _agent = new Agent(new AgentConfig("Tests", Guid.NewGuid(), Guid.NewGuid())
+            _agent = StartAgent();
+        }
+
+        /// <summary>An agent with the device registration plug-ins on this test's device (its storage and TPM).</summary>
+        private Agent StartAgent()
+        {
+            var agent = new Agent(new AgentConfig("Tests", Guid.NewGuid(), Guid.NewGuid())
             {
                 ProductName = "DeviceRegistration",
                 AgentDataDirectory = _folder,
@@ -171,7 +178,8 @@ namespace Security.Tests.Net48.DeviceRegistration
                     .AddDirectory(AppDomain.CurrentDomain.BaseDirectory, new[] { "DaldeLix.Plugin.*.dll" }).Build().Cast<IPluginSource>().ToList(),
                 PluginValidationSchema = PluginValidationSchema.AllowInvalid
             });
-            _agent.Start();
+            agent.Start();
+            return agent;
         }
 
         private List<string> Pins => new List<string> { _server.ServerPin };
@@ -325,6 +333,25 @@ namespace Security.Tests.Net48.DeviceRegistration
             Assert.Equal(agentId, plugin.GetAgentId(_server.Url, _paths, Pins).Result);
             Assert.NotEqual(first.Thumbprint, Storage().LoadIdentityCertificate(new Uri(_server.Url), "TORRITIX").Result.Thumbprint);
             Assert.True(plugin.GetDeviceValidationFlags(_server.Url, _paths, Pins).Result.HasFlag(DeviceValidations.EkMatchesPreviousRegistration));
+        }
+
+        [Fact]
+        public void AgentsRegisteringAtOnceAndAfterARestartGetTheRegistrationWithItsFlags()
+        {
+            using (var second = StartAgent())
+            {
+                // Two plug-ins register to one server at once: the one that waited finds the registration made
+                var plugins = new[] { _agent, second }.Select(a => a.FindPluginByType<IEnhancedDeviceManagerCustom>()).ToList();
+                Assert.All(Task.WhenAll(plugins.Select(p => Task.Run(() => p.GetJwt(_server.Url, _paths, Pins)))).Result, Assert.NotEmpty);
+            }
+
+            using (var restarted = StartAgent())
+            {
+                var plugin = restarted.FindPluginByType<IEnhancedDeviceManagerCustom>();
+                Assert.NotEmpty(plugin.GetJwt(_server.Url, _paths, Pins).Result);
+                Assert.True(plugin.GetDeviceValidationFlags(_server.Url, _paths, Pins).Result.HasFlag(DeviceValidations.TpmActivateCredential));
+                Assert.NotEmpty(plugin.GetTenantCertChain(_server.Url, _paths, Pins).Result);
+            }
         }
 
         [Fact]

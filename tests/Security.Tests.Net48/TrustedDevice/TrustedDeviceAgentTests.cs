@@ -22,7 +22,6 @@ using Torritix.TrustedDevice.Common.CommandLine;
 using Torritix.TrustedDevice.Common.Constants;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;
-using Torritix.TrustedDevice.PolicyManager.Interfaces;
 using Torritix.TrustedDevice.SecureEventLog.Interfaces;
 using Torritix.TrustedDevice.Sel.Interfaces;
 
@@ -30,7 +29,8 @@ namespace Security.Tests.Net48.TrustedDevice
 {
     /// <summary>
     /// The BIOS and ME plug-ins as the agent loads them from their assemblies and starts them: the policy comes
-    /// through the policy proxy, the device registration from TestDevicePlugin (there is no registration server).
+    /// from the policy file beside the program through the policy proxy, the device registration from
+    /// TestDevicePlugin (there is no registration server).
     /// </summary>
     [Collection(TrustedDevicePlatformCollection.Name)]
     public class TrustedDeviceAgentTests
@@ -174,7 +174,7 @@ namespace Security.Tests.Net48.TrustedDevice
                 Registry.LocalMachine.DeleteSubKeyTree($@"Software\Torritix\TrustedDevice\EventQueues\{queue}", false);
             }
 
-            AppDomain.CurrentDomain.SetData(TestDevicePlugin.PolicyDataName, policy);
+            File.WriteAllText(TrustedDeviceFixture.PolicyFile, policy);
             var previous = new[] { "DALDELIX_DATA", "TORRITIX_DATA" }.ToDictionary(v => v, Environment.GetEnvironmentVariable);
             Environment.SetEnvironmentVariable("DALDELIX_DATA", folder);
             Environment.SetEnvironmentVariable("TORRITIX_DATA", Path.Combine(folder, "data"));
@@ -207,7 +207,7 @@ namespace Security.Tests.Net48.TrustedDevice
                     Environment.SetEnvironmentVariable(variable.Key, variable.Value);
                 }
 
-                AppDomain.CurrentDomain.SetData(TestDevicePlugin.PolicyDataName, null);
+                File.Delete(TrustedDeviceFixture.PolicyFile);
             }
         }
 
@@ -284,22 +284,18 @@ namespace Security.Tests.Net48.TrustedDevice
     }
 
     /// <summary>
-    /// The test's device, loaded by the agent with the plug-ins: a registered device (RegisteredDevice) and the
-    /// policy fragment the test put into the application domain's data.
+    /// The test's device, loaded by the agent with the plug-ins: a registered device (RegisteredDevice).
     /// </summary>
-    [Plugin(PluginId, "Trusted device tests: registered device and policy")]
-    public sealed class TestDevicePlugin : BaseAgentPlugin, IEnhancedDeviceManagerCustom, IStaticPolicyExtender
+    [Plugin(PluginId, "Trusted device tests: registered device")]
+    public sealed class TestDevicePlugin : BaseAgentPlugin, IEnhancedDeviceManagerCustom
     {
         public const string PluginId = "5B0E8C2A-7D41-4F3E-9A6C-13D2E4F5A601";
-        public const string PolicyDataName = "TrustedDeviceTests.Policy";
 
         private readonly RegisteredDevice _device = new RegisteredDevice();
 
         public TestDevicePlugin(IAgent agent) : base(agent, "TDTEST")
         {
         }
-
-        public string GetExtendedPolicy(Type T) => AppDomain.CurrentDomain.GetData(PolicyDataName) as string;
 
         public Task<string> GetJwt(string server, EnhancedRegistrationResourcePaths resourcePaths, List<string> certPinList, IDictionary<string, string> extraClaims = null)
             => _device.GetJwt(server, resourcePaths, certPinList, extraClaims);

@@ -31,14 +31,13 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
                 Registry.LocalMachine.DeleteSubKeyTree($@"Software\Torritix\TrustedDevice\EventQueues\{queue}", false);
             }
 
-            AppDomain.CurrentDomain.SetData(TestDevicePlugin.PolicyDataName,
+            System.IO.File.WriteAllText(TrustedDeviceFixture.PolicyFile,
                 "<?xml version=\"1.0\"?><PolicyGroups><BiosEventCapturePolicy encoding=\"json\">{\"BiosEventLogRetentionPeriodInDays\":30}</BiosEventCapturePolicy></PolicyGroups>");
             try
             {
                 using (var host = new PluginHost(null,
                            "Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.dll", "Torritix.TrustedDevice.Agent.Plugin.DataAggregator.dll",
-                           "Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.dll", "Torritix.TrustedDevice.Agent.Plugin.KernelMsgLog.dll",
-                           System.IO.Path.GetFileName(typeof(TestDevicePlugin).Assembly.Location)))
+                           "Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.dll", "Torritix.TrustedDevice.Agent.Plugin.KernelMsgLog.dll"))
                 {
                     var plugin = (TrustedDevicePluginBase)host.Agent.FindPluginByGuid(new Guid(KernelMsgLogId));
                     // Creating the queue makes a 4096-bit signing key, which takes Mono a while.
@@ -62,7 +61,7 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
             }
             finally
             {
-                AppDomain.CurrentDomain.SetData(TestDevicePlugin.PolicyDataName, null);
+                System.IO.File.Delete(TrustedDeviceFixture.PolicyFile);
             }
         }
     }

@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using DaldeLix.Agent;
 using DaldeLix.Common;
 using Microsoft.Win32;
 using Torritix.TrustedDevice.Agent.Plugin.PolicyProxy;
 using Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Policy;
+using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Policy;
 using Torritix.TrustedDevice.Common.Helpers;
 
 namespace Security.Tests.Net48.TrustedDevice.Platform
@@ -18,7 +20,9 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
     {
         private const string Fragment1 = "<?xml version=\"1.0\"?><PolicyGroups><SecuredComponentVerificationPolicy>" +
                                          "<DelayedStartupInMinutes>5</DelayedStartupInMinutes></SecuredComponentVerificationPolicy></PolicyGroups>";
-        private const string Fragment2 = "<?xml version=\"1.0\"?><PolicyGroups><TdpmPolicy encoding=\"json\">{\"PollingInterval\":7}</TdpmPolicy></PolicyGroups>";
+        private const string Fragment2 = "<?xml version=\"1.0\"?><PolicyGroups><TdpmPolicy encoding=\"json\">{\"PollingInterval\":7}</TdpmPolicy>" +
+                                         "<SiemIntegrationPolicy encoding=\"json\">{\"Repositories\":[{\"Name\":\"soc\",\"Registration\":{\"Uri\":\"https://localhost/\"}}]}" +
+                                         "</SiemIntegrationPolicy></PolicyGroups>";
 
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "policy-" + Guid.NewGuid().ToString("N"));
         private readonly Agent _agent;
@@ -60,6 +64,20 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
         }
 
         [Fact]
+        public void Registry_overrides_reach_the_items_of_a_collection()
+        {
+            // The SIEM tenant is not in the JSON policy: it comes from the repository's key, named as the repository
+            using (var key = Registry.LocalMachine.CreateSubKey(@"Software\Torritix\TrustedDevice\SiemIntegrationPolicy\Repositories\soc\Registration"))
+            {
+                key.SetValue("Tenant", "TORRITIX");
+            }
+
+            var repository = _proxy.GetPolicy<SiemIntegrationPolicy>(SiemIntegrationPolicy.PolicyName).Repositories.Single();
+            Assert.Equal("TORRITIX", repository.Registration.Tenant);
+            Assert.Equal("https://localhost/", repository.Registration.Uri);
+        }
+
+        [Fact]
         public void A_caller_default_is_refused_and_a_missing_group_gives_no_policy()
         {
             Assert.Null(_proxy.GetPolicy<ScvPolicy>("NoSuchGroup"));
@@ -71,6 +89,7 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
             _proxy.StopPlugin();
             _proxy.Dispose();
             Registry.LocalMachine.DeleteSubKeyTree(@"Software\Torritix\TrustedDevice\SecuredComponentVerificationPolicy", false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"Software\Torritix\TrustedDevice\SiemIntegrationPolicy", false);
             _agent.Dispose();
             try
             {

@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 using SecurityCenter;
 using Torritix.TrustedDevice;
 using Torritix.TrustedDevice.Agent.Plugin.DataAggregator;
+using Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Data;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Policy;
@@ -21,11 +22,13 @@ using Torritix.TrustedDevice.Agent.Plugin.SSDataPublisher.Rest;
 using Torritix.TrustedDevice.Common.Constants;
 using Torritix.TrustedDevice.Common;
 using Torritix.TrustedDevice.Common.DataAggregator;
+using Torritix.TrustedDevice.Common.Enums;
 using Torritix.TrustedDevice.Common.Discovery;
 using Torritix.TrustedDevice.Common.Factory;
 using Torritix.TrustedDevice.Common.Helpers;
 using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.IPC;
+using Torritix.TrustedDevice.Sel.Interfaces;
 using Torritix.TrustedDevice.SelCrypt;
 using Torritix.TrustedDevice.TorritixBVInterface;
 
@@ -114,6 +117,24 @@ namespace Security.Tests.Net48.TrustedDevice.SecurityScore
             Assert.Equal("SecurityScore", (string)record["sourceName"]);
             Assert.Equal(100, (int)record["data"]["score"]);
             Assert.Equal(publisher.SecurityScoreAssessment.EventPayload.CorrelationId, (string)record["correlationId"]);
+        }
+
+        [Fact]
+        public void WithoutAPolicyThePublisherWaitsADayBetweenAssessments()
+        {
+            var policy = new SecurityScorePolicy();
+            Assert.Empty(policy.Validate(null));
+            Assert.Equal(SecurityScorePolicy.DefaultSecurityScoreAssessmentIntervalInMinutes, policy.SecurityScoreAssessmentIntervalInMinutes);
+        }
+
+        [Fact]
+        public void AnAttackChainThatRaisesItsAlertIsWrittenAsAnAttack()
+        {
+            // The chain raises Alert (from None); the event-log writer knows the state as Tripped (from Open)
+            new EventLogThreatStateChangeProcessor(_log, new WindowsEventLogger(_fixture.EventLogFolder)).ProcessThreatStateChanges(
+                new[] { new ThreatStateChange("Secure boot disabled", "chain-1", ThreatState.None, ThreatState.Alert, new IEventData[0]) });
+
+            Assert.Contains("IndicatorOfAttackTripped\tAn Indicator of Attack was detected (Category: Secure boot disabled)", _fixture.EventLog("Application"));
         }
 
         [Fact]

@@ -35,12 +35,12 @@ namespace Security.Tests.Net48.TrustedDevice.Telemetry
 
             var previousServer = Environment.GetEnvironmentVariable(PlatinumClientPlugin.ServerVariable);
             Environment.SetEnvironmentVariable(PlatinumClientPlugin.ServerVariable, _fixture.ServerUrl);
-            AppDomain.CurrentDomain.SetData(TestDevicePlugin.PolicyDataName,
+            System.IO.File.WriteAllText(TrustedDeviceFixture.PolicyFile,
                 "<?xml version=\"1.0\"?><PolicyGroups><TelemetryUploadPolicy encoding=\"json\">{\"RefreshIntervalInMinutes\":600}</TelemetryUploadPolicy></PolicyGroups>");
             try
             {
                 using (var host = new PluginHost(null, "Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.dll", "Torritix.RENLABEX.Platinum.Client.dll",
-                           "Torritix.TrustedDevice.Agent.Plugin.TelemetryUpload.dll", System.IO.Path.GetFileName(typeof(TestDevicePlugin).Assembly.Location)))
+                           "Torritix.TrustedDevice.Agent.Plugin.TelemetryUpload.dll"))
                 {
                     var upload = (TelemetryUploadPlugin)host.Agent.FindPluginByGuid(new Guid(TelemetryUploadPlugin.PluginId));
                     Assert.True(PluginHost.WaitFor(() => upload.IsTelemetryProviderReady()), "the telemetry provider was not set up");
@@ -59,7 +59,7 @@ namespace Security.Tests.Net48.TrustedDevice.Telemetry
             }
             finally
             {
-                AppDomain.CurrentDomain.SetData(TestDevicePlugin.PolicyDataName, null);
+                System.IO.File.Delete(TrustedDeviceFixture.PolicyFile);
                 Environment.SetEnvironmentVariable(PlatinumClientPlugin.ServerVariable, previousServer);
                 if (managedKeyExisted)
                 {
