@@ -265,16 +265,15 @@ namespace Security.Tests.Berechtigung
             _Signierung.Mode = ProfilSignierungModeEnum.Disabled;
             var service = CreateService();
             Assert.True(service.UpdateV2(Xml(Profil()), DateTimeOffset.Now, isSigned: false));
-            var factoryDefault = Profil();
-            factoryDefault.Personen.Clear();
+            var factoryDefault = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "App_Data", "FactoryDefault", "berechtigungprofil.xml"));
             Directory.CreateDirectory(Path.Combine(_DataDir, "FactoryDefault"));
-            File.WriteAllBytes(Path.Combine(_DataDir, "FactoryDefault", "berechtigungprofil.xml"), Xml(factoryDefault));
+            File.WriteAllBytes(Path.Combine(_DataDir, "FactoryDefault", "berechtigungprofil.xml"), factoryDefault);
 
             Assert.True(service.RestoreFactoryDefault());
 
             Assert.False(Berechtigt(service, "0x5678", 10));
             Assert.Equal(0, service.GetBerechtigungsProfilInfo().PersonCount);
-            Assert.Equal(Xml(factoryDefault), service.GetBerechtigungsXmlFileContent());
+            Assert.Equal(factoryDefault, service.GetBerechtigungsXmlFileContent());
         }
     }
 }
