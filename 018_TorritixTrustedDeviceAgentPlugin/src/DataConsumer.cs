@@ -80,7 +80,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.DataAggregator
             {
                 lock (_sources)
                 {
-                    return _sources.AsEnumerable();
+                    return _sources.ToList();
                 }
             }
         }

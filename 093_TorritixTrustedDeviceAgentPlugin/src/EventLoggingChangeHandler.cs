@@ -166,7 +166,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                 // This keeps a reference to the caller's dictionary rather than a copy. A later
                 // mutation by the caller would also change the baseline.
                 LastSeenBiosAttributeValues = attributeValuePairs;
-                LastSeenBiosValues = new ReadOnlyDictionary<ushort, ushort>(LastSeenBiosAttributeValues);
+                LastSeenBiosValues = attributeValuePairs == null ? null : new ReadOnlyDictionary<ushort, ushort>(LastSeenBiosAttributeValues);
             }
             else
             {

@@ -2,7 +2,7 @@
 // (MSSMBios_RawSMBiosTables), the network adapters (Win32_NetworkAdapter) and the disks (Win32_DiskDrive), read
 // from Linux's sysfs. The SMBIOS table comes from /sys/firmware/dmi/tables/DMI, else from the file that
 // SCV_SMBIOS_FIXTURE names, else from smbios-fixture.bin beside this assembly (a small table of a made-up
-// platform: system, baseboard, processor and one memory module).
+// platform: BIOS, system, baseboard, processor and one memory module).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -4,12 +4,13 @@ using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Data;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Enums;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Policy;
 using Torritix.TrustedDevice.Common;
+using Torritix.TrustedDevice.Common.Interfaces;
 
 namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Logic
 {
     /// <summary>
-    /// Turns the data of the consumed sources into SIEM records (each record class takes the data it knows and
-    /// gives nothing for the rest), and selects the records a repository's data-source policy asks for.
+    /// Turns the data of the consumed sources into SIEM records (each record class gets the data of its type), and selects the records a
+    /// repository's data-source policy asks for.
     /// </summary>
     internal static class SiemIntegrationRecords
     {
@@ -18,11 +19,14 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Logic
             var records = new List<SiemIntegrationRecord>();
             foreach (var item in data is System.Collections.IEnumerable list && !(data is string) ? list.Cast<object>() : new[] { data })
             {
-                records.AddRange(SiemBiosVerificationData.ProcessData(item, logHelper, summary));
-                records.AddRange(SiemImageCaptureData.ProcessData(item, logHelper, summary));
-                records.AddRange(SiemBiosEventData.ProcessData(item, logHelper, summary));
-                records.AddRange(SiemIndicatorOfAttackChainData.ProcessData(item, logHelper, summary));
-                records.AddRange(SiemSecurityScoreData.ProcessData(item, logHelper, summary));
+                if (item is IBiosVerificationData)
+                    records.AddRange(SiemBiosVerificationData.ProcessData(item, logHelper, summary));
+                if (item is List<object>)
+                    records.AddRange(SiemImageCaptureData.ProcessData(item, logHelper, summary).Concat(SiemBiosEventData.ProcessData(item, logHelper, summary)));
+                if (item is IIoAData)
+                    records.AddRange(SiemIndicatorOfAttackChainData.ProcessData(item, logHelper, summary));
+                if (item is ISecurityScoreAssessmentCalculator)
+                    records.AddRange(SiemSecurityScoreData.ProcessData(item, logHelper, summary));
             }
 
             return records;

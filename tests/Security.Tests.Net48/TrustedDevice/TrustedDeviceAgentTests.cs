@@ -151,6 +151,8 @@ namespace Security.Tests.Net48.TrustedDevice
                         .Where(r => r.Token == (ushort)BIOSGeneratedEventCode.PLDM_SecureBoot).Select(r => r.Value).ToList();
                     Assert.True(WaitFor(() => attributeValues().Count == 2), "no attribute record of the change");
                     Assert.Equal(new[] { "Enabled", "Disabled" }, attributeValues());
+                    // The sweep completes although the platform has no BIOS tokens (the fixture's table has none).
+                    Assert.True(WaitFor(() => plugin.PrimaryAction.GetStatus().MessageType == PrimaryActionStatusType.Success), plugin.PrimaryAction.GetStatus().Message);
                     pldm.Validate();
                     attributes.Validate();
                 });
