@@ -99,4 +99,14 @@ public class PromptTemplatingTests
 
         Assert.Equal("user: Hi\n", RenderText(template, context, trimAndStripBlocks: true));
     }
+
+    [Fact]
+    public void TheTextAfterABlockIsTrimmedOnlyByItsEndTag()
+    {
+        const string template = "{% for i in items -%}\n  * {{ i }}\n{%- endfor %}\nCount: {{ items|length }}";
+
+        var context = new Dictionary<string, object> { ["items"] = new List<object> { "anchor", "buoy" } };
+
+        Assert.Equal("* anchor* buoy\nCount: 2", RenderText(template, context));
+    }
 }
