@@ -108,5 +108,7 @@ public class PromptTemplatingTests
         var context = new Dictionary<string, object> { ["items"] = new List<object> { "anchor", "buoy" } };
 
         Assert.Equal("* anchor* buoy\nCount: 2", RenderText(template, context));
+        // A `-%}` or `-}}` trims only the text right after it, not the text in the next block.
+        Assert.Equal("a  b|c  d", RenderText("{% if true %}a{% endif -%}\n{% if true %}  b{% endif %}|{{ 'c' -}}\n{% if true %}  d{% endif %}", new()));
     }
 }

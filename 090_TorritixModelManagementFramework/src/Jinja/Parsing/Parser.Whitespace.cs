@@ -62,6 +62,9 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                 var text = _tokens[last].GetStringValue();
                 ReplaceText(last, text.EndsWith("\r\n") ? text[..^2] : text.EndsWith('\n') ? text[..^1] : text);
             }
+
+            // The trims are done here, so the nodes get no trim flags to apply again when rendered.
+            _tokens.RemoveAll(t => t.Type == TokenType.WhitespaceControl);
         }
 
         private void ReplaceText(int index, string text)
