@@ -28,6 +28,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             _ProfilTuerControllerService = UnityConfigWebApp.GetConfiguredContainer().Resolve<IProfilTuerControllerService>() ?? throw new ArgumentNullException("profilTuerControllerService");
             _BerechtigungService = UnityConfigWebApp.GetConfiguredContainer().Resolve<IBerechtigungService>() ?? throw new ArgumentNullException("berechtigungService");
             _EingangService = UnityConfigWebApp.GetConfiguredContainer().Resolve<IEingangService>() ?? throw new ArgumentNullException("eingangService");
+            _GeraeteService = UnityConfigWebApp.GetConfiguredContainer().Resolve<IGeraeteService>() ?? throw new ArgumentNullException("geraeteService");
             _EventService = UnityConfigWebApp.GetConfiguredContainer().Resolve<IEventService>() ?? throw new ArgumentNullException("eventService");
             _SystemService = UnityConfigWebApp.GetConfiguredContainer().Resolve<ISystemService>() ?? throw new ArgumentNullException("systemService");
         }
@@ -41,6 +42,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
         private readonly IBerechtigungService _BerechtigungService;
         private readonly ISystemInfoService _SystemInfoService;
         private readonly IEingangService _EingangService;
+        private readonly IGeraeteService _GeraeteService;
         private readonly IEventService _EventService;
         private readonly ISystemService _SystemService;
 
@@ -200,15 +202,16 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             }
 
             var erstellungsrecht = ((AuthPrincipal)HttpContext.User).IsInRole(EnumRole.Erstellungsrecht);
-            // The false argument is passed through unchanged to the input query.
-            var eingaengeModel = _EingangService.GetAllForProfilTuerController(profilTuerControllerId, false);
+            // With details and the devices of the profile, so the rows name their reader and door opener.
+            var eingaengeModel = _EingangService.GetAllForProfilTuerController(profilTuerControllerId, true);
+            var geraeteModel = _GeraeteService.GetAll(profilTuerControllerId);
 
             var systemboottime = DevicecontrollerBaseService.SystemBootTime;
 
             var networkMonitorModel = _NetworkMonitorService.GetAll();
 
             // The "as" cast yields null if T is not HomeTuercontrollerViewModel.
-            return HomeTuercontrollerViewModel.Create(berechtigungsprofilModel, systemInfoModel, globalEingaengeModel, eingaengeModel, eventCount, erstellungsrecht, systemModel, networkMonitorModel, systemboottime) as T;
+            return HomeTuercontrollerViewModel.Create(berechtigungsprofilModel, systemInfoModel, globalEingaengeModel, eingaengeModel, geraeteModel, eventCount, erstellungsrecht, systemModel, networkMonitorModel, systemboottime) as T;
         }
 
         #endregion NonActions

@@ -65,7 +65,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Models
         /// A user with creation rights (the permission manager) is no expert and may not edit the comment.
         /// </summary>
         public static HomeTuercontrollerViewModel Create(BerechtigungsProfilInfoModel berechtigungsProfilInfo, SystemInfoModel systemInfo, GlobalEingangModel[] globalEingaenge,
-            EingangModel[] eingaenge, int eventCount, bool erstellungsrecht, SystemModel systemModel, NetworkMonitorModel[] networkMonitorModels, DateTimeOffset? systemBootTime)
+            EingangModel[] eingaenge, GeraeteModel[] geraete, int eventCount, bool erstellungsrecht, SystemModel systemModel, NetworkMonitorModel[] networkMonitorModels, DateTimeOffset? systemBootTime)
         {
             return new HomeTuercontrollerViewModel
             {
@@ -80,7 +80,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Models
                 AnzahlEreignisse = eventCount,
                 AnzahlEingaenge = eingaenge?.Length ?? 0,
                 AnzahlGlobalEingaenge = globalEingaenge?.Length ?? 0,
-                Eingaenge = (eingaenge ?? new EingangModel[0]).Select(e => HardwareEingaengeViewModel.CreateListItem(e, null, globalEingaenge)).ToList(),
+                Eingaenge = (eingaenge ?? new EingangModel[0]).Select(e => HardwareEingaengeViewModel.CreateListItem(e, geraete, globalEingaenge)).ToList(),
                 SystemInfoComment = systemModel?.Comment ?? "",
                 SystemModel = CreateSystemViewModel(systemModel),
                 NetzwerkMonitorViewModels = NetzwerkMonitorViewModel.CreateList(networkMonitorModels)

@@ -175,7 +175,7 @@ namespace Security.Tests.WebApp
         }
     }
 
-    /// <summary>Hardware set-up family on the door controller: its dashboard and the bus devices (HardwareGeraete, 057 GeraeteService).</summary>
+    /// <summary>Hardware set-up family on the door controller: its dashboard, the bus devices (HardwareGeraete, 057 GeraeteService) and an entrance.</summary>
     [Collection(nameof(DoorControllerWebApp))]
     public sealed class HardwareSetupPageTests(DoorControllerWebApp app)
     {
@@ -213,6 +213,22 @@ namespace Security.Tests.WebApp
             var list = await browser.Follow(added);
             Assert.Contains("Leser Haupteingang", list.Body);
             Assert.Contains("<td>1.3</td>", list.Body);
+        }
+
+        [Fact]
+        public async Task An_entrance_on_the_dashboard_names_its_reader_and_door_opener()
+        {
+            var browser = await app.LoggedIn();
+            await browser.Submit($"/HardwareGeraete/Create?profilId={Profile}", $"/HardwareGeraete/Create?profilId={Profile}", new()
+            {
+                ["RefIdGeraeteDefinition"] = "da100fff-ffff-0000-1000-000000000000", ["Name"] = "Leser Foyer", ["Adresse"] = "1.1"
+            });
+            var createPage = $"/HardwareEingaenge/Create?profilId={Profile}";
+            var form = await browser.Get(createPage);
+            var device = System.Text.RegularExpressions.Regex.Match(form.Body, "value=\"([0-9a-f-]+)\">Leser Foyer \\(1\\.1\\)").Groups[1].Value;
+            await browser.Submit(form, createPage, new() { ["Name"] = "Foyer", ["RefIdGeraet_Leser"] = device, ["RefIdGeraet_IO"] = device });
+
+            Assert.Contains("<tr><td>Foyer</td><td>Leser Foyer (1.1)</td><td>Leser Foyer (1.1)</td>", (await browser.Get("/HomeTuercontroller")).Body);
         }
     }
 
