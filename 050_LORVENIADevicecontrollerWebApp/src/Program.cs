@@ -12,7 +12,7 @@ using Unity;
 
 // The device web app: the settings (appsettings.json beside the program, the data folder in the environment
 // variable 'ctihomedir'), the Unity container with the base service, the door controller and the time
-// terminal, their start, and the MVC pages behind the login filter.
+// terminal, their start, and the MVC pages and the Razor page FirmwareUpload (beside the views) behind the login filter.
 var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
 
 ConfigHelper.Configuration = builder.Configuration;
@@ -29,6 +29,7 @@ builder.Services
         options.ViewLocationFormats.Add("/src/WebApp/Views/{1}/{0}" + RazorViewEngine.ViewExtension);
         options.ViewLocationFormats.Add("/src/WebApp/Views/Shared/{0}" + RazorViewEngine.ViewExtension);
     });
+builder.Services.AddRazorPages(options => options.RootDirectory = "/src/WebApp/Views");
 
 var app = builder.Build();
 RenbetixHttpContext.Configure(app.Services.GetRequiredService<IHttpContextAccessor>());
@@ -53,6 +54,7 @@ app.Use(async (context, next) =>
     await next();
 });
 app.MapControllerRoute("default", "{controller=Home}/{action=Index}/{id?}");
+app.MapRazorPages();
 
 lifecycle.Start();
 app.Lifetime.ApplicationStopping.Register(() => lifecycle.Stop("WebApp"));

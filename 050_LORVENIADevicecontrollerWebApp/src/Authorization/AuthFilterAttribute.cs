@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Http.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.AspNetCore.Mvc.Filters;
+using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.AspNetCore.Routing;
 using System;
 using System.Linq;
@@ -11,7 +12,7 @@ using Unity;
 
 namespace LORVENIA.Devicecontroller.WebApp.Authorization
 {
-    public class AuthFilterAttribute : ActionFilterAttribute
+    public class AuthFilterAttribute : ActionFilterAttribute, IPageFilter
     {
         protected const string COOCKIE_NAME = ".CTIAUTH";
         protected const double _MaxMinutesAfterLastAction = 60;
@@ -110,6 +111,26 @@ namespace LORVENIA.Devicecontroller.WebApp.Authorization
         }
 
         #endregion OnActionExecuting
+
+        #region Razor Pages
+
+        public void OnPageHandlerSelected(PageHandlerSelectedContext context)
+        {
+        }
+
+        public void OnPageHandlerExecuting(PageHandlerExecutingContext context)
+        {
+            if (AuthorizeUser(context) && context.HandlerInstance is PageModel page)
+            {
+                page.ViewData["UserName"] = context.HttpContext.User.AsTCUser().LoginName;
+            }
+        }
+
+        public void OnPageHandlerExecuted(PageHandlerExecutedContext context)
+        {
+        }
+
+        #endregion Razor Pages
 
         #region AuthorizeUser
 

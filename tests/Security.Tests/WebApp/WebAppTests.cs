@@ -1,3 +1,4 @@
+using System.IO.Compression;
 using System.Net;
 
 namespace Security.Tests.WebApp
@@ -156,7 +157,7 @@ namespace Security.Tests.WebApp
         }
     }
 
-    /// <summary>Backup and firmware upload (BackupRestore, FirmwareUpdate; 054 BackupRestoreService, FirmwareService).</summary>
+    /// <summary>Backup and firmware upload (BackupRestore, FirmwareUpdate, the page FirmwareUpload; 054 BackupRestoreService, FirmwareService, UpdateNetcoreAppService).</summary>
     [Collection(nameof(TimeTerminalWebApp))]
     public sealed class BackupAndFirmwarePageTests(TimeTerminalWebApp app)
     {
@@ -172,6 +173,40 @@ namespace Security.Tests.WebApp
             var upload = await browser.Upload("/FirmwareUpdateSetting", "/FirmwareUpdate/Upload", "firmware.zip", new byte[] { 0x50, 0x4B, 5, 6 });
             Assert.Equal(HttpStatusCode.OK, upload.Status);
             Assert.Contains("erfolgreich hochgeladen", upload.Body);
+        }
+
+        [Fact]
+        public async Task A_prepared_program_update_leads_to_the_firmware_upload_page_which_installs_and_deletes_it()
+        {
+            var browser = await app.LoggedIn();
+            async Task<string> UploadResult()
+            {
+                var result = "";
+                for (var i = 0; i < 100 && (result = (await browser.Get("/FirmwareUpdate/GetUploadResult")).Body).Contains("\"isCompleted\":false"); i++) await Task.Delay(100);
+                return result;
+            }
+            await UploadResult();
+
+            using var container = new MemoryStream();
+            using (var zip = new ZipArchive(container, ZipArchiveMode.Create, true))
+            {
+                foreach (var (name, text) in new[] { ("firmwareupdate.json", "{\"Version\":\"6.2.0\",\"ContainerType\":1}"), ("netcoreapp_V6.2.0.tar", "program"), ("netcoreapp_V6.2.0.signature", "signature") })
+                {
+                    using var entry = new StreamWriter(zip.CreateEntry(name).Open());
+                    entry.Write(text);
+                }
+            }
+            Assert.Equal(HttpStatusCode.OK, (await browser.Upload("/FirmwareUpdateSetting", "/FirmwareUpdate/Upload", "netcoreapp_V6.2.0_firmware.zip", container.ToArray())).Status);
+            Assert.Contains("\"successfulPreparedTypes\":[1]", await UploadResult());
+            var fields = new Dictionary<string, string> { ["IsCompleted"] = "true", ["IsSucceeded"] = "true", ["SuccessfulPreparedTypes[0]"] = "1" };
+            var next = await browser.Submit(await browser.Get("/FirmwareUpdateSetting"), "/FirmwareUpdate/Upload", fields, "/FirmwareUpdate/RedirectStartUpdate");
+            Assert.Equal("\"/FirmwareUpload?noCheck=true\"", next.Body);
+
+            var page = await browser.Get("/FirmwareUpload?noCheck=true");
+            Assert.Contains("<li>netcoreapp_V6.2.0.tar</li>", page.Body);
+            Assert.Contains("Die Einstellungen wurden noch nicht am Gerät aktiviert!", (await browser.Submit(page, "/FirmwareUpload?handler=StartUpdate", new())).Body);
+            Assert.Equal("/FirmwareUpload", (await browser.Get("/FirmwareUpload?handler=DeleteFiles")).Location);
+            Assert.Contains("Es wurden keine Installations-Dateien gefunden", (await browser.Get("/FirmwareUpload")).Body);
         }
     }
 
