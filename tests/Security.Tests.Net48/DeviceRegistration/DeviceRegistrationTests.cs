@@ -12,6 +12,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using DaldeLix.Agent;
 using DaldeLix.Common;
+using DaldeLix.Common.Factories;
+using DaldeLix.Common.PluginConditions;
 using DaldeLix.Common.PluginSource;
 using DaldeLix.Plugin.Communication.Interfaces;
 using DaldeLix.Plugin.DeviceManager.Common.Helpers;
@@ -163,7 +165,12 @@ namespace Security.Tests.Net48.DeviceRegistration
             _agent = StartAgent();
         }
 
-        /// <summary>An agent with the device registration plug-ins on this test's device (its storage and TPM).</summary>
+        /// <summary>
+        /// An agent with the device registration plug-ins on this test's device (its storage and TPM). Each plug-in
+        /// starts on a thread of its own, so the agent's start returns before they run, and the device manager takes in
+        /// the secure storage's condition when it starts (a later change reaches it through an event handled on the
+        /// thread pool): the plug-ins are started one by one, the storage first, each once the one before reports it.
+        /// </summary>
         private Agent StartAgent()
         {
             var agent = new Agent(new AgentConfig("Tests", Guid.NewGuid(), Guid.NewGuid())
@@ -171,6 +178,7 @@ namespace Security.Tests.Net48.DeviceRegistration
                 ProductName = "DeviceRegistration",
                 AgentDataDirectory = _folder,
                 AllowUnelevatedExecution = true,
+                AgentPluginLoaderType = PluginLoaderType.LoadOnly,
                 // The test runner copies the agent assembly elsewhere: the plug-ins are taken from the test folder.
                 AutoLoadPlugins = false,
                 AllowRegistryPluginLoading = false,
@@ -179,7 +187,28 @@ namespace Security.Tests.Net48.DeviceRegistration
                 PluginValidationSchema = PluginValidationSchema.AllowInvalid
             });
             agent.Start();
+            StartPlugin<PluginRunningCondition>(agent, agent.FindPluginByType<IPublicSecureDataStorageAsync>());
+            StartPlugin<PluginStartedCondition>(agent, agent.FindPluginByType<IEnhancedDeviceManagerCustom>());
+            StartPlugin<PluginStartedCondition>(agent, agent.FindPluginByType<IDeviceManagerPluginLegacy>());
             return agent;
+        }
+
+        /// <summary>Starts the plug-in and waits until it reports the condition.</summary>
+        private static void StartPlugin<TCondition>(Agent agent, object plugin) where TCondition : PluginCondition
+        {
+            var notification = (IFrameworkPluginConditionNotification)plugin;
+            var reached = new TaskCompletionSource<bool>();
+            EventHandler changed = (s, e) =>
+            {
+                if (notification.CurrentConditionAsync().Result is TCondition)
+                {
+                    reached.TrySetResult(true);
+                }
+            };
+            notification.PluginConditionChangeHandler += changed;
+            Assert.True(agent.StartPlugin((DaldeLix.Interfaces.IAgentPlugin)plugin));
+            Assert.True(reached.Task.Wait(TimeSpan.FromMinutes(2)), plugin + " did not report " + typeof(TCondition).Name);
+            notification.PluginConditionChangeHandler -= changed;
         }
 
         private List<string> Pins => new List<string> { _server.ServerPin };
