@@ -183,7 +183,10 @@ namespace Torritix.TrustedDevice.Agent.Plugin.DataAggregator
             // RemoveDataSource change _sources, and changing it mid-foreach would throw. The
             // return value counts only entries that were re-bound, not ones added or removed for
             // watched types.
-            HandleDataSourceChangeForWatchedTypes(eventArgs);
+            lock (_dataTypeIds)
+            {
+                HandleDataSourceChangeForWatchedTypes(eventArgs);
+            }
 
             return updated;
         }
@@ -239,17 +242,23 @@ namespace Torritix.TrustedDevice.Agent.Plugin.DataAggregator
         {
             _logHelper.LogTrace($"Adding data sources by type to consumer [Consumer={DataConsumerId}, Type={typeId}]");
 
-            var sources = _dataAggregatorPlugin.GetDataSourcesByType(typeId);
-            foreach (var source in sources)
+            // Plug-ins start side by side: change notifications read the watched types on other
+            // threads, so they are used under their lock, and a source added meanwhile is either
+            // found here or added by its notification.
+            lock (_dataTypeIds)
             {
-                AddDataSource(source.DataProviderId, source.DataSourceId, source.DataSourceType);
-            }
+                var sources = _dataAggregatorPlugin.GetDataSourcesByType(typeId);
+                foreach (var source in sources)
+                {
+                    AddDataSource(source.DataProviderId, source.DataSourceId, source.DataSourceType);
+                }
 
-            // Sources that already exist are added first. Recording the type only affects later
-            // change notifications, and a repeated type is stored once.
-            if (!_dataTypeIds.Contains(typeId))
-            {
-                _dataTypeIds.Add(typeId);
+                // Sources that already exist are added first. Recording the type only affects later
+                // change notifications, and a repeated type is stored once.
+                if (!_dataTypeIds.Contains(typeId))
+                {
+                    _dataTypeIds.Add(typeId);
+                }
             }
         }
         #endregion

@@ -1,8 +1,12 @@
 using System;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration;
 using Torritix.TrustedDevice.Common.DataAggregator;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;
+using Torritix.TrustedDevice.Common.Interfaces;
 
 namespace Security.Tests.Net48.TrustedDevice.EventLog
 {
@@ -48,6 +52,48 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
                 var hub = host.Agent.FindPluginByType<IDataAggregatorPlugin>();
                 Assert.Contains(hub.GetDataSources(), s => s.DataSourceId == new Guid("D1EED6E3-2EDA-4E36-98E6-1CBD7C9266D1"));
             }
+        }
+
+        [Fact]
+        public void AConsumerWatchingTypesWhileAPlugInPublishesASourceGetsIt()
+        {
+            using (var host = new PluginHost(null, "Torritix.TrustedDevice.Agent.Plugin.DataAggregator.dll"))
+            {
+                var hub = host.Agent.FindPluginByType<IDataAggregatorPlugin>();
+                var provider = new SiemIntegrationPlugin(host.Agent);
+                hub.AddProvider(provider);
+                var consumer = hub.CreateConsumer(Guid.NewGuid());
+                var types = Enumerable.Range(0, 5000).Select(i => new DataType(Guid.NewGuid(), "Type" + i)).ToList();
+                var source = new TypedSource(types.Last());
+
+                // Plug-ins start side by side: one adds its watched types while another publishes (and withdraws) a source.
+                var start = new Barrier(2);
+                var watching = Task.Run(() => { start.SignalAndWait(); types.ForEach(t => consumer.AddDataSourcesByType(t.DataTypeId)); });
+                var publishing = Task.Run(() =>
+                {
+                    start.SignalAndWait();
+                    while (!watching.IsCompleted)
+                    {
+                        provider.AddSource(source);
+                        provider.RemoveSource(source);
+                    }
+
+                    provider.AddSource(source);
+                });
+                Task.WaitAll(watching, publishing);
+
+                Assert.Equal(source.DataSourceId, consumer.Sources.Single().DataSourceId);
+            }
+        }
+
+        private sealed class TypedSource : DataSource
+        {
+            public TypedSource(DataType type) : base(type.DataTypeName, Guid.NewGuid(), DataSourceType.DataGenerator, null)
+            {
+                AddDataType(type);
+            }
+
+            public override object GetData(IDataFilter filter, CancellationToken? cancellationToken = null, bool applyDataFilter = true) => null;
         }
     }
 }
