@@ -90,8 +90,7 @@ internal static class WhitespaceControlHelper
         return node switch
         {
             VariableNode vn => vn.TrimRight,
-            // The text after a block with an end tag follows that end tag.
-            BlockNode bn => bn is SetNode or IncludeNode or ImportNode or FromImportNode or ExtendsBlockNode ? bn.TrimRight : bn.EndTrimRight,
+            BlockNode bn => bn.TrimRight,
             CommentNode cn => cn.TrimRight,
             _ => false
         };
