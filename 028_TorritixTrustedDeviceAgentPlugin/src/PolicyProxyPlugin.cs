@@ -188,7 +188,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.PolicyProxy
                         ApplyKey(nested, subKey);
                     }
                 }
-                else if (target.IsCollectionOverride(property?.Name ?? string.Empty) && property.GetValue(target) is IEnumerable items)
+                else if (property != null && target.IsCollectionOverride(property.Name) && property.GetValue(target) is IEnumerable items)
                 {
                     // A collection's items: a sub key per item, named as the item's key property (UseRegistryKeyAsValue)
                     using (var subKey = key.OpenSubKey(subKeyName))

@@ -18,11 +18,6 @@ namespace WinTrust
     {
 #if NET
         /// <summary>
-        /// True when the file carries an Authenticode signature and is unchanged since it was signed.
-        /// </summary>
-        public static bool IsFileIntact(string fileName) => GetSignerCertificate(fileName) != null;
-
-        /// <summary>
         /// The certificate of the file's Authenticode signer when the signature verifies and the file is unchanged
         /// since it was signed, else null. Whether the signer is trusted is the caller's decision.
         /// </summary>

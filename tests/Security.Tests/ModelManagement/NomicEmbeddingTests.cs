@@ -54,16 +54,16 @@ public class NomicEmbeddingTests : IClassFixture<NomicEmbeddingTests.NomicHost>
 
     private async Task<float[][]> EmbedAsync(NomicEmbedTextInput input)
     {
-        var job = RunJob.CreateJob(Details(null), input);
+        var job = RunJob.CreateJob(Details(), input);
         await _host.Model.RunJobAsync(job, CancellationToken.None);
         var output = await job.WaitForCompletionAsync(CancellationToken.None);
         return output.ToOutput<NomicEmbedTextOutput>().Embeddings.Select(e => e.Data).ToArray();
     }
 
-    private static JobDetails Details(ConstraintSpec constraints, string traceId = null)
+    private static JobDetails Details()
     {
         var id = ModelIdentifier.FromInterface<INomicEmbedText>();
-        return new JobDetails(JobTemperature.Hot, id.ModelId, id.Version, VersionResolutionBehavior.MatchExact, constraints ?? ConstraintSpec.Empty(), traceId);
+        return new JobDetails(JobTemperature.Hot, id.ModelId, id.Version, VersionResolutionBehavior.MatchExact, ConstraintSpec.Empty(), null);
     }
 
     private static float Dot(float[] a, float[] b) => a.Zip(b, (x, y) => x * y).Sum();
