@@ -288,7 +288,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Services
             #endregion ...Validation...
 
             AuthorizationSegmentUuZModel authsegmentModel = CreateDefaultAuthorizationSegmentModel(keyIdHexString, projectCode);
-            authsegmentModel = CreateTimeRestrictionsFromPersonZeitRegeln(authsegmentModel, person, isTimeRestrictionActive.GetValueOrDefault(), hoursOfTimeRestriction.GetValueOrDefault());
+            authsegmentModel = CreateTimeRestrictionsFromPersonZeitRegeln(authsegmentModel, person, isTimeRestrictionActive.GetValueOrDefault(), hoursOfTimeRestriction.GetValueOrDefault(24));
             authsegmentModel.DoorIds = CreateDoorIdsFromPersonZeitRegeln(person, eingaenge);
             authsegmentModel.DoorElements = authsegmentModel.DoorIds.Length;
             authsegmentModel.KeyGeneration = keyGeneration;
