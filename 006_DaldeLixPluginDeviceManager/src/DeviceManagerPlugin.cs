@@ -104,7 +104,7 @@ namespace DaldeLix.Plugin.DeviceManager
         /// <summary>
         /// Cancelled when the plugin stops
         /// </summary>
-        private readonly CancellationTokenSource _cancellationTokenSource = new CancellationTokenSource();
+        private CancellationTokenSource _cancellationTokenSource = new CancellationTokenSource();
 
         /// <summary>
         /// Event 
@@ -232,6 +232,12 @@ namespace DaldeLix.Plugin.DeviceManager
                 // SyncObject is held for the whole start sequence. The PluginState setter locks
                 // the same object again, which Monitor allows because the lock is reentrant.
                 Monitor.Enter(this.SyncObject);
+
+                if (this._cancellationTokenSource.IsCancellationRequested)
+                {
+                    this._cancellationTokenSource.Dispose();
+                    this._cancellationTokenSource = new CancellationTokenSource();
+                }
 
                 ((IPluginManagerExposer)this.Agent).PluginManager.PluginsStarted += this.PluginManagerOnPluginsStarted;
                 // State goes Starting, then Running, and Running is set only after the base start
@@ -803,7 +809,11 @@ namespace DaldeLix.Plugin.DeviceManager
                 conditionNotification.PluginConditionChangeHandler += this.OnSissPluginConditionChangeHandler;
                 // Blocks synchronously, so the first condition is in place before the start or
                 // validation continues.
-                this.GetCurrentSissCondition().Wait();
+                var sissPluginCondition = conditionNotification.CurrentConditionAsync().GetAwaiter().GetResult();
+                lock (this.SyncObject)
+                {
+                    this._sissPluginCondition = sissPluginCondition;
+                }
             }
         }
 
@@ -993,6 +1003,11 @@ namespace DaldeLix.Plugin.DeviceManager
         public Task<X509Certificate2> GetEkRsaCert()
         {
             var context = this.GetDorranixDeviceManagerContext("https://device-service-preprod.example");
+            if (context == null)
+            {
+                return Task.FromResult<X509Certificate2>(null);
+            }
+
             var dmContext = this.FindDeviceMangerContext(context);
             return Task.FromResult((dmContext.DeviceRegistration as IEnhancedDeviceRegistration).GetEkRsaCert());
         }
@@ -1004,9 +1019,13 @@ namespace DaldeLix.Plugin.DeviceManager
         /// <returns></returns>
         public Task<string> GetAgentId(string server, EnhancedRegistrationResourcePaths resourcePaths, List<string> certPinList)
         {
-            // Errors are not turned into empty results here; the value is read straight from the
-            // registration.
+            // A missing context yields an empty string; otherwise the value is read straight from
+            // the registration.
             var context = this.GetCustomDeviceManagerContext(server, resourcePaths, certPinList);
+            if (context == null)
+            {
+                return Task.FromResult(string.Empty);
+            }
 
             var dmContext = this.FindDeviceMangerContext(context);
             return Task.FromResult(dmContext.DeviceRegistration.AgentID.ToString());
@@ -1037,6 +1056,11 @@ namespace DaldeLix.Plugin.DeviceManager
         public Task<IEnumerable<string>> GetTenantCertChain(string server, EnhancedRegistrationResourcePaths resourcePaths, List<string> certPinList)
         {
             var context = this.GetCustomDeviceManagerContext(server, resourcePaths, certPinList);
+            if (context == null)
+            {
+                return Task.FromResult<IEnumerable<string>>(Enumerable.Empty<string>());
+            }
+
             var dmContext = this.FindDeviceMangerContext( context );
             return Task.FromResult( dmContext.DeviceRegistration.GetTenantCertificate() );
         }
@@ -1049,6 +1073,11 @@ namespace DaldeLix.Plugin.DeviceManager
         public Task<DeviceValidations> GetDeviceValidationFlags(string server, EnhancedRegistrationResourcePaths resourcePaths, List<string> certPinList)
         {
             var context = this.GetCustomDeviceManagerContext(server, resourcePaths, certPinList);
+            if (context == null)
+            {
+                return Task.FromResult(default(DeviceValidations));
+            }
+
             var dmContext = this.FindDeviceMangerContext(context);
             return Task.FromResult(dmContext.DeviceRegistration.DeviceValidations);
         }
