@@ -402,18 +402,29 @@ namespace DaldeLix.Plugin.DeviceManager
                 // publish the device manager.
                 this.DeviceManagers.Add(context, deviceManager);
 
-                // save device properties
-                this.SetDeviceProperties(context, deviceProperties);
+                IDeviceRegistration registration;
+                try
+                {
+                    // save device properties
+                    this.SetDeviceProperties(context, deviceProperties);
 
-                // Register the remote device
-                var registration = builder.Build(
-                    this.ServiceTag,
-                    this._sissPlugin ?? (ISecureDataStorageAsync)this._secureStorage,
-                    this._certificateStore,
-                    this.GetDeviceProperties(context),
-                    communicationProvider,
-                    this.Agent,
-                    this.Log);
+                    // Register the remote device
+                    registration = builder.Build(
+                        this.ServiceTag,
+                        this._sissPlugin ?? (ISecureDataStorageAsync)this._secureStorage,
+                        this._certificateStore,
+                        this.GetDeviceProperties(context),
+                        communicationProvider,
+                        this.Agent,
+                        this.Log);
+                }
+                catch
+                {
+                    // A context without a registration must not stay published, or later calls
+                    // find it and never build one.
+                    this.DeviceManagers.Remove(context);
+                    throw;
+                }
 
                 // Events raised by the registration are forwarded to this plugin's own
                 // subscribers. RegistrationResponse is read at raise time, so subscribers added

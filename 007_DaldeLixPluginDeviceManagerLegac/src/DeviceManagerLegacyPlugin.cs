@@ -290,11 +290,19 @@ namespace DaldeLix.Plugin.DeviceManager.Legacy
                 // The context is registered before its properties and registration are set, all
                 // under the lock, so no reader sees a half-built entry.
                 DeviceManagers.Add(dmContext, contextManager);
-                SetDeviceProperties(dmContext, deviceProps);
+                try
+                {
+                    SetDeviceProperties(dmContext, deviceProps);
 
-                // build the device registration object to be used with this context
-                var registration = builder.Build(ServiceTag, _secureStorage, _certificateStore, GetDeviceProperties(dmContext), communicationProvider, Agent, Log);
-                SetDeviceRegistration(dmContext, registration);
+                    // build the device registration object to be used with this context
+                    var registration = builder.Build(ServiceTag, _secureStorage, _certificateStore, GetDeviceProperties(dmContext), communicationProvider, Agent, Log);
+                    SetDeviceRegistration(dmContext, registration);
+                }
+                catch
+                {
+                    DeviceManagers.Remove(dmContext);
+                    throw;
+                }
             }
 
             return dmContext;
