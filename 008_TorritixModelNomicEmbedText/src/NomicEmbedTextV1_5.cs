@@ -285,7 +285,8 @@ public class NomicEmbedTextV1_5 : BaseModel
     /// <param name="value">OrtValue corresponding to last_hidden_state</param>
     /// <param name="shape">Result of value.GetTensorTypeAndShape().Shape</param>
     /// <param name="index">Index of the vector within the batch</param>
-    private static float[] MeanPool(OrtValue value, long[] shape, int index)
+    /// <param name="attentionMask">Attention mask of that vector; padded positions (0) are left out</param>
+    private static float[] MeanPool(OrtValue value, long[] shape, int index, long[] attentionMask)
     {
         var batchSize = (int)shape[0];
         var seqLen = (int)shape[1];
@@ -302,15 +303,20 @@ public class NomicEmbedTextV1_5 : BaseModel
         acc.Clear();
         for (int i = 0; i < seqLen; i++)
         {
+            if (attentionMask[i] == 0)
+            {
+                continue;
+            }
+
             // Strides depend only on shape, so they are identical on every iteration of this loop.
             var strides = ShapeUtils.GetStrides(shape);
             var startIndex = (int)ShapeUtils.GetIndex(strides, [index, i, 0]);
             var slice = value.GetTensorMutableDataAsSpan<float>()[startIndex..(startIndex + hiddenStateSize)];
             var currTotal = new float[hiddenStateSize];
             acc.CopyTo(currTotal);
-            // Computes acc = slice * (1/seqLen) + previous acc, which is a running mean over every
-            // sequence position, padded positions included. currTotal is a copy of acc, so the
-            // addend does not alias the destination.
+            // Computes acc = slice * (1/seqLen) + previous acc over the token positions; padded
+            // positions are skipped above. currTotal is a copy of acc, so the addend does not
+            // alias the destination.
             TensorPrimitives.MultiplyAdd(slice, 1.0f / seqLen, currTotal, acc);
         }
 
@@ -319,7 +325,7 @@ public class NomicEmbedTextV1_5 : BaseModel
         return Normalize(acc);
     }
 
-    private static Embedding[] OutputsFromOnnx(IDisposableReadOnlyDictionary<string, OrtValue> outputs)
+    private static Embedding[] OutputsFromOnnx(IDisposableReadOnlyDictionary<string, OrtValue> outputs, long[][] attentionMask)
     {
         var lastHiddenState = outputs["last_hidden_state"];
         var shape = lastHiddenState.GetTensorTypeAndShape().Shape;
@@ -327,7 +333,7 @@ public class NomicEmbedTextV1_5 : BaseModel
         for (var i = 0; i < shape[0]; i++)
         {
             // Pull out individual hidden state vector from the batch (hence "index" param) and mean pool it
-            outputArray[i] = MeanPool(lastHiddenState, shape, i);
+            outputArray[i] = MeanPool(lastHiddenState, shape, i, attentionMask[i]);
         }
 
         return Embedding.From(outputArray);
@@ -486,7 +492,7 @@ public class NomicEmbedTextV1_5 : BaseModel
             nomicSw.Start();
             using var inputs = InputsToOnnx(model, inputIds, tokenTypeIds, attentionMask);
             using var output = model.Run(inputs, ct);
-            var embeddings = OutputsFromOnnx(output);
+            var embeddings = OutputsFromOnnx(output, attentionMask);
             nomicSw.Stop();
             _log.Info($"Embedded {texts.Length} texts in {nomicSw.Elapsed.TotalSeconds} seconds");
             // The dictionary is not thread-safe, and the parallel bodies write to it concurrently.
