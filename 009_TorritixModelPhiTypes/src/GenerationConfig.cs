@@ -27,8 +27,8 @@ namespace Torritix.Model.Phi.Types
         /// runtime type, so a derived instance with equal settings equals a base one.
         /// </summary>
         public virtual bool Equals(GenerationConfig? other) => other is not null
-            && PenaltyConfig.Equals(other.PenaltyConfig)
-            && SamplingConfig.Equals(other.SamplingConfig);
+            && object.Equals(PenaltyConfig, other.PenaltyConfig)
+            && object.Equals(SamplingConfig, other.SamplingConfig);
 
         /// <summary>
         /// Combines the same two members Equals compares, so equal configs share a hash code.
