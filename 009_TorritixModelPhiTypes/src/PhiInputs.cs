@@ -21,7 +21,7 @@ namespace Torritix.Model.Phi.Types
             && History.SequenceEqual(other.History)
             && Equals(Config, other.Config);
 
-        public override int GetHashCode() => HashCode.Combine(History, Config);
+        public override int GetHashCode() => HashCode.Combine(History.Aggregate(0, (h, c) => HashCode.Combine(h, c)), Config);
 
         /// <summary>
         /// The ! only silences the nullable warning; a null Config is still stored under its key.
