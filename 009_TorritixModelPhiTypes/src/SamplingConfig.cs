@@ -120,8 +120,8 @@ namespace Torritix.Model.Phi.Types
                 && MinNewTokens == other.MinNewTokens
                 && NoRepeatNgramSize == other.NoRepeatNgramSize
                 && NumReturnSequences == other.NumReturnSequences
-                && StopSequences.SequenceEqual(other.StopSequences)
-                && StopTokens.SequenceEqual(other.StopTokens)
+                && (StopSequences ?? Array.Empty<string>()).SequenceEqual(other.StopSequences ?? Array.Empty<string>())
+                && (StopTokens ?? Array.Empty<long>()).SequenceEqual(other.StopTokens ?? Array.Empty<long>())
                 && RandomSeed == other.RandomSeed;
         }
 
@@ -161,7 +161,7 @@ namespace Torritix.Model.Phi.Types
         /// false for the bools.
         /// </summary>
         [JsonConstructor]
-        private protected SamplingConfig(float? temperature, float? topP, ulong? topK, bool greedy, bool doSample, ulong? beamGroups, ulong? beams, StopCriteria? stopCritera, bool ignoreEndOfSequence, bool includeStopStringInOutput, ulong? maxLength, ulong? maxNewTokens, ulong? minNewTokens, ulong? noRepeatNgramSize, ulong? numReturnSequences, string[] stopSequences, long[] stopTokens, ulong? randomSeed)
+        private protected SamplingConfig(float? temperature, float? topP, ulong? topK, bool greedy, bool doSample, ulong? beamGroups, ulong? beams, StopCriteria? stopCriteria, bool ignoreEndOfSequence, bool includeStopStringInOutput, ulong? maxLength, ulong? maxNewTokens, ulong? minNewTokens, ulong? noRepeatNgramSize, ulong? numReturnSequences, string[] stopSequences, long[] stopTokens, ulong? randomSeed)
         {
             Temperature = temperature;
             TopP = topP;
@@ -171,7 +171,7 @@ namespace Torritix.Model.Phi.Types
             BeamGroups = beamGroups;
             Beams = beams;
 #pragma warning disable CS0618 // Type or member is obsolete
-            StopCriteria = stopCritera;
+            StopCriteria = stopCriteria;
 #pragma warning restore CS0618 // Type or member is obsolete
             IgnoreEndOfSequence = ignoreEndOfSequence;
             IncludeStopStringInOutput = includeStopStringInOutput;
