@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using DaldeLix.Common;
 
@@ -85,7 +86,7 @@ internal class OpenVinoLlmModel : IOpenVinoLlmModel, IDisposable, ITokenizer
                 strResult = Marshal.PtrToStringUTF8(resultPtr);
                 // A zero pointer yields a null string, and converting null to a value type throws.
                 // The log then shows "(unk)" before the exception is rethrown.
-                return (T)Convert.ChangeType(strResult, typeof(T));
+                return (T)Convert.ChangeType(strResult, typeof(T), CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
@@ -131,9 +132,9 @@ internal class OpenVinoLlmModel : IOpenVinoLlmModel, IDisposable, ITokenizer
 
         private void Set<T>(string propertyName, T propertyValue)
         {
-            // Values are sent as value.ToString(), so a bool goes as "True" or "False" and the
+            // Values are sent as invariant-culture text, so a bool goes as "True" or "False" and the
             // native side must accept that form.
-            NativeMethods.SetConfigProperty(_model, propertyName, propertyValue.ToString()!);
+            NativeMethods.SetConfigProperty(_model, propertyName, Convert.ToString(propertyValue, CultureInfo.InvariantCulture)!);
         }
 
         private void SetEnum<TEnum>(string propertyName, TEnum propertyValue) where TEnum : struct, Enum
@@ -363,10 +364,19 @@ internal class OpenVinoLlmModel : IOpenVinoLlmModel, IDisposable, ITokenizer
     /// </summary>
     protected virtual void Dispose(bool disposing)
     {
-        NativeMethods.ReleaseModel(_model);
+        if (_model != IntPtr.Zero)
+        {
+            NativeMethods.ReleaseModel(_model);
+        }
         Marshal.FreeHGlobal(_logger);
-        _logInfoHandle.Free();
-        _logErrorHandle.Free();
+        if (_logInfoHandle.IsAllocated)
+        {
+            _logInfoHandle.Free();
+        }
+        if (_logErrorHandle.IsAllocated)
+        {
+            _logErrorHandle.Free();
+        }
 
         _model = IntPtr.Zero;
         _logger = IntPtr.Zero;

@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using DaldeLix.Common;
 
@@ -97,7 +98,7 @@ internal class OpenVinoWhisperModel : IOpenVinoWhisperModel, IDisposable
             {
                 NativeMethods.GetConfigProperty(_model, propertyName, out resultPtr);
                 strResult = Marshal.PtrToStringUTF8(resultPtr);
-                return (T)Convert.ChangeType(strResult, typeof(T));
+                return (T)Convert.ChangeType(strResult, typeof(T), CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
@@ -115,7 +116,7 @@ internal class OpenVinoWhisperModel : IOpenVinoWhisperModel, IDisposable
 
         private void Set<T>(string propertyName, T propertyValue)
         {
-            NativeMethods.SetConfigProperty(_model, propertyName, propertyValue.ToString()!);
+            NativeMethods.SetConfigProperty(_model, propertyName, Convert.ToString(propertyValue, CultureInfo.InvariantCulture)!);
         }
 
         public ulong DecoderStartTokenId
@@ -364,10 +365,19 @@ internal class OpenVinoWhisperModel : IOpenVinoWhisperModel, IDisposable
     /// </summary>
     protected virtual void Dispose(bool disposing)
     {
-        NativeMethods.ReleaseModel(_model);
+        if (_model != IntPtr.Zero)
+        {
+            NativeMethods.ReleaseModel(_model);
+        }
         Marshal.FreeHGlobal(_logger);
-        _logInfoHandle.Free();
-        _logErrorHandle.Free();
+        if (_logInfoHandle.IsAllocated)
+        {
+            _logInfoHandle.Free();
+        }
+        if (_logErrorHandle.IsAllocated)
+        {
+            _logErrorHandle.Free();
+        }
 
         _model = IntPtr.Zero;
         _logger = IntPtr.Zero;
