@@ -353,6 +353,9 @@ namespace Torritix.Scv.Measurement {
             }
             catch (TpmException) {
                 // On any TPM failure the caller gets null and signs without a policy session.
+                if (authSession != null) {
+                    this.Tpm2.FlushContext(authSession);
+                }
                 authSession = null;
             }
 
@@ -616,6 +619,7 @@ namespace Torritix.Scv.Measurement {
                 session.RunPolicy(tpm, tree);
             }
             catch (TpmException) {
+                tpm.FlushContext(session);
                 throw;
             }
 
@@ -637,6 +641,7 @@ namespace Torritix.Scv.Measurement {
                 tpm.PolicyOR(session.Handle, threshold);
             }
             catch (TpmException) {
+                tpm.FlushContext(session);
                 throw;
             }
 
@@ -851,13 +856,15 @@ namespace Torritix.Scv.Measurement {
                 return clientCertificate;
             }
 
+            AuthSession authSession = null;
+            AuthSession authSessionEk = null;
             try {
                 // IdObject takes the HMAC first, then the encrypted credential.
                 var cred = new IdObject(integrityHmacBytes, cipherChallengeBytes);
 
                 // Start an auth session with a policy
                 var tree2 = Tpm.GetPolicy(true);
-                var authSession = this.Tpm2.StartAuthSessionEx(TpmSe.Policy, rkPublic.nameAlg);
+                authSession = this.Tpm2.StartAuthSessionEx(TpmSe.Policy, rkPublic.nameAlg);
                 // Runs the "Activate" branch of the same tree the registration key was created
                 // with.
                 authSession.RunPolicy(this.Tpm2, tree2, "Activate");
@@ -868,7 +875,7 @@ namespace Torritix.Scv.Measurement {
 
                 // Session order matters below: the first authorizes the RK as activate handle, the
                 // second the EK as key handle.
-                var authSessionEk = this.Tpm2.StartAuthSessionEx(TpmSe.Policy, ekPublic.nameAlg);
+                authSessionEk = this.Tpm2.StartAuthSessionEx(TpmSe.Policy, ekPublic.nameAlg);
                 authSessionEk.RunPolicy(this.Tpm2, treeEk, null);
 
                 // Decrypt seed with endorsement key
@@ -876,6 +883,14 @@ namespace Torritix.Scv.Measurement {
             }
             catch (TpmException) {
                 // Ignore
+            }
+            finally {
+                if (authSession != null) {
+                    this.Tpm2.FlushContext(authSession);
+                }
+                if (authSessionEk != null) {
+                    this.Tpm2.FlushContext(authSessionEk);
+                }
             }
 
             return clientCertificate;
