@@ -17,8 +17,8 @@ namespace Torritix.Scv.Measurement.Interfaces
             // This removes every character other than ASCII letters and digits, so "DDR4-3200 "
             // and "ddr4 3200" both become "ddr43200".
             Regex pattern = new("[^a-zA-Z0-9]");
-            // Passing null data throws here, so callers must supply a string.
-            var result = pattern.Replace(data, string.Empty).ToLower();
+            // Null data is treated as an empty string.
+            var result = pattern.Replace(data ?? string.Empty, string.Empty).ToLower();
 
             // Replace default strings with an empty string
             if (string.IsNullOrEmpty(result) ||
