@@ -143,6 +143,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.DataAggregator
                 existing.DataAvailable -= OnDataAvailable;
 
                 _sources.Remove(existing);
+                existing.Dispose();
                 _logHelper.LogTrace($"Removed data source from consumer [Consumer={DataConsumerId}, Provider={providerId}, Source={sourceId}]");
             }
         }
