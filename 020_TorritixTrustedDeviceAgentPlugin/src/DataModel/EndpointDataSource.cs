@@ -97,7 +97,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.EndpointData.DataModel
                 }
 
                 // Check if the latest data is newer than the filter data
-                if (filterCutOffDate > dataTimestamp)
+                if (filterCutOffDate >= dataTimestamp)
                 {
                     LogHelper.LogTrace($"Skipping Endpoint telemetry data since the timestamp ({dataTimestamp.ToString(CultureInfo.InvariantCulture)}) " +
                                           $" is less than the filter cutoff ({filterCutOffDate.ToString(CultureInfo.InvariantCulture)}) [Consumer={filter.DataConsumerId}]");

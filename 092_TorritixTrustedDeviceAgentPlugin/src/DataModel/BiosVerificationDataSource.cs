@@ -29,7 +29,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOS.DataModel
             if (applyDataFilter)
             {
                 var cutOffTime = ProcessDataFilter(filter);
-                if (cutOffTime > Data.CollectionTime && Data.CollectionTime != DateTime.MinValue)
+                if (cutOffTime >= Data.CollectionTime && Data.CollectionTime != DateTime.MinValue)
                 {
                     LogHelper.LogTrace("Skipping BIOS Verification telemetry data since the timestamp (" + Data.CollectionTime.ToString(CultureInfo.InvariantCulture) + ") " 
                         + $" is less than the filter cutoff ({cutOffTime.ToString(CultureInfo.InvariantCulture)} [Consumer={filter.DataConsumerId}])");
