@@ -511,6 +511,14 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture
 
         public override void StopPlugin()
         {
+            // Cancels the start task and waits for it to finish before the queues are
+            // closed, so they are not closed while setup may still be using them. The wait
+            // happens outside the lock because the start task takes the same lock.
+            InvokeFunction(() =>
+            {
+                _delayedStartTask?.Cancel();
+                _delayedStartTask?.Wait();
+            });
             lock (_syncObject)
             {
                 InvokeFunction(
@@ -518,10 +526,6 @@ namespace Torritix.TrustedDevice.Agent.Plugin.ImageCapture
                 {
                     LogHelper?.LogDebug($"BIOS Image Capture - StopPlugin called.");
                     SetManagerState(Torritix.TrustedDevice.Common.Enums.ManagerState.Deactivated);
-                    // Cancels the start task and waits for it to finish before the queues are
-                    // closed, so they are not closed while setup may still be using them.
-                    _delayedStartTask?.Cancel();
-                    _delayedStartTask?.Wait();
                     _eventQueue?.Close();
                     LogHelper?.LogInfo($"BIOS Image Capture - Event queue has been closed in StopPlugin");
                     _eventQueue?.Dispose();
