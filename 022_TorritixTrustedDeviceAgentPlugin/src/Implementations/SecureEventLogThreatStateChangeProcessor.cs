@@ -580,6 +580,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
                 }
             }
 
+            // Records whose payload could not be read back convert to null and are left out.
+            existingThreatStateChanges.RemoveAll(change => change == null);
+
             // This step only logs both lists and changes neither.
             IdentifyNewAndExistingThreadStateChanges(attacksToFilter, existingThreatStateChanges);
             ExtractThreadStateChanges(attacksToFilter, republish, newThreatStateChanges, existingThreatStateChanges);
