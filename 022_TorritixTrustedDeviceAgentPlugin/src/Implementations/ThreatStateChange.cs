@@ -249,7 +249,10 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IOA.Implementations
             else
             {
                 //  Simply expose all IoA chain sets.
-                data.ChainData.AddRange(IoAData.ChainData);
+                lock (IoAData.ChainData)
+                {
+                    data.ChainData.AddRange(IoAData.ChainData);
+                }
             }
 
             //  Overall information.
