@@ -115,9 +115,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.MEServer
                 var deviceManagerCustom = Agent.PluginManager.FindPluginByType<IEnhancedDeviceManagerCustom>();
                 if (deviceManagerCustom == null)
                 {
-                    // PrimaryAction has not been assigned in this call yet, so this only reports
-                    // through an instance that already existed before.
-                    PrimaryAction.LogAndReportError("Failed to locate the Device Management Controller plugin");
+                    // PrimaryAction has not been assigned in this call yet, so the error is
+                    // logged directly.
+                    LogHelper.LogError("Failed to locate the Device Management Controller plugin");
                     SetManagerState(ManagerState.Error);
                     return;
                 }
