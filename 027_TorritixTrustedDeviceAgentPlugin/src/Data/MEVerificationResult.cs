@@ -16,6 +16,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.MEVerification.Data
     public class MEVerificationResult : IMEVerificationResult
     {
         /// <inheritdoc cref="VerificationResult" />
+        [DataMember]
         [JsonProperty("VerificationResultCode")]
         public VerificationResult VerificationResultCode { get; set; }
 
@@ -23,16 +24,19 @@ namespace Torritix.TrustedDevice.Agent.Plugin.MEVerification.Data
         /// Text name of VerificationResultCode; only the full constructor fills it, so it is null
         /// after the parameterless one.
         /// </summary>
+        [DataMember]
         [JsonProperty("VerificationResult")]
         public string VerificationResult { get; set; }
 
         /// <inheritdoc cref="DateTime" />
+        [DataMember]
         [JsonProperty("CollectionTimeUTC")]
         public DateTime CollectionTimeUTC { get; set; }
         
         /// <summary>
         /// The response returned by the server
         /// </summary>
+        [DataMember]
         [JsonProperty("ServerResponseData")]
         public MEValidationResponse ServerResponseData { get; set; }
 
