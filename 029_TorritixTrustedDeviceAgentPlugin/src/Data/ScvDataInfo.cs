@@ -16,19 +16,19 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Data
     public class ScvDataInfo : IScvDataInfo, IVerificationResult
     {
         /// <summary>
-        /// Fragments are joined with AppendFormat, so a brace in any value, such as in the passport
-        /// JSON, makes it throw FormatException. RawMeasurements prints as its type name, not its
+        /// Fragments are joined with Append, so a brace in any value, such as in the passport
+        /// JSON, is written as it is. RawMeasurements prints as its type name, not its
         /// contents, and there is no separator before EncryptedPassport or TimeStamp.
         /// </summary>
         public override string ToString()
         {
             var stringBuilder = new StringBuilder();
-            stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "ScvResult=" + ScvResult + ", ");
-            stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "ScvCsr=" + ScvCsr + ", ");
-            stringBuilder.AppendFormat(CultureInfo.InvariantCulture, $"RawMeasurements={RawMeasurements}");
-            stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "EncryptedPassport=" + EncryptedPassport);
-            stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "TimeStamp=" + CollectionTimeUTC.ToString(CultureInfo.InvariantCulture) + ", ");
-            stringBuilder.AppendFormat(CultureInfo.InvariantCulture, $"VerificationResultCode={(int)VerificationResultCode}");
+            stringBuilder.Append("ScvResult=" + ScvResult + ", ");
+            stringBuilder.Append("ScvCsr=" + ScvCsr + ", ");
+            stringBuilder.Append($"RawMeasurements={RawMeasurements}");
+            stringBuilder.Append("EncryptedPassport=" + EncryptedPassport);
+            stringBuilder.Append("TimeStamp=" + CollectionTimeUTC.ToString(CultureInfo.InvariantCulture) + ", ");
+            stringBuilder.Append($"VerificationResultCode={(int)VerificationResultCode}");
 
             return stringBuilder.ToString();
         }
@@ -51,9 +51,10 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Data
         }
 
         /// <summary>
-        /// This is an IDictionary, which XmlSerializer cannot serialize, so serializing this class
-        /// through XmlRoot would fail while it is set.
+        /// This is an IDictionary, which XmlSerializer cannot serialize, so it is left out of
+        /// the XML form of this class.
         /// </summary>
+        [XmlIgnore]
         public IDictionary<string, string> RawMeasurements { get; set; }
         public string ScvResult { get; set; }
         public string ScvCsr { get; set; }
