@@ -26,33 +26,34 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Policy
         public string Name { get; set; } = string.Empty;
 
         /// <summary>
-        /// The nested sections are get-only and created here, so they are never null. Equals and
-        /// GetHashCode rely on that and call them without null checks. Json.NET fills these
-        /// existing instances rather than assigning new ones.
+        /// The nested sections are created here and JSON nulls are ignored, so they are never null
+        /// unless a caller assigns null. Equals and GetHashCode rely on that and call them without
+        /// null checks. They have setters so XmlSerializer can read and write them. Json.NET fills
+        /// these existing instances rather than assigning new ones.
         /// </summary>
-        [JsonProperty(nameof(Connection))]
+        [JsonProperty(nameof(Connection), NullValueHandling = NullValueHandling.Ignore)]
         [XmlElement(nameof(Connection))]
         [RegistryOverrideProperty(nameof(Connection), RegistryValueKind.None)]
-        public SiemIntegrationRepositoryConnectionPolicy Connection { get; } = new SiemIntegrationRepositoryConnectionPolicy();
+        public SiemIntegrationRepositoryConnectionPolicy Connection { get; set; } = new SiemIntegrationRepositoryConnectionPolicy();
 
-        [JsonProperty(nameof(Registration))]
+        [JsonProperty(nameof(Registration), NullValueHandling = NullValueHandling.Ignore)]
         [XmlElement(nameof(Registration))]
         [RegistryOverrideProperty(nameof(Registration), RegistryValueKind.None)]
-        public SiemIntegrationRepositoryRegistrationPolicy Registration { get; } = new SiemIntegrationRepositoryRegistrationPolicy();
+        public SiemIntegrationRepositoryRegistrationPolicy Registration { get; set; } = new SiemIntegrationRepositoryRegistrationPolicy();
 
-        [JsonProperty(nameof(Retry))]
+        [JsonProperty(nameof(Retry), NullValueHandling = NullValueHandling.Ignore)]
         [XmlElement(nameof(Retry))]
-        public SiemIntegrationRepositoryRetryPolicy Retry { get; } = new SiemIntegrationRepositoryRetryPolicy();
+        public SiemIntegrationRepositoryRetryPolicy Retry { get; set; } = new SiemIntegrationRepositoryRetryPolicy();
 
-        [JsonProperty(nameof(Events))]
+        [JsonProperty(nameof(Events), NullValueHandling = NullValueHandling.Ignore)]
         [XmlElement(nameof(Events))]
         [RegistryOverrideProperty(nameof(Events), RegistryValueKind.None)]
-        public SiemIntegrationRepositoryEventsPolicy Events { get; } = new SiemIntegrationRepositoryEventsPolicy();
+        public SiemIntegrationRepositoryEventsPolicy Events { get; set; } = new SiemIntegrationRepositoryEventsPolicy();
 
-        [JsonProperty(nameof(Digest))]
+        [JsonProperty(nameof(Digest), NullValueHandling = NullValueHandling.Ignore)]
         [XmlElement(nameof(Digest))]
         [RegistryOverrideProperty(nameof(Digest), RegistryValueKind.None)]
-        public SiemIntegrationRepositoryDigestPolicy Digest { get; } = new SiemIntegrationRepositoryDigestPolicy();
+        public SiemIntegrationRepositoryDigestPolicy Digest { get; set; } = new SiemIntegrationRepositoryDigestPolicy();
         #endregion
 
         /// <summary>
