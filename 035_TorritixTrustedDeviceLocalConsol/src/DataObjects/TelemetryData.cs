@@ -29,7 +29,7 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.DataObjects
             }
             else
             {
-                AddRange(source.ToList(), newItems);
+                source.ToList().AddRange(newItems.OfType<TelemetryData>());
             }
         }
 
@@ -44,7 +44,7 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.DataObjects
             }
             if (source is TelemetryDataEnumerator)
             {
-                AddRange(source as TelemetryDataEnumerator, newItems);
+                (source as TelemetryDataEnumerator).AddRange(newItems.ToArray());
             }
         }
     }
