@@ -45,6 +45,10 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.DataObjects
                 if (newEnumerable is not null)
                 {
                     _currentLogEnum = _currentLogEnum.Concat(newEnumerable);
+                    if (_telemetryDataEnumerator is not null)
+                    {
+                        _telemetryDataEnumerator = ContinueWith(_telemetryDataEnumerator, newEnumerable).GetEnumerator();
+                    }
                 }
             }
 
@@ -139,6 +143,19 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.DataObjects
             }
 
             return _telemetryDataEnumerator != null;
+        }
+
+        private static IEnumerable<TelemetryData> ContinueWith(IEnumerator<TelemetryData> rest, IEnumerable<TelemetryData> more)
+        {
+            while (rest.MoveNext())
+            {
+                yield return rest.Current;
+            }
+
+            foreach (var item in more)
+            {
+                yield return item;
+            }
         }
 
         private static IEnumerable<TelemetryData>? ConvertTelemetryData(IEnumerable<object>? data)
