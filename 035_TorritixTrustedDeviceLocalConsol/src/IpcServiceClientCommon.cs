@@ -641,7 +641,14 @@ namespace Torritix.TrustedDevice.LocalConsole.Common
                     {
                         // Null entries, such as those from a failed cast in registration, are
                         // skipped.
-                        channel?.Close();
+                        if (channel?.State == CommunicationState.Faulted)
+                        {
+                            channel.Abort();
+                        }
+                        else
+                        {
+                            channel?.Close();
+                        }
                     }
 
                     _channelList.Clear();
