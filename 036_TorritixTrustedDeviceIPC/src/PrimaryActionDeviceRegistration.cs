@@ -201,9 +201,9 @@ namespace Torritix.TrustedDevice.IPC
                         if (!registerAgain)
                         {
                             // Only one re-registration is tried: the recursive call passes true,
-                            // so a second Unauthorized falls through to false. Custom validation
-                            // flags are not passed on and reset to None.
-                            return PerformDeviceRegistrationAction(deviceRegistrationRestProvider, parameters, true);
+                            // so a second Unauthorized falls through to false. The validation
+                            // flags are passed on to the retry.
+                            return PerformDeviceRegistrationAction(deviceRegistrationRestProvider, parameters, true, deviceValidationFlags);
                         }
 
                         break;
