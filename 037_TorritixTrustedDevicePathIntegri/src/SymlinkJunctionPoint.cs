@@ -35,6 +35,10 @@ namespace Torritix.TrustedDevice.PathIntegrity
 
         // These are used to implement the Win32 implementation of DeviceIoControl since .Net doesn't expose it natively.
         private const int FsctlGetReparsePoint = 0x900a8;
+
+        // Byte offset of the path buffer within the reparse data: symbolic link data carries an extra 4-byte flags field before it.
+        private const int MountPointPathBufferOffset = 16;
+        private const int SymlinkPathBufferOffset = 20;
         #endregion
 
         #region Accessors
@@ -325,17 +329,18 @@ namespace Torritix.TrustedDevice.PathIntegrity
             SafeNativeMethodsWrapper.ReparseDataBuffer reparseDataBuffer = new SafeNativeMethodsWrapper.ReparseDataBuffer();
 
             // PtrToStructure reads the struct layout from the start of the buffer. The offset and
-            // length fields are byte counts into PathBuffer, so they are passed straight to
-            // GetString.
+            // length fields are byte counts into the path buffer, whose start depends on the tag.
             reparseDataBuffer = (SafeNativeMethodsWrapper.ReparseDataBuffer)Marshal.PtrToStructure(outPtr, reparseDataBuffer.GetType());
 
             if (reparseDataBuffer.ReparseTag == IoReparseTagSymlink || reparseDataBuffer.ReparseTag == IoReparseTagMountPoint)
             {
                 pathSymlinkJunctionReturn = PathSymlinkJunctionReturn.PathSymlinkJunction;
-                targetPath = Encoding.Unicode.GetString(reparseDataBuffer.PathBuffer, (int)reparseDataBuffer.SubstituteNameOffset, (int)reparseDataBuffer.SubstituteNameLength);
+                int pathBufferOffset = reparseDataBuffer.ReparseTag == IoReparseTagSymlink ? SymlinkPathBufferOffset : MountPointPathBufferOffset;
+                targetPath = Marshal.PtrToStringUni(IntPtr.Add(outPtr, pathBufferOffset + (int)reparseDataBuffer.SubstituteNameOffset), (int)reparseDataBuffer.SubstituteNameLength / 2);
 
                 // Trim the \??\ from the beginning of the file path
-                targetPath = targetPath.Remove(0, prefixIndex);
+                if (targetPath.StartsWith(@"\??\", StringComparison.Ordinal))
+                    targetPath = targetPath.Remove(0, prefixIndex);
 
                 var logMessage = reparseDataBuffer.ReparseTag == IoReparseTagSymlink ? $"{nameof(IsPathSymlinkJunctionPoint)} - File: {filePath} is a symbolic, actual path: {targetPath}" 
                     : $"{nameof(IsPathSymlinkJunctionPoint)} - File: {filePath} is a junction, actual path: {targetPath}";
