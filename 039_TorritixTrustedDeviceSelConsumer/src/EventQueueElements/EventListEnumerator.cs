@@ -215,6 +215,10 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
                     {
                         break;
                     }
+                    if (bytesRead < readLength)
+                    {
+                        Array.Resize(ref bytes, bytesRead);
+                    }
                     eventData.AddRange(bytes);
                 }
                 catch (IOException ex)
