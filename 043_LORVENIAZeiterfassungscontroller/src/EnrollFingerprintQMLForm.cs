@@ -165,13 +165,15 @@ public class EnrollFingerprintQMLForm : BLDefaultQMLForm {
                             // token.
                             base.CurrentBaseService.ShowForm<EnrollFingerprintOTPQMLForm>(viewparameter);
                         }
+
+                        anzeigeNachricht = string.Format(BLDefaultText.EnrollFingerprintQMLForm_OnIdentmediumPresent_EnrollCompleted_Message, identmedium.Quality, _succeededEnrolls + 1);
                     }
                     catch (Exception ex)
                     {
                         QMLForm._logger.LORVENIAError("EnrollFingerprintQMLForm OnIdentmediumPresent", ex);
+                        anzeigeNachricht = BLDefaultText.EnrollFingerprintQMLForm_OnIdentmediumPresent_EnrollCancelled;
+                        base.InitTimer(10);
                     }
-
-                    anzeigeNachricht = string.Format(BLDefaultText.EnrollFingerprintQMLForm_OnIdentmediumPresent_EnrollCompleted_Message, identmedium.Quality, _succeededEnrolls + 1);
                     // Raising the count to 3 here keeps the "<= 1" branch below from also running
                     // for this scan.
                     _succeededEnrolls++;
@@ -212,10 +214,10 @@ public class EnrollFingerprintQMLForm : BLDefaultQMLForm {
 
             base.CurrentBaseService.RefreshForm();
 
-            // The timer is restarted only for an identified employee and while enrollment is still
-            // running. The one-time PIN path has already switched screens. The low-quality cancel
-            // case starts its own 10 second timer above.
-            if (_currentMitarbeiterIdentityMod is not null && _succeededEnrolls != 2)
+            // The timer is restarted while enrollment is still running, and after completion for an
+            // identified employee. The one-time PIN path has already switched screens. A failed
+            // save and the low-quality cancel case start their own 10 second timer above.
+            if (_IsFingerprintEnrollmentActive || (_currentMitarbeiterIdentityMod is not null && _succeededEnrolls >= 3))
             {
                 base.InitTimer();
             }
