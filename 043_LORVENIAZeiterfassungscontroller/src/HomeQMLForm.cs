@@ -110,8 +110,8 @@ namespace LORVENIA.Zeiterfassungscontroller.BLDefault.BusinessLayer.Interfaces.M
                 SetShowReplacement("homeCompanyLogo_source", new Uri(fiLogo.FullName).ToString());
             }
 
-            // bool.ToString gives "True" or "False"; the QML side has to accept that casing.
-            SetShowReplacement("enrollFinger_visible", _FingerprintAvailable.ToString());
+            // bool.ToString gives "True" or "False", so it is lowercased for the QML side.
+            SetShowReplacement("enrollFinger_visible", _FingerprintAvailable.ToString().ToLower());
             
             if (_FingerprintAvailable)
             {
