@@ -43,6 +43,10 @@ namespace DaldeLix.Common.Services
             {
                 Close();
             }
+            else
+            {
+                StopThread();
+            }
 
             if (wakeUpEvent != null)
             {
