@@ -677,6 +677,7 @@ namespace DaldeLix.UserProcess
             while (bAbort == false)
             {
                 syncEvent.WaitOne();
+                syncEvent.Reset();
 
                 if (bAbort == false)
                 {
@@ -705,8 +706,6 @@ namespace DaldeLix.UserProcess
                         }
                     }
                     while (bAbort == false && data != null);
-
-                    syncEvent.Reset();
                 }
             }
 

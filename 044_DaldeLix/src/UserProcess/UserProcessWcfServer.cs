@@ -163,14 +163,15 @@ namespace DaldeLix.UserProcess
             while (!bAbort)
             {
                 log.Debug("waiting for request");
-                // The manual-reset event stays signalled until Reset below, so every Set that
-                // arrives while draining falls through this wait.
+                // The event is reset before draining, so a Set that arrives while draining
+                // falls through this wait again.
                 guiEvent.WaitOne();
+                guiEvent.Reset();
                 if (bAbort)
                     break;
 
-                // process all requests in the queue until it is empty and reset the
-                // event.  Use a do-while loop to handle the possibility of more than
+                // process all requests in the queue until it is empty.
+                // Use a do-while loop to handle the possibility of more than
                 // one event signal, and requests are added while processing - which
                 // would make the wait event never fire again!
                 bool fProcessedRequest;
@@ -196,7 +197,6 @@ namespace DaldeLix.UserProcess
                     // requests are then left in the list.
                     fProcessedRequest = !bAbort && req != null;
                 } while (fProcessedRequest);
-                guiEvent.Reset();
             }
         }
 
