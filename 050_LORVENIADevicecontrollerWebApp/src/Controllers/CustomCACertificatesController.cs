@@ -146,7 +146,8 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 			}
 		}
 
-		[HttpGet]
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public IActionResult DeleteFile(string filename)
 		{
 			try
