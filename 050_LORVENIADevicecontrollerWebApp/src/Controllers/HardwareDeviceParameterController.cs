@@ -118,9 +118,18 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             catch (Exception ex)
             {
                 _logger.LORVENIAFatal(nameof(Edit), ex);
-                // The fallback fetches the devices again; if that fetch is what failed, this
-                // throws outside the catch.
-                editVm = HardwareDeviceParameterViewModel.Create(GetAllReaderDevices());
+                // The fallback fetches the devices again; if that fetch fails too, the edit page
+                // renders with no devices.
+                HardwareDeviceParameterDeviceModel[] devices = null;
+                try
+                {
+                    devices = GetAllReaderDevices();
+                }
+                catch (Exception fetchEx)
+                {
+                    _logger.LORVENIAFatal(nameof(Edit), fetchEx);
+                }
+                editVm = HardwareDeviceParameterViewModel.Create(devices);
                 ModelState.AddModelError("", ex.Message);
                 return View("Edit", editVm);
             }
