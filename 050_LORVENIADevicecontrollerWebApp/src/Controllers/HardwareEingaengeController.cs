@@ -494,6 +494,11 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
         [HttpPost]
         public IActionResult Delete(HardwareEingaengeViewModel viewModel)
         {
+            if (!((AuthPrincipal)HttpContext.User).IsInRole(EnumRole.Admin))
+            {
+                return StatusCode(StatusCodes.Status403Forbidden);
+            }
+
             try
             {
                 // Only the id and profile id are read from the posted model; other fields are
