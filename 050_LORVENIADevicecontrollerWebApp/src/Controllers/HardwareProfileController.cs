@@ -282,7 +282,7 @@ public class HardwareProfileController : Controller
 
             // The id is parsed only to reselect the profile on the overview page. Stop itself
             // takes no profile.
-            var profilId = Guid.Parse(vm.SelectedProfilTuerControllerId);
+            Guid? profilId = Guid.TryParse(vm?.SelectedProfilTuerControllerId, out var parsedProfilId) ? parsedProfilId : null;
 
             _HardwareService.Stop();
 
