@@ -94,7 +94,8 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 
 		// DeleteFile - Speicherabbild löschen
 		//
-		[HttpGet]
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public IActionResult DeleteFile(string filePathBase64)
 		{
 			try
