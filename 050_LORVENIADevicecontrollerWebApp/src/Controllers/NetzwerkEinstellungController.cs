@@ -141,7 +141,7 @@ public class NetzwerkEinstellungController : Controller
 
         RestartNetworkInterface(restartInterfaceName);
 
-        if (isDhcp.Value && string.IsNullOrWhiteSpace(newRedirectUrl))
+        if (isDhcp.Value)
         {
             //Die neue IP ist nicht bekannt, der User muss die Seite manuell neu laden.
             //Dabei kann er dann auch einen Device-Neustart auslösen.
