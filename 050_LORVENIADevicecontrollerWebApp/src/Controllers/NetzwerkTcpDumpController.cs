@@ -85,7 +85,8 @@ public class NetzwerkTcpDumpController : Controller
         }
     }
 
-    [HttpGet]
+    [HttpPost]
+    [ValidateAntiForgeryToken]
     public IActionResult DeleteFile(string filename)
     {
         try
