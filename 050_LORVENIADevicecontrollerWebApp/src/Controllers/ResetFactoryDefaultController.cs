@@ -55,6 +55,9 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
         [ValidateAntiForgeryToken]
         public IActionResult Index(ResetFactoryDefaultViewModel vm)
         {
+            if (!((AuthPrincipal)HttpContext.User).IsInRole(Interfaces.BusinessLayer.Interfaces.Enums.EnumRole.Admin))
+                return StatusCode(StatusCodes.Status403Forbidden);
+
             try
             {
                 // The controller lifecycle is stopped before the device data is reset and the
