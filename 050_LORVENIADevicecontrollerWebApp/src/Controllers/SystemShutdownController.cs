@@ -56,7 +56,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
                 _logger.LORVENIAFatal("SystemShutdownController.Shutdown", e);
                 var viewModel = SystemShutdownViewModel.Create();
                 ModelState.AddModelError(string.Empty, e.Message);
-                return View(viewModel);
+                return View("Index", viewModel);
             }
         }
     }
