@@ -55,7 +55,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             }
             catch (BusinessLayerException ex)
             {
-                var vm = TransponderEinstellungenViewModel.Create();
+                var vm = new TransponderEinstellungenUebersichtViewModel();
                 ModelState.AddModelError("", ex.Message);
                 return View(vm);
             }
