@@ -64,7 +64,8 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 
 
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult DeleteFiles()
         {
             try

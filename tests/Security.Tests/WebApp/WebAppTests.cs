@@ -205,7 +205,7 @@ namespace Security.Tests.WebApp
             var page = await browser.Get("/FirmwareUpload?noCheck=true");
             Assert.Contains("<li>netcoreapp_V6.2.0.tar</li>", page.Body);
             Assert.Contains("Die Einstellungen wurden noch nicht am Gerät aktiviert!", (await browser.Submit(page, "/FirmwareUpload?handler=StartUpdate", new())).Body);
-            Assert.Equal("/FirmwareUpload", (await browser.Get("/FirmwareUpload?handler=DeleteFiles")).Location);
+            Assert.Equal("/FirmwareUpload", (await browser.Submit("/FirmwareUpload", "/FirmwareUpload?handler=DeleteFiles", new())).Location);
             Assert.Contains("Es wurden keine Installations-Dateien gefunden", (await browser.Get("/FirmwareUpload")).Body);
         }
     }

@@ -64,7 +64,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Views
             }
         }
 
-        public IActionResult OnGetDeleteFiles()
+        public IActionResult OnPostDeleteFiles()
         {
             try
             {
