@@ -110,6 +110,8 @@ public class VpnEinstellungController : Controller
     /// <summary>
     ///  Datei löschen
     /// </summary>
+    [HttpPost]
+    [ValidateAntiForgeryToken]
     public IActionResult DeleteFile(string filename)
     {
         try
@@ -131,6 +133,8 @@ public class VpnEinstellungController : Controller
     /// <summary>
     ///  Aktivieren
     /// </summary>
+    [HttpPost]
+    [ValidateAntiForgeryToken]
     public IActionResult ActivateFile(string filename)
     {
         try
@@ -152,6 +156,8 @@ public class VpnEinstellungController : Controller
     /// <summary>
     ///  Deaktivieren
     /// </summary>
+    [HttpPost]
+    [ValidateAntiForgeryToken]
     public IActionResult DeactivateFile(string filename)
     {
         try
