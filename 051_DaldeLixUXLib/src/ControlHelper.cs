@@ -102,8 +102,11 @@ namespace DaldeLix.UXLib
 
             if (g == null)
             {
-                // A Graphics created here is never disposed in this method.
-                g = ctl.CreateGraphics();
+                // A Graphics created here is disposed once the text is measured and placed.
+                using (g = ctl.CreateGraphics())
+                {
+                    return GetTextBounds(ctl, g, textBounds, textAlign, xPad);
+                }
             }
 
             // MeasureString adds some padding, so the rounded size is a little larger than the

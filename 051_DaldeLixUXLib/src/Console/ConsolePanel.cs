@@ -242,7 +242,11 @@ namespace DaldeLix.UXLib.Console
         {
             // An int.MaxValue height bounds the text by width only, so it wraps but is never
             // clipped vertically.
-            SizeF s = this.CreateGraphics().MeasureString(ctl.Text, ctl.Font, new Size(width, int.MaxValue));
+            SizeF s;
+            using (Graphics g = this.CreateGraphics())
+            {
+                s = g.MeasureString(ctl.Text, ctl.Font, new Size(width, int.MaxValue));
+            }
 
             // Fractions are truncated, e.g. 15.8 becomes 15. The returned width is the measured
             // text width, which can be less than the width passed in.

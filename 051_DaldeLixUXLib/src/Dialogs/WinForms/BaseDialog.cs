@@ -334,7 +334,11 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
                     int width = Width - panelRight.Width - panelLeft.Width - Padding.Right - Padding.Left;
                     // The height bound of int.MaxValue lets the text wrap to as many lines as it
                     // needs at the given width.
-                    SizeF sizef = CreateGraphics().MeasureString(labelStatus.Text, labelStatus.Font, new Size(width, int.MaxValue));
+                    SizeF sizef;
+                    using (Graphics g = CreateGraphics())
+                    {
+                        sizef = g.MeasureString(labelStatus.Text, labelStatus.Font, new Size(width, int.MaxValue));
+                    }
                     newSize = new Size((int)sizef.Width, (int)sizef.Height + labelStatus.Padding.Top + labelStatus.Padding.Bottom);
                 }
 
@@ -623,7 +627,11 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
         {
             // The icon width is taken off whether or not the icon is visible.
             int width = panelHeader.Width - panelHeader.Padding.Left - panelHeader.Padding.Right - pictureBoxIcon.Width;
-            SizeF size = CreateGraphics().MeasureString(labelHeader.Text, labelHeader.Font, new Size(width, int.MaxValue));
+            SizeF size;
+            using (Graphics g = CreateGraphics())
+            {
+                size = g.MeasureString(labelHeader.Text, labelHeader.Font, new Size(width, int.MaxValue));
+            }
             // The header is never shorter than the icon box, even with a single line of text or
             // with no image.
             if (size.Height < pictureBoxIcon.Height)

@@ -55,7 +55,11 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
         {
             // The height is unbounded so the text wraps at the client width and takes as many
             // lines as it needs.
-            SizeF sf = this.CreateGraphics().MeasureString(labelPrompt.Text, labelPrompt.Font, new Size(clientSize.Width, int.MaxValue));
+            SizeF sf;
+            using (Graphics g = this.CreateGraphics())
+            {
+                sf = g.MeasureString(labelPrompt.Text, labelPrompt.Font, new Size(clientSize.Width, int.MaxValue));
+            }
             // A measured height of 37.6 becomes 37 + 10 = 47 px.
             int knPromptHeight = (int)sf.Height + 10;
             labelPrompt.Size = new Size(clientSize.Width, knPromptHeight);
