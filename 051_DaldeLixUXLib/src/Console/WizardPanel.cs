@@ -225,7 +225,11 @@ namespace DaldeLix.UXLib.Console
 			{
 				// Width bounds the wrapping while height is unbounded, so the result is the full
 				// wrapped height.
-				var size = CreateGraphics().MeasureString(labelPrompt.Text, labelPrompt.Font, new System.Drawing.Size(Width, int.MaxValue));
+				SizeF size;
+				using (var g = CreateGraphics())
+				{
+					size = g.MeasureString(labelPrompt.Text, labelPrompt.Font, new System.Drawing.Size(Width, int.MaxValue));
+				}
 				// Fractions are dropped, then vertical padding is added: 180.6 by 31.4 with
 				// padding 2 and 2 gives 180 by 35.
 				labelPrompt.Size = new System.Drawing.Size((int)size.Width, (int)size.Height + labelPrompt.Padding.Top + labelPrompt.Padding.Bottom);
