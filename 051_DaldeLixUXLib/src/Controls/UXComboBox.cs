@@ -689,7 +689,7 @@ namespace DaldeLix.UXLib.Controls
 							DisabledBackGroundColor = UXStyleGuides.ComboBoxLightUIDisabledBackGroundColor;
 							DisabledBorderColor = UXStyleGuides.ComboBoxLightUIDisabledBorderColor;
 							DisabledTextColor = UXStyleGuides.ComboBoxLightUIDisabledTextColor;
-							uxDropDownArrow.Scheme = UXDropDownArrow.ColorScheme.DarkUI;
+							uxDropDownArrow.Scheme = UXDropDownArrow.ColorScheme.Clarity4;
 							break;
 					}
 
