@@ -165,6 +165,11 @@ public class UXLeftNav : Panel
 
     public bool IsFirstItem(UXLeftNavItem navItem)
     {
+        if (navItem.IsSubItem)
+        {
+            // A sub-entry is first only as the first child of the topmost main entry.
+            return navItem.ParentItem.FirstSubItem == navItem && IsFirstItem(navItem.ParentItem);
+        }
         int idx = FindItemIdx(navItem);
         // The top of the list has the highest index (see AddItem).
         return (idx == panelNavItems.Controls.Count - 1);
@@ -172,6 +177,11 @@ public class UXLeftNav : Panel
 
     public bool IsLastItem(UXLeftNavItem navItem)
     {
+        if (navItem.IsSubItem)
+        {
+            // A sub-entry is last only as the last child of the bottom main entry.
+            return navItem.ParentItem.LastSubItem == navItem && IsLastItem(navItem.ParentItem);
+        }
         int idx = FindItemIdx(navItem);
         // Index 0 docks at the bottom.
         return (idx == 0);
