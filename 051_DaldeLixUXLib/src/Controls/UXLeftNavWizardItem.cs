@@ -138,7 +138,8 @@ namespace DaldeLix.UXLib.Controls
             {
                 this.wizardControl.WizardItemStatus = value;
                 // The status is stored on the inner control, which paints the markers, so
-                // redrawing only this wrapper may leave the inner control showing the old marker.
+                // the inner control is redrawn along with this wrapper.
+                this.wizardControl.Invalidate();
                 this.Invalidate();
             }
         }
