@@ -546,6 +546,7 @@ namespace DaldeLix.UXLib.Controls
                     // isDirty tells OnParentVisibleChanged to recompute widths and the scroll bar
                     // the next time the parent is shown.
                     isDirty = true;
+                    int insertIndex = e.NewStartingIndex;
 
                     foreach (object newItem in e.NewItems)
                     {
@@ -556,6 +557,7 @@ namespace DaldeLix.UXLib.Controls
                             if (string.IsNullOrWhiteSpace(DataMember))
                             {
                                 _addNewItem(newItem.ToString());
+                                _moveLastLabelTo(insertIndex++);
                             }
                             else
                             {
@@ -564,6 +566,7 @@ namespace DaldeLix.UXLib.Controls
                                 if (value != null)
                                 {
                                     _addNewItem(value.ToString());
+                                    _moveLastLabelTo(insertIndex++);
                                 }
                                 else
                                 {
@@ -623,10 +626,11 @@ namespace DaldeLix.UXLib.Controls
                     }
                     break;
 
-                // A reset clears every label, but selectedIndex, selectedId and SelectedIndices
-                // are not changed here.
+                // A reset clears every label and sets selectedIndex to -1, but selectedId and
+                // SelectedIndices are not changed here.
                 case NotifyCollectionChangedAction.Reset:
                     isDirty = true;
+                    selectedIndex = -1;
                     // Hiding the panel while it clears avoids repainting once for every label that
                     // is removed.
                     scrollablePanel.Visible = false;
@@ -733,6 +737,19 @@ namespace DaldeLix.UXLib.Controls
                         }
                     }
                     break;
+                case NotifyCollectionChangedAction.Reset:
+                    foreach (var label in scrollablePanel.Controls.OfType<Label>())
+                    {
+                        if (selectedId.Contains(label.Name) && scrollablePanel.Controls.IndexOf(label) != selectedIndex)
+                        {
+                            _deselectsItem(label);
+                        }
+                    }
+                    if (SelectedIndiciesChanged != null)
+                    {
+                        SelectedIndiciesChanged(this, new EventArgs());
+                    }
+                    break;
             }
         }
 
@@ -821,6 +838,14 @@ namespace DaldeLix.UXLib.Controls
             // The panel's Controls list is kept index-aligned with itemsCollection, so the removed
             // collection index is also the label index to drop.
             scrollablePanel.Controls.RemoveAt(index);
+            if (index == selectedIndex)
+            {
+                selectedIndex = -1;
+            }
+            else if (index < selectedIndex)
+            {
+                selectedIndex--;
+            }
             _updateAfterRemove(index);
             _checkScrollBar();
         }
@@ -863,7 +888,11 @@ namespace DaldeLix.UXLib.Controls
 
             // Text is measured with the static font, not the Font property, and wrapped at the
             // control width; an empty string is measured as "W" so it still gets a non-zero width.
-            SizeF labelSize = CreateGraphics().MeasureString(string.IsNullOrEmpty(value) ? "W" : value, font, Size.Width);
+            SizeF labelSize;
+            using (Graphics graphics = CreateGraphics())
+            {
+                labelSize = graphics.MeasureString(string.IsNullOrEmpty(value) ? "W" : value, font, Size.Width);
+            }
             var size = new Size((int)labelSize.Width, Size.Height);
             // maxTextWidth is never less than the control width. It grows past that only when
             // HorizontalScrollbar is on and the text is wider, and then every label is widened to
@@ -887,6 +916,31 @@ namespace DaldeLix.UXLib.Controls
 
             scrollablePanel.Controls.Add(tempLabel);
             _checkScrollBar();
+        }
+
+        /// <summary>
+        /// Moves the last added label to the given index and shifts the following labels down one row.
+        /// </summary>
+        /// <param name="index">Target index of the label.</param>
+        private void _moveLastLabelTo(int index)
+        {
+            int last = scrollablePanel.Controls.Count - 1;
+            if (index < 0 || index >= last)
+            {
+                return;
+            }
+            var label = scrollablePanel.Controls[last];
+            label.Location = scrollablePanel.Controls[index].Location;
+            scrollablePanel.Controls.SetChildIndex(label, index);
+            for (int i = index + 1; i <= last; i++)
+            {
+                var holder = scrollablePanel.Controls[i];
+                holder.Location = new Point(holder.Location.X, holder.Location.Y + (ItemHeight - 1 + heightPadding));
+            }
+            if (selectedIndex >= index)
+            {
+                selectedIndex++;
+            }
         }
 
         /// <summary>
