@@ -218,6 +218,11 @@ public class UXListView : ListView
         /// </summary>
         public SortOrder Order { get; set; }
 
+        private ListViewItem.ListViewSubItem SubItemAt(ListViewItem item)
+        {
+            return this.col < item.SubItems.Count ? item.SubItems[this.col] : new ListViewItem.ListViewSubItem();
+        }
+
         /// <summary>
         /// Compare Method: This is an overriden method which returns
         /// either assert to the sorting column or desceding column.
@@ -239,8 +244,10 @@ public class UXListView : ListView
 
             // Tags are used for comparing the column's bing sorted.
             // if we have a tag, use that to perform the sort.
-            object itemAtColTag1 = item1.SubItems[this.col].Tag;
-            object itemAtColTag2 = item2.SubItems[this.col].Tag;
+            ListViewItem.ListViewSubItem sub1 = this.SubItemAt(item1);
+            ListViewItem.ListViewSubItem sub2 = this.SubItemAt(item2);
+            object itemAtColTag1 = sub1.Tag;
+            object itemAtColTag2 = sub2.Tag;
             int result = 0;
 
             // Typed comparison needs both tags non-null and of the exact same runtime type. Mixed
@@ -295,14 +302,14 @@ public class UXListView : ListView
                 else
                 {
                     // Fall back to the normal string comparison
-                    result = string.CompareOrdinal(item1.SubItems[this.col].Text, item2.SubItems[this.col].Text);
+                    result = string.CompareOrdinal(sub1.Text, sub2.Text);
                 }
             }
             else
             {
                 // Ordinal comparison is case-sensitive and culture-independent: "B" sorts before
                 // "a", and "10" sorts before "9".
-                result = string.CompareOrdinal(item1.SubItems[this.col].Text, item2.SubItems[this.col].Text);
+                result = string.CompareOrdinal(sub1.Text, sub2.Text);
             }
 
             if (this.Order == SortOrder.Descending)
@@ -325,7 +332,7 @@ public class UXListView : ListView
     private struct NMHDR
     {
         public IntPtr hwndFrom;
-        public uint idFrom;
+        public UIntPtr idFrom;
         public uint code;    // NM_ code
     }
 
