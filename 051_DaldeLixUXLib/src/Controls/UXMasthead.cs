@@ -441,6 +441,7 @@ namespace DaldeLix.UXLib.Controls
             }
 
             this.ResumeLayout();
+            this.RepositionControls();
         }
 
         #endregion
