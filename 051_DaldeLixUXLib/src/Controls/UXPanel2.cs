@@ -138,10 +138,28 @@ public class UXPanel2 : Control
             }
         }
 
+        // Adding the scroll values back gives the bounds the children would have unscrolled.
+        if (!boundsRect.IsEmpty)
+        {
+            boundsRect.Offset(hScrollBar.Value, vScrollBar.Value);
+        }
+
         // For example, with children reaching x = 650 in a 500-wide panel, Maximum becomes 649 and
         // LargeChange 500.
         bool showHorzScrollBar = boundsRect.Right > Width;
         bool showVertScrollBar = boundsRect.Bottom > Height;
+
+        if (!showHorzScrollBar && hScrollBar.Value != 0)
+        {
+            OffsetControls(hScrollBar.Value, 0);
+            hScrollBar.Value = 0;
+        }
+
+        if (!showVertScrollBar && vScrollBar.Value != 0)
+        {
+            OffsetControls(0, vScrollBar.Value);
+            vScrollBar.Value = 0;
+        }
 
         if (showHorzScrollBar)
         {
@@ -234,6 +252,7 @@ public class UXPanel2 : Control
             }
         }
 
+        ResumeLayout(false);
         PerformLayout();
     }
 }
