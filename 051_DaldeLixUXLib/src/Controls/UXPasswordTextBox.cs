@@ -295,6 +295,7 @@ public class UXPasswordTextBox : UXUserControl
         set
         {
             scheme = value;
+            ctlTextBox.Scheme = value;
             // Any scheme other than DarkUI uses the light reveal-button images.
             if ((int)value != 0 && value == UXTextBox.ColorScheme.DarkUI)
             {
