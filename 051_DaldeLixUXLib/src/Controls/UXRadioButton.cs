@@ -383,7 +383,11 @@ namespace DaldeLix.UXLib.Controls
         {
             // Measures with a Graphics from CreateGraphics, so the window handle is created if it
             // does not exist yet.
-            var textSizeF = CreateGraphics().MeasureString(Text, Font);
+            SizeF textSizeF;
+            using (var graphics = CreateGraphics())
+            {
+                textSizeF = graphics.MeasureString(Text, Font);
+            }
             var textSize = Size.Round(textSizeF);
 
             // When the check glyph is centred above or below the text, only the text size is used.
