@@ -130,8 +130,16 @@ namespace DaldeLix.UXLib.Controls
         {
             // Scrolling the inner panel moves its native bars, so the branded bars are synced
             // straight away.
-            panelInner.ScrollControlIntoView(ctl);
             ResizeScrollBars();
+            panelInner.ScrollControlIntoView(ctl);
+            if (vScrollBar.Visible)
+            {
+                vScrollBar.SetScrollInfo(panelInner.VerticalScroll);
+            }
+            if (hScrollBar.Visible)
+            {
+                hScrollBar.SetScrollInfo(panelInner.HorizontalScroll);
+            }
         }
 
         protected virtual void LayoutControls()
@@ -187,9 +195,9 @@ namespace DaldeLix.UXLib.Controls
                                 break; // Don't change the position of any controls which aren't docked or autoflowed.
                         }
 
-                        // Layout also stops once left reaches top or bottom runs out, so items
+                        // Layout also stops once left reaches right or bottom runs out, so items
                         // that follow keep their current positions.
-                        if (left >= top || right <= 0)
+                        if (left >= right || right <= 0)
                         {
                             break;
                         }
