@@ -656,17 +656,17 @@ namespace DaldeLix.UXLib.Controls
                 x = Math.Max(x, trackRect.Left);
                 x = Math.Min(x, trackRect.Right);
 
-                // The step direction comes only from which side of the thumb's top-left corner the
-                // click lands on, and FlipDirection is not taken into account. Example: Value 3
+                // The step direction comes from which side of the thumb's top-left corner the
+                // click lands on, reversed when FlipDirection is set. Example: Value 3
                 // and LargeChange 5 give -2, which is then clamped to Minimum.
-                newValue = x < thumbLocation.X ? Value - LargeChange : Value + LargeChange;
+                newValue = (x < thumbLocation.X) != FlipDirection ? Value - LargeChange : Value + LargeChange;
             }
             else
             {
                 var y = cursorPos.Y;
                 y = Math.Max(y, trackRect.Top);
                 y = Math.Min(y, trackRect.Bottom);
-                newValue = y < thumbLocation.Y ? Value - LargeChange : Value + LargeChange;
+                newValue = (y < thumbLocation.Y) == FlipDirection ? Value - LargeChange : Value + LargeChange;
             }
             if (newValue < Minimum)
             {
@@ -697,15 +697,15 @@ namespace DaldeLix.UXLib.Controls
 
                     x = Math.Max(x, trackRect.Left);
                     x = Math.Min(x, trackRect.Right);
+                    x -= trackRect.Left;
 
                     if (FlipDirection)
                     {
-                        // Mirrors x using the width only, not trackRect.Left. Example: Left 10,
-                        // Width 100 and x 10 give 90.
+                        // Mirrors x within the track width. Example: Width 100 and x 10 give 90.
                         x = trackRect.Width - x;
                     }
                     // Integer maths truncates the result. Example: x 50, range 0..10 and width 100
-                    // give 5. The raw cursor x is used, so trackRect.Left adds an offset.
+                    // give 5. x is measured from trackRect.Left.
                     newValue = x * (Maximum - Minimum) / trackRect.Width + Minimum;
                 }
                 else
@@ -713,6 +713,7 @@ namespace DaldeLix.UXLib.Controls
                     var y = cursorPos.Y;
                     y = Math.Max(y, trackRect.Top);
                     y = Math.Min(y, trackRect.Bottom);
+                    y -= trackRect.Top;
                     // A vertical track grows upward unless flipped, which is why y is inverted
                     // when FlipDirection is not set.
                     if (!FlipDirection)
