@@ -412,10 +412,14 @@ namespace DaldeLix.UXLib.Controls
             get
             {
                 // Measured with a Graphics from CreateGraphics and an unlimited width, so a long
-                // header never wraps. The Graphics is not disposed here.
-                return (String.IsNullOrEmpty(this.headerText) ? Size.Empty :
-                    CreateGraphics().MeasureString(this.headerText, this.headerFont,
-                    Int32.MaxValue, StringFormat.GenericTypographic)).Width;
+                // header never wraps. The Graphics is disposed once measured.
+                if (String.IsNullOrEmpty(this.headerText))
+                    return Size.Empty.Width;
+                using (Graphics grfx = CreateGraphics())
+                {
+                    return grfx.MeasureString(this.headerText, this.headerFont,
+                        Int32.MaxValue, StringFormat.GenericTypographic).Width;
+                }
             }
         }
 
