@@ -61,10 +61,12 @@ namespace DaldeLix.UXLib.Controls
 
     /// <summary>
     /// Splits text into lines of at most maxCharacters, each followed by a newline. A null text
-    /// throws on Contains.
+    /// is returned as null.
     /// </summary>
     private static string WrapText(string text, int maxCharacters)
     {
+      if (text == null)
+        return null;
       List<string> stringList = new List<string>();
       string str;
       // Text with no spaces or newlines is cut into fixed chunks, e.g. 250 characters at 100 give
