@@ -351,12 +351,12 @@ namespace DaldeLix.UXLib.Controls
         }
 
         /// <summary>
-        /// Lets the host resync the buttons when the window state changes by other means. Exactly
-        /// one of maximize and restore ends up visible.
+        /// Lets the host resync the buttons when the window state changes by other means. At most
+        /// one of maximize and restore ends up visible; maximize only while MaximizeBox is set.
         /// </summary>
         public void NotifyMaximized(bool bMaximized)
         {
-            buttonMaximize.Visible = !bMaximized;
+            buttonMaximize.Visible = !bMaximized && maximizeBox;
             buttonRestore.Visible = bMaximized;
         }
 
@@ -369,7 +369,7 @@ namespace DaldeLix.UXLib.Controls
             if (base.ParentForm != null)
             {
                 bool maximized = WinApi.IsMaximized(base.ParentForm.Handle);
-                buttonMaximize.Visible = !maximized;
+                buttonMaximize.Visible = !maximized && maximizeBox;
                 buttonRestore.Visible = maximized;
             }
             base.OnMove(e);
@@ -443,7 +443,7 @@ namespace DaldeLix.UXLib.Controls
                 // Resyncs after the WinApi call so that only the button matching the new state is
                 // visible.
                 bool maximized = WinApi.IsMaximized(base.ParentForm.Handle);
-                buttonMaximize.Visible = !maximized;
+                buttonMaximize.Visible = !maximized && maximizeBox;
                 buttonRestore.Visible = maximized;
             }
         }
