@@ -224,7 +224,7 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
         }
 
         /// 
-        /// Allow Enter key to be treated as Cancel button click
+        /// Allow Enter key to be treated as OK button click
         /// WARN: This means that Enter CANNOT be used as inputs to password!
         /// 
         private void OnKeyPress(object sender, KeyPressEventArgs e)
@@ -232,7 +232,7 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
             if (e.KeyChar == '\r')
             {
                 e.Handled = true;
-                this.button2.PerformClick();
+                this.button1.PerformClick();
             }
         }
 
