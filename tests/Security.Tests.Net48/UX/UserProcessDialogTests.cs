@@ -93,18 +93,21 @@ namespace Security.Tests.Net48.UX
                     header = dialog.HeaderText;
                     var delay = dialog.Button2;
                     delay.PerformClick();
-                    delayEnabledAfterLastDelay = delay.Enabled;
-                    WinFormsThread.WhenOpen<RebootDialog>(shownAgain =>
+                    // Restart is disabled while the delay runs; afterwards the countdown starts again.
+                    var wait = new System.Windows.Forms.Timer { Interval = 200 };
+                    wait.Tick += (s, e) =>
                     {
-                        var wait = new System.Windows.Forms.Timer { Interval = 1500 };
-                        wait.Tick += (s, e) =>
+                        if (!dialog.Button1.Enabled || dialog.StatusText.Length == 0)
                         {
-                            wait.Dispose();
-                            status = shownAgain.StatusText;
-                            ThreadPool.QueueUserWorkItem(_ => plugin.OnAgentRequestReceived((int)BaseUserProcessPlugin.UserRequest.CancelReboot, null, null));
-                        };
-                        wait.Start();
-                    });
+                            return;
+                        }
+
+                        wait.Dispose();
+                        delayEnabledAfterLastDelay = delay.Enabled;
+                        status = dialog.StatusText;
+                        ThreadPool.QueueUserWorkItem(_ => plugin.OnAgentRequestReceived((int)BaseUserProcessPlugin.UserRequest.CancelReboot, null, null));
+                    };
+                    wait.Start();
                 });
                 plugin.OnAgentRequestReceived((int)BaseUserProcessPlugin.UserRequest.RequestReboot, XmlHelper.SerializeObject(settings), "Updates were installed.");
             }, TimeSpan.FromSeconds(60));

@@ -18,6 +18,7 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
         private readonly bool bDoShutdown;
 
         private readonly System.Windows.Forms.Timer timerCountdown;
+        private readonly System.Windows.Forms.Timer timerDelay;
         private int countdownSeconds;
         #endregion
 
@@ -57,6 +58,8 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
 
             timerCountdown = new System.Windows.Forms.Timer { Interval = 1000 };
             timerCountdown.Tick += OnCountdownTimerTick;
+            timerDelay = new System.Windows.Forms.Timer();
+            timerDelay.Tick += OnDelayTimerTick;
 
             // A NumSecondsBeforeShutdown of 0 means no automatic countdown, only the buttons.
             Countdown(rebootSettings.NumSecondsBeforeShutdown != 0);
@@ -64,8 +67,9 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            // Stop the countdown timer (if still running)
+            // Stop the countdown and delay timers (if still running)
             timerCountdown.Stop();
+            timerDelay.Stop();
             base.OnClosing(e);
         }
 
@@ -134,20 +138,32 @@ namespace DaldeLix.UXLib.Dialogs.WinForms
                 if (rebootSettings.NumDelays != -1)
                     rebootSettings.NumDelays--;
 
-                // Hidden while this thread sleeps, then shown again.
-                Hide();
-                try
-                {
-                    // Sleep for NumSeconds seconds
-                    Thread.Sleep(rebootSettings.NumSecondsBetweenDelays*1000);
-                }
-                catch (Exception)
-                {
-                }
-
-                Show();
+                // Made invisible and its buttons inactive while the delay runs; the delay timer shows
+                // it again after NumSecondsBetweenDelays seconds. The form itself stays enabled, so a
+                // close asked for meanwhile is still handled.
+                button1.Enabled = false;
+                button2.Enabled = false;
+                Opacity = 0;
+                timerDelay.Interval = Math.Max(1, rebootSettings.NumSecondsBetweenDelays*1000);
+                timerDelay.Start();
+                return;
             }
 
+            EndDelay();
+        }
+
+        private void OnDelayTimerTick(object sender, EventArgs e)
+        {
+            timerDelay.Stop();
+            if (IsDisposed) return;
+            Opacity = 1;
+            button1.Enabled = true;
+            button2.Enabled = true;
+            EndDelay();
+        }
+
+        private void EndDelay()
+        {
             if (rebootSettings.NumDelays == 0)
                 button2.Enabled = false;
 
