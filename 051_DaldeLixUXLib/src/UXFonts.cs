@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Globalization;
@@ -22,6 +23,7 @@ namespace DaldeLix.UXLib
         /// </summary>
         private static readonly PrivateFontCollection fontCollection = new PrivateFontCollection();
         private static readonly object instanceLock = new object();
+        private static readonly List<IntPtr> fontMemory = new List<IntPtr>();
         private static UXFonts instance;
 
         /// <summary>
@@ -56,6 +58,14 @@ namespace DaldeLix.UXLib
             if (fontCollection != null)
             {
                 fontCollection.Dispose();
+            }
+            lock (instanceLock)
+            {
+                foreach (IntPtr memFont in fontMemory)
+                {
+                    Marshal.FreeCoTaskMem(memFont);
+                }
+                fontMemory.Clear();
             }
         }
 
@@ -152,14 +162,17 @@ namespace DaldeLix.UXLib
                 // AddMemoryFont take a pointer.
                 Marshal.Copy(font, 0, memFont, font.Length);
 
-                // Pass the font to the font collection and get rid of the memory we allocated
+                // Pass the font to the font collection and keep the memory we allocated
                 uint cFonts;
                 // Registering the font with GDI as well makes it usable by GDI text rendering, not
                 // only by GDI+. The returned handle is not kept.
                 SafeNativeMethods.AddFontMemResourceEx(memFont, (uint)font.Length, IntPtr.Zero, out cFonts);
                 fontCollection.AddMemoryFont(memFont, font.Length);
-                // The memory is freed straight after both calls.
-                Marshal.FreeCoTaskMem(memFont);
+                // The memory must stay valid while the collection uses it; it is freed in Dispose.
+                lock (instanceLock)
+                {
+                    fontMemory.Add(memFont);
+                }
             }
             catch (Exception)
             {
