@@ -189,7 +189,7 @@ namespace DaldeLix.UX.WPF.Console
 
                 // Shown after the enqueue above so the prioritization queue already holds the
                 // requested page when the home page reads it.
-                showPluginManager.ShowHomePage();
+                Dispatcher.Invoke(() => showPluginManager.ShowHomePage());
                 // Must follow firstPage being set, since that decides between the new-window and
                 // home-page launch types.
                 UpdateConsoleLaunchInfo();
@@ -453,9 +453,10 @@ namespace DaldeLix.UX.WPF.Console
                     }
                     catch (Exception ex)
                     {
-                        // An exception while saving is logged and treated as success, so closing
-                        // continues.
+                        // An exception while saving is logged and treated as a failed save, so
+                        // closing stops.
                         Log?.Debug("Exception in SaveDirtyPages for {0} - {1}", plugin.ToString(), ex);
+                        return false;
                     }
                 }
             }
