@@ -477,8 +477,11 @@ namespace DaldeLix.UX.WPF.Controls
         /// </summary>
         private void TimerTick(object sender, EventArgs args)
         {
-            // Indicators is read without a null check. This handler relies on the timer being
-            // started only by PrepareCarouselElements, which creates the collection first.
+            // The timer can be started before PrepareCarouselElements has created Indicators.
+            if (Indicators == null)
+            {
+                return;
+            }
             if (indicatorIndex < 0 || (indicatorIndex + 1) >= Indicators.Count)
             {
                 indicatorIndex = 0;
@@ -610,6 +613,10 @@ namespace DaldeLix.UX.WPF.Controls
                 return;
             }
 
+            if (indicatorIndex >= Indicators.Count)
+            {
+                indicatorIndex = 0;
+            }
             indicatorList.ScrollIntoView(Indicators[indicatorIndex]);
             // Setting SelectedItem raises indicatorList_SelectionChanged, which calls back into
             // UpdateUI. The second pass finds the same selection, so WPF raises no further change.
