@@ -293,9 +293,14 @@ namespace DaldeLix.UX.WPF.Controls
         /// <returns><see cref="Size"/> of the last area used.</returns>
         protected override Size ArrangeOverride(Size arrangeSize)
         {
-            // For -1 or an index past the last child, no child is arranged in this pass.
+            // For -1 or an index past the last child, every child is arranged to zero size.
             if (this.SelectedIndex >= this.InternalChildren.Count || this.SelectedIndex < 0)
             {
+                foreach (UIElement child in this.InternalChildren)
+                {
+                    child.Arrange(default(Rect));
+                }
+
                 return arrangeSize;
             }
 
@@ -402,8 +407,11 @@ namespace DaldeLix.UX.WPF.Controls
                         break;
                     }
 
-                    // Every peeked item slides in from x 100 to 0 together with the selected one.
-                    GetSlideAnimation(child, 0, NEXT_HINT_X_MOVEMENT, this._nextHintDuration).Begin();
+                    // Every peeked ContentPresenter slides in from x 100 to 0 together with the selected one.
+                    if (child is ContentPresenter)
+                    {
+                        GetSlideAnimation(child, 0, NEXT_HINT_X_MOVEMENT, this._nextHintDuration).Begin();
+                    }
                     totalOccupiedSpace += child.DesiredSize.Width;
                     if (index + 1 == this.InternalChildren.Count)
                     {
