@@ -120,7 +120,7 @@ namespace DaldeLix.UX.WPF.Controls
             if (StartThumbToolTip == null)
             {
                 Binding startBinding = new Binding("SelectionStart");
-                startBinding.RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent);
+                startBinding.RelativeSource = new RelativeSource(RelativeSourceMode.Self);
                 // PropertyChanged makes the tooltip follow the value on every change.
                 startBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                 BindingOperations.SetBinding(this, StartThumbToolTipProperty, startBinding);
@@ -129,7 +129,7 @@ namespace DaldeLix.UX.WPF.Controls
             if (EndThumbToolTip == null)
             {
                 Binding endBinding = new Binding("SelectionEnd");
-                endBinding.RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent);
+                endBinding.RelativeSource = new RelativeSource(RelativeSourceMode.Self);
                 endBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                 BindingOperations.SetBinding(this, EndThumbToolTipProperty, endBinding);
             }
@@ -320,11 +320,11 @@ namespace DaldeLix.UX.WPF.Controls
             // right of the track origin; otherwise that step is dropped.
             if (thumbStart_Left + e.HorizontalChange < thumbEnd_Left && thumbStart_Left + e.HorizontalChange > 0)
             {
-                // Converts the pixel position to a value, snaps it to the nearest TickFrequency
-                // step and clamps it to [Minimum, Maximum - Deadband]. For example, with left 50,
+                // Converts the thumb centre's pixel position to a value, snaps it to the nearest TickFrequency
+                // step and clamps it to [Minimum, Maximum - Deadband]. For example, with left 42 (centre 50),
                 // change 3, width 200, range 0–100 and tick 5, 53/200*100 = 26.5, divided by 5
                 // gives 5.3, which rounds to 5, so the result is 25.
-                SelectionStart = Math.Min(Maximum - Deadband, Math.Max(Minimum, Math.Round((((thumbStart_Left + e.HorizontalChange) / ActualWidth) * (Maximum - Minimum) / TickFrequency)) * TickFrequency + Minimum));
+                SelectionStart = Math.Min(Maximum - Deadband, Math.Max(Minimum, Math.Round((((thumbStart_Left + 8 + e.HorizontalChange) / ActualWidth) * (Maximum - Minimum) / TickFrequency)) * TickFrequency + Minimum));
 
                 // If the snapped start lands within Deadband of the end, the end thumb is pushed
                 // ahead to keep the gap.
@@ -350,7 +350,7 @@ namespace DaldeLix.UX.WPF.Controls
             {
                 // Snaps the end value the same way as the start, clamped to [Minimum + Deadband,
                 // Maximum].
-                SelectionEnd = Math.Max(Minimum + Deadband, Math.Min(Maximum, Math.Round((((thumbEnd_Left + e.HorizontalChange) / ActualWidth) * (Maximum - Minimum) / TickFrequency)) * TickFrequency + Minimum));
+                SelectionEnd = Math.Max(Minimum + Deadband, Math.Min(Maximum, Math.Round((((thumbEnd_Left + 8 + e.HorizontalChange) / ActualWidth) * (Maximum - Minimum) / TickFrequency)) * TickFrequency + Minimum));
 
                 // If the snapped end lands within Deadband of the start, the start thumb is pushed
                 // back to keep the gap.
@@ -412,7 +412,7 @@ namespace DaldeLix.UX.WPF.Controls
             if (thumbStart_Top + e.VerticalChange < thumbEnd_Top && thumbStart_Top + e.VerticalChange > 0)
             {
                 // Same snapping as horizontal, using the top position and the height.
-                SelectionStart = Math.Min(Maximum - Deadband, Math.Max(Minimum, Math.Round((((thumbStart_Top + e.VerticalChange) / ActualHeight) * (Maximum - Minimum) / TickFrequency)) * TickFrequency + Minimum));
+                SelectionStart = Math.Min(Maximum - Deadband, Math.Max(Minimum, Math.Round((((thumbStart_Top + 8 + e.VerticalChange) / ActualHeight) * (Maximum - Minimum) / TickFrequency)) * TickFrequency + Minimum));
 
                 if (SelectionEnd - SelectionStart < Deadband)
                 {
@@ -433,7 +433,7 @@ namespace DaldeLix.UX.WPF.Controls
             if (thumbEnd_Top + e.VerticalChange > thumbStart_Top && thumbEnd_Top + e.VerticalChange < ActualHeight)
             {
                 // Same snapping as horizontal, clamped to [Minimum + Deadband, Maximum].
-                SelectionEnd = Math.Max(Minimum + Deadband, Math.Min(Maximum, Math.Round((((thumbEnd_Top + e.VerticalChange) / ActualHeight) * (Maximum - Minimum) / TickFrequency)) * TickFrequency + Minimum));
+                SelectionEnd = Math.Max(Minimum + Deadband, Math.Min(Maximum, Math.Round((((thumbEnd_Top + 8 + e.VerticalChange) / ActualHeight) * (Maximum - Minimum) / TickFrequency)) * TickFrequency + Minimum));
 
                 if (SelectionEnd - SelectionStart < Deadband)
                 {
