@@ -20,7 +20,7 @@ namespace DaldeLix.UX.WPF.Controls
         public static readonly DependencyProperty PlacementProperty = DependencyProperty.Register("Placement", typeof(PlacementArea), typeof(UXFlyout), new FrameworkPropertyMetadata(PlacementArea.Bottom));
         public static readonly DependencyProperty WidthProperty = DependencyProperty.Register("Width", typeof(double), typeof(UXFlyout));
         public static readonly DependencyProperty HeightProperty = DependencyProperty.Register("Height", typeof(double), typeof(UXFlyout));
-        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register("IsOpen", typeof(bool), typeof(UXFlyout), new PropertyMetadata(default(bool)));
+        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register("IsOpen", typeof(bool), typeof(UXFlyout), new PropertyMetadata(default(bool), OnIsOpenChanged));
         public static readonly DependencyProperty AutoCloseProperty = DependencyProperty.Register("AutoClose", typeof(bool), typeof(UXFlyout), new PropertyMetadata(default(bool)));
 
         private FrameworkElement _flyoutContentPresenter;
@@ -103,17 +103,21 @@ namespace DaldeLix.UX.WPF.Controls
 
             set
             {
-                // Assigning through this property opens or closes the flyout. HideFlyout returns
-                // early if nothing is shown.
+                // Any change of the value opens or closes the flyout through OnIsOpenChanged.
+                // HideFlyout returns early if nothing is shown.
                 SetValue(IsOpenProperty, value);
-
-                if (IsOpen)
-                {
-                    ShowFlyout();
-                }
-                else
-                    HideFlyout();
             }
+        }
+
+        private static void OnIsOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var flyout = (UXFlyout)d;
+            if ((bool)e.NewValue)
+            {
+                flyout.ShowFlyout();
+            }
+            else
+                flyout.HideFlyout();
         }
 
         public bool AutoClose
