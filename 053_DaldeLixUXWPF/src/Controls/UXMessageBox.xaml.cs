@@ -379,6 +379,7 @@ namespace DaldeLix.UX.WPF.Controls
             aMsgBox.MaxHeight = size.Height;
             aMsgBox.Height = size.Height;
             aMsgBox.Topmost = topmost;
+            aMsgBox.ShowDialog();
 
             return aMsgBox.MessageBoxResult;
         }
@@ -419,6 +420,8 @@ namespace DaldeLix.UX.WPF.Controls
             aMsgBox.MaxHeight = size.Height;
             aMsgBox.Height = size.Height;
             aMsgBox.Topmost = topmost;
+            aMsgBox.Owner = owner;
+            aMsgBox.ShowDialog();
             return aMsgBox.MessageBoxResult;
         }
 
