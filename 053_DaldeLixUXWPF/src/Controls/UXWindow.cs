@@ -465,6 +465,14 @@ namespace DaldeLix.UX.WPF.Controls
             source.AddHook(this.WndProc);
         }
 
+        protected override void OnClosed(EventArgs e)
+        {
+            UXSystemParameters.Instance.ParameterChangedEvent -= UXSystemParametersChanged;
+            Microsoft.Win32.SystemEvents.DisplaySettingsChanged -= SystemEvents_DisplaySettingsChanged;
+            DaldeLix.UX.WPF.ResourceManager.ResourceManager.ColorThemeChanged -= ResourceManager_ColorThemeChanged;
+            base.OnClosed(e);
+        }
+
         // Wrapper for GetAsyncKeyState Windows API call
         [DllImport("user32.dll")]
         private static extern short GetAsyncKeyState(int vKey);
@@ -494,8 +502,8 @@ namespace DaldeLix.UX.WPF.Controls
             // WM_NCHITTEST packs screen coordinates into lParam as two signed 16-bit halves.
             // Casting each half to short keeps negative values, which occur on monitors left of or
             // above the primary one. Example: a low word of 0xFFF6 gives x = -10, not 65526.
-            int xPos = (short)(lparam.ToInt32() & 0xFFFF);
-            int yPos = (short)(lparam.ToInt32() >> 16 & 0xFFFF);
+            int xPos = (short)(unchecked((int)lparam.ToInt64()) & 0xFFFF);
+            int yPos = (short)(unchecked((int)lparam.ToInt64()) >> 16 & 0xFFFF);
             Point absoluteButtonLocation = button.PointToScreen(new Point(0, 0));
             // PointToScreen returns device pixels, but ActualWidth and ActualHeight are in
             // device-independent units. Multiplying by scaleFactor brings the size into pixels.
@@ -730,6 +738,7 @@ namespace DaldeLix.UX.WPF.Controls
         {
             if (EnableImageLayer == true)
             {
+                _frameLoopCancellationToken?.Cancel();
                 _frameLoopCancellationToken = new CancellationTokenSource();
                 // LongRunning gives the loop its own thread, so it does not hold a pool thread.
                 // StartNew on an async method returns Task<Task>, and Unwrap gives the task that
@@ -761,7 +770,8 @@ namespace DaldeLix.UX.WPF.Controls
         {
             // The token is checked once per frame, so at most one more frame may be drawn after
             // cancellation.
-            while (!_frameLoopCancellationToken.IsCancellationRequested)
+            var token = _frameLoopCancellationToken.Token;
+            while (!token.IsCancellationRequested)
             {
                 // _z is the time axis of the 3D noise. Stepping it by a small amount each frame
                 // gives smooth animation. At 30 frames per second it rises by about 0.52 per
@@ -861,7 +871,7 @@ namespace DaldeLix.UX.WPF.Controls
 
         /// <summary>
         /// Only the theme event and the frame loop are released here. The system-parameter and
-        /// display-settings subscriptions stay attached.
+        /// display-settings subscriptions are released when the window closes.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
