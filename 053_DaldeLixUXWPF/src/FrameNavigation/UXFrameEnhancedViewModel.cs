@@ -122,28 +122,56 @@ internal sealed class UXFrameEnhancedViewModel : ObservableObject, IUXFrameEnhan
     }
 
     /// <summary>
-    /// The flags are auto-properties and raise no PropertyChanged, so bindings will not see these
-    /// changes. They are only ever set to true here. Resetting them is left to whoever reads them.
+    /// The flags are auto-properties, so PropertyChanged is raised explicitly by each handler.
+    /// They are only ever set to true here. Resetting them is left to whoever reads them.
     /// </summary>
-    private void OnNavigateToHomePageEvent(object? sender, IPluginViewInfo info) => NavigateToHomePage = true;
+    private void OnNavigateToHomePageEvent(object? sender, IPluginViewInfo info)
+    {
+        NavigateToHomePage = true;
+        OnPropertyChanged(nameof(NavigateToHomePage));
+    }
 
-    private void OnNavigateForwardToPageEvent(object? sender, IPluginViewInfo info) => NavigateForwardToPage = true;
+    private void OnNavigateForwardToPageEvent(object? sender, IPluginViewInfo info)
+    {
+        NavigateForwardToPage = true;
+        OnPropertyChanged(nameof(NavigateForwardToPage));
+    }
 
-    private void OnNavigateBackwardToPageEvent(object? sender, IPluginViewInfo info) => NavigateBackwardToPage = true;
+    private void OnNavigateBackwardToPageEvent(object? sender, IPluginViewInfo info)
+    {
+        NavigateBackwardToPage = true;
+        OnPropertyChanged(nameof(NavigateBackwardToPage));
+    }
 
     /// <summary>
     /// The IPluginViewInfo payload is discarded. Only the fact that the event happened is recorded.
     /// </summary>
-    private void OnShowTakeoverEvent(object? sender, IPluginViewInfo info) => ShowTakeover = true;
+    private void OnShowTakeoverEvent(object? sender, IPluginViewInfo info)
+    {
+        ShowTakeover = true;
+        OnPropertyChanged(nameof(ShowTakeover));
+    }
 
-    private void OnCloseTakeoverEvent(object? sender, EventArgs args) => CloseTakeover = true;
+    private void OnCloseTakeoverEvent(object? sender, EventArgs args)
+    {
+        CloseTakeover = true;
+        OnPropertyChanged(nameof(CloseTakeover));
+    }
 
     /// <summary>
     /// The banner element is not stored. BannerContent is not updated by this handler.
     /// </summary>
-    private void OnShowBannerEvent(object? sender, FrameworkElement element) => ShowBanner = true;
+    private void OnShowBannerEvent(object? sender, FrameworkElement element)
+    {
+        ShowBanner = true;
+        OnPropertyChanged(nameof(ShowBanner));
+    }
 
-    private void OnCloseBannerEvent(object? sender, EventArgs args) => CloseBanner = true;
+    private void OnCloseBannerEvent(object? sender, EventArgs args)
+    {
+        CloseBanner = true;
+        OnPropertyChanged(nameof(CloseBanner));
+    }
 
     /// <summary>
     /// Dispose logic
