@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using DaldeLix.UX.WPF.Notification.Interfaces;
 using Microsoft.Toolkit.Uwp.Notifications;
 
@@ -214,9 +215,9 @@ namespace DaldeLix.UX.WPF.Notification
                 Value = new BindableProgressBarValue(ProgressValueKey),
                 Status = new BindableString(ProgressStatusKey)
             };
-            // The progress value is stored as a string through the current culture's double
+            // The progress value is stored as a string through the invariant culture's double
             // formatting.
-            data.Add(ProgressValueKey, progressBar.Progress.ToString());
+            data.Add(ProgressValueKey, progressBar.Progress.ToString(CultureInfo.InvariantCulture));
             data.Add(ProgressStatusKey, progressBar.Status);
             // The override key is bound only when an override is given, so an update cannot add
             // one to a toast created without it.
