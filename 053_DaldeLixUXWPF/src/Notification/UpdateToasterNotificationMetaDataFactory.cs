@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using Microsoft;
 
@@ -25,9 +26,9 @@ public static class UpdateToasterNotificationMetaDataFactory
         Requires.NotEmpty(toastGuid, nameof(toastGuid));
         Requires.NotEmpty(strategyId, nameof(strategyId));
 
-        // The progress is stored as text. ToString uses the current culture, so 0.5 can come out
-        // as "0,5" under some locales.
-        var inputData = new Dictionary<string, string> { { ProgressValueKey, progress.ToString() } };
+        // The progress is stored as text. It is formatted with the invariant culture, so 0.5 always
+        // comes out as "0.5" whatever the locale.
+        var inputData = new Dictionary<string, string> { { ProgressValueKey, progress.ToString(CultureInfo.InvariantCulture) } };
 
         // A blank or whitespace override is dropped, so the toast keeps showing its default
         // progress text.
