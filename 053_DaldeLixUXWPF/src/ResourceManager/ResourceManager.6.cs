@@ -248,9 +248,11 @@ namespace DaldeLix.UX.WPF.ResourceManager
             {
                 return;
             }
-            // With nothing declared for the active user-defined theme nothing is removed either;
-            // an emptied declaration leaves the previously installed dictionaries merged.
+            // Returns early only when nothing is declared and nothing is installed for the active
+            // user-defined theme; an emptied declaration still unmerges the installed dictionaries.
             if (!UserDefinedColorUiResourceDictionaries[(UserDefinedColorType)CurrentlyInstalledColorUIThemeType.Value]
+                    .Any() &&
+                !InstalledUserDefinedColorUiResourceDictionaries[(UserDefinedColorType)CurrentlyInstalledColorUIThemeType.Value]
                     .Any())
             {
                 return;
@@ -542,8 +544,8 @@ namespace DaldeLix.UX.WPF.ResourceManager
             {
                 throw new InvalidCastException($"Cast of value {userDefinedColorType} to UserDefinedColorType is invalid");
             }
-            // Clears all declarations for the type. Note the commit then returns early on an empty
-            // declaration, leaving installed dictionaries of this type merged.
+            // Clears all declarations for the type. The next commit while this type is the active
+            // theme unmerges its installed dictionaries.
             this.UserDefinedColorUiResourceDictionaries[userDefinedColorType].Clear();
             return this;
         }
