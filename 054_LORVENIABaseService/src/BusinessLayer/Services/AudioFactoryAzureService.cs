@@ -167,7 +167,9 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
 
             // A new synthesizer is created and disposed on every call, so concurrent calls never
             // share one synthesizer instance.
-            using var synthesizer = new SpeechSynthesizer(SpeechConfig, audioConfig);
+            using var synthesizer = audioConfig == null
+                ? new SpeechSynthesizer(SpeechConfig)
+                : new SpeechSynthesizer(SpeechConfig, audioConfig);
             _logger.LORVENIADebug("AudioFactoryAzureService.ExecuteSpeakTextAsync SpeechSynthesizer initialized for Text '{0}'", inputText);
             using var result = await synthesizer.SpeakTextAsync(inputText).ConfigureAwait(false);
 
