@@ -96,8 +96,12 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                 }
                 finally
                 {
-                    CleanupProcess();
-                    Playing = false;
+                    // A subscriber may already have started the next file; leave that process alone.
+                    if (ReferenceEquals(sender, _Process))
+                    {
+                        CleanupProcess();
+                        Playing = false;
+                    }
                 }
             }
             catch (Exception ex)
