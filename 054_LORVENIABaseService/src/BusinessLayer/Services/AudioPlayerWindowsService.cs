@@ -48,6 +48,9 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
 
             Stop();
 
+            // Any devices still open from an earlier Play are closed first.
+            ExecuteMsiCommand("Close All");
+
             // The path is wrapped in quotes because MCI command strings are split on spaces.
             _FileName = "\"" + CheckFileToPlay(filePath) + "\"";
 
@@ -56,8 +59,6 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                 AutoReset = false
             };
 
-            // Any devices still open from an earlier Play are closed first.
-            ExecuteMsiCommand("Close All");
             // The Status reply is parsed in ExecuteMsiCommand and sets the timer interval. The
             // timer must exist before this call.
             ExecuteMsiCommand("Status " + _FileName + " Length");
@@ -181,6 +182,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         private void HandlePlaybackFinished(object sender, ElapsedEventArgs e)
         {
             _logger.LORVENIADebug("{0}.HandlePlayFinished File '{1}' ...", nameof(AudioPlayerWindowsService), _FileName);
+            var timer = sender as System.Timers.Timer;
 
             try
             {
@@ -189,11 +191,11 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                     Playing = false;
                     PlaybackFinished?.Invoke(this, e);
 
-                    if (_PlaybackTimer != null)
+                    if (timer != null)
                     {
-                        _PlaybackTimer.Stop();
-                        _PlaybackTimer.Elapsed -= HandlePlaybackFinished;
-                        _PlaybackTimer.Dispose();
+                        timer.Stop();
+                        timer.Elapsed -= HandlePlaybackFinished;
+                        timer.Dispose();
                         _logger.LORVENIADebug("{0}.HandlePlayFinished File '{1}' disposed", nameof(AudioPlayerWindowsService), _FileName);
                     }
 
@@ -201,9 +203,12 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                 }
                 finally
                 {
-                    Playing = false;
-                    _FileName = null;
-                    _PlaybackTimer = null;
+                    if (ReferenceEquals(_PlaybackTimer, timer))
+                    {
+                        Playing = false;
+                        _FileName = null;
+                        _PlaybackTimer = null;
+                    }
                 }
             }
             catch (Exception ex)
