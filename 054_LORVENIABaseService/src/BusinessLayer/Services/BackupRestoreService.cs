@@ -220,7 +220,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                             }
 
                             // 8. VPN Dateien wiederherstellen. Purge
-                            if (!RestoreVpnFiles(backupFilePath))
+                            if (!hasError && !RestoreVpnFiles(backupFilePath))
                             {
                                 hasError = true;
                             }
@@ -499,7 +499,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                 try
                 {
                     // Lösche fehlerhaft restorte Datenbank, falls vorhanden
-                    if (File.Exists(file))
+                    if (File.Exists(file) && File.Exists(file + oldFileExtension))
                     {
                         File.Delete(file);
                     }
