@@ -130,8 +130,8 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                     // Newest by creation time first; Skip keeps countKeepVersions of them. The
                     // rest are parsed as Version after removing the prefix, so a suffix that is
                     // not a valid version throws here and ends the whole run, not just one folder.
-                    var versions = dirInfos.OrderByDescending( di => di.CreationTime ).Skip( countKeepVersions )
-                                           .Select( f => new Version( f.Name.Replace( firmwareStartsWithName, string.Empty ) ) ).ToArray();
+                    var toDelete = dirInfos.OrderByDescending( di => di.CreationTime ).Skip( countKeepVersions ).ToArray();
+                    var versions = toDelete.Select( f => new Version( f.Name.Replace( firmwareStartsWithName, string.Empty ) ) ).ToArray();
                     for ( int i = 0; i < versions.Length; i++ )
                     {
                        string versionString = versions[i].ToString();
@@ -139,10 +139,8 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                        {
                            _logger.LORVENIADebug( "CleanupFirmwareupdateService deleting Version '{0}' ...", versionString );
 
-                           // Matched by substring, so a version string that also appears inside
-                           // another folder's name can pick that folder if it comes first in the
-                           // list.
-                           var directory = dirInfos.FirstOrDefault( del => del.Name.Contains( versionString, StringComparison.OrdinalIgnoreCase ) );
+                           // Taken by position from the folders not kept, matching the parsed version.
+                           var directory = toDelete[i];
                            if ( directory is { Exists: true } )
                            {
                                directory.Delete( recursive: true );
