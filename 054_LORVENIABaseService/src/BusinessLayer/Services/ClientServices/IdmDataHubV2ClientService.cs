@@ -47,10 +47,10 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.ClientServices
                 throw new ArgumentNullException(nameof(messageType));
             }
 
-            // zeitspanneVon and zeitspanneBis are accepted but never passed on, so the client
-            // always receives null for them. mandantToken is optional here, unlike in the send
+            // zeitspanneVon and zeitspanneBis are passed on to the client as given.
+            // mandantToken is optional here, unlike in the send
             // methods.
-            return _DataHubClient.GetMessages(fromIdentityToken, messageType, messageFrom, mandantToken, latestOnly, null, null);
+            return _DataHubClient.GetMessages(fromIdentityToken, messageType, messageFrom, mandantToken, latestOnly, zeitspanneVon, zeitspanneBis);
         }
 
         public DataHubV2ResponseSendEvents SendEventsV2(string fromIdentityToken, string eventType, List<DataHubSendEventsDataModel> eventDataModels, string mandantToken, string notificationExcludeConnectionId = null)
