@@ -137,11 +137,14 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
       _logger.LORVENIATraceFormat("Enter {0}.{1} ...", nameof(DeviceAuthenticationStateService), nameof(Logout));
       try
       {
-        DeleteAuthenticationModelInternal();
+        lock(_LockAuthenticate)
+        {
+          DeleteAuthenticationModelInternal();
 
-        // MinValue lets the next identity-service authentication go ahead at once instead of
-        // waiting out the two hours.
-        _LastAuthenticate = DateTimeOffset.MinValue;
+          // MinValue lets the next identity-service authentication go ahead at once instead of
+          // waiting out the two hours.
+          _LastAuthenticate = DateTimeOffset.MinValue;
+        }
       }
       finally
       { _logger.LORVENIATraceFormat("Leave {0}.{1}", nameof(DeviceAuthenticationStateService), nameof(Logout)); }
