@@ -151,9 +151,8 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                 }
 
                 // Prefix tests run in order and only the first match applies. A type that starts
-                // with the TC_ZT name also starts with TC, so it is caught by the first branch and
-                // gets only TC.
-                if (deviceIdentityModel.DeviceType.StartsWith(EnumDeviceIdentityBaseType.TC.ToString()))
+                // with the TC_ZT name is kept out of the first branch, so it gets both TC and ZT.
+                if (deviceIdentityModel.DeviceType.StartsWith(EnumDeviceIdentityBaseType.TC.ToString()) && !deviceIdentityModel.DeviceType.StartsWith(EnumDeviceIdentityBaseType.TC_ZT.ToString()))
                 {
                     deviceIdentityModel.IsTCAvailable = true;
                 }
@@ -244,9 +243,9 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             if (string.IsNullOrWhiteSpace(baseType))
                 throw new NullReferenceException("GetDeviceIdentity DeviceBaseType not found");
 
-            // Same first-match order as Init, so "TC_ZT" sets only TC here too. A base type that
+            // Same first-match order as Init, so "TC_ZT" sets both TC and ZT here too. A base type that
             // matches none of the names sets no flags and does not throw.
-            if (baseType.StartsWith(EnumDeviceIdentityBaseType.TC.ToString()))
+            if (baseType.StartsWith(EnumDeviceIdentityBaseType.TC.ToString()) && !baseType.StartsWith(EnumDeviceIdentityBaseType.TC_ZT.ToString()))
             {
                 deviceIdentityModel.IsTCAvailable = true;
             }
