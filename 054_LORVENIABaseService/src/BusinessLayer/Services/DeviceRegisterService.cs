@@ -743,7 +743,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                             // Rollback of the registration stored above, including the remote IDM
                             // and ZKM/ZWM links. It is wrapped in try/catch so that the business
                             // exception below is always the one the caller sees.
-                            Unregister();
+                            RollbackRegistration();
                         }
                         catch (Exception ex)
                         {
@@ -777,7 +777,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                     {
                         try
                         {
-                            Unregister();
+                            RollbackRegistration();
                         }
                         catch (Exception ex)
                         {
@@ -877,6 +877,28 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             finally
             {
                 _logger.LORVENIATraceFormat("Leave {0}.{1} isUnauthorizedAuthentication '{2}'", nameof(DeviceRegisterService), nameof(InternalUnregister), isUnauthorizedAuthentication);
+            }
+        }
+
+        /// <summary>
+        /// Removes a registration that was just stored but could not be completed. Unlike Unregister,
+        /// it does not apply the programming-station check.
+        /// </summary>
+        private void RollbackRegistration()
+        {
+            RegisterDeviceModel registerDeviceModel = GetFromDB();
+            try
+            {
+                _DataHubNotificationService?.StopAllConnections();
+                if (registerDeviceModel?.RegisterDeviceState == EnumRegisterDeviceState.TLS)
+                {
+                    UnregisterFromIdm(registerDeviceModel);
+                }
+            }
+            finally
+            {
+                Delete();
+                _DeviceAuthenticationStateService.Logout();
             }
         }
 
@@ -1011,11 +1033,11 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
 
             try
             {
-                // Unlike the DataHub variant, the custom value is returned with its "#" prefix
-                // still in place. A null host throws inside the try and ends up in HasError.
+                // Like the DataHub variant, the custom value is returned without its "#" prefix.
+                // A null host throws inside the try and ends up in HasError.
                 if (host.StartsWith(CustomServiceUrlPrefix))
                 {
-                    result.ServiceUrl = host;
+                    result.ServiceUrl = host.Substring(CustomServiceUrlPrefix.Length);
                     result.IsCustomUrl = true;
                     return result;
                 }
