@@ -283,14 +283,15 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                     // this report is being built.
                     _ResultModel = new ErrorReportingResultModel { IsCompleted = false };
 
-                    string zipFilePath = CreateZip(errorReportingModel);
-                    if (string.IsNullOrWhiteSpace(zipFilePath))
-                    {
-                        throw new ArgumentNullException(nameof(zipFilePath));
-                    }
-
+                    string zipFilePath = null;
                     try
                     {
+                        zipFilePath = CreateZip(errorReportingModel);
+                        if (string.IsNullOrWhiteSpace(zipFilePath))
+                        {
+                            throw new ArgumentNullException(nameof(zipFilePath));
+                        }
+
                         ErrorReportingResultModel resultModel = SendEmail(errorReportingModel, subject, zipFilePath);
                         if (resultModel == null)
                         {
