@@ -99,9 +99,11 @@ public class SystemImageService : ISystemImageService
             return false;
         }
 
-        // Prefix match, case-insensitive: asking for "12" also matches an entry "123-foo", so a
-        // short patch number can report a longer patch as installed.
-        var patch = allPatches.FirstOrDefault(p => p.StartsWith(patchNumber, StringComparison.OrdinalIgnoreCase));
+        // Prefix match, case-insensitive: asking for "123" matches an entry "123-foo", but the
+        // prefix must end at a boundary, so "12" does not match "123-foo".
+        var patch = allPatches.FirstOrDefault(p => p is not null
+            && p.StartsWith(patchNumber, StringComparison.OrdinalIgnoreCase)
+            && (p.Length == patchNumber.Length || !char.IsLetterOrDigit(p[patchNumber.Length])));
 
         var result = !string.IsNullOrWhiteSpace(patch);
 
