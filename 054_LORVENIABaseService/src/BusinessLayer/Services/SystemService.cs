@@ -177,6 +177,12 @@ public class SystemService : LORVENIA.Interfaces.BusinessLayer.Interfaces.ISyste
 					systemDBModel = _Mapper.Map<DBSystemModel>(systemModel);
 					dbContext.TAB_SYSTEM.Add(systemDBModel);
 				}
+				else if (systemModel.Id == default)
+				{
+					// A placeholder was cached while the stored row could not be read; it must not
+					// replace the stored values. The catch below reloads the cache from the database.
+					throw new InvalidOperationException($"{nameof(SystemService)}.{nameof(AddOrEdit)} placeholder model not saved over stored row.");
+				}
 				else
 				{
 					_Mapper.Map(systemModel, systemDBModel);
