@@ -32,7 +32,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.TService.ClientServices
                 throw new ArgumentNullException(nameof(messageType));
             }
 
-            return _DataHubClient.GetMessages(fromIdentityToken, messageType, messageFrom: messageFrom, mandantToken: mandantToken, latestOnly: latestOnly);
+            return _DataHubClient.GetMessages(fromIdentityToken, messageType, messageFrom: messageFrom, mandantToken: mandantToken, latestOnly: latestOnly, zeitspanneVon: zeitspanneVon, zeitspanneBis: zeitspanneBis);
         }
 
         public void SendEvents(string fromIdentityToken, string eventType, List<DataHubSendEventsDataModel> eventDataModels, string mandantToken, string notificationExcludeConnectionId = null)
