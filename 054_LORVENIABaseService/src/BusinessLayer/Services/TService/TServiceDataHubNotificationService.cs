@@ -31,10 +31,10 @@ public class TServiceDataHubNotificationService : ITServiceDataHubNotificationSe
     }
 
     /// <summary>
-    /// This is async void, so callers cannot await it and its exceptions never reach them. A
-    /// failure while stopping one client ends the loop, and the list is then not cleared.
+    /// This blocks until every client has stopped, and its exceptions are logged, never reaching
+    /// callers. A failure while stopping one client ends the loop, and the list is then not cleared.
     /// </summary>
-    public async void StopAllConnections()
+    public void StopAllConnections()
     {
         if (_activeConnections == null)
             return;
@@ -46,7 +46,7 @@ public class TServiceDataHubNotificationService : ITServiceDataHubNotificationSe
             foreach (NotificationHubClient client in _activeConnections)
             {
                 _logger.LORVENIAInfo("Stopping TServiceDataHub-NotificationClient for Service {0} Id '{1}'. DataHub not assigned to Mandant ...", client.GetServiceUrl(), client.GetConnectionId());
-                await client.Stop().ConfigureAwait(false);
+                client.Stop().GetAwaiter().GetResult();
             }
 
             _activeConnections.Clear();
