@@ -162,7 +162,7 @@ internal class UpdateSystemImageService : UpdateBaseService, IUpdateSystemImageS
             }
 
             // Destination file
-            var destinationFile = new FileInfo(_DestinationFilename + _ArchiveFileExtension);
+            var destinationFile = new FileInfo(Path.Combine(DestinationDirectoryPath, _DestinationFilename + _ArchiveFileExtension));
             _logger.LORVENIADebug($"{nameof(UpdateSystemImageService)}.{nameof(GetAllPreparedFiles)} files exists.");
 
             return [destinationFile];
