@@ -536,9 +536,9 @@ public class VpnService : IVpnService
         {
             using var ms = new MemoryStream(fileContent);
             using var archive = new System.IO.Compression.ZipArchive(ms, System.IO.Compression.ZipArchiveMode.Read, false);
-            // Matching uses the entry name only, so an .ovpn file in a subfolder of the archive
-            // also counts.
-            foundFilesWithOVpnExtension = archive.Entries.Count(e => Path.GetExtension(e.Name).EndsWith(VpnFileExtension, StringComparison.OrdinalIgnoreCase));
+            // Only top-level entries count, because activation searches the top level of the
+            // extracted archive.
+            foundFilesWithOVpnExtension = archive.Entries.Count(e => e.FullName == e.Name && Path.GetExtension(e.Name).EndsWith(VpnFileExtension, StringComparison.OrdinalIgnoreCase));
         }
         catch (Exception ex)
         {
