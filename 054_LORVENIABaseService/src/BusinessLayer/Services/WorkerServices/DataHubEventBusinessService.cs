@@ -302,7 +302,8 @@ public class DataHubEventBusinessService : IdmBusinessBaseService, IDataHubEvent
         // entry check uses the DataHub.Service model type. The steps are otherwise the same.
         if (RegisterDeviceModel.RegisterDeviceState == EnumRegisterDeviceState.Registered)
         {
-            var tdataHubSendEventsDataModels = CreateDataHubSendEventsDataModels<DataHub.Service.TService.NSwag.DataHubSendEventsDataModel>(eventModels);
+            var tincludedEventModels = new List<EventModel>();
+            var tdataHubSendEventsDataModels = CreateIncludedDataHubSendEventsDataModels<DataHub.Service.TService.NSwag.DataHubSendEventsDataModel>(eventModels, tincludedEventModels);
             EnumWorkerServiceResult send = SendEventsToDataHubV2(
                 cancellationToken,
                 tdataHubSendEventsDataModels,
@@ -314,14 +315,15 @@ public class DataHubEventBusinessService : IdmBusinessBaseService, IDataHubEvent
             {
                 // Local events are deleted only on SUCCEEDED. THE_SERVICE_DOES_NOT_CHANGE keeps
                 // them stored, so they are offered again on the next run.
-                DeleteSendedEvents(eventModels, usedDataHubService);
+                DeleteSendedEvents(tincludedEventModels.ToArray(), usedDataHubService);
             }
 
             return send;
         }
         else
         {
-            var dataHubSendEventsDataModels = CreateDataHubSendEventsDataModels<DataHub.Service.NSwag.DataHubSendEventsDataModel>(eventModels);
+            var includedEventModels = new List<EventModel>();
+            var dataHubSendEventsDataModels = CreateIncludedDataHubSendEventsDataModels<DataHub.Service.NSwag.DataHubSendEventsDataModel>(eventModels, includedEventModels);
             EnumWorkerServiceResult send = SendEventsToDataHubV2(
                 cancellationToken,
                 dataHubSendEventsDataModels,
@@ -331,11 +333,30 @@ public class DataHubEventBusinessService : IdmBusinessBaseService, IDataHubEvent
 
             if (send == EnumWorkerServiceResult.SUCCEEDED)
             {
-                DeleteSendedEvents(eventModels, usedDataHubService);
+                DeleteSendedEvents(includedEventModels.ToArray(), usedDataHubService);
             }
 
             return send;
         }
+    }
+
+    /// <summary>
+    /// Builds the hub send models event by event and records in includedEventModels each event
+    /// that made it into the returned list.
+    /// </summary>
+    private List<T> CreateIncludedDataHubSendEventsDataModels<T>(EventModel[] eventModels, List<EventModel> includedEventModels)
+    {
+        var list = new List<T>();
+        foreach (var eventModel in eventModels)
+        {
+            var models = CreateDataHubSendEventsDataModels<T>(new[] { eventModel });
+            if (models != null && models.Count > 0)
+            {
+                list.AddRange(models);
+                includedEventModels.Add(eventModel);
+            }
+        }
+        return list;
     }
 
     /// <summary>
