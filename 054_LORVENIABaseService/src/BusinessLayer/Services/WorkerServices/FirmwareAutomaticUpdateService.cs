@@ -417,6 +417,11 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
             // 0 to 7199 s, so a draw of 1800 gives 02:30 today. The end time itself is never
             // reached.
             TimeSpan timeWindow      = _EndTime - _StartTime;
+            // A window that ends before it starts runs over midnight.
+            if (timeWindow < TimeSpan.Zero)
+            {
+                timeWindow += TimeSpan.FromDays(1);
+            }
 
             // The seed combines date, device token and window. The same device gets the same time
             // for the same day and settings, different devices spread across the window, and the
@@ -427,7 +432,13 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
             // pick a random second within the window using the date-seeded PRNG
             int randomizedSeconds = new Random(seed).Next(0, (int)timeWindow.TotalSeconds);
 
-            return startTime + TimeSpan.FromSeconds(randomizedSeconds);
+            DateTimeOffset executionTime = startTime + TimeSpan.FromSeconds(randomizedSeconds);
+            // A time past midnight maps to the early part of the window on the same day.
+            if (executionTime >= today.AddDays(1))
+            {
+                executionTime = executionTime.AddDays(-1);
+            }
+            return executionTime;
         }
 
         /// <summary>
@@ -569,7 +580,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
                 {
                     await Task.Delay(TimeSpan.FromSeconds(5)).ConfigureAwait(false);
                     firmwareUpdateResult = _FirmwareService.GetRunUploadResult();
-                    this.LORVENIATraceFormat(_Logger, "{0}.{1} wait for completing process firmwareupdate files. IsCompleted '{2}', IsSucceeded '{3}' Message '{4}'", nameof(FirmwareAutomaticUpdateService), nameof(ExecuteFirmwareUpdateAsync), firmwareUpdateResult.IsCompleted, firmwareUpdateResult.IsSucceeded, firmwareUpdateResult.Message);
+                    this.LORVENIATraceFormat(_Logger, "{0}.{1} wait for completing process firmwareupdate files. IsCompleted '{2}', IsSucceeded '{3}' Message '{4}'", nameof(FirmwareAutomaticUpdateService), nameof(ExecuteFirmwareUpdateAsync), firmwareUpdateResult?.IsCompleted, firmwareUpdateResult?.IsSucceeded, firmwareUpdateResult?.Message);
                 }
                 while (firmwareUpdateResult is null || !firmwareUpdateResult.IsCompleted);
                 this.LORVENIADebug(_Logger, "{0}.{1} process firmwareupdate files completed. IsSucceeded '{2}' Message '{3}'", nameof(FirmwareAutomaticUpdateService), nameof(ExecuteFirmwareUpdateAsync), firmwareUpdateResult.IsSucceeded.ToString(), firmwareUpdateResult.Message);
