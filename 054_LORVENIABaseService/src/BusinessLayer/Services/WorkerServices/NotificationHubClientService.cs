@@ -182,9 +182,9 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
                     DeviceAuthenticationModel? deviceAuthenticationModel = null;
                     try
                     {
-                        // Always true, so the all-disabled check below can never pass and
-                        // connections are kept even when every user setting is off.
-                        bool isNotificationsEnabled = true;
+                        // Kept false, so the all-disabled check below depends only on the
+                        // three user settings that follow.
+                        bool isNotificationsEnabled = false;
                         bool isIdmRegularEventNotificationsEnabled = false;
                         if (_DeviceIdentityService.IsZTAvailable())
                         {
