@@ -47,7 +47,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
                                         keyColumn: "ID",
                                         keyValue: new Guid("00000000-bbbb-0000-0000-000000000006"),
                                         column: "IsFallback",
-                                        value: false);
+                                        value: true);
 
             migrationBuilder.UpdateData(table: "TAB_TRANSPONDEREINSTELLUNGEN",
                                         keyColumn: "ID",
