@@ -154,7 +154,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             var networkConfContent = ReadNetworkInterfaceFile();
             // The DHCP check looks for "dhcp" anywhere on the iface line, ignoring case, not just
             // in the method field.
-            return networkConfContent.Exists(s => s.TrimStart().StartsWith(_ifaceIfaceValue + " " + networkInterfaceId)
+            return networkConfContent.Exists(s => (s.Trim() + " ").StartsWith(_ifaceIfaceValue + " " + networkInterfaceId + " ")
                                                   && s.Contains(EnumNetworkIfaceValues.Dhcp.ToString().ToLower(), StringComparison.OrdinalIgnoreCase));
         }
 
@@ -209,10 +209,10 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             try
             {
                 var networkConfContent = ReadNetworkInterfaceFile();
-                // This is a prefix match on "iface <id>", so asking for "eth1" also matches an
-                // "iface eth10 ..." line if that comes first. It is case-sensitive, while
+                // The id must end at a blank, so asking for "eth1" does not match an
+                // "iface eth10 ..." line. It is case-sensitive, while
                 // GetNetworkIfaceValue compares ignoring case.
-                var idx = networkConfContent.FindIndex(s => s.TrimStart().StartsWith(_ifaceIfaceValue + " " + networkInterfaceId));
+                var idx = networkConfContent.FindIndex(s => (s.Trim() + " ").StartsWith(_ifaceIfaceValue + " " + networkInterfaceId + " "));
                 if (idx < 0)
                 {
                     _logger.LORVENIADebug("NetworkLinuxRepository.Get '{0}' InterfaceId not found", networkInterfaceId);
@@ -236,7 +236,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
                     //gateway <gateway-address>
                     //hostname <hostname>
 
-                    if (idx + 3 >= networkConfContent.Count)    // address, netmask and gateway (gateway is optional!) 
+                    if (idx + 2 >= networkConfContent.Count)    // address and netmask (gateway is optional!) 
                     {
                         _logger.LORVENIAError("NetworkLinuxRepository. EnumNetworkIfaceValues.Static Index not found");
                         return null;
@@ -255,7 +255,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                     // When the gateway is missing, idxCtrl stays at 2. The same line is then
                     // tested for an mtu entry below, so mtu may directly follow the netmask.
-                    if (networkConfContent[idx + idxCtrl].Contains(_ifaceGatewayValue, StringComparison.OrdinalIgnoreCase))
+                    if (idx + idxCtrl < networkConfContent.Count && networkConfContent[idx + idxCtrl].Contains(_ifaceGatewayValue, StringComparison.OrdinalIgnoreCase))
                     {
                         var gateway = networkConfContent[idx + idxCtrl++].Replace(_ifaceGatewayValue, String.Empty, StringComparison.OrdinalIgnoreCase).Trim();
                         result.Gateway = gateway;
@@ -436,7 +436,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
                 foreach (var content in networkConfContent)
                 {
                     // search for section in file
-                    if (content.TrimStart().StartsWith(CreateAutoEntry(editNetworkV4Entry)))
+                    if ((content.Trim() + " ").StartsWith(CreateAutoEntry(editNetworkV4Entry) + " "))
                     {
                         sectionFound = true;
                     }
