@@ -329,7 +329,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             if (string.IsNullOrWhiteSpace(blCfgIface))
                 return true; //KeineKonfiguration zum UpdapdateKonfigurationsPasswort gefunden
 
-            List<string> availableNonAdminAccounts = new List<string>();
+            List<string> availableNonAdminAccounts = pwdEntries.Where(l => !string.IsNullOrWhiteSpace(l) && !l.StartsWith("Standard")).ToList();
 
             var newPwdEntryBerechtigungsManager = new UserEntry { LoginName = "Berechtigungs-Manager", PasswordHash = CryptoHelper.CreateHash("galsalix.pwd"), Role = "BerechtigungsManager" };
             availableNonAdminAccounts.Add($"{newPwdEntryBerechtigungsManager.LoginName}:{newPwdEntryBerechtigungsManager.PasswordHash}:{newPwdEntryBerechtigungsManager.Role}");
