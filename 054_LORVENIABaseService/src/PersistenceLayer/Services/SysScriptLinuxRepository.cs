@@ -393,7 +393,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
                     var resultCheckOrNull = CheckDefaultResultCode(resultCode, method);
                     if (resultCheckOrNull != null && resultCheckOrNull.Value == true)
-                        return retValue;
+                        return retValue?.Replace(Environment.NewLine, "").Replace(" ", "").Trim();
 
                     string msg = string.Format(LORVENIA.Base.Service.Resources.ModelTextBaseService.SysScriptLinuxRepository_ExecuteRENBETIXScriptFunction_Error_Unknown, method);
                     _logger.LORVENIAError("{0} ResultCode '{1}': '{2}'", null, method, resultCode.ToString(), msg);
@@ -401,9 +401,9 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
                 }
                 finally
                 {
-                    retValue?.Replace(Environment.NewLine, "");
-                    retValue?.Replace(" ", "");
-                    retValue?.Trim();
+                    retValue = retValue?.Replace(Environment.NewLine, "");
+                    retValue = retValue?.Replace(" ", "");
+                    retValue = retValue?.Trim();
                 }
 
                 _logger.LORVENIATraceFormat("GetWirelessHwInfo = {0}", retValue);
