@@ -272,9 +272,9 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             }
             lock (_FileLock)
             {
-                // Non-ASCII characters in the SSID or key are written as '?' by the ASCII
-                // encoding.
-                File.WriteAllLines(this._WpaSupplicantConfFilePath, fileContent, Encoding.ASCII);
+                // Written as UTF-8 without a byte order mark, so non-ASCII characters in the SSID
+                // or key are kept.
+                File.WriteAllLines(this._WpaSupplicantConfFilePath, fileContent, new UTF8Encoding(false));
             }
         }
 
@@ -287,12 +287,13 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             bool pskPresent = false;
             bool keyMgmtPresent = false;
 
-            // Unlike Edit, this matching is substring-based and case-sensitive. A comment line
-            // containing "ssid=" would also match, and the last match wins. Because of the else-if
+            // Unlike Edit, this matching is substring-based (except "ssid=", which must start the
+            // trimmed line) and case-sensitive. A comment line
+            // containing "psk=" would also match, and the last match wins. Because of the else-if
             // order, "ssid=" is checked before "psk=".
             foreach (string line in wpaSupplicantFileContent)
             {
-                if (line.IndexOf(_ifaceSsidKey) >= 0)
+                if (line.Trim().StartsWith(_ifaceSsidKey, StringComparison.Ordinal))
                 {
                     entry.Ssid = line.Substring(line.IndexOf(_ifaceSsidKey) + _ifaceSsidKey.Length).Trim().Trim('"');
                     ssidPresent = true;
@@ -356,7 +357,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
             string[] fileContent;
             lock (_FileLock)
             {
-                fileContent = File.ReadAllLines(this._WpaSupplicantConfFilePath, Encoding.ASCII);
+                fileContent = File.ReadAllLines(this._WpaSupplicantConfFilePath, new UTF8Encoding(false));
             }
 
             if (fileContent != null)
