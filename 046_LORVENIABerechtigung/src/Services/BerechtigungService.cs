@@ -833,9 +833,7 @@ namespace LORVENIA.Berechtigung.Services
             // Hinzufügung von den Zeitrgeln der Eingangsgruppen welche der Eingang enhähilt.
             foreach (var eingangGruppeToken in eingangGruppen.FindAll(eg => eg.RefEingangTokens.Any(r => r.Equals(eingangToken, StringComparison.OrdinalIgnoreCase))).Select(s => s.Token).ToList())
             {
-                // This scans all of the person's rules again, not only those with a RefToken, so a
-                // rule with a null RefToken would throw here.
-                zeitRegeln.AddRange(person.PersonenZeitRegeln.FindAll(p => p.RefToken.Equals(eingangGruppeToken, StringComparison.OrdinalIgnoreCase) && p.TypToken == EnumTypToken.EingangGruppe));
+                zeitRegeln.AddRange(person.PersonenZeitRegeln.FindAll(p => p.RefToken != null && p.RefToken.Equals(eingangGruppeToken, StringComparison.OrdinalIgnoreCase) && p.TypToken == EnumTypToken.EingangGruppe));
             }
 
             return zeitRegeln;

@@ -634,7 +634,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services.Berechtigung
             // Suche nach RefType = Eingangrsgruppen
             foreach (var eingangGruppeToken in eingangGruppen.FindAll(eg => eg.RefEingangTokens.Any(r => r.Equals(eingangToken, StringComparison.OrdinalIgnoreCase))).Select(s => s.Token).ToList())
             {
-                personZeitRegeln.AddRange(person.PersonenZeitRegeln.FindAll(p => p.RefToken.Equals(eingangGruppeToken, StringComparison.OrdinalIgnoreCase) && p.TypToken == EnumTypToken.Eingangsgruppen));
+                personZeitRegeln.AddRange(person.PersonenZeitRegeln.FindAll(p => p.RefToken is not null && p.RefToken.Equals(eingangGruppeToken, StringComparison.OrdinalIgnoreCase) && p.TypToken == EnumTypToken.Eingangsgruppen));
             }
 
             return personZeitRegeln;
