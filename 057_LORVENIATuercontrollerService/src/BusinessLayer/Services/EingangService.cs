@@ -114,6 +114,10 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 							// only.
 							var modulPortAktionDefinition = this._ModulPortAktionDefinitionService.GetAllForGeraeteDefinition(geraet.RefIdGeraeteDefinition).Where(e => e.RefNrPortAktionDefinition == EnumPortAktionTyp.TuerRelaisZeitdauerEinschalten).FirstOrDefault();
 
+							// Without a door-relay duration action there is no duration to limit.
+							if (modulPortAktionDefinition == null)
+								return true;
+
 							return this._EingangPortAktionService.ValidateEingangPortAktionDauer(modulPortAktionDefinition.Id, model.FreigabezeitInSec);
 
 						case "RKeyEingangParameter":
@@ -164,6 +168,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 			}
 
 			// Parameter ---------------------------------------
+			if (newEingangModel.EingangParameter != null)
 			foreach (var epaParameter in newEingangModel.EingangParameter)
 			{
 				// Parameters without a definition are dropped rather than stored.
@@ -284,6 +289,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 			}
 
 			// Every parameter in the model is passed to Edit. Unlike Add, no entries are skipped.
+			if (editEingangModel.EingangParameter != null)
 			foreach (var epaParameter in editEingangModel.EingangParameter)
 			{
 				this._EingangParameterService.Edit(epaParameter);
