@@ -32,7 +32,7 @@ public class HardwareService : IHardwareService
 
     private static IRestartRequiredService _RestartRequiredService = null!;
 
-    private volatile System.Timers.Timer? _montageModusTimer = null;
+    private static volatile System.Timers.Timer? _montageModusTimer = null;
     /// <summary>
     /// Guards _tuerControllerService only; the start time and installation-mode end time are
     /// written outside it.
@@ -65,14 +65,31 @@ public class HardwareService : IHardwareService
         ProfilTuerControllerModel? runningProfilTuerControllerModel = GetRunningProfilTuerControllerModel();
         Stop();
 
-        lock (_lockObject)
+        try
         {
-            // The scan runs on a fresh runtime that is never started and is dropped afterwards, so
-            // IsRunning stays false during the scan.
-            _tuerControllerService = _unityContainer.Resolve<ITuercontrollerMainService>();
-            result = _tuerControllerService.HardwareScan();
+            lock (_lockObject)
+            {
+                // The scan runs on a fresh runtime that is never started and is dropped afterwards, so
+                // IsRunning stays false during the scan.
+                _tuerControllerService = _unityContainer.Resolve<ITuercontrollerMainService>();
+                try
+                {
+                    result = _tuerControllerService.HardwareScan();
+                }
+                finally
+                {
+                    _tuerControllerService = null!;
+                }
+            }
+        }
+        catch
+        {
+            if (runningProfilTuerControllerModel != null)
+            {
+                Start(runningProfilTuerControllerModel.Id);
+            }
 
-            _tuerControllerService = null!;
+            throw;
         }
 
         _logger.LORVENIADebug("HardwareScan beendet");
