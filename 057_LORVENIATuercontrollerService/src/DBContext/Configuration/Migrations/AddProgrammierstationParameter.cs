@@ -29,13 +29,11 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
                                  " || '-' || upper(hex(randomblob(6))),  " +
                                  "             '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fffffff") + "','Migration', e.ID, '00000000-0004-0000-BBBB-000000000000" +
                                  "', 0, 0" +
-                                 "      FROM TAB_EINGANG e, TAB_EINGANGPARAMETERDEFINITION epd, TAB_PARAMETERDEFINITION pd, " +
-                                 "TAB_EINGANGPARAMETER ep" +
+                                 "      FROM TAB_EINGANG e, TAB_EINGANGPARAMETERDEFINITION epd, TAB_PARAMETERDEFINITION pd" +
                                  "                 WHERE e.RefIdEingangdefinition = 'E0300000-0000-0000-4000-000000000000'" +
                                  "                   AND epd.RefIdEingangDefinition = e.RefIdEingangdefinition" +
                                  "                   AND epd.RefIdParameterDefinition = pd.ID" +
                                  "                   AND pd.ID = '00000000-0004-0000-BBBB-000000000000'" +
-                                 "                   AND ep.RefIdParameterDefinition = pd.ID" +
                                  "                   AND e.ID NOT IN" +
                                  "             (SELECT e.ID FROM TAB_EINGANG e, TAB_EINGANGPARAMETER ep" +
                                  "                      WHERE  e.Id = ep.RefIdEingang" +
