@@ -183,6 +183,11 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
             migrationBuilder.DeleteData(
                 table: "TAB_MODULPORTAKTIONDEFINITION",
                 keyColumn: "ID",
+                keyValue: new Guid("18ec4002-157b-4780-afb6-8b8d991a2779"));
+
+            migrationBuilder.DeleteData(
+                table: "TAB_MODULPORTAKTIONDEFINITION",
+                keyColumn: "ID",
                 keyValue: new Guid("9d19b48b-572c-43b0-8c85-257b005222a7"));
 
             migrationBuilder.DeleteData(
@@ -205,7 +210,7 @@ namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
                 keyColumn: "ID",
                 keyValue: new Guid("f0eccc41-e023-45cb-b3e4-6a1099869eba"));
 
-            // Ports are removed only after all nine port actions are gone. Those actions point at
+            // Ports are removed only after all ten port actions are gone. Those actions point at
             // these IDs through RefIdModulPortDefinition.
             migrationBuilder.DeleteData(
                 table: "TAB_MODULPORTDEFINITION",
