@@ -349,6 +349,7 @@ namespace LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Libraries
                     InitCBAddLog();
                     var resultRaw = StartInternal(pathToSerial); //resultRaw = 0 => ready to operate; ==-1 if we are running
                     returnCodeOverall = MapResultToReturnCode(resultRaw);
+                    if (returnCodeOverall != ReturnCodesHalTypeEnum.Success) DeinitCBAddLog();
                 }
                 if (returnCodeOverall != ReturnCodesHalTypeEnum.Success)
                 {
@@ -862,10 +863,10 @@ namespace LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Libraries
                     }
                     else throw new InvalidCastException("configurationModel is not of type HardwareKonfigurationModel");
 
-                    SetFingerprintMatchScore(konfiguration.FingerprintMatchScoreMinimum);
                     // Defaults are applied before the device parameters, so the parameter list
                     // only has to contain values that differ from the defaults.
                     ResetConfigurationToRENBETIXDefault();
+                    SetFingerprintMatchScore(konfiguration.FingerprintMatchScoreMinimum);
                     // With no device parameters only the defaults are applied, and the result is
                     // Success regardless of what the reset returned.
                     if (string.IsNullOrWhiteSpace(konfiguration.FingerprintSensorDeviceParameters))
@@ -908,9 +909,11 @@ namespace LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Libraries
             {
                 // The delegate is kept in a static field because the driver holds only a raw
                 // function pointer. If the delegate were not referenced from managed code, the
-                // garbage collector could collect it while the driver can still call it.
-                _FingerprintAddLogCallback = new CallbackFingerprintAddLog(AddHalLog);
-                SetCallbackAddLog(_FingerprintAddLogCallback);
+                // garbage collector could collect it while the driver can still call it. It is
+                // stored only once the driver took it, so a missing library leaves it unset.
+                var callback = new CallbackFingerprintAddLog(AddHalLog);
+                SetCallbackAddLog(callback);
+                _FingerprintAddLogCallback = callback;
             }
             finally
             {
