@@ -440,7 +440,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                     {
                         tokenLogMsg = "'" + ereignisModel.IdentMediumMasked + "' ";
                     }
-                    if (pruefungResult.IsBerechtigt)
+                    if (pruefungResult != null && pruefungResult.IsBerechtigt)
                     {
                         TuerfreigebenEin(ereignisModel, EreignisTypeEnum.Ereignis_AccesgrantedNormal, pruefungResult.Message, pruefungResult.RefId_GlobalPerson);
                         _logger.LORVENIAInfo("Zutritt frei Eingang '{0}' per Ausweis {1}an Leser '{2} ({3}.{4})'",
@@ -452,14 +452,14 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                     }
                     else
                     {
-                        Tuerverweigern(ereignisModel, EreignisTypeEnum.Ereignis_AccessdeniedNormal, pruefungResult.Message, pruefungResult.RefId_GlobalPerson);
+                        Tuerverweigern(ereignisModel, EreignisTypeEnum.Ereignis_AccessdeniedNormal, pruefungResult?.Message, pruefungResult?.RefId_GlobalPerson);
                         _logger.LORVENIAInfo("Zutritt verweigern Eingang '{0}' fuer Ausweis {1}an Leser '{2} ({3}.{4})' '{5}'",
                                         EingangModel.Name,
                                         tokenLogMsg,
                                         hardwareGeraet.Geraet.Name,
                                         ereignisModel.Adresse,
                                         ereignisModel.PortNr.ToString(),
-                                        pruefungResult.Message);
+                                        pruefungResult?.Message);
 
                     }
                     // Runs after every grant or deny, so an active door or sabotage alarm is
