@@ -50,7 +50,7 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
                     identMediumMasked = $"'{ereignisModel.IdentMediumMasked}' ";
                 }
 
-                if (berechtigungsPruefungResult.IsBerechtigt)
+                if (berechtigungsPruefungResult?.IsBerechtigt == true)
                 {
                     _logger.LORVENIAInfo("Zutritt frei Eingang '{0}' per Ausweis {1}an Leser '{2} ({3}.{4})'",
                         EingangModel.Name, identMediumMasked,
