@@ -67,10 +67,10 @@ namespace LORVENIA.Tuercontroller.EingangAdapters.EingangLayer.Adapter
             string sabotageMessage = string.Empty;
 
             // A Toggle event re-sends the tamper alarm while any tamper port is still open; this
-            // happens even when the module is disabled.
+            // does not happen while the module is disabled.
             if (ereignisModel.EreignisTyp == EnumPortEreignisTyp.Toggle)
             {
-                if (IsModulAlarm())
+                if (!_IsModulDisabled && IsModulAlarm())
                 {
                     StartAlarmSabotage(ereignisModel);
                 }
