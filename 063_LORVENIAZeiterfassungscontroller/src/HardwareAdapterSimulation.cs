@@ -106,6 +106,7 @@ namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Simulator.Adapter {
             //Fingerprint setup
             if (_FingerprintSerialPort != "")
             {
+                _FingerprintLibrary ??= new FingerprintLibrary();
                 // The callback is set before the reader starts so no early read is missed.
                 _FingerprintLibrary.SetFingerReadedCallback(this.AddFingerprintEreignis);
                 if (_FingerprintLibrary.Start(_FingerprintSerialPort) ==
