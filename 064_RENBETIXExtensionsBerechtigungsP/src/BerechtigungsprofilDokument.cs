@@ -58,7 +58,7 @@ public static class BerechtigungsprofilDokument
         else
         {
             //Revision ignorieren
-            fwVersion = new Version(fwVersion.Major, fwVersion.Minor, fwVersion.Build, 0);
+            fwVersion = new Version(fwVersion.Major, fwVersion.Minor, Math.Max(fwVersion.Build, 0), 0);
 
             // Descending order makes the first hit the newest schema the firmware supports.
             // Ascending order would always return "1.0".
@@ -335,8 +335,11 @@ public static class BerechtigungsprofilDokument
             if (xDocument == null)
                 throw new ArgumentNullException("ValidateXMLSchema");
 
-            _SchemaValidationErrorMsgList = null;
-            _SchemaValidationErrorMsgList = new List<ValidationMessage>();
+            lock (_SchemaValidationErrorMsgListLock)
+            {
+                _SchemaValidationErrorMsgList = null;
+                _SchemaValidationErrorMsgList = new List<ValidationMessage>();
+            }
 
             var assembly = Assembly.GetExecutingAssembly();
             var xsdResource = GetXsdFileNameForSchemaVersion(GetXDocumentsVersion(xDocument));
@@ -357,18 +360,15 @@ public static class BerechtigungsprofilDokument
                 // before Validate is called and read after it.
                 ValidationEventHandler validationHandeler = new ValidationEventHandler(ValidationEventHandler);
 
-                // The lock protects only the reset and the read. Validate runs outside the lock,
-                // so concurrent calls can add messages to the same list.
+                // The lock covers the reset, Validate and the read, so concurrent calls never
+                // add messages to the same list.
                 lock (_SchemaValidationErrorMsgListLock)
                 {
                     _SchemaValidationErrorMsgList = null;
                     _SchemaValidationErrorMsgList = new List<ValidationMessage>();
-                }
 
-                xDocument.Validate(schemaSet, validationHandeler);
+                    xDocument.Validate(schemaSet, validationHandeler);
 
-                lock (_SchemaValidationErrorMsgListLock)
-                {
                     return (_SchemaValidationErrorMsgList);
                 }
             }
@@ -475,10 +475,10 @@ public static class BerechtigungsprofilDokument
         private static XDocument CreateXDocument(Berechtigungsprofil profil)
         {
             var attr1 = GetVersionAttribute("Version", profil.Version);
-            var attr2 = GetAvailableRegionsAttribute("AvailableRegions", profil.AvailableRegions, profil.Version);
-            var attrDeviceName = GetDeviceNameAttribute("Name", profil.Name, profil.Version);
-            var attrStandort = GetStandortAttribute("Standort", profil.Standort, profil.Version);
-            var attrServerZeitzone = GetServerZeitzoneAttribute("ServerZeitzone", profil.ServerZeitzone, profil.Version);
+            var attr2 = GetAvailableRegionsAttribute("AvailableRegions", profil.AvailableRegions, attr1.Value);
+            var attrDeviceName = GetDeviceNameAttribute("Name", profil.Name, attr1.Value);
+            var attrStandort = GetStandortAttribute("Standort", profil.Standort, attr1.Value);
+            var attrServerZeitzone = GetServerZeitzoneAttribute("ServerZeitzone", profil.ServerZeitzone, attr1.Value);
             
             // The Version attribute, with its "8.0" fallback, is the version that every child
             // helper below uses to decide which names and attributes to emit.
@@ -1076,7 +1076,7 @@ public static class BerechtigungsprofilDokument
     /// <summary>
     /// The format is chosen by string length. Length 10 or less is "yyyy-MM-dd", 17 is a date with
     /// an offset such as "2020-01-01 +01:00", 26 is "yyyy-MM-ddTHH:mm:ss zzz", and any other length
-    /// is tried as "yyyy-MM-ddTHH:mm:ss".
+    /// is tried as "yyyy-MM-ddTHH:mm:ss", with or without milliseconds.
     /// </summary>
     private static bool IsValidGueltigFormat(string gueltig)
     {
@@ -1093,8 +1093,8 @@ public static class BerechtigungsprofilDokument
             return DateTime.TryParseExact(gueltig, "yyyy-MM-ddTHH:mm:ss zzz", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out result);
 
         // The open end default "9999-12-31T23:59:59.999" has 23 characters and falls through to
-        // this format.
-        return DateTime.TryParseExact(gueltig, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out result);
+        // these formats.
+        return DateTime.TryParseExact(gueltig, new[] { "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-ddTHH:mm:ss.fff" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out result);
     }
 
     /// <summary>
