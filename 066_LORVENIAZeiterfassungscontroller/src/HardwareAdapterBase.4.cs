@@ -39,7 +39,7 @@ public abstract partial class HardwareAdapterBase
             {
                 // welche Mitarbeiter haben einen Fingerprint gespeichert
                 var mitarbeiterWithFingerprintModels = allMitarbeiterIdentityModels
-                                                       .Where(m => m.Identmedien.Any(id => id.Type == ZEIdentmediumTypeEnum.FGR))
+                                                       .Where(m => m.Identmedien != null && m.Identmedien.Any(id => id.Type == ZEIdentmediumTypeEnum.FGR))
                                                        .ToArray();
                 if (mitarbeiterWithFingerprintModels == null || mitarbeiterWithFingerprintModels.Length == 0)
                 {
