@@ -188,7 +188,7 @@ namespace RENBETIX.Extensions.Authentication.AuthenticationHandler
             string cookieValue = "jwt=" + jwt;
             // The header is built by hand so the value keeps the "jwt=<token>" form that
             // GetCookieValue expects. The time is UTC, hence the literal "GMT".
-            Response.Headers.Append("Set-Cookie", $"jwtCookie={cookieValue}; path=/; expires={_authCookieExpires.ToString("ddd, dd MMM yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)} GMT");
+            Response.Headers.Append("Set-Cookie", $"jwtCookie={cookieValue}; path=/; expires={_authCookieExpires.ToString("ddd, dd MMM yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)} GMT{(Request.IsHttps ? "; secure" : "")}; httponly");
         }
 
         private string? GetCookieValue(string cookie)
