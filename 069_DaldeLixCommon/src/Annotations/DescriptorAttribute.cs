@@ -175,19 +175,19 @@ namespace DaldeLix.Common.Annotations
                             tempRemarks = resourceManager.GetString(remarksStringKey);
                         }
 
-                        // Name takes the key only when the lookup found text. Description and
-                        // Remarks take it when the lookup found nothing.
+                        // Name, Description and Remarks each take the key only when the lookup
+                        // found text.
                         if (!string.IsNullOrWhiteSpace(tempName))
                         {
                             Name = nameStringKey;
                         }
 
-                        if (string.IsNullOrWhiteSpace(tempDescription))
+                        if (!string.IsNullOrWhiteSpace(tempDescription))
                         {
                             Description = descriptionStringKey;
                         }
 
-                        if (string.IsNullOrWhiteSpace(tempRemarks))
+                        if (!string.IsNullOrWhiteSpace(tempRemarks))
                         {
                             Remarks = remarksStringKey;
                         }
