@@ -164,19 +164,24 @@ namespace DaldeLix.Common.Annotations
             Description = val;
 
             // Set release notes resource from plugin, then ReleaseNotes then 
-            // NAME_ReleaseNotes in that order.
-            foreach (string resourceName in new[] { ReleaseNotes, RELEASE_NOTES_RESOURCE_NAME, string.Format("{0}_{1}", type.Name, RELEASE_NOTES_RESOURCE_NAME) })
+            // NAME_ReleaseNotes in that order. A plugin type without resources of its own keeps
+            // ReleaseNotes as it is.
+            try
             {
-                // This skips a null ReleaseNotes on the first candidate.
-                if (!string.IsNullOrEmpty(resourceName))
+                foreach (string resourceName in new[] { ReleaseNotes, RELEASE_NOTES_RESOURCE_NAME, string.Format("{0}_{1}", type.Name, RELEASE_NOTES_RESOURCE_NAME) })
                 {
-                    if (new ResourceManager(_ResourceType).ResourceExists(resourceName))
+                    // This skips a null ReleaseNotes on the first candidate.
+                    if (!string.IsNullOrEmpty(resourceName))
                     {
-                        ReleaseNotes = resourceName;
-                        break;
+                        if (new ResourceManager(_ResourceType ?? type).ResourceExists(resourceName))
+                        {
+                            ReleaseNotes = resourceName;
+                            break;
+                        }
                     }
                 }
             }
+            catch (MissingManifestResourceException) { }
         }
     }
 }
