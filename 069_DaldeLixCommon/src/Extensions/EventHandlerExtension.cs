@@ -20,10 +20,9 @@ namespace DaldeLix.Common.Extensions
         /// <param name="log">Optional logger for exceptions</param>
         public static void AsyncFireAndForget<T>(this EventHandler<T> eventHandler, object sender, T eventArgs, CancellationToken cancellationToken, ILog log = null)
         {
-            // The wrapper lambda is never null, so the null-handler early return in FireAsync
-            // can't trigger. Null sender or args therefore still throw synchronously to the caller
-            // here.
-            _ = FireAsync<T>((s, e) => eventHandler?.Invoke(s, e), sender, eventArgs, cancellationToken, log);
+            // The returned task is discarded. A null handler is a no-op, and null sender or args
+            // throw synchronously even though the call is fire-and-forget.
+            _ = FireAsync<T>(eventHandler, sender, eventArgs, cancellationToken, log);
         }
 
         /// <summary>
