@@ -37,7 +37,7 @@ namespace DaldeLix.Common.Extensions
             }
             else
             {
-                result = (T)Convert.ChangeType(attribute, typeof(T));
+                result = (T)(object)attribute;
             }
 
             if (result != null)
@@ -45,7 +45,7 @@ namespace DaldeLix.Common.Extensions
                 // Only a Discover(PropertyInfo) overload is looked up, so the invoke below
                 // receives a PropertyInfo only when the member is a property.
                 var discovery = result.GetType().GetMethod("Discover", BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(PropertyInfo) }, null);
-                if (discovery != null)
+                if (discovery != null && memberInfo is PropertyInfo)
                 {
                     discovery.Invoke(result, new object[] { memberInfo });
                 }
