@@ -39,7 +39,7 @@ namespace DaldeLix.Common.Extensions
             }
             else
             {
-                result = (T)Convert.ChangeType(attribute, typeof(T));
+                result = (T)(object)attribute;
             }
 
             if (result != null)
