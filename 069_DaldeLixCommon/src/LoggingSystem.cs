@@ -50,7 +50,7 @@ namespace DaldeLix.Common
             {
                 // This is the largest enum value among the writers, which assumes that higher
                 // values mean more verbose levels.
-                return _logWriters.Max(w => w.Verbosity);
+                return _logWriters.Select(w => w.Verbosity).DefaultIfEmpty().Max();
             }
         }
 
