@@ -106,7 +106,7 @@ public static class OsHelper
         string product = "";
         
         // Determine OS version
-        if (Environment.OSVersion.Version.Major == 10)
+        if (Environment.OSVersion.Version.Major == 10 && Environment.OSVersion.Version.Build >= 22000)
         {
             // Windows 11 is on version 10, but has build versions 22000 or higher.
             if (Environment.OSVersion.Version.Build >= 22000)
