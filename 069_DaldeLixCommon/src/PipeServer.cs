@@ -156,9 +156,13 @@ namespace DaldeLix.Common
                 {
                     Log.Debug("exception occurred reading pipe message - {0}", ioe.Message);
                 }
+                ((NamedPipeServerStream)iar.AsyncState).Close();
             }//ignore the pipe message any exception on reading pipe message asynchronously
             //restart the pipe for the next client connection
-            Start();
+            if (ReferenceEquals(this.pipeServer, iar.AsyncState))
+            {
+                Start();
+            }
         }
 
         /// <summary>
