@@ -266,9 +266,9 @@ public sealed class PlatformWindows : IPlatform
             return false;
         }
 
-        // The path and args are joined with a single space into one command line. A path that
-        // contains spaces reaches the helper unquoted.
-        if (!_Win32Helper.StartUserProcessAsSystemAccount(filePath + " " + args, out var dwProcID, log))
+        // The path and args are joined with a single space into one command line. The path is
+        // quoted so that a path that contains spaces reaches the helper as one token.
+        if (!_Win32Helper.StartUserProcessAsSystemAccount("\"" + filePath + "\" " + args, out var dwProcID, log))
         {
             return false;
         }
@@ -319,7 +319,7 @@ public sealed class PlatformWindows : IPlatform
 
         process = null;
 
-        if (!_Win32Helper.StartUserProcessAsElevatedUserAccount(filePath + " " + args, out var dwProcID, log))
+        if (!_Win32Helper.StartUserProcessAsElevatedUserAccount("\"" + filePath + "\" " + args, out var dwProcID, log))
         {
             return false;
         }
