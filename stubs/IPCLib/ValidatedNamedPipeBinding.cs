@@ -32,6 +32,12 @@ namespace IPCLib
             }
         }
 
+        public int MaxBufferSize
+        {
+            get => tcp.MaxBufferSize;
+            set => tcp.MaxBufferSize = value;
+        }
+
         /// <summary>
         /// Signature hashes of the clients the real library admits; kept for the callers that set them.
         /// </summary>

@@ -40,6 +40,11 @@ namespace DaldeLix.Common.Services.BindingImplementations
         private const string maxReceivedMessageSizeName = "MaxReceivedMessageSize";
 
         /// <summary>
+        /// The name of the field of the binding that holds the MaxBufferSize property.
+        /// </summary>
+        private const string maxBufferSizeName = "MaxBufferSize";
+
+        /// <summary>
         /// The name of the field of the binding that holds the received SignatureValidation properties.
         /// </summary>
         private const string endpointSignatureValidationHashesName = "ClientSignatureValidationHashes";
@@ -69,7 +74,7 @@ namespace DaldeLix.Common.Services.BindingImplementations
                 this.SetSecurityProperty(ref binding, bindingFactoryConfiguration.PipeSecurity);
                 this.SetMaxBufferPoolSizeField(ref binding, bindingFactoryConfiguration.BufferPoolSize);
                 this.SetMaxReceivedMessageSizeField(ref binding, bindingFactoryConfiguration.ReceivedMsgSize);
-                SetMaxReceivedMessageSizeField(ref binding, bindingFactoryConfiguration.BufferSize);
+                this.SetMaxBufferSizeField(ref binding, bindingFactoryConfiguration.BufferSize);
 
                 this.SetEndpointSignatureValidationHashesField(ref binding, bindingFactoryConfiguration.BindingHashCollection);
 
@@ -189,6 +194,29 @@ namespace DaldeLix.Common.Services.BindingImplementations
             catch (Exception e)
             {
                 throw new PropertySetupException("The property MaxReceivedMessageSize could not be setup", e);
+            }
+        }
+
+        /// <summary>
+        /// Sets the MaxBufferSize property of a given NetNamedPipeBinding.
+        /// </summary>
+        /// <param name="binding">The binding instance to operate over.</param>
+        /// <param name="maxBufferSize">The buffer size to set.</param>
+        private void SetMaxBufferSizeField(ref Binding binding, long maxBufferSize)
+        {
+            if (binding == null)
+            {
+                throw new ArgumentNullException("binding");
+            }
+
+            try
+            {
+                var fld = this.bindingType.GetProperty(maxBufferSizeName, BindingFlags.Public | BindingFlags.Instance);
+                fld.SetValue(binding, Convert.ToInt32(maxBufferSize));
+            }
+            catch (Exception e)
+            {
+                throw new PropertySetupException("The property MaxBufferSize could not be setup", e);
             }
         }
 
