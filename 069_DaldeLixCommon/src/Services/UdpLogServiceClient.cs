@@ -131,6 +131,18 @@ namespace DaldeLix.Common.Services
                 {
 
                 }
+                catch (Exception ex)
+                {
+                    Debug.WriteLine("exception receiving log message - {0}", ex.Message);
+                    try
+                    {
+                        this.udpClient.BeginReceive(this.OnUdpDataReceived, null);
+                    }
+                    catch (Exception restartEx)
+                    {
+                        Debug.WriteLine("exception restarting receive - {0}", restartEx.Message);
+                    }
+                }
             }
         }
     }
