@@ -40,10 +40,7 @@ namespace DaldeLix.Common.Services
 
         public void Dispose()
         {
-            if (cf != null)
-            {
-                Close();
-            }
+            Close();
             wakeUpEvent?.Close();
         }
 
