@@ -24,9 +24,9 @@ namespace RENBETIX.Core.BusinessLayer.Validation
 
             if (attr != null)
             {
-                // Unlike the other checks, this callback is not tested for null, so a range
-                // attribute without OnCheckRangeRENBETIX set fails here.
-                if (OnCheckRangeRENBETIX(pi, attr, model) == false)
+                // As with the other checks, a range attribute without OnCheckRangeRENBETIX set
+                // is skipped.
+                if (OnCheckRangeRENBETIX != null && OnCheckRangeRENBETIX(pi, attr, model) == false)
                 {
                     // The ?? binds first to ErrorMessage, so a set message is used as is;
                     // otherwise the property name is prefixed to the resource text.
