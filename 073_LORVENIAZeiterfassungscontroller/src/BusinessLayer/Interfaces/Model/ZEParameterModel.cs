@@ -14,11 +14,13 @@ public class ZEParameterModel : StandardModel
 	/// <summary>
 	/// Eindeutiger Schlüssel
 	/// </summary>
+	[JsonProperty]
 	public string Key { get; set; }
 
 	/// <summary>
 	/// Wert
 	/// </summary>
+	[JsonProperty]
 	public string Value { get; set; }
 	#endregion
 }
