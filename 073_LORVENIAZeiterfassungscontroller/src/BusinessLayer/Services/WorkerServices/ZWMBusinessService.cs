@@ -1154,6 +1154,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 				// Last events are cleared even when the profile update returned false, and a
 				// failure here turns the overall result into false.
 				_LastEventService.DeleteAll();
+				LoadLastEventsFromDB();
 			}
 			catch (Exception ex)
 			{
