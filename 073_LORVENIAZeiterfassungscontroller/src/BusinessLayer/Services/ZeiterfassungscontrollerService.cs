@@ -192,13 +192,14 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
 
         protected override void OnStart()
         {
-            // This check runs outside the lock, so two concurrent starts can both pass it; Init
-            // repeats the check under the lock and makes the later one fail.
+            // This check runs outside the lock, so two concurrent starts can both pass it; the
+            // check is repeated under the lock before any start step runs.
             if (IsRunning()) throw new InvalidOperationException("ZeiterfassungscontrollerService already running");
             // The whole start runs under the same lock that IsRunning takes, so callers querying
             // state block until the start has either finished or rolled back.
             lock (_ztLockObject)
             {
+                if (IsRunning()) throw new InvalidOperationException("ZeiterfassungscontrollerService already running");
                 try
                 {
                     // Datenbank initialisieren
@@ -451,11 +452,15 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
         }
 
         /// <summary>
-        /// There is no running check here, so calling this while the service is stopped throws
-        /// NullReferenceException because _HardwareAdapter is null.
+        /// Returns an empty array while the service is not running.
         /// </summary>
         public override HardwareDeviceParameterDeviceModel[] GetAllHardwareDevices()
         {
+            if (!IsRunning())
+            {
+                _logger.LORVENIAError("GetAllHardwareDevices ZeiterfassungscontrollerService not running");
+                return new HardwareDeviceParameterDeviceModel[0];
+            }
             return _HardwareAdapter.GetAllHardwareDevices();
         }
 
@@ -463,8 +468,8 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
         {
             if (zecBLService == null) throw new ArgumentNullException(nameof(zecBLService));
             if (hardwareAdapter == null) throw new ArgumentNullException(nameof(hardwareAdapter));
-            // Checked again here, under the lock taken by OnStart, so a second start that slipped
-            // past the unlocked check in OnStart fails here.
+            // Checked again here, under the lock taken by OnStart, as a last guard against
+            // overwriting a running instance.
             if (IsRunning()) throw new InvalidOperationException("already running");
 
             _HardwareAdapter = hardwareAdapter;
