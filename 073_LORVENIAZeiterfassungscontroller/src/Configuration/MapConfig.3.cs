@@ -22,7 +22,9 @@ public static class MapConfig
             // explicitly sorted one when ordered ascending.
             cfg.CreateMap<ZTBuchungAktionModel, DBBuchungAktionModel>()
                .ForMember(x => x.SortierungSpalte, opts => opts.MapFrom(src => src.SortierungSpalte.HasValue ? src.SortierungSpalte : int.MaxValue))
-               .ForMember(x => x.SortierungZeile, opts => opts.MapFrom(src => src.SortierungZeile.HasValue ? src.SortierungZeile : int.MaxValue));
+               .ForMember(x => x.SortierungZeile, opts => opts.MapFrom(src => src.SortierungZeile.HasValue ? src.SortierungZeile : int.MaxValue))
+               .ForMember(x => x.Kategorie, opts => opts.MapFrom(src => src.Kategorie == null ? null : string.Join(";", src.Kategorie)))
+               .ForMember(x => x.BuchungslogikStandardaktionType, opts => opts.MapFrom(src => src.BuchungslogikStandardaktion.HasValue ? ((int)src.BuchungslogikStandardaktion).ToString() : null));
 
             // Reading back relies on the stored text being a base-10 integer: int.Parse throws
             // FormatException on any other non-blank text, while null, empty or whitespace yields
