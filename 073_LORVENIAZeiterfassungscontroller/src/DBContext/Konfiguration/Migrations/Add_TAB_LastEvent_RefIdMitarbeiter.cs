@@ -277,8 +277,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                         .HasColumnName("S_MANDANTTOKEN")
                         .HasColumnType("TEXT");
 
-                    b.Property<string>("PersonToken")
-                        .IsRequired()
+                    b.Property<Guid>("RefIdMitarbeiter")
                         .HasColumnType("TEXT");
 
                     // DateTimeOffset is stored as TEXT with its offset, so timestamps from
@@ -288,9 +287,9 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
 
                     b.HasKey("Id");
 
-                    b.HasIndex("PersonToken")
+                    b.HasIndex("RefIdMitarbeiter")
                         .IsUnique()
-                        .HasName("UQ_TAB_LASTEVENTS_REFIDMITARBITER");
+                        .HasName("UQ_TAB_LASTEVENTS_REFIDMITARBEITER");
 
                     b.ToTable("TAB_LASTEVENTS");
                 });
