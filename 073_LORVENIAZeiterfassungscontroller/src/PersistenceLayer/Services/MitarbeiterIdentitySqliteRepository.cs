@@ -314,7 +314,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Services
                         // Opens a new transaction before records 1, 51, 101 and so on. All three
                         // prepared commands must be bound to it, or their inserts would run
                         // outside the batch.
-                        if (dailySum % modulo == 0)
+                        if (dailySum % modulo == 0 || transaction == null)
                         {
                             transaction = connection.BeginTransaction();
                             cmdInsertMessages.Transaction = transaction;
@@ -331,8 +331,8 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Services
                         // because they reference newMitarbeiterId.
                         if (rows > 0)
                         {
-                            inserdMD = InsertIdentmedien(cmdInsertIdentmedien, newMitarbeiterId, zwMitarbeiterIdentityModels[i].Identmedien.ToList(), datetimeNow);
-                            insertedME = InsertMessages(cmdInsertMessages, newMitarbeiterId, zwMitarbeiterIdentityModels[i].Messages.ToList(), datetimeNow);
+                            inserdMD = InsertIdentmedien(cmdInsertIdentmedien, newMitarbeiterId, zwMitarbeiterIdentityModels[i].Identmedien?.ToList(), datetimeNow);
+                            insertedME = InsertMessages(cmdInsertMessages, newMitarbeiterId, zwMitarbeiterIdentityModels[i].Messages?.ToList(), datetimeNow);
                         }
                         #region CommitTable
                         // A row counts as failed when the staff insert wrote nothing or hit an
@@ -342,7 +342,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Services
                         if (rows <= 0 || inserdMD < 0 || insertedME < 0)
                         {
                             _logger.LORVENIAError("MitarbeiterIdentitySqliteRepository.AddRange Fehler beim Speichern PersonToken '{0}' mit {1} Identmedien und {2} Messages.",
-                                null, zwMitarbeiterIdentityModels[i].PersonToken, zwMitarbeiterIdentityModels[i].Identmedien.Count.ToString(), zwMitarbeiterIdentityModels[i].Messages.Count.ToString());
+                                null, zwMitarbeiterIdentityModels[i].PersonToken, zwMitarbeiterIdentityModels[i].Identmedien?.Count.ToString(), zwMitarbeiterIdentityModels[i].Messages?.Count.ToString());
                         }
                         else
                         {
@@ -371,8 +371,10 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Services
                         {
                             // A rollback undoes every record written since the current batch
                             // began, not only the failing one, while updated and errors have
-                            // already been counted for the earlier records of that batch.
+                            // already been counted for the earlier records of that batch. The next
+                            // record then opens a fresh transaction.
                             transaction?.Rollback();
+                            transaction = null;
                         }
                         catch (Exception exInner)
                         {
@@ -475,7 +477,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Services
                         // Opens a new transaction before records 1, 51, 101 and so on, and binds
                         // all three prepared commands to it so that staff, badges and messages
                         // land in the same batch.
-                        if (dailySum % modulo == 0)
+                        if (dailySum % modulo == 0 || transaction == null)
                         {
                             transaction = conn.BeginTransaction();
                             cmdInsertMessages.Transaction = transaction;
@@ -502,7 +504,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Services
                         if (rows <= 0 || inserdMD < 0 || insertedME < 0)
                         {
                             _logger.LORVENIAError("MitarbeiterIdentitySqliteRepository.AddRange Fehler beim Speichern PersonToken '{0}' mit {1} Identmedien, {2} Messages.",
-                                null, zEMitarbeiterModels[i].PersonToken, zEMitarbeiterModels[i].ZEIdentmediumList.Count.ToString(), zEMitarbeiterModels[i].ZEMessageList.Count.ToString());
+                                null, zEMitarbeiterModels[i].PersonToken, zEMitarbeiterModels[i].ZEIdentmediumList?.Count.ToString(), zEMitarbeiterModels[i].ZEMessageList?.Count.ToString());
                         }
                         else
                         {
@@ -530,8 +532,10 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.PersistenceLayer.Services
                         {
                             // A rollback discards every record written since the current batch
                             // began, not only the failing one, while the counters still include
-                            // the earlier records of that batch.
+                            // the earlier records of that batch. The next record then opens a
+                            // fresh transaction.
                             transaction?.Rollback();
+                            transaction = null;
                         }
                         catch (Exception exInner)
                         {
