@@ -82,8 +82,9 @@ namespace DataHub.Client
                 throw new ArgumentNullException(nameof(authenticationToken));
             }
 
-            // This path never sets _HttpClient, so any V3 method reached from an instance built
-            // here passes a null HttpClient on to CreateApiClient.
+            // The V3 methods build their API clients from this HttpClient, so it is kept here too.
+            this._HttpClient = httpClient;
+
             _DataHubV2ApiClient = new DataHubV2ApiClient(httpClient)
             {
                 AuthenticationToken = authenticationToken,
