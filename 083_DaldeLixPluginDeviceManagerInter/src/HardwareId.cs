@@ -28,7 +28,7 @@ namespace DaldeLix.Plugin.DeviceManager.Interfaces
         public override string ToString()
         {
             // Example: Id "00:1A" and Spec "mac" give "00:1A, mac".
-            return string.Format(CultureInfo.InvariantCulture, $"{Id}, {Spec}");
+            return string.Format(CultureInfo.InvariantCulture, "{0}, {1}", Id, Spec);
         }
 
         /// <inheritdoc/>
