@@ -74,8 +74,7 @@ namespace DaldeLix.Plugin.SecureStorage
             if (unencryptedData == null)
                 throw new ArgumentNullException("unencryptedData");
 
-            // The caller's array is kept by reference, not copied, so GetHashCode follows this
-            // exact array object.
+            // The caller's array is kept by reference, not copied.
             _unencryptedData = unencryptedData;
             // Entropy and scope are kept because Unprotect in GetDecryptedBytes must be given the
             // same two values that Protect used here.
@@ -98,9 +97,9 @@ namespace DaldeLix.Plugin.SecureStorage
         /// <returns>A hash code for the current <see cref="ProtectedByteArray"/>.</returns>
         public override int GetHashCode()
         {
-            // Two instances built from the same array share a hash code; the content is not
-            // hashed.
-            return _unencryptedData.GetHashCode();
+            // Two instances holding the same bytes share a hash code; only the length is hashed,
+            // so the hash tells nothing of the protected content.
+            return _unencryptedData.Length;
         }
 
         /// <summary>
