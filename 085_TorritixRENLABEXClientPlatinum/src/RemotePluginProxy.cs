@@ -61,7 +61,12 @@ namespace Torritix.RENLABEX.Client.Platinum
             proxy._agent = agent;
 
             // Initialize the target plugin service instance state
-            agent.PluginManager.FindPluginByType<TService>(PluginResolution.ReturnNullWhenNotFound);
+            proxy._service = agent.PluginManager.FindPluginByType<TService>(PluginResolution.ReturnNullWhenNotFound);
+            if (proxy._service is IFrameworkPluginConditionNotification state)
+            {
+                state.PluginConditionChangeHandler += proxy.Condition_PluginConditionChangeHandler;
+                proxy.Condition_PluginConditionChangeHandler(proxy, EventArgs.Empty);
+            }
 
             return serviceProxy;
         }
