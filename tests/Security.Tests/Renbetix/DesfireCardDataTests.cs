@@ -76,6 +76,18 @@ namespace Security.Tests.Renbetix
         }
 
         [Fact]
+        public void ATimeRestrictedCardWithoutGivenHoursIsValidForADay()
+        {
+            var before = DateTime.Now;
+
+            var segment = new AuthorizationSegmentService().GetAuthorizationSegmentModel(42, Csn, "0001", 1, new Person { Token = "P9" },
+                Array.Empty<EingangGruppe>(), Array.Empty<Eingang>(), isTimeRestrictionActive: true);
+
+            Assert.False(segment.AlwaysValid);
+            Assert.InRange(segment.ValidyEnd, before.AddHours(24), DateTime.Now.AddHours(24));
+        }
+
+        [Fact]
         public void LockAndNoAccessCardsGrantNothing()
         {
             var lockCard = Handler.CreateForLock(Csn, "00FF", 3, 42, AesKey);
