@@ -1,4 +1,5 @@
 using Torritix.Model.Phi.Types;
+using Torritix.ModelManagement.Framework.Interfaces;
 using Torritix.ModelManagement.Framework.IntelOpenVINOGenAIRuntimeProvider.Common;
 using Torritix.ModelManagement.Framework.PromptTemplating;
 
@@ -75,6 +76,20 @@ public class PhiGenerationTests : IDisposable
 
         Assert.Equal("five four", _model.Query(Prompt(Chat.UserMessage("one two three four five"))));
         Assert.Equal(2UL, _model.Config.MaxNewTokens);
+    }
+
+    [Fact]
+    public void APhiInputCrossesToTheModelWithItsGenerationSettings()
+    {
+        var config = GenerationConfig.Builder()
+            .WithSamplingConfig(s => s.WithStopCriteria(StopCriteria.Never).WithStopSequences(["two"]))
+            .Build();
+        var input = new PhiInputs([Chat.UserMessage("one two three")], config);
+
+        var received = ModelInput.FromInput(input).ToInput<PhiInputs>();
+
+        Assert.Equal(StopCriteria.Never, received.Config!.SamplingConfig.StopCriteria);
+        Assert.Equal(input, received);
     }
 
     [Fact]
