@@ -384,6 +384,18 @@ namespace Security.Tests.Net48.DeviceRegistration
         }
 
         [Fact]
+        public void TpmDeviceManagerStoppedAndStartedAgainGivesAJwt()
+        {
+            var plugin = _agent.FindPluginByType<IEnhancedDeviceManagerCustom>();
+            Assert.NotEmpty(plugin.GetJwt(_server.Url, _paths, Pins).Result);
+
+            Assert.True(_agent.StopPlugin((DaldeLix.Interfaces.IAgentPlugin)plugin));
+            StartPlugin<PluginStartedCondition>(_agent, plugin);
+
+            Assert.NotEmpty(plugin.GetJwt(_server.Url, _paths, Pins).Result);
+        }
+
+        [Fact]
         public void TpmOfAnUnknownManufacturerIsRefusedAndGetsNoJwt()
         {
             // A software TPM of its own: its EK certificate comes from a CA the server does not trust
