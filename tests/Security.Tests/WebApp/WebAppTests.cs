@@ -92,6 +92,17 @@ namespace Security.Tests.WebApp
             Assert.Equal("/Nameserver", added.Location);
             Assert.Contains("<td>9.9.9.9</td>", (await browser.Get("/Nameserver")).Body);
         }
+
+        [Fact]
+        public async Task An_interface_switched_to_DHCP_leads_to_the_page_that_its_address_may_change()
+        {
+            var browser = await app.LoggedIn();
+            var edit = System.Text.RegularExpressions.Regex.Match((await browser.Get("/NetzwerkEinstellung")).Body, "/NetzwerkEinstellung/Edit\\?interfacename=[^\"]+").Value;
+
+            var saved = await browser.Submit(edit, "/NetzwerkEinstellung/Edit", new() { ["IsDhcp"] = "true" });
+            Assert.Equal(HttpStatusCode.OK, saved.Status);
+            Assert.Contains("Netzwerkkonfiguration wird auf dhcp umgestellt. die ip-adresse kann sich ändern!", saved.Body);
+        }
     }
 
     /// <summary>Maintenance family: the weekly reboot (Reboot, 054 RebootService and the helper script).</summary>
