@@ -118,6 +118,24 @@ namespace Security.Tests.Net48.UX
             Assert.InRange(seconds, 590, 600);
         }
 
+        [Fact]
+        public void RestartPromptClosesWhenTheAgentCancelsDuringADelay()
+        {
+            var settings = new RebootSettings { NumDelays = 1, NumSecondsBetweenDelays = 600, NumSecondsBeforeShutdown = 600 };
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            WinFormsThread.Run(() =>
+            {
+                WinFormsThread.WhenOpen<RebootDialog>(dialog =>
+                {
+                    dialog.Button2.PerformClick();
+                    ThreadPool.QueueUserWorkItem(_ => plugin.OnAgentRequestReceived((int)BaseUserProcessPlugin.UserRequest.CancelReboot, null, null));
+                });
+                plugin.OnAgentRequestReceived((int)BaseUserProcessPlugin.UserRequest.RequestReboot, XmlHelper.SerializeObject(settings), "Updates were installed.");
+            }, TimeSpan.FromSeconds(60));
+
+            Assert.InRange(watch.Elapsed.TotalSeconds, 0, 30);
+        }
+
         private static void InvokeClick(Control control)
         {
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
