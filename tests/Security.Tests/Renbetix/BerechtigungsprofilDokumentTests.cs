@@ -124,6 +124,12 @@ namespace Security.Tests.Renbetix
         }
 
         [Fact]
+        public void FirmwareVersionWithoutBuildNumberMapsToItsSchema()
+        {
+            Assert.Equal("8.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion("8.6"));
+        }
+
+        [Fact]
         public void FirmwareVersionsMapToTheNewestSchemaTheyRead()
         {
             Assert.Equal("1.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion(""));
