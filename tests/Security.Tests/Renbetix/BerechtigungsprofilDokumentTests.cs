@@ -130,6 +130,19 @@ namespace Security.Tests.Renbetix
         }
 
         [Fact]
+        public void ProfileWithoutVersionIsSavedAsTheNewestSchemaWithItsRegions()
+        {
+            var profil = BerechtigungsprofilDokument.Load(ProfilV7()).Profil;
+            profil.Version = null;
+
+            var saved = BerechtigungsprofilDokument.Load(BerechtigungsprofilDokument.Save(profil).Dokument, true);
+
+            Assert.True(saved.IsSuccess, string.Join("; ", saved.Messages.Select(m => m.Message)));
+            Assert.Equal(new[] { "DORDALIX" }, saved.Profil.AvailableRegions);
+            Assert.Equal("Haus A", saved.Profil.Name);
+        }
+
+        [Fact]
         public void FirmwareVersionsMapToTheNewestSchemaTheyRead()
         {
             Assert.Equal("1.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion(""));
