@@ -143,6 +143,15 @@ namespace Security.Tests.Renbetix
         }
 
         [Fact]
+        public void OpenEndDefaultIsAValidValidityDate()
+        {
+            var openEnd = BerechtigungsprofilDokument.Load(Replace(ProfilV7(), "GueltigBis=\"2099-12-31\"", "GueltigBis=\"9999-12-31T23:59:59.999\""));
+
+            Assert.True(openEnd.IsSuccess, string.Join("; ", openEnd.Messages.Select(m => m.Message)));
+            Assert.Empty(openEnd.Messages);
+        }
+
+        [Fact]
         public void FirmwareVersionsMapToTheNewestSchemaTheyRead()
         {
             Assert.Equal("1.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion(""));
