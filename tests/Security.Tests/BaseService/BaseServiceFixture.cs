@@ -38,6 +38,8 @@ namespace Security.Tests.BaseService
             Directory.CreateDirectory(Path.Combine(HomeDir, "hw_data"));
             File.WriteAllText(Path.Combine(HomeDir, "hw_data", "device_identity.json"),
                 $"{{\"SerialNumber\":\"{SerialNumber}\",\"DeviceType\":\"{EnumDeviceIdentityDeviceTypes.ZTSimulator}\"}}");
+            // The system script API version the network settings ask for, as in the web app's sample device home.
+            File.WriteAllText(Path.Combine(HomeDir, "hw_data", "system_version.json"), "{\"SysApiVersion\":\"1.2\"}");
             // The device's system scripts are the stand-ins of stubs/DeviceScripts.
             var scripts = Directory.CreateDirectory(Path.Combine(HomeDir, "shellscripts")).FullName;
             foreach (var script in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "DeviceScripts")))

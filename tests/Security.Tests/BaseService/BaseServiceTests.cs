@@ -97,6 +97,20 @@ namespace Security.Tests.BaseService
         }
 
         [Fact]
+        public void NetworkSettings_StaticAddressWithoutGatewayIsReadBack()
+        {
+            var conf = Directory.CreateDirectory(Path.Combine(fixture.HomeDir, "conf")).FullName;
+            File.WriteAllLines(Path.Combine(conf, "netzwerk.conf"), new[] { "auto lo", "iface lo inet loopback", "", "auto eth0", "iface eth0 inet dhcp" });
+
+            fixture.Resolve<INetworkService>().EditNetworkSettings(
+                new NetworkV4Model { InterfaceName = "eth0", IsEnabled = true, IpAdresse = "192.168.10.7", Netzmaske = "255.255.255.0", UseDefaultMtuSize = true });
+
+            var entry = fixture.Resolve<LORVENIA.Base.Service.PersistenceLayer.Interfaces.INetworkRepository>().Get("eth0");
+            Assert.Equal("192.168.10.7", entry?.IpAdresse);
+            Assert.Equal("255.255.255.0", entry?.Netzmaske);
+        }
+
+        [Fact]
         public void Event_StoredIsFetchedUntilDeleted()
         {
             var add = fixture.Resolve<IEnrollFingerEventAddHandler>();
