@@ -111,6 +111,22 @@ namespace Security.Tests.BaseService
         }
 
         [Fact]
+        public void WlanSettings_SsidWithUmlautIsStoredAsEntered()
+        {
+            var conf = Directory.CreateDirectory(Path.Combine(fixture.HomeDir, "conf")).FullName;
+            File.WriteAllLines(Path.Combine(conf, "wpa_supplicant.conf"), new[] { "ctrl_interface=/var/run/wpa_supplicant", "update_config=1", "", "network={", "}" });
+
+            var stored = fixture.Resolve<LORVENIA.Base.Service.PersistenceLayer.Interfaces.IWpaSupplicantLinuxRepository>().Edit(
+                new LORVENIA.Base.Service.PersistenceLayer.Interfaces.Models.WpaSupplicantEntry
+                {
+                    Ssid = "Büro-WLAN", PreSharedKey = "geheim-123",
+                    AuthenticationMode = LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums.WirelessLanAuthenticationmodeEnum.WPA2_PSK
+                });
+
+            Assert.Equal("Büro-WLAN", stored.Ssid);
+        }
+
+        [Fact]
         public void Event_StoredIsFetchedUntilDeleted()
         {
             var add = fixture.Resolve<IEnrollFingerEventAddHandler>();
