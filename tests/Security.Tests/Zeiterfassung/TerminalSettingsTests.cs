@@ -2,10 +2,13 @@ using System.IO.Compression;
 using System.Text;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.ZT;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces;
+using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Enums;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.WorkerServices;
 using Newtonsoft.Json.Linq;
+using RENBETIX.Extensions.ZW.Abstracts.Enums;
 
 namespace Security.Tests.Zeiterfassung
 {
@@ -71,6 +74,17 @@ namespace Security.Tests.Zeiterfassung
             Assert.Equal(zip.Length, iconLib.GetFile().Length);
             Assert.Equal(EnumIconCollectionTypes.Custom, _Host.Resolve<IUserInterfaceStyleParameterService>().Get().IconCollection);
             await Assert.ThrowsAsync<NotSupportedException>(() => iconLib.WriteFile(new MemoryStream(), "icons.exe"));
+        }
+
+        [Fact]
+        public void FactoryResetForgetsTheLastBookings()
+        {
+            Zwm.UpdateLastEvent(new ZTEventModel { PersonToken = "P-GRETA", EventTime = DateTimeOffset.Now, BuchungType = BuchungsTypeEnum.CHECK_IN, BuchungaktionName = "Kommen" });
+            Assert.NotNull(Zwm.GetLastEvent("P-GRETA", IdentityTypeEnum.PersonToken));
+
+            Assert.True(_Host.Resolve<IZTDeviceRegisterDataService>().Reset());
+
+            Assert.Null(Zwm.GetLastEvent("P-GRETA", IdentityTypeEnum.PersonToken));
         }
 
         [Fact]
