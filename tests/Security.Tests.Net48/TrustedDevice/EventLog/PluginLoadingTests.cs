@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Torritix.TrustedDevice.Agent.Plugin.EndpointData;
+using Torritix.TrustedDevice.Agent.Plugin.EndpointData.DataModel;
 using Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration;
 using Torritix.TrustedDevice.Common.DataAggregator;
 using Torritix.TrustedDevice.Common.DataObjects;
@@ -83,6 +85,25 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
                 Task.WaitAll(watching, publishing);
 
                 Assert.Equal(source.DataSourceId, consumer.Sources.Single().DataSourceId);
+            }
+        }
+
+        [Fact]
+        public void UnchangedEndpointDataReachesAConsumerOnce()
+        {
+            using (var host = new PluginHost(null, "Torritix.TrustedDevice.Agent.Plugin.DataAggregator.dll"))
+            {
+                var hub = host.Agent.FindPluginByType<IDataAggregatorPlugin>();
+                var provider = new EndpointDataPlugin(host.Agent);
+                var source = new EndpointDataSource(new Torritix.TrustedDevice.LogHelper(null));
+                source.Process(new EndpointDataInfo(new Torritix.TrustedDevice.LogHelper(null)) { LocalTimeStamp = DateTime.Now });
+                hub.AddProvider(provider);
+                provider.AddSource(source);
+                var consumer = hub.CreateConsumer(Guid.NewGuid());
+                consumer.AddDataSource(provider.PluginGuid, source.DataSourceId, source.DataSourceType);
+
+                Assert.NotNull(consumer.Sources.Single().Query());
+                Assert.Null(consumer.Sources.Single().Query());
             }
         }
 
