@@ -84,6 +84,20 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
             Assert.Throws<ArgumentOutOfRangeException>(() => _proxy.GetPolicyRaw(ScvPolicy.PolicyName, typeof(ScvPolicy)));
         }
 
+        [Fact]
+        public void An_xml_policy_keeps_the_sections_of_a_siem_repository()
+        {
+            var provider = new StaticPolicyProvider(new Torritix.TrustedDevice.LogHelper(null), () => new[]
+            {
+                "<?xml version=\"1.0\"?><PolicyGroups><SiemIntegrationPolicy><Repositories><Repository><Name>soc</Name>" +
+                "<Connection><Uri>https://localhost/siem/soc/</Uri></Connection></Repository></Repositories></SiemIntegrationPolicy></PolicyGroups>"
+            });
+            provider.Initialize(null);
+
+            var repository = provider.GetPolicy<SiemIntegrationPolicy>(SiemIntegrationPolicy.PolicyName).Repositories.Single();
+            Assert.Equal("https://localhost/siem/soc/", repository.Connection.Uri);
+        }
+
         public void Dispose()
         {
             _proxy.StopPlugin();
