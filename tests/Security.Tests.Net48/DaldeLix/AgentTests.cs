@@ -3,6 +3,8 @@ using System.IO;
 using System.Threading;
 using DaldeLix.Agent;
 using DaldeLix.Common;
+using DaldeLix.Common.Annotations;
+using DaldeLix.Common.Extensions;
 using DaldeLix.Common.Factories;
 using DaldeLix.Common.Services;
 using DaldeLix.Interfaces;
@@ -121,6 +123,18 @@ namespace Security.Tests.Net48.DaldeLixFramework
                     agent.Stop();
                 }
             }
+        }
+
+        [Fact]
+        public void PluginAttributeDiscoveryTakesTheDescriptorOfAPluginWithoutResources()
+        {
+            Assert.Equal("Described plug-in", typeof(Described).GetAttribute<PluginAttribute>().Description);
+        }
+
+        [Plugin("{6D0F3A52-1B4C-4E7A-9F83-2C5D7E9A1B04}", "Described")]
+        [Descriptor(Description = "Described plug-in")]
+        private sealed class Described
+        {
         }
 
         private static AgentConfigWindows Config(AgentTestbed testbed, PluginLoaderType loaderType)
