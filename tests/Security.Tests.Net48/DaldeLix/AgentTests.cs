@@ -131,6 +131,18 @@ namespace Security.Tests.Net48.DaldeLixFramework
             Assert.Equal("Described plug-in", typeof(Described).GetAttribute<PluginAttribute>().Description);
         }
 
+        [Fact]
+        public void AThrowingSubscriberDoesNotKeepTheNextFromTheEvent()
+        {
+            using (var reached = new ManualResetEvent(false))
+            {
+                EventHandler<string> raised = (s, e) => throw new InvalidOperationException(e);
+                raised += (s, e) => reached.Set();
+                raised.AsyncFireAndForget(this, "raised", CancellationToken.None);
+                Assert.True(reached.WaitOne(5000));
+            }
+        }
+
         [Plugin("{6D0F3A52-1B4C-4E7A-9F83-2C5D7E9A1B04}", "Described")]
         [Descriptor(Description = "Described plug-in")]
         private sealed class Described
