@@ -132,6 +132,12 @@ namespace Security.Tests.Net48.DaldeLixFramework
         }
 
         [Fact]
+        public void AttributeLookupByItsBaseTypeFindsThePluginAttribute()
+        {
+            Assert.Equal("Described", typeof(Described).GetAttribute<PluginInfo>().Name);
+        }
+
+        [Fact]
         public void AThrowingSubscriberDoesNotKeepTheNextFromTheEvent()
         {
             using (var reached = new ManualResetEvent(false))
