@@ -229,6 +229,21 @@ namespace Security.Tests.Berechtigung
         }
 
         [Fact]
+        public void EntranceGroupRuleGrantsAccessBesideARuleWithoutReference()
+        {
+            _Signierung.Mode = ProfilSignierungModeEnum.Disabled;
+            var service = CreateService();
+            var profil = Profil();
+            profil.EingangGruppen.Add(new EingangGruppe { Token = "G1", GlobalName = "Nord", RefEingangTokens = { "E1" } });
+            var person = Person("P3", "0x4242", null, new PersonZeitRegel { RefToken = "G1", TypToken = EnumTypToken.EingangGruppe });
+            person.PersonenZeitRegeln.Add(new PersonZeitRegel());
+            profil.Personen.Add(person);
+            Assert.True(service.UpdateV2(Xml(profil), DateTimeOffset.Now, isSigned: false));
+
+            Assert.True(Berechtigt(service, "0x4242", 10));
+        }
+
+        [Fact]
         public void DataHubSyncTakesTheSignedProfileOfTheLatestMessage()
         {
             var service = CreateService();
