@@ -368,9 +368,7 @@ namespace DaldeLix.UXLib.Controls
         {
             if (base.ParentForm != null)
             {
-                bool maximized = WinApi.IsMaximized(base.ParentForm.Handle);
-                buttonMaximize.Visible = !maximized && maximizeBox;
-                buttonRestore.Visible = maximized;
+                NotifyMaximized(WinApi.IsMaximized(base.ParentForm.Handle));
             }
             base.OnMove(e);
         }
@@ -442,9 +440,7 @@ namespace DaldeLix.UXLib.Controls
                 }
                 // Resyncs after the WinApi call so that only the button matching the new state is
                 // visible.
-                bool maximized = WinApi.IsMaximized(base.ParentForm.Handle);
-                buttonMaximize.Visible = !maximized && maximizeBox;
-                buttonRestore.Visible = maximized;
+                NotifyMaximized(WinApi.IsMaximized(base.ParentForm.Handle));
             }
         }
 
