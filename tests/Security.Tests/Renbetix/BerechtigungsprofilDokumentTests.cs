@@ -124,12 +124,6 @@ namespace Security.Tests.Renbetix
         }
 
         [Fact]
-        public void FirmwareVersionWithoutBuildNumberMapsToItsSchema()
-        {
-            Assert.Equal("8.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion("8.6"));
-        }
-
-        [Fact]
         public void ProfileWithoutVersionIsSavedAsTheNewestSchemaWithItsRegions()
         {
             var profil = BerechtigungsprofilDokument.Load(ProfilV7()).Profil;
@@ -158,6 +152,7 @@ namespace Security.Tests.Renbetix
             Assert.Equal("3.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion("3.17.9.9"));
             Assert.Equal("4.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion("3.18.0.42"));
             Assert.Equal("8.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion("9.0.0"));
+            Assert.Equal("8.0", BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion("8.6"));
             Assert.Throws<ArgumentException>(() => BerechtigungsprofilDokument.GetXsdSchemaVersionForFirmwareVersion("x"));
             Assert.Equal(new[] { "1.0.0", "1.4.0", "1.10.0", "3.18.0" }, BerechtigungsprofilDokument.GetAllSelectableFirwareVersionen("3.18.0.7"));
             Assert.Equal(new[] { "1.0", "2.0", "3.0" }, BerechtigungsprofilDokument.GetAllSelectableSchemaVersionen("3.0"));
