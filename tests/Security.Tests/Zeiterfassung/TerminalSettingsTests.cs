@@ -61,21 +61,6 @@ namespace Security.Tests.Zeiterfassung
         }
 
         [Fact]
-        public void ReaderParametersOfAStoppedTerminalListNoDevices()
-        {
-            _Host.Terminal.Stop();
-            try
-            {
-                Assert.Empty(_Host.Resolve<IHardwareDeviceParameterService>().GetAllDevices());
-            }
-            finally
-            {
-                _Host.Terminal.Start();
-                _Host.Boot();
-            }
-        }
-
-        [Fact]
         public async Task IconLibraryUploadSwitchesToTheCustomIcons()
         {
             using var zip = new MemoryStream();

@@ -2,6 +2,7 @@ using System.Security.Cryptography;
 using System.Text;
 using CloudServices.DataHub;
 using CloudServices.Zk;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Enums;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers.ZT;
@@ -136,6 +137,7 @@ namespace Security.Tests.Zeiterfassung
             _Host.Terminal.Stop();
             Assert.False(_Host.Terminal.IsRunning());
             Assert.Null(_Host.Simulator);
+            Assert.Empty(_Host.Resolve<IHardwareDeviceParameterService>().GetAllDevices());
 
             _Host.Terminal.Start();
             Assert.True(_Host.Terminal.IsRunning());
