@@ -9,7 +9,7 @@ namespace Torritix.ModelManagement.Framework.Middleware;
 internal class AsyncActionObserver<TOutput> : IAsyncObserver<ModelOutput>, IDisposable
     where TOutput : class, IOutput
 {
-    private readonly System.Runtime.InteropServices.GCHandle _pin;
+    private System.Runtime.InteropServices.GCHandle _pin;
     private readonly Func<StreamResult<TOutput>, Task>? _asyncCallback;
     private readonly Action<StreamResult<TOutput>>? _callback;
 
@@ -29,7 +29,11 @@ internal class AsyncActionObserver<TOutput> : IAsyncObserver<ModelOutput>, IDisp
     /// <summary>
     /// Frees the handle allocated in whichever constructor ran.
     /// </summary>
-    public void Dispose() => _pin.Free();
+    public void Dispose()
+    {
+        if (_pin.IsAllocated)
+            _pin.Free();
+    }
 
     public async Task OnCompletedAsync()
     {
