@@ -17,6 +17,11 @@ public class ModelProxyAdapter : IModelPlugin
                 return;
 
             var observer = new ConditionObserver(value, this);
+            lock (_subscriptionLock)
+            {
+                // The observer stands in for the subscription until it is available.
+                _subscriptions[value] = observer;
+            }
             // Explicitly ignore the returned Task
             _ = Task.Run(async () => {
                 try {
@@ -25,7 +30,10 @@ public class ModelProxyAdapter : IModelPlugin
                     {
                         // Entries are keyed by handler, so adding the same handler again
                         // overwrites the stored subscription.
-                        _subscriptions[value] = subscription;
+                        if (_subscriptions.TryGetValue(value, out var current) && ReferenceEquals(current, observer))
+                            _subscriptions[value] = subscription;
+                        else
+                            subscription.Dispose();
                     }
                 } catch (Exception e) {
                     Console.WriteLine("Failed to subscribe to plugin condition changes: " + e.Message);
