@@ -166,6 +166,7 @@ public class StreamJob : Job, IStreamJob
 
                 // The observer is completed inside the lock so a concurrent second completion
                 // waits and then sees the flag set.
+                _completed = true;
                 await _callback.OnCompletedAsync();
             }
         }
