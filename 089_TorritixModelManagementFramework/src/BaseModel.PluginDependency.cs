@@ -159,7 +159,7 @@ public abstract partial class BaseModel
                     .GetMethod("CreateAsync",
                         BindingFlags.Static | BindingFlags.Public)
                     ?.MakeGenericMethod(property.PropertyType)
-                    ?.Invoke(null, new object[] { model, _modelManager as IFrameworkPluginConditionNotification, Log, ct });
+                    ?.Invoke(null, new object[] { model, _modelManager.Value as IFrameworkPluginConditionNotification, Log, ct });
 
                 // Null here means the proxy type has no public static CreateAsync.
                 if (proxyMethod is null)
