@@ -48,7 +48,7 @@ public abstract partial class BaseModel
         private AsyncObserver(Func<StreamResult<T>, Task> callback)
         {
             _callback = callback;
-            _pin = GCHandle.Alloc(_callback, GCHandleType.Pinned);
+            _pin = GCHandle.Alloc(_callback, GCHandleType.Normal);
         }
 
         /// <summary>
