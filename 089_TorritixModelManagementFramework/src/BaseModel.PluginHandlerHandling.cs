@@ -41,7 +41,7 @@ public abstract partial class BaseModel : IJobProcessor
         {
             // We want to acquire a lock on the cancellation token source, to make sure
             // that afterwards we create a new token source for future running jobs
-            using (await _jobCtsAccess.EnterAsync(ct))
+            using (await _jobCtsAccess.EnterAsync(CancellationToken.None))
             {
                 // Swapped under the lock, so no job is linking to the old source while it is
                 // disposed.

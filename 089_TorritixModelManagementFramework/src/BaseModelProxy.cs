@@ -274,10 +274,10 @@ public abstract class BaseModelProxy : IModelProxy, IProvideConstraintValues
             throw new InvalidOperationException($"Constraint {constraintId} is already registered.");
         }
 
-        // Checks the return type declared by the delegate's target method, not the runtime type of
-        // the produced value. For a lambda converted to Func<object>, that declared type is
-        // object.
-        if (!valueProvider.Method.ReturnType.IsAssignableTo(constraint.Type))
+        // Checks the return type declared by the delegate's target method. A lambda converted to
+        // Func<object> declares object, which is not checked.
+        if (valueProvider.Method.ReturnType != typeof(object) &&
+            !valueProvider.Method.ReturnType.IsAssignableTo(constraint.Type))
         {
             throw new InvalidOperationException($"The return type of the value provider for constraint {constraintId} is not assignable to the expected type {constraint.Type}.");
         }
@@ -478,7 +478,7 @@ public abstract class BaseModelProxy : IModelProxy, IProvideConstraintValues
         }
         finally
         {
-            using (await _jobCtsAccess.EnterAsync(ct))
+            using (await _jobCtsAccess.EnterAsync(CancellationToken.None))
             {
                 _jobCancellationTokenSource.Dispose();
                 _jobCancellationTokenSource = new CancellationTokenSource();
