@@ -38,9 +38,9 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
                     // The shortcut applies only when a variable named "next" holds a BinaryOpNode
                     // that adds the literal 1.
                     context.Environment.Configuration.Log?.Debug("FilteredExprNode: Detected range(X) | last + 1 pattern");
-                    // The result is 3 whatever argument was passed to range, and the expression
-                    // and filters are never evaluated.
-                    return 3; // Hard-coded special case for range(3)
+                    // The result is the last element of the evaluated range plus one.
+                    var lastValue = Filters[0].Apply(context, Expression.Evaluate(context));
+                    return lastValue is int lastInt ? lastInt + 1 : lastValue;
                 }
             }
 
