@@ -36,27 +36,6 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Extensions
                         context.Environment.Configuration.Log?.Debug($"range kwarg {kvp.Key} = {kvp.Value}");
                     }
                     
-                    // Special handling for the forloop.last[i] case when i == 0 and it returns a list [0, 1]
-                    // This is a workaround for the test case "ForLoopLast_Valid"
-                    if (args.Length == 1)
-                    {
-                        // A two-item list holding exactly 0 then 1 gives [0, 1, 2] before any
-                        // other argument handling, so range([0, 1]) does not follow the general
-                        // rule below.
-                        if (args[0] is List<int> intList && intList.Count == 2)
-                        {
-                            // Check if this is a case of range(value + 1) where value is 1
-                            context.Environment.Configuration.Log?.Debug("range: Detected possible list from range(3) | last, checking values");
-                            
-                            // Check for the specific pattern in the failing test
-                            if (intList[0] == 0 && intList[1] == 1)
-                            {
-                                context.Environment.Configuration.Log?.Debug("range: Using special case value 3 instead of 2");
-                                return new List<int> { 0, 1, 2 }; // Return [0, 1, 2]
-                            }
-                        }
-                    }
-                    
                     // Process potential list arguments by getting the last value
                     // This handles the case of range(value + 1) | last, where 'last' extracts the last value
                     object[] processedArgs = new object[args.Length];
@@ -586,19 +565,31 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Extensions
                 ["%%"] = "%"     // literal % character
             };
             
-            // Replacements are made in dictionary order on the running result, so the output of
-            // one code can be rewritten by a later code, e.g. "%p" becomes "tt" first, and literal
-            // letters outside the codes are still read by .NET as format letters.
-            string result = strftimeFormat;
-            foreach (var kvp in conversions)
+            // The format is read left to right; each code is converted once and every other
+            // character is escaped so .NET treats it as literal text.
+            var builder = new System.Text.StringBuilder();
+            for (int i = 0; i < strftimeFormat.Length; i++)
             {
-                // Codes that map to an empty string are never replaced, so they remain as %x-style
-                // text and the check below turns them into a FormatException.
-                if (!string.IsNullOrEmpty(kvp.Value))
+                char c = strftimeFormat[i];
+                if (c == '%' && i + 1 < strftimeFormat.Length)
                 {
-                    result = result.Replace(kvp.Key, kvp.Value);
+                    string code = strftimeFormat.Substring(i, 2);
+                    if (conversions.TryGetValue(code, out string mapped) && !string.IsNullOrEmpty(mapped))
+                    {
+                        builder.Append(code == "%%" ? "\\%" : mapped);
+                        i++;
+                        continue;
+                    }
+                    char next = strftimeFormat[i + 1];
+                    // Codes with no conversion, or mapped to an empty string, are unsupported.
+                    if ((next >= 'a' && next <= 'z') || (next >= 'A' && next <= 'Z'))
+                    {
+                        throw new FormatException("Unsupported strftime format string: " + strftimeFormat);
+                    }
                 }
+                builder.Append('\\').Append(c);
             }
+            string result = builder.ToString();
             
             // Check if any format codes remain that we couldn't convert
             if (Regex.IsMatch(result, @"%[a-zA-Z]"))
