@@ -164,8 +164,11 @@ internal class FileSystemLoader : ITemplateLoader
         // Normalize path separators
         name = name.Replace('/', Path.DirectorySeparatorChar);
 
-        // If the name is an absolute path to an existing file, use it directly
-        if (Path.IsPathRooted(name) && File.Exists(name))
+        // If the name is an absolute path to an existing file within a search directory, use it directly
+        if (Path.IsPathRooted(name) && File.Exists(name) &&
+            SearchPaths.Any(p => Path.GetFullPath(name).StartsWith(
+                Path.EndsInDirectorySeparator(p) ? p : p + Path.DirectorySeparatorChar,
+                StringComparison.OrdinalIgnoreCase)))
         {
             return name;
         }
