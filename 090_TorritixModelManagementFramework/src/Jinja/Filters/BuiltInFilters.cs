@@ -1403,14 +1403,14 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Filters
         {
             if (value == null || testValue == null) return false;
 
-            if (value is IEnumerable enumerable)
+            if (testValue is IEnumerable enumerable)
             {
                 foreach (var item in enumerable)
                 {
-                    // Only the attribute value is searched, so "in" asks whether the attribute
-                    // collection holds the test value. A string attribute is enumerated as chars,
-                    // so a string test value never matches it.
-                    if (item != null && item.Equals(testValue))
+                    // Only the test value is searched, so "in" asks whether the test value
+                    // collection holds the attribute value. A string test value is enumerated as
+                    // chars, so a string attribute never matches it.
+                    if (item != null && item.Equals(value))
                         return true;
                 }
             }
