@@ -502,10 +502,31 @@ internal class JinjaEnvironment
             return result;
         }
         
+        // Handle case when context is any other dictionary with string keys
+        if (context is System.Collections.IDictionary anyDict)
+        {
+            var anyResult = new Dictionary<string, object?>(StringComparer.OrdinalIgnoreCase);
+            foreach (System.Collections.DictionaryEntry entry in anyDict)
+            {
+                if (entry.Key is not string rawKey)
+                {
+                    continue;
+                }
+                var key = Configuration.VariableRenamer?.Rename(rawKey) ?? rawKey;
+                Configuration.Log?.Debug($"Renamed key: {rawKey} to {key}");
+                anyResult[key] = entry.Value;
+            }
+            return anyResult;
+        }
+        
         // Handle case when context is an object
         var objResult = new Dictionary<string, object?>(StringComparer.OrdinalIgnoreCase);
         foreach (var prop in context.GetType().GetProperties())
         {
+            if (prop.GetIndexParameters().Length > 0)
+            {
+                continue;
+            }
             var key = prop.Name;
             key = Configuration.VariableRenamer?.Rename(key) ?? key;
             Configuration.Log?.Debug($"Renamed key: {prop.Name} to {key}");
