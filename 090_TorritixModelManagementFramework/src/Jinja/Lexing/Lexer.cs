@@ -835,11 +835,10 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Lexing
             position += _config.BlockEndString.Length;
 
             // Now look for {% endraw %}
-            string endRawTag = _config.BlockStartString + " endraw " + _config.BlockEndString;
-            // The closing tag must appear exactly as start string, one space, "endraw", one space,
-            // end string. Any other spacing or a trim marker is not found, and the whole section
+            // The closing tag is start string, optional trim marker, any whitespace, "endraw", any
+            // whitespace, optional trim marker, end string. If none is found, the whole section
             // is then lexed as normal blocks.
-            int endRawPosition = input.IndexOf(endRawTag, position);
+            int endRawPosition = FindEndRawTag(input, position, out int endRawLength);
 
             // Returning false here lets the main loop lex "{% raw %}" as an ordinary block tag
             // with a Raw keyword.
@@ -851,9 +850,49 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Lexing
             // For example, "{% raw %}x{% endraw %}" at position 0: the content starts at 9, the
             // closing tag is found at 10 with length 12, so the total is 10 + 12 - 0 = 22 and the
             // content is "x".
-            totalLength = endRawPosition + endRawTag.Length - originalPosition;
+            totalLength = endRawPosition + endRawLength - originalPosition;
+
+            // A trim marker on the closing tag strips the whitespace before or after it.
+            if (input[endRawPosition + _config.BlockStartString.Length] == '-')
+                content = content.TrimEnd();
+            if (input[endRawPosition + endRawLength - _config.BlockEndString.Length - 1] == '-')
+                while (originalPosition + totalLength < input.Length && char.IsWhiteSpace(input[originalPosition + totalLength]))
+                    totalLength++;
 
             return true;
+        }
+
+        /// <summary>
+        /// Finds the first closing raw tag at or after start and returns its position, or -1.
+        /// The tag's full length is returned through tagLength.
+        /// </summary>
+        private int FindEndRawTag(string input, int start, out int tagLength)
+        {
+            tagLength = 0;
+            int candidate = input.IndexOf(_config.BlockStartString, start, StringComparison.Ordinal);
+            while (candidate != -1)
+            {
+                int p = candidate + _config.BlockStartString.Length;
+                if (p < input.Length && input[p] == '-')
+                    p++;
+                while (p < input.Length && char.IsWhiteSpace(input[p]))
+                    p++;
+                if (TryMatch(input, p, "endraw") && !(p + 6 < input.Length && char.IsLetterOrDigit(input[p + 6])))
+                {
+                    p += 6;
+                    while (p < input.Length && char.IsWhiteSpace(input[p]))
+                        p++;
+                    if (TryMatch(input, p, "-" + _config.BlockEndString))
+                        p++;
+                    if (TryMatch(input, p, _config.BlockEndString))
+                    {
+                        tagLength = p + _config.BlockEndString.Length - candidate;
+                        return candidate;
+                    }
+                }
+                candidate = input.IndexOf(_config.BlockStartString, candidate + 1, StringComparison.Ordinal);
+            }
+            return -1;
         }
 
         /// <summary>
