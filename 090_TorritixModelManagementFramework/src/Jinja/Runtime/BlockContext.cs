@@ -86,6 +86,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Runtime
         private readonly IList _items;
         private int _index;
         private object? _previousItem;
+        private object? _lastChangedValue;
         private readonly int _depth;
 
         public LoopContext(IEnumerable items, int depth = 1)
@@ -193,18 +194,25 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Runtime
         {
             // The first iteration always counts as changed, since there is no previous item to
             // compare with.
-            if (_index == 0) return true;
+            if (_index == 0)
+            {
+                _lastChangedValue = value;
+                return true;
+            }
             
-            var prev = _previousItem;
+            var prevItem = _previousItem;
+            var prev = _lastChangedValue;
+            _lastChangedValue = value;
             // A string that names a public property compares that property of the previous and
-            // current items; otherwise the value itself is compared with the previous item.
-            if (prev != null && value is string propertyName)
+            // current items; otherwise the value itself is compared with the value passed on the
+            // previous call.
+            if (prevItem != null && value is string propertyName)
             {
                 // Try to get the value from the object
-                var prevProp = prev.GetType().GetProperty(propertyName);
+                var prevProp = prevItem.GetType().GetProperty(propertyName);
                 if (prevProp != null)
                 {
-                    prev = prevProp.GetValue(prev);
+                    prev = prevProp.GetValue(prevItem);
                     
                     var cur = Current;
                     if (cur != null)
