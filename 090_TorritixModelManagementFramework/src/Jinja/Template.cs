@@ -201,9 +201,20 @@ internal class Template
         }
 
         var result = new Dictionary<string, object?>(StringComparer.OrdinalIgnoreCase);
+
+        // A dictionary of another type passes its entries with string keys, not its properties.
+        if (context is System.Collections.IDictionary dict)
+        {
+            foreach (System.Collections.DictionaryEntry entry in dict)
+            {
+                if (entry.Key is string key) result[key] = entry.Value;
+            }
+            return result;
+        }
         
         foreach (var prop in context.GetType().GetProperties())
         {
+            if (prop.GetIndexParameters().Length > 0) continue;
             // Convert the property name to snake_case if renaming is enabled
             var key = prop.Name;
             key = Environment.Configuration?.VariableRenamer?.Rename(key) ?? key;
