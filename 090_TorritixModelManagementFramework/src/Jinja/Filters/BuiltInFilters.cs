@@ -1403,6 +1403,9 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Filters
         {
             if (value == null || testValue == null) return false;
 
+            if (testValue is IDictionary dict)
+                return dict.Contains(value);
+
             if (testValue is IEnumerable enumerable)
             {
                 foreach (var item in enumerable)

@@ -87,8 +87,9 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Tests
                     // per-character Equals.
                     if (collection is string s && value is string str)
                         return s.Contains(str);
-                    // Dictionaries enumerate as key/value pairs, so a bare key never equals an
-                    // item here and the test is false for it.
+                    // Dictionaries are tested by key, since they enumerate as key/value pairs.
+                    if (collection is IDictionary dict)
+                        return value != null && dict.Contains(value);
                     if (collection is IEnumerable e)
                     {
                         foreach (var item in e)
@@ -195,8 +196,9 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Tests
         }
 
         /// <summary>
-        /// Nulls sort first. An IComparable value compared with a different type may throw
-        /// ArgumentException, which is not caught here.
+        /// Nulls sort first. Numbers of different types are compared by value. Any other
+        /// IComparable value compared with a different type may throw ArgumentException, which
+        /// is not caught here.
         /// </summary>
         private static int Compare(object? a, object? b)
         {
@@ -204,12 +206,20 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Tests
             if (a == null) return -1;
             if (b == null) return 1;
             
+            if (a.GetType() != b.GetType() && IsNumber(a) && IsNumber(b))
+                return Convert.ToDouble(a).CompareTo(Convert.ToDouble(b));
+            
             if (a is IComparable ca)
                 return ca.CompareTo(b);
                 
             // Only reached when a is not IComparable; both sides are compared by their ordinal
             // string form.
             return string.Compare(a.ToString(), b.ToString(), StringComparison.Ordinal);
+        }
+
+        private static bool IsNumber(object v)
+        {
+            return v is int || v is long || v is float || v is double || v is decimal;
         }
 
         /// <summary>
