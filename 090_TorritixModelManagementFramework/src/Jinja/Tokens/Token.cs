@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Tokens;
 
 /// <summary>
@@ -116,7 +118,7 @@ public class Token
             int i => i,
             long l => l,
             decimal m => (double)m,
-            _ when double.TryParse(Value?.ToString(), out var parsed) => parsed,
+            _ when double.TryParse(Value?.ToString(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var parsed) => parsed,
             _ => throw new InvalidOperationException($"Token value '{Value}' is not a valid number")
         };
     }
