@@ -677,6 +677,8 @@ public class JsonToolOutputProcessor : IOutputProcessor
                         // For start triggers, output any buffered content first, then switch state
                         if (!string.IsNullOrEmpty(beforeTrigger))
                         {
+                            if (_stateMachine.State == State.Initial)
+                                await _stateMachine.FireAsync(Trigger.ContentStart);
                             await HandleTokenAsync(beforeTrigger, _stateMachine.State, false, ct);
                         }
                         
@@ -915,14 +917,13 @@ public class JsonToolOutputProcessor : IOutputProcessor
             {
                 case State.Initial:
                 case State.Content when multiTokenBuffer != null:
-                    // Each group must be fully satisfied (All). An empty group satisfies All on
-                    // any input. When several groups match, think is checked first, then tool,
-                    // then code.
-                    if (_thinkStartConditions.All(c => CheckMultiTokenCondition(c, multiTokenBuffer)))
+                    // Each group must be fully satisfied (All); an empty group never matches. When
+                    // several groups match, think is checked first, then tool, then code.
+                    if (_thinkStartConditions.Length > 0 && _thinkStartConditions.All(c => CheckMultiTokenCondition(c, multiTokenBuffer)))
                         trigger = new DetectedTrigger(Trigger.ThinkStart, TriggerBehavior.Before);
-                    else if (_toolStartConditions.All(c => CheckMultiTokenCondition(c, multiTokenBuffer)))
+                    else if (_toolStartConditions.Length > 0 && _toolStartConditions.All(c => CheckMultiTokenCondition(c, multiTokenBuffer)))
                         trigger = new DetectedTrigger(Trigger.ToolCallStart, TriggerBehavior.Before);
-                    else if (_codeStartConditions.All(c => CheckMultiTokenCondition(c, multiTokenBuffer)))
+                    else if (_codeStartConditions.Length > 0 && _codeStartConditions.All(c => CheckMultiTokenCondition(c, multiTokenBuffer)))
                         trigger = new DetectedTrigger(Trigger.CodeStart, TriggerBehavior.Before);
                     else
                         goto default;
@@ -963,11 +964,11 @@ public class JsonToolOutputProcessor : IOutputProcessor
             {
                 case State.Initial when token != null:
                 case State.Content when token != null:
-                    if (_thinkStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()))
+                    if (_thinkStartConditions.Length > 0 && _thinkStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()))
                         trigger = new DetectedTrigger(Trigger.ThinkStart, TriggerBehavior.Before);
-                    else if (_toolStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()))
+                    else if (_toolStartConditions.Length > 0 && _toolStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()))
                         trigger = new DetectedTrigger(Trigger.ToolCallStart, TriggerBehavior.Before);
-                    else if (_codeStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()))
+                    else if (_codeStartConditions.Length > 0 && _codeStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()))
                         trigger = new DetectedTrigger(Trigger.CodeStart, TriggerBehavior.Before);
                     else
                         trigger = currentState == State.Initial ? new DetectedTrigger(Trigger.ContentStart, TriggerBehavior.Before) : null;
