@@ -517,6 +517,7 @@ public class JsonToolOutputProcessor : IOutputProcessor
             catch (Exception ex)
             {
                 LogError(ex);
+                await ResetAfterFailureAsync();
                 // Completing the writer with the exception makes the consumer's ReadAllAsync throw
                 // it. Otherwise the reader would wait forever for more items.
                 _channel.Writer.Complete(ex);
@@ -540,6 +541,7 @@ public class JsonToolOutputProcessor : IOutputProcessor
             catch (Exception ex)
             {
                 LogError(ex);
+                await ResetAfterFailureAsync();
                 _channel.Writer.Complete(ex);
             }
         }, ct, TaskCreationOptions.LongRunning, TaskScheduler.Default);
@@ -1249,6 +1251,21 @@ public class JsonToolOutputProcessor : IOutputProcessor
     private void LogWarning(Exception ex, string message = null)
     {
         _log?.Warning(ex, LogHeader + message);
+    }
+
+    /// <summary>
+    /// Returns to Initial after a failed stream, so the next stream does not start in its state.
+    /// </summary>
+    private async Task ResetAfterFailureAsync()
+    {
+        try
+        {
+            await _stateMachine.FireAsync(Trigger.Reset);
+        }
+        catch (Exception resetError)
+        {
+            LogError(resetError);
+        }
     }
 
     private void LogError(string message)

@@ -549,11 +549,12 @@ public class MistralToolOutputProcessor : IOutputProcessor
         catch (Exception e)
         {
             LogError(e);
+            await ResetAfterFailureAsync();
             // Completing with the exception makes the consumer's ReadAllAsync throw it, so a
             // failure in the producer reaches the caller.
             _channel.Writer.Complete(e);
         }
-    }, ct, TaskCreationOptions.LongRunning, TaskScheduler.Default);
+    }, ct, TaskCreationOptions.LongRunning, TaskScheduler.Default).Unwrap();
 
     private Task HandleStreamAsync(IAsyncEnumerable<string> tokenStream, CancellationToken ct)
         => Task.Factory.StartNew(async () =>
@@ -569,9 +570,10 @@ public class MistralToolOutputProcessor : IOutputProcessor
             catch (Exception e)
             {
                 LogError(e);
+                await ResetAfterFailureAsync();
                 _channel.Writer.Complete(e);
             }
-        }, ct, TaskCreationOptions.LongRunning, TaskScheduler.Default);
+        }, ct, TaskCreationOptions.LongRunning, TaskScheduler.Default).Unwrap();
 
     private async Task ProcessTokenAsync(string token, CancellationToken ct)
     {
@@ -655,6 +657,21 @@ public class MistralToolOutputProcessor : IOutputProcessor
 
         // Only the states handled above can reach this point. Any other state is an error.
         throw new InvalidOperationException($"Invalid state {currentState}");
+    }
+
+    /// <summary>
+    /// Returns to Initial after a failed stream, so the next stream does not start in its state.
+    /// </summary>
+    private async Task ResetAfterFailureAsync()
+    {
+        try
+        {
+            await _stateMachine.FireAsync(Trigger.Reset);
+        }
+        catch (Exception resetError)
+        {
+            LogError(resetError);
+        }
     }
     #endregion
     #region Logging Methods

@@ -201,6 +201,7 @@ public class XMLToolOutputProcessor : IOutputProcessor
             catch (Exception ex)
             {
                 LogError(ex);
+                await ResetAfterFailureAsync();
                 // Completing the writer with the exception ends ReadAllAsync on the consumer side
                 // and rethrows the error there.
                 _channel.Writer.Complete(ex);
@@ -224,6 +225,7 @@ public class XMLToolOutputProcessor : IOutputProcessor
             catch (Exception ex)
             {
                 LogError(ex);
+                await ResetAfterFailureAsync();
                 _channel.Writer.Complete(ex);
             }
         }, ct, TaskCreationOptions.LongRunning, TaskScheduler.Default);
@@ -450,6 +452,21 @@ public class XMLToolOutputProcessor : IOutputProcessor
     void LogWarning(Exception ex, string? message = null)
     {
         _log?.Warning(ex, $"{LogHeader}{message}");
+    }
+
+    /// <summary>
+    /// Returns to Initial after a failed stream, so the next stream does not start in its state.
+    /// </summary>
+    private async Task ResetAfterFailureAsync()
+    {
+        try
+        {
+            await _stateMachine.FireAsync(Trigger.Reset);
+        }
+        catch (Exception resetError)
+        {
+            LogError(resetError);
+        }
     }
 
     void LogError(string message)
