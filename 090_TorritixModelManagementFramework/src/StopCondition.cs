@@ -622,7 +622,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating
         /// <remarks>
         /// Use static factory methods to create instances.
         /// </remarks>
-        public record NeverStopCondition : StartCondition
+        public record NeverStopCondition : StopCondition
         {
             /// <summary>
             /// Identifies the exact run-time type of an <see cref="Condition"/> object.
