@@ -316,18 +316,18 @@ public class XMLToolOutputProcessor : IOutputProcessor
         trigger = currentState switch
         {
             _ when token is null => null,
-            State.Initial when _thinkStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
+            State.Initial when _thinkStartConditions.Length > 0 && _thinkStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
                 new DetectedTrigger(Trigger.ThinkStart, TriggerBehavior.Before),
             State.Initial when _toolStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
                 new DetectedTrigger(Trigger.ToolCallStart, TriggerBehavior.Before),
-            State.Initial when _codeStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
+            State.Initial when _codeStartConditions.Length > 0 && _codeStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
                 new DetectedTrigger(Trigger.CodeStart, TriggerBehavior.Before),
             State.Initial => new DetectedTrigger(Trigger.ContentStart, TriggerBehavior.Before),
-            State.Content when _thinkStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
+            State.Content when _thinkStartConditions.Length > 0 && _thinkStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
                 new DetectedTrigger(Trigger.ThinkStart, TriggerBehavior.Before),
             State.Content when _toolStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
                 new DetectedTrigger(Trigger.ToolCallStart, TriggerBehavior.Before),
-            State.Content when _codeStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
+            State.Content when _codeStartConditions.Length > 0 && _codeStartConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
                 new DetectedTrigger(Trigger.CodeStart, TriggerBehavior.Before),
             State.ToolCall when _toolStopConditions.All(c => c.Satisfies(token, buffer).IsSatisfied()) =>
                 new DetectedTrigger(Trigger.ToolCallEnd, TriggerBehavior.After),
@@ -594,8 +594,8 @@ public class XMLToolOutputProcessor : IOutputProcessor
 
         public IOutputProcessor Build()
         {
-            // Only tool conditions are required. With empty think or code groups every token would
-            // satisfy them, as All on an empty set is true, which would break detection.
+            // Only tool conditions are required. Empty think or code groups are skipped during
+            // detection, as All on an empty set is true.
             if (_toolStartConditions.Count == 0 || _toolStopConditions.Count == 0)
             {
                 throw new InvalidOperationException("Tool start and stop conditions must be specified");
