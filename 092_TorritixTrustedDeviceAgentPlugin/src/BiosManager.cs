@@ -137,9 +137,15 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOS
             _windowsEventLogger = windowsEventLogger ?? throw new ArgumentNullException(nameof(windowsEventLogger));
             _consumerList = consumerList ?? throw new ArgumentNullException(nameof(consumerList));
             LogHelper = logHelper ?? throw new ArgumentNullException(nameof(logHelper));
+            var defaultNetworkRetry = _networkRetry;
             _networkRetry = networkRetry ?? throw new ArgumentNullException(nameof(networkRetry));
             
             CreateDependencies(_config);
+            CreatePrimaryAction();
+            if (!ReferenceEquals(defaultNetworkRetry, _networkRetry))
+            {
+                defaultNetworkRetry?.Dispose();
+            }
         }
 
         /// <summary>
