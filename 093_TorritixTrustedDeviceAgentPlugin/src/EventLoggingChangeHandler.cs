@@ -259,9 +259,15 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                     //And other times it cannot figure out exactly which value it is.  So some special handling to cope with these cases
                     if (inValue is string inString)
                     {
-                        // Enum.Parse throws on a name it does not know. That exception leaves the
-                        // method, and the current reading's baseline is not stored.
-                        retValue = Enum.Parse(BIOSGeneratedEventCodesHelper.GetDataType(eventCode), inString);
+                        // A name the enum does not know leaves the value undetermined.
+                        try
+                        {
+                            retValue = Enum.Parse(BIOSGeneratedEventCodesHelper.GetDataType(eventCode), inString);
+                        }
+                        catch (ArgumentException)
+                        {
+                            retValue = null;
+                        }
                     }
                     else
                     {
