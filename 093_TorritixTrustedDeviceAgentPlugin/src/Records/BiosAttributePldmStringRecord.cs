@@ -90,7 +90,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture.Records
             set
             {
                 // string encoding needs to be done here, as we need to know how much space we will need for the string
-                var valueBytes = Encoding.Unicode.GetBytes(value);
+                var valueBytes = Encoding.Unicode.GetBytes(value ?? string.Empty);
                 // Data only ever grows. Setting a shorter string keeps the old buffer, leaving
                 // stale bytes past the new length; those bytes are never read because the length
                 // prefix limits the read.
