@@ -263,6 +263,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                     {
                         break;
                     }
+                    try
+                    {
                     if (eventData is BiosAttributePldmIntegerRecord biosAttributePldmIntegerRecord)
                     {
                         // Records store a numeric token, and it is mapped back to the attribute
@@ -276,8 +278,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                             IntegerValue = biosAttributePldmIntegerRecord.Value
                         };
                         // Each rebuilt value is validated the same way as a freshly collected one.
-                        // A stored record that fails validation throws here, and this method does
-                        // not catch it.
+                        // A stored record that fails validation throws here, and the record is
+                        // logged and skipped.
                         pldmConsolidatedValue.Validate();
                         IPldmConsolidatedValue item = pldmConsolidatedValue;
                         dictionary[text2] = item;
@@ -314,6 +316,11 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         IPldmConsolidatedValue item3 = pldmConsolidatedValue3;
                         dictionary[text5] = item3;
                         base.LogHelper?.LogVerbose("PLDM String Attribute Event " + text5 + " = " + biosAttributePldmStringRecord.Value);
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        base.LogHelper?.LogException("Error decoding existing PLDM event record", ex);
                     }
                 }
             }
