@@ -85,7 +85,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IPCServer
             InvokeFunction(
                            () =>
                            {
-                               _logic.GetEventLogCount();
+                               evtResult = _logic.GetEventLogCount();
                            });
 
             return evtResult;
@@ -324,6 +324,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IPCServer
                                    // InitializePlugin ever having created a host.
                                    _serviceHost?.Close();
                                    _serviceHost?.Dispose();
+                                   _serviceHost = null;
                                },
                                () =>
                                {
