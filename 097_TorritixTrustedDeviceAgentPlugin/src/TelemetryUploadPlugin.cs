@@ -70,7 +70,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.TelemetryUpload
 
         /// <summary>
         /// Converts the policy interval to the millisecond timeout WaitAny expects; the default
-        /// 10080 minutes gives 604,800,000 ms, and values above about 35,791 minutes overflow int.
+        /// 10080 minutes gives 604,800,000 ms, and values above about 35,791 minutes are capped at int.MaxValue.
         /// </summary>
         private const int MinutesToMilliseconds = 1000 * 60;
 
@@ -243,7 +243,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.TelemetryUpload
             var waitHandles = new[] { PluginShutdownCancelToken.WaitHandle, cancellationToken.WaitHandle, PrimaryAction.PerformActionEvent };
             
             // Set the wait time duration to the policy set time
-            WaitingTimeDurationToSentHeartBeat = _telemetryUploadPolicy.RefreshIntervalInMinutes * MinutesToMilliseconds;
+            WaitingTimeDurationToSentHeartBeat = (int)Math.Min((long)_telemetryUploadPolicy.RefreshIntervalInMinutes * MinutesToMilliseconds, int.MaxValue);
 
             // Exceptions are logged and the loop carries on, so one failed heartbeat does not end
             // the task.
