@@ -52,6 +52,8 @@ namespace Torritix.TrustedDevice.Console.Common
 
                 // This call blocks until the modal dialog ends.
                 window.ShowDialog();
+                parentWindow.Opacity = 1;
+                parentWindow.Effect = null;
 
             }
         }

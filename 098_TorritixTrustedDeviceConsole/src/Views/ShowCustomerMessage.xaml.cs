@@ -23,7 +23,7 @@ namespace Torritix.TrustedDevice.Console.Views
         }
 
         /// <summary>
-        /// ConsoleHelper dims the owner while the details are open; it restores it only for Escape.
+        /// ConsoleHelper dims the owner while the details are open.
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
