@@ -185,6 +185,7 @@ namespace Torritix.TrustedDevice.Console.PieChart
             float radius = pieSize / 2;
             this.mainCanvas.Width = pieSize;
             this.mainCanvas.Height = circleDiameter;
+            this.mainCanvas.Children.Clear();
             if (this.ChartDataSource != null)
             {
                 // The data source must really be a List<PieChartModel>. Any other IEnumerable
