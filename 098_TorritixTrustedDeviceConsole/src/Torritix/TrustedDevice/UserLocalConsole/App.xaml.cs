@@ -10,6 +10,7 @@ using Torritix.TrustedDevice.Console.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -213,12 +214,14 @@ namespace Torritix.TrustedDevice.UserLocalConsole
                     }
                     catch (Exception ex)
                     {
-                        // The splash may still be null if the failure came before it was created.
                         // _log stays null if the failure came before the logger was made.
-                        Dispatcher.Invoke(() => trustedDeviceSplashScreen?.Close());
                         _log?.Error("Exception occurred during application start");
                         _log?.Error(ex.ToString());
-                        throw;
+                        // The rethrow is queued on the UI thread before the splash closes: closing the last
+                        // window queues the application's shutdown, which would drop it.
+                        Dispatcher.BeginInvoke(new Action(() => ExceptionDispatchInfo.Capture(ex).Throw()));
+                        // The splash may still be null if the failure came before it was created.
+                        Dispatcher.Invoke(() => trustedDeviceSplashScreen?.Close());
                     }
                 },
                 CancellationToken.None,
