@@ -3,6 +3,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
     using Torritix.TrustedDevice.Common.Interfaces;
     using Torritix.TrustedDevice.SelCrypt.Interfaces;
     using System;
+    using System.Collections.Generic;
     using System.Security.Cryptography;
 
     /// <summary>
@@ -83,13 +84,13 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
         public void Create(ISecureStorage storage, string name)
         {
             byte[] blob = null;
-            // Any failure from storage is treated the same as a missing entry, so a new key is
-            // generated and saved over that name.
+            // Failures from storage are passed to the caller; only a missing entry leads to a new
+            // key being generated and saved over that name.
             try
             {
                 blob = storage.RetrieveData(name);
             }
-            catch (Exception)
+            catch (KeyNotFoundException)
             {
             }
 
