@@ -207,7 +207,13 @@ namespace Torritix.TrustedDevice.Sel.Common.DataElements
             hash = hash * -1521134295 + Severity.GetHashCode();
             hash = hash * -1521134295 + ComponentId.GetHashCode();
             hash = hash * -1521134295 + MessageId.GetHashCode();
-            hash = hash * -1521134295 + EqualityComparer<byte[]>.Default.GetHashCode(Data);
+            if (Data != null)
+            {
+                foreach (byte value in Data)
+                {
+                    hash = hash * -1521134295 + value;
+                }
+            }
 
             return hash;
         }
