@@ -139,10 +139,14 @@ namespace Torritix.TrustedDevice.Sel.Common.DriverInterface
         }
 
         /// <summary>
-        /// Always the keyless size, even when GetBytes would produce the longer keyed form.
+        /// The size of the form GetBytes produces, keyed or keyless.
         /// </summary>
         public int GetBytesLength()
         {
+            if (SigningPublicKeyBlob != null)
+            {
+                return ioctlStructSize2 + SigningPublicKeyBlob.GetBytesLength();
+            }
             return ioctlStructSize;
         }
     }
