@@ -46,7 +46,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
                     _registryAccessor.OpenKey(_filePath);
                     break;
                 case FileMode.OpenOrCreate:
-                // Append opens the file but does not move to the end; the position starts at 0.
+                // Append opens or creates the file; the position is then moved to the end.
                 case FileMode.Append:
                     if (_registryAccessor.KeyExists(_filePath))
                         _registryAccessor.OpenKey(_filePath);
@@ -56,6 +56,9 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
                 default:
                     throw new ArgumentException($"Bad mode: {mode} for {_filePath}");
             }
+
+            if (mode == FileMode.Append)
+                _position = Length;
         }
 
         /// <summary>
@@ -144,6 +147,14 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
         {
             EnsureNotClosed();
 
+            long currentLength = Length;
+            if (count > 0 && _position > currentLength)
+            {
+                long target = _position;
+                _position = currentLength;
+                Write(new byte[target - currentLength], 0, (int)(target - currentLength));
+            }
+
             int totalBytesWritten = 0;
 
             while (totalBytesWritten < count)
@@ -178,9 +189,8 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
                 totalBytesWritten += bytesToWrite;
             }
 
-            // If the length was never computed (-1), any write sets it to the position, which may
-            // be less than the stored length.
-            if (_position > _length)
+            // A length that was never computed (-1) is left to be computed on next use.
+            if (_length != -1 && _position > _length)
                 _length = _position;
         }
 
@@ -211,12 +221,21 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
             if (value < 0 || value > MaxChunks * ChunkSize)
                 throw new ArgumentOutOfRangeException(nameof(value));
 
-            // For example, 5000 bytes needs 2 chunks; chunks from 2 to 4095 are then cleared. The
-            // last kept chunk is not trimmed.
+            // For example, 5000 bytes needs 2 chunks; chunks from 2 up to the first missing one are
+            // then cleared. The last kept chunk is trimmed to the remaining bytes.
             int numberOfChunksRequired = (int)Math.Ceiling((double)value / ChunkSize);
 
+            int lastChunkSize = (int)(value % ChunkSize);
+            if (lastChunkSize != 0)
+            {
+                string lastChunkName = $"chunk_{numberOfChunksRequired - 1}";
+                byte[] lastChunk = _registryAccessor.GetValue(_filePath, lastChunkName);
+                if (lastChunk != null && lastChunk.Length > lastChunkSize)
+                    _registryAccessor.SetValue(_filePath, lastChunkName, lastChunk.Take(lastChunkSize).ToArray());
+            }
+
             // Remove any extra chunks if shrinking
-            for (int i = numberOfChunksRequired; i < MaxChunks; i++)
+            for (int i = numberOfChunksRequired; i < MaxChunks && _registryAccessor.GetValue(_filePath, $"chunk_{i}") != null; i++)
             {
                 _registryAccessor.SetValue(_filePath, $"chunk_{i}", null); // Null = removal
             }

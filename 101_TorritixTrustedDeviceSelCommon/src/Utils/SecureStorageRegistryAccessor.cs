@@ -454,9 +454,14 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
             //Retrieve SecureStoreContext for this data
             SecureStoreContext storeContext = openKeys[registryPath];
             
-            //Create data and add to store
+            //Create data and add to store; null data removes the value
             try
             {
+                if (data == null)
+                {
+                    _secureDataStoragePlugin.DeleteDataAsync(storeContext, dataName).GetAwaiter().GetResult();
+                    return;
+                }
                 SecureDataInfo secureDataStorageData = new SecureDataInfo(dataName, data);
                 _secureDataStoragePlugin.SetDataAsync(storeContext, secureDataStorageData).GetAwaiter().GetResult();
             }
