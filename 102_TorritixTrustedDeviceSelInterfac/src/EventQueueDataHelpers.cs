@@ -33,6 +33,8 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
     {
         private static Dictionary<Guid, EventQueueData> _eventData = new Dictionary<Guid, EventQueueData>();
 
+        private static readonly object _eventDataLock = new object();
+
         /// <summary>
         /// Scans every assembly loaded in the current domain; assemblies loaded later are only seen
         /// when a lookup misses and triggers another scan.
@@ -80,20 +82,23 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
         /// </summary>
         public static string ToString(this ushort componentId, Guid eventQueueGuid)
         {
-            if (!_eventData.ContainsKey(eventQueueGuid))
-            {
-                LoadEventData();
-            }
             string ret = componentId.ToString(new CultureInfo("en-US"));
             EventQueueData data = null;
-            // A queue still missing after the first reload is reloaded again, so an unknown queue
-            // costs two full assembly scans on every call.
-            if (!_eventData.TryGetValue(eventQueueGuid, out data))
+            lock (_eventDataLock)
             {
-                LoadEventData();
+                if (!_eventData.ContainsKey(eventQueueGuid))
+                {
+                    LoadEventData();
+                }
+                // A queue still missing after the first reload is reloaded again, so an unknown queue
+                // costs two full assembly scans on every call.
                 if (!_eventData.TryGetValue(eventQueueGuid, out data))
                 {
-                    data = null;
+                    LoadEventData();
+                    if (!_eventData.TryGetValue(eventQueueGuid, out data))
+                    {
+                        data = null;
+                    }
                 }
             }
             if (data != null)
@@ -115,29 +120,32 @@ namespace Torritix.TrustedDevice.Sel.Interfaces
         /// </summary>
         public static string ToString(this ushort messageId, Guid eventQueueGuid, ushort componentId)
         {
-            if (!_eventData.ContainsKey(eventQueueGuid))
+            lock (_eventDataLock)
             {
-                LoadEventData();
-            }
-            string ret = messageId.ToString(new CultureInfo("en-US"));
-            EventQueueData data = null;
-            if (!_eventData.TryGetValue(eventQueueGuid, out data))
-            {
-                LoadEventData();
+                if (!_eventData.ContainsKey(eventQueueGuid))
+                {
+                    LoadEventData();
+                }
+                string ret = messageId.ToString(new CultureInfo("en-US"));
+                EventQueueData data = null;
                 if (!_eventData.TryGetValue(eventQueueGuid, out data))
                 {
-                    data = null;
+                    LoadEventData();
+                    if (!_eventData.TryGetValue(eventQueueGuid, out data))
+                    {
+                        data = null;
+                    }
                 }
-            }
-            if (data != null && data.MessageIdTypes.ContainsKey(componentId))
-            {
-                try
+                if (data != null && data.MessageIdTypes.ContainsKey(componentId))
                 {
-                    ret = Enum.ToObject(data.MessageIdTypes[componentId], messageId).ToString();
+                    try
+                    {
+                        ret = Enum.ToObject(data.MessageIdTypes[componentId], messageId).ToString();
+                    }
+                    catch (ArgumentException) { }
                 }
-                catch (ArgumentException) { }
+                return ret;
             }
-            return ret;
         }
 
         /// <summary>
