@@ -172,9 +172,12 @@ public class RawEventData : IRawEventData, IEquatable<RawEventData>
             hashCode = hashCode * -1521134295 + Severity.GetHashCode();
             hashCode = hashCode * -1521134295 + ComponentId.GetHashCode();
             hashCode = hashCode * -1521134295 + MessageId.GetHashCode();
-            // The default comparer hashes the array by reference, so two equal records with
-            // separate payload arrays can get different hash codes.
-            hashCode = hashCode * -1521134295 + EqualityComparer<byte[]?>.Default.GetHashCode(Data);
+            // The payload is hashed by content, so equal records with separate payload arrays get
+            // the same hash code, and a null payload hashes like an empty one.
+            foreach (byte b in Data ?? Array.Empty<byte>())
+            {
+                hashCode = hashCode * -1521134295 + b;
+            }
             return hashCode;
         }
     }
