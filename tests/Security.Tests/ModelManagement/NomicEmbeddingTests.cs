@@ -1,5 +1,6 @@
 using DaldeLix.Common;
 using System.IO.Pipes;
+using System.Reflection;
 using NomicModels;
 using StreamJsonRpc;
 using Torritix.Model.NomicEmbedText.Types;
@@ -125,5 +126,44 @@ public class NomicEmbeddingTests : IClassFixture<NomicEmbeddingTests.NomicHost>
 
         Assert.Equal(nameof(INomicEmbedText), proxy.ModelDescriptor.Name);
         Assert.Equal((await EmbedAsync("The cat sat on the mat"))[0], output.Embeddings[0].Data);
+    }
+
+    /// <summary>
+    /// A remote model plug-in whose condition subscription arrives only when released.
+    /// </summary>
+    public class SlowConditionSource : DispatchProxy
+    {
+        public TaskCompletionSource Release { get; } = new();
+
+        public TaskCompletionSource Unsubscribed { get; } = new();
+
+        protected override object Invoke(MethodInfo targetMethod, object[] args) => SubscribeAsync();
+
+        private async ValueTask<IDisposable> SubscribeAsync()
+        {
+            await Release.Task;
+            return new Subscription(Unsubscribed);
+        }
+
+        private sealed class Subscription(TaskCompletionSource unsubscribed) : IDisposable
+        {
+            public void Dispose() => unsubscribed.TrySetResult();
+        }
+    }
+
+    [Fact]
+    public async Task AConditionHandlerRemovedBeforeItsSubscriptionArrivesEndsIt()
+    {
+        var modelProxy = DispatchProxy.Create<IModelProxy, SlowConditionSource>();
+        var source = (SlowConditionSource)(object)modelProxy;
+        var adapter = new ModelProxyAdapter(modelProxy);
+        EventHandler handler = (_, _) => { };
+
+        // As a model proxy does around each call on a condition source.
+        adapter.PluginConditionChangeHandler += handler;
+        adapter.PluginConditionChangeHandler -= handler;
+        source.Release.SetResult();
+
+        Assert.Same(source.Unsubscribed.Task, await Task.WhenAny(source.Unsubscribed.Task, Task.Delay(5000)));
     }
 }
