@@ -114,6 +114,14 @@ public class NomicEmbeddingTests : IClassFixture<NomicEmbeddingTests.NomicHost>
     }
 
     [Fact]
+    public async Task JobsRunAfterACancellationWhoseCallerHasGivenUp()
+    {
+        await Record.ExceptionAsync(async () => await _host.Model.CancelRunningJobsAsync(new CancellationToken(true)));
+
+        Assert.Equal(768, (await EmbedAsync("cat"))[0].Length);
+    }
+
+    [Fact]
     public async Task AModelProxyRunsTheJobOverTheAgentsPipe()
     {
         using var pipe = new NamedPipeClientStream(".", PluginPublisher.PipeName(_host.ServiceName, NomicHost.NomicPluginId), PipeDirection.InOut, PipeOptions.Asynchronous);
