@@ -111,4 +111,17 @@ public class PromptTemplatingTests
         // A `-%}` or `-}}` trims only the text right after it, not the text in the next block.
         Assert.Equal("a  b|c  d", RenderText("{% if true %}a{% endif -%}\n{% if true %}  b{% endif %}|{{ 'c' -}}\n{% if true %}  d{% endif %}", new()));
     }
+
+    [Fact]
+    public async Task ToolOutputWithoutThinkOrCodeMarkersIsContentAndToolCalls()
+    {
+        string[] json = ["Hello", " world", "<tool_call>", "{\"name\": \"now\", \"arguments\": {}}", "</tool_call>"];
+        string[] xml = ["Hello", " world", "<tool_call>", "<function=now>", "</function>", "</tool_call>"];
+        ProcessedOutput[] expected = [new ProcessedOutput.ContentOutput("Hello"), new ProcessedOutput.ContentOutput(" world"), new ProcessedOutput.ToolCallOutput("now", "{}")];
+
+        Assert.Equal(expected, await JsonToolOutputProcessor.Builder.WithDefaultToolStartAndStopConditions().WithDefaultNameKeyPattern()
+            .WithDefaultArgumentsKeyPattern().Build().ExtractPartitionsAsync(json, CancellationToken.None));
+        Assert.Equal(expected, await XMLToolOutputProcessor.Builder.ClearThinkConditions().ClearCodeConditions().Build()
+            .ExtractPartitionsAsync(xml, CancellationToken.None));
+    }
 }
