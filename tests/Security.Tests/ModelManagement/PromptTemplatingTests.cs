@@ -124,4 +124,20 @@ public class PromptTemplatingTests
         Assert.Equal(expected, await XMLToolOutputProcessor.Builder.ClearThinkConditions().ClearCodeConditions().Build()
             .ExtractPartitionsAsync(xml, CancellationToken.None));
     }
+
+    private static async IAsyncEnumerable<string> AnswerThatFailsWhileThinking()
+    {
+        yield return "<think>";
+        await Task.Yield();
+        throw new IOException("generation failed");
+    }
+
+    [Fact]
+    public async Task AStreamAfterAFailedOneStartsAfresh()
+    {
+        var processor = MistralToolOutputProcessor.Builder.WithDefaultThinkStartAndStopConditions().Build();
+        await Assert.ThrowsAsync<IOException>(() => processor.ExtractPartitionsAsync(AnswerThatFailsWhileThinking(), CancellationToken.None));
+
+        Assert.Equal([new ProcessedOutput.ContentOutput("Hello")], await processor.ExtractPartitionsAsync(["Hello"], CancellationToken.None));
+    }
 }
