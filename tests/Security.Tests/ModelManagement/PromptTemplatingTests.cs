@@ -64,6 +64,7 @@ public class PromptTemplatingTests
     [InlineData("{{ messages | selectattr('role', 'equalto', 'user') | map(attribute='content') | join(',') }}", "Hi")]
     [InlineData("{{ messages | rejectattr('role', '==', 'user') | map(attribute='role') | join(',') }}", "system,assistant")]
     [InlineData("{{ messages | selectattr('role', 'in', ['user', 'assistant']) | map(attribute='content') | join(',') }}", "Hi,Yo")]
+    [InlineData("{{ numbers | select('gt', 1.5) | join(',') }}|{{ ['name', 'x'] | select('in', tool) | join(',') }}", "2,3|name")]
     [InlineData("{{ tool | tojson }}", "{\"name\": \"get_time\", \"parameters\": [1, 2]}")]
     [InlineData("{{ 'a\nb' | indent(2) }}|{% for k, v in tool | dictsort %}{{ k }};{% endfor %}", "a\n  b|name;parameters;")]
     [InlineData("{{ tool.get('name') }}{{ tool.get('missing', '!') }}|{{ messages[0].content or 'none' }}", "get_time!|Sys")]
