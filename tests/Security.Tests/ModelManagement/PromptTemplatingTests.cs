@@ -68,6 +68,7 @@ public class PromptTemplatingTests
     [InlineData("{{ tool | tojson }}", "{\"name\": \"get_time\", \"parameters\": [1, 2]}")]
     [InlineData("{{ 'a\nb' | indent(2) }}|{% for k, v in tool | dictsort %}{{ k }};{% endfor %}", "a\n  b|name;parameters;")]
     [InlineData("{{ tool.get('name') }}{{ tool.get('missing', '!') }}|{{ messages[0].content or 'none' }}", "get_time!|Sys")]
+    [InlineData("{{ strftime_now('Today is %Y') == 'Today is ' ~ strftime_now('%Y') }}", "True")]
     [InlineData("a  {#- note #}  b {#- note -#}  c\n{%- if true %} d {%- endif %}\n", "a  bc d")]
     [InlineData("a\n{% if true %}b\n{% endif -%}\nc|{% for m in messages %}{{ m.role }}\n{% endfor -%}\n!|{% macro f() %}x\n{% endmacro -%}\n{{ f() }}", "a\nb\nc|system\nuser\nassistant\n!|x\n")]
     [InlineData("{{ messages | sort(attribute='role') | map(attribute='content') | join(',') }}", "Yo,Sys,Hi")]
