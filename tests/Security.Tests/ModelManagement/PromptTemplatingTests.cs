@@ -44,6 +44,22 @@ public class PromptTemplatingTests
     }
 
     [Fact]
+    public void ADictionaryOfStringsPassesItsEntries()
+    {
+        var file = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(file, "{{ bos_token }}{{ name }}");
+            var formatter = PromptFormatter.FromFile<Dictionary<string, string>>(file).Build();
+            Assert.Equal("<s>Ada", formatter.Format(new() { ["bos_token"] = "<s>", ["name"] = "Ada" }));
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
     public void ATemplateThatRaisesAnExceptionRefusesTheConversation()
     {
         var context = Conversation with { Messages = [new("user", "Hi"), new("user", "Hi again")] };
