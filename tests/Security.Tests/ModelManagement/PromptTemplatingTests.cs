@@ -86,6 +86,7 @@ public class PromptTemplatingTests
     [InlineData("{{ tool.get('name') }}{{ tool.get('missing', '!') }}|{{ messages[0].content or 'none' }}", "get_time!|Sys")]
     [InlineData("{{ strftime_now('Today is %Y') == 'Today is ' ~ strftime_now('%Y') }}", "True")]
     [InlineData("a  {#- note #}  b {#- note -#}  c\n{%- if true %} d {%- endif %}\n", "a  bc d")]
+    [InlineData("{% raw %}{{x}} {{ 'a' }}{%endraw%}|{% raw %}{{ x }}  {%- endraw %}", "{{x}} {{ 'a' }}|{{ x }}")]
     [InlineData("a\n{% if true %}b\n{% endif -%}\nc|{% for m in messages %}{{ m.role }}\n{% endfor -%}\n!|{% macro f() %}x\n{% endmacro -%}\n{{ f() }}", "a\nb\nc|system\nuser\nassistant\n!|x\n")]
     [InlineData("{{ messages | sort(attribute='role') | map(attribute='content') | join(',') }}", "Yo,Sys,Hi")]
     public void TheHelpersChatTemplatesUseWork(string template, string expected)
