@@ -88,6 +88,7 @@ public class PromptTemplatingTests
     [InlineData("a  {#- note #}  b {#- note -#}  c\n{%- if true %} d {%- endif %}\n", "a  bc d")]
     [InlineData("{% raw %}{{x}} {{ 'a' }}{%endraw%}|{% raw %}{{ x }}  {%- endraw %}", "{{x}} {{ 'a' }}|{{ x }}")]
     [InlineData("a\n{% if true %}b\n{% endif -%}\nc|{% for m in messages %}{{ m.role }}\n{% endfor -%}\n!|{% macro f() %}x\n{% endmacro -%}\n{{ f() }}", "a\nb\nc|system\nuser\nassistant\n!|x\n")]
+    [InlineData("{% for n in numbers %}{% if loop.changed(n > 1) %}{{ n }}{% endif %}{% endfor %}", "12")]
     [InlineData("{{ messages | sort(attribute='role') | map(attribute='content') | join(',') }}", "Yo,Sys,Hi")]
     public void TheHelpersChatTemplatesUseWork(string template, string expected)
     {
