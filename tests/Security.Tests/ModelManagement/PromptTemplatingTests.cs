@@ -1,3 +1,4 @@
+using System.Globalization;
 using Torritix.ModelManagement.Framework.PromptTemplating;
 
 namespace Security.Tests.ModelManagement;
@@ -106,6 +107,21 @@ public class PromptTemplatingTests
         };
 
         Assert.Equal(expected, RenderText(template, context));
+    }
+
+    [Fact]
+    public void ANumberWithAFractionIsReadAlikeInEveryCulture()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal("3", RenderText("{{ 1.5 * 2 }}", new()));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
