@@ -11,6 +11,7 @@ using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;
 using Torritix.TrustedDevice.IPC;
 using Torritix.TrustedDevice.IPC.Service.Client;
+using Torritix.TrustedDevice.Sel.Interfaces;
 
 namespace Security.Tests.Net48.TrustedDevice.Platform
 {
@@ -29,7 +30,7 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
             var files = new[]
             {
                 "Torritix.TrustedDevice.Agent.Plugin.IPCServer.dll", "Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.dll",
-                "Torritix.TrustedDevice.Agent.Plugin.IOA.dll"
+                "Torritix.TrustedDevice.Agent.Plugin.IOA.dll", "Torritix.TrustedDevice.Agent.Plugin.SecureEventLog.dll"
             };
             using (var agent = new Agent(new AgentConfig("Tests", Guid.NewGuid(), Guid.NewGuid())
                    {
@@ -64,6 +65,10 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
                     Assert.Equal("Set event to perform Indicators of Attack", started.Message);
 
                     // A plug-in outside the list gets the IPC plug-in's refusal; the queued statuses come back through the callback
+                    // The event count is the secure event log plug-in's own
+                    var sel = (IEventQueueController)agent.FindPluginByGuid(new Guid("B0A297AC-0063-4BA0-97BA-1BBE9BBBE283"));
+                    Assert.Equal(sel.GetEventLogCount(), client.Proxy.GetEventLogCount().Result.EventLogCount);
+
                     Assert.StartsWith("Unknown plugin", client.Proxy.PerformPrimaryAction(new Guid(NamedPipeIPCServer.PluginId)).Result.Message);
                     client.Proxy.ResendQueuedNotifications(IoA).Wait();
                     Assert.True(callbacks.Received.TryTake(out var resent, 10000));
