@@ -104,6 +104,26 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
             Assert.Throws<SecureEventLogTamperException>(() => ((IConsumerEventQueue)queue).Validate());
         }
 
+        [Fact]
+        public void RewrittenAndShortenedFileKeepsItsLength()
+        {
+            var file = System.IO.Path.Combine(Torritix.TrustedDevice.Common.Constants.SecureLogConfig.EventLogFolder, QueueName, "stream.bin");
+            using (var stream = RegistryFileStream.Open(file, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite, null))
+            {
+                stream.Write(new byte[5000], 0, 5000);
+            }
+
+            using (var stream = RegistryFileStream.Open(file, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite, null))
+            {
+                stream.Write(new byte[] { 1 }, 0, 1);
+                Assert.Equal(5000, stream.Length);
+                stream.SetLength(100);
+                Assert.Equal(100, stream.Length);
+            }
+
+            RegistryFileStream.Delete(file, null);
+        }
+
         private static int IndexOf(byte[] content, byte[] part)
         {
             for (int i = 0; i + part.Length <= content.Length; i++)
