@@ -124,6 +124,18 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
             RegistryFileStream.Delete(file, null);
         }
 
+        [Fact]
+        public void EqualEventsAreOneInASet()
+        {
+            var time = DateTime.UtcNow;
+            var events = new System.Collections.Generic.HashSet<RawEventData>
+            {
+                new RawEventData(time, EventSeverity.Warning, 1, 7, Encoding.UTF8.GetBytes("hello")),
+                new RawEventData(time, EventSeverity.Warning, 1, 7, Encoding.UTF8.GetBytes("hello"))
+            };
+            Assert.Single(events);
+        }
+
         private static int IndexOf(byte[] content, byte[] part)
         {
             for (int i = 0; i + part.Length <= content.Length; i++)
