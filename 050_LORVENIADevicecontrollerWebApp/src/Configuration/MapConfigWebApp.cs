@@ -44,7 +44,7 @@ public static partial class MapConfigWebApp
     }
 
     /// <summary>
-    /// The maps of Initialize (MapConfigWebApp.2.cs): those of the base service, the door controller and
+    /// The maps of Initialize (MapConfigWebApp.Maps.cs): those of the base service, the door controller and
     /// the time terminal, and the web app's own.
     /// </summary>
     private static MapperConfiguration Register()
