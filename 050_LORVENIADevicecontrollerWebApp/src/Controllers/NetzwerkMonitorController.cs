@@ -59,15 +59,15 @@ public class NetzwerkMonitorController : Controller
             var network = _NetworkService.CheckInternetConnection(hostName, withPing);
             if (network == null)
             {
-                return Json(new z<bool, bool, string>(false, false, "error on check"));
+                return Json(new Tuple<bool, bool, string>(false, false, "error on check"));
             }
 
-            return Json(new z<bool, bool, string>(network.IsDnsResolveOk, network.IsPingOk, network.Message));
+            return Json(new Tuple<bool, bool, string>(network.IsDnsResolveOk, network.IsPingOk, network.Message));
         }
         catch (Exception ex)
         {
             _logger.LORVENIAFatal(nameof(Ping), ex);
-            return Json(new z<bool, bool, string>(false, false, ex.Message));
+            return Json(new Tuple<bool, bool, string>(false, false, ex.Message));
         }
     }
 }
