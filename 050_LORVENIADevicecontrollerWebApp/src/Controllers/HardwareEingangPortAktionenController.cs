@@ -32,16 +32,16 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
         public HardwareEingangPortAktionenController()
         {
             // Initialisierung mit Unity aus der Konfiguration heraus.
-            var tmp1 = Unity.UnityContainerExtensions.Resolve<IEingangService>(UnityConfigWebApp.GetConfiguredContainer());
-            _EingangService = tmp1 ?? throw new ArgumentNullException("eingangService");
-            var tmp2 = Unity.UnityContainerExtensions.Resolve<IEingangDefinitionService>(UnityConfigWebApp.GetConfiguredContainer());
-            _EingangDefinitionService = tmp2 ?? throw new ArgumentNullException("eingangDefinitionService");
-            var tmp3 = Unity.UnityContainerExtensions.Resolve<IEingangPortAktionService>(UnityConfigWebApp.GetConfiguredContainer());
-            _EingangPortAktionService = tmp3 ?? throw new ArgumentNullException("eingangPortAktionService");
-            var tmp4 = Unity.UnityContainerExtensions.Resolve<IGeraeteService>(UnityConfigWebApp.GetConfiguredContainer());
-            _GeraeteService = tmp4 ?? throw new ArgumentNullException("geraeteService");
-            var tmp5 = Unity.UnityContainerExtensions.Resolve<IModulPortAktionDefinitionService>(UnityConfigWebApp.GetConfiguredContainer());
-            _ModulPortAktionDefinitionService = tmp5 ?? throw new ArgumentNullException("modulPortAktionDefinitionService");
+            var eingangService = Unity.UnityContainerExtensions.Resolve<IEingangService>(UnityConfigWebApp.GetConfiguredContainer());
+            _EingangService = eingangService ?? throw new ArgumentNullException("eingangService");
+            var eingangDefinitionService = Unity.UnityContainerExtensions.Resolve<IEingangDefinitionService>(UnityConfigWebApp.GetConfiguredContainer());
+            _EingangDefinitionService = eingangDefinitionService ?? throw new ArgumentNullException("eingangDefinitionService");
+            var eingangPortAktionService = Unity.UnityContainerExtensions.Resolve<IEingangPortAktionService>(UnityConfigWebApp.GetConfiguredContainer());
+            _EingangPortAktionService = eingangPortAktionService ?? throw new ArgumentNullException("eingangPortAktionService");
+            var geraeteService = Unity.UnityContainerExtensions.Resolve<IGeraeteService>(UnityConfigWebApp.GetConfiguredContainer());
+            _GeraeteService = geraeteService ?? throw new ArgumentNullException("geraeteService");
+            var modulPortAktionDefinitionService = Unity.UnityContainerExtensions.Resolve<IModulPortAktionDefinitionService>(UnityConfigWebApp.GetConfiguredContainer());
+            _ModulPortAktionDefinitionService = modulPortAktionDefinitionService ?? throw new ArgumentNullException("modulPortAktionDefinitionService");
         }
 
         /// <summary>
