@@ -52,21 +52,21 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
         {
             try
             {
-                // Despite its name, this variable holds the input itself. Its Id,
-                // RefIdEingangDefinition and RefIdProfilTuerController are used below.
-                var idEingangDefinition = _EingangService.Get(idEingang);
+                // The input: its Id, RefIdEingangDefinition and RefIdProfilTuerController are used
+                // below.
+                var eingang = _EingangService.Get(idEingang);
 
-                var idEingangsDefinition = _EingangDefinitionService.Get(idEingangDefinition.RefIdEingangDefinition);
+                var eingangDefinition = _EingangDefinitionService.Get(eingang.RefIdEingangDefinition);
 
-                var idEingangPortAktions = _EingangPortAktionService.GetAllForEingang(idEingangDefinition.Id);
+                var eingangPortAktionen = _EingangPortAktionService.GetAllForEingang(eingang.Id);
 
                 // Loads every device of the input's door-controller profile, not only the free
                 // ones, so the overview can show the device of each existing action.
-                var geraete = _GeraeteService.GetAll(idEingangDefinition.RefIdProfilTuerController);
+                var geraete = _GeraeteService.GetAll(eingang.RefIdProfilTuerController);
 
-                var modulPortAktionDefinitionen = _ModulPortAktionDefinitionService.GetAllForEingangDefinition(idEingangDefinition.RefIdEingangDefinition);
+                var modulPortAktionDefinitionen = _ModulPortAktionDefinitionService.GetAllForEingangDefinition(eingang.RefIdEingangDefinition);
 
-                var tmpVm = HardwareEingaengePortAktionUebersichtViewModel.Create(idEingangDefinition, idEingangPortAktions, idEingangsDefinition.EingangPortaktionDefinitionen, modulPortAktionDefinitionen, geraete);
+                var tmpVm = HardwareEingaengePortAktionUebersichtViewModel.Create(eingang, eingangPortAktionen, eingangDefinition.EingangPortaktionDefinitionen, modulPortAktionDefinitionen, geraete);
 
                 return View(tmpVm);
             }
