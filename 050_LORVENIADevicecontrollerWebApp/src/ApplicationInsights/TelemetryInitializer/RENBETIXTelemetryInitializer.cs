@@ -27,18 +27,18 @@ namespace LORVENIA.Devicecontroller.WebApp.ApplicationInsights.TelemetryInitiali
             {
                 return;
             }
-            var I = _DeviceIdentityService.GetDeviceIdentity();
-            if (!string.IsNullOrWhiteSpace(I?.SerialNumber))
+            var deviceIdentity = _DeviceIdentityService.GetDeviceIdentity();
+            if (!string.IsNullOrWhiteSpace(deviceIdentity?.SerialNumber))
             {
-                telemetry.Context.Cloud.RoleName = I.SerialNumber;
-                telemetry.Context.Cloud.RoleInstance = I.SerialNumber + " Instance";
-                telemetry.Context.GlobalProperties[nameof(I.SerialNumber)] = I.SerialNumber;
+                telemetry.Context.Cloud.RoleName = deviceIdentity.SerialNumber;
+                telemetry.Context.Cloud.RoleInstance = deviceIdentity.SerialNumber + " Instance";
+                telemetry.Context.GlobalProperties[nameof(deviceIdentity.SerialNumber)] = deviceIdentity.SerialNumber;
             }
 
-            var R = _DeviceRegisterService.GetRegisterDeviceModel();
-            if (!string.IsNullOrWhiteSpace(R?.MandantToken))
+            var registerDeviceModel = _DeviceRegisterService.GetRegisterDeviceModel();
+            if (!string.IsNullOrWhiteSpace(registerDeviceModel?.MandantToken))
             {
-                telemetry.Context.GlobalProperties[nameof(R.MandantToken)] = R.MandantToken;
+                telemetry.Context.GlobalProperties[nameof(registerDeviceModel.MandantToken)] = registerDeviceModel.MandantToken;
             }
         }
     }
