@@ -67,7 +67,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 
                 _RebootService.Reboot(GetType().Name);
 
-                return RedirectToAction("Reboot", "Reboot", new { mainpageUrl = RenbetixHttpContext.BuildUrlwithCurrentScheme("192.168.0.1") });
+                return RedirectToAction("Reboot", "Reboot", new { mainpageUrl = RenbetixHttpContext.BuildUrlwithCurrentScheme(Globals.WebAppGlobalConsts.FactoryDefaultHost) });
             }
             catch (BusinessLayerException ex)
             {
