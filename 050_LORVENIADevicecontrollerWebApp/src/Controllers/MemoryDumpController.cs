@@ -208,8 +208,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 
 		private MemoryDumpUebersichtViewModel CreateMemoryDumpUebersichtViewModel()
 		{
-			var vm = MemoryDumpUebersichtViewModel.Create(_MemoryDumpService.GetAllDumpFiles());
-			return vm;
+			return MemoryDumpUebersichtViewModel.Create(_MemoryDumpService.GetAllDumpFiles());
 		}
 	}
 }

@@ -174,13 +174,11 @@ public class MobilfunkController : Controller
 
             MobilfunkRssiInformationViewModel? rssiInformationViewModel = CreatMobilfunkRssiInformationViewModel();
 
-            MobilfunkUebersichtViewModel viewmodel = MobilfunkUebersichtViewModel.Create(konfigurationViewModel, rssiInformationViewModel);
-            return viewmodel;
+            return MobilfunkUebersichtViewModel.Create(konfigurationViewModel, rssiInformationViewModel);
         }
         else
         {
-            MobilfunkUebersichtViewModel viewmodel = MobilfunkUebersichtViewModel.Create(konfigurationViewModel, null);
-            return viewmodel;
+            return MobilfunkUebersichtViewModel.Create(konfigurationViewModel, null);
         }
     }
 
@@ -267,8 +265,7 @@ public class MobilfunkController : Controller
             return null;
         }
 
-        NetworkCheckModel? networkCheckModel = _NetworkService.CheckInternetConnection();
-        return networkCheckModel;
+        return _NetworkService.CheckInternetConnection();
     }
 
     #endregion

@@ -165,8 +165,7 @@ public class NameserverController : Controller
     private NameserverUebersichtViewModel CreateNameserverUebersichtViewModel()
     {
         NameserverModel[] nameserverModels = _NameserverService.GetAll();
-        NameserverUebersichtViewModel viewmodel = NameserverUebersichtViewModel.Create(nameserverModels);
-        return viewmodel;
+        return NameserverUebersichtViewModel.Create(nameserverModels);
     }
 
     #endregion

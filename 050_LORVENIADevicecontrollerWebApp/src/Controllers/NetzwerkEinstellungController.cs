@@ -220,8 +220,7 @@ public class NetzwerkEinstellungController : Controller
             wirelessInformationModel = _WirelessLanService.GetAdapterInformation(interfacename);
         }
 
-        NetzwerkeinstellungViewModelV2 viewmodel = NetzwerkeinstellungViewModelV2.Create(networkModel, wirelessInformationModel);
-        return viewmodel;
+        return NetzwerkeinstellungViewModelV2.Create(networkModel, wirelessInformationModel);
     }
 
     /// <summary>

@@ -100,8 +100,7 @@ public class ProfilSignierungController : Controller
     private ProfilSignierungUebersichtViewModel CreateUebersichtViewModel()
     {
         var allProfilSignierungen = _ProfilSignierungGetHandler.GetAll();
-        var uebersichtViewModel = ProfilSignierungUebersichtViewModel.Create(allProfilSignierungen);
-        return uebersichtViewModel;
+        return ProfilSignierungUebersichtViewModel.Create(allProfilSignierungen);
     }
 
     private LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ProfilSignierungModel? Edit(ProfilSignierungViewModel viewModel)

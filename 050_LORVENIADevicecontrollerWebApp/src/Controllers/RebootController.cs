@@ -100,7 +100,6 @@ public class RebootController : Controller
     private RebootViewModel CreateViewModel()
     {
         var autoReboot = _RebootService.GetAllAutoRebootSetting().FirstOrDefault();
-        var model = RebootViewModel.Create(autoReboot);
-        return model;
+        return RebootViewModel.Create(autoReboot);
     }
 }

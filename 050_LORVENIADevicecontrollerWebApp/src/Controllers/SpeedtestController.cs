@@ -78,8 +78,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 
                 // The success body is {"status":"OK"}, taken from the name of the
                 // HttpStatusCode.OK enum value.
-                var jsonResult = new OkObjectResult(new { status = Enum.GetName(typeof(HttpStatusCode), HttpStatusCode.OK) });
-                return jsonResult;
+                return new OkObjectResult(new { status = Enum.GetName(typeof(HttpStatusCode), HttpStatusCode.OK) });
             }
             catch (Exception ex)
             {
@@ -102,8 +101,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 
                 _SpeedtestService.CancelTest();
 
-                var jsonResult = new OkObjectResult(new { status = Enum.GetName(typeof(HttpStatusCode), HttpStatusCode.OK) });
-                return jsonResult;
+                return new OkObjectResult(new { status = Enum.GetName(typeof(HttpStatusCode), HttpStatusCode.OK) });
             }
             catch (Exception ex)
             {
@@ -138,8 +136,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 
                 _SpeedtestService.StartTest(new string[] { datahubServiceToken });
 
-                var jsonResult = new OkObjectResult(new { status = Enum.GetName(typeof(HttpStatusCode), HttpStatusCode.OK) });
-                return jsonResult;
+                return new OkObjectResult(new { status = Enum.GetName(typeof(HttpStatusCode), HttpStatusCode.OK) });
             }
             catch (Exception ex)
             {
