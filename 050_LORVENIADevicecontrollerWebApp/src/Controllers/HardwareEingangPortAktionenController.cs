@@ -279,9 +279,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             var geraet = geraete.Where(g => g.Id == eingangPortAktion.RefIdGeraet).FirstOrDefault();
             var modulPortAktionDefinitionen = _ModulPortAktionDefinitionService.GetVerfuegbareModulPortAktionDefinitionen(geraet, eingangPortAktionDefinition.RefIdPortAktionDefinition);
 
-            var viewModel = HardwareEingaengePortAktionViewModel.CreateFromModel(eingang, eingangPortAktion, eingangPortAktionDefinitions, geraete, modulPortAktionDefinitionen);
-
-            return viewModel;
+            return HardwareEingaengePortAktionViewModel.CreateFromModel(eingang, eingangPortAktion, eingangPortAktionDefinitions, geraete, modulPortAktionDefinitionen);
         }
 
         [HttpPost]

@@ -201,9 +201,7 @@ public class NetzwerkEinstellungController : Controller
     private NetzwerkEinstellungUebersichtViewModelV2 CreateNetzwerkEinstellungUebersichtViewModelV2()
     {
         NetworkV4Model[] networkModels = _NetzwerkService.GetAll();
-        NetzwerkEinstellungUebersichtViewModelV2 viewmodel = NetzwerkEinstellungUebersichtViewModelV2.Create(networkModels);
-
-        return viewmodel;
+        return NetzwerkEinstellungUebersichtViewModelV2.Create(networkModels);
     }
 
     private NetzwerkeinstellungViewModelV2 CreateNetzwerkEinstellungViewModelV2(string interfacename)

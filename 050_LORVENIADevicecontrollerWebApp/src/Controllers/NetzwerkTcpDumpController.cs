@@ -130,8 +130,6 @@ public class NetzwerkTcpDumpController : Controller
         var files = Array.Empty<NetworkTcpDumpModel>();
         if (string.IsNullOrWhiteSpace(state))
             files = _NetworkTcpDumpService.GetAllFiles();
-        var modelUebersicht = NetzwerkTcpDumpUebersichtViewModel.Create(networkInterfaces, files, state);
-
-        return modelUebersicht;
+        return NetzwerkTcpDumpUebersichtViewModel.Create(networkInterfaces, files, state);
     }
 }

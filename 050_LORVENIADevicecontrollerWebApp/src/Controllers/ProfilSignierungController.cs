@@ -123,8 +123,6 @@ public class ProfilSignierungController : Controller
             profilSignierungModel.LastKeySource = string.Format(Resources.WebAppText.ProfilSignierung_Edit_LastKeySource_File, filename);
         }
 
-        var result = _ProfilSignierungEditHandler.Edit(profilSignierungModel);
-
-        return result;
+        return _ProfilSignierungEditHandler.Edit(profilSignierungModel);
     }
 }

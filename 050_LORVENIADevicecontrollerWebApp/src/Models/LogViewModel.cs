@@ -39,14 +39,13 @@ namespace LORVENIA.Devicecontroller.WebApp.Models {
     /// </summary>
     public static LogViewModel Create(ConfiguredLogfileModel[] configuredLogfileModels,
       AuthPrincipal authPrincipal) {
-      var model = new LogViewModel {
+      return new LogViewModel {
         ConfiguredLogfiles = CreateDropDownItems.GetLogFilesDropDownItems(configuredLogfileModels, authPrincipal),
         Dates = CreateDropDownItems.GetDatumDropDownItems(dateFormat: _DATE_FORMAT, lastDayCount: 30),
         SelectedDate = DateTime.Now.ToString(_DATE_FORMAT),
         LogLevels = EnumHelper.ConvertEnumToSelectListItems<EnumLogLevel>(),
         SelectedLogLevel = EnumLogLevel.Information.ToString()
       };
-      return model;
     }
 
     /// <summary>

@@ -29,10 +29,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Models {
 
       // Labels keep only the date part in the current culture's short format, so two entries on
       // one day would show the same label.
-      var lineChartViewModel =
-        new LineChartViewModel(kvpList.Select(x => x.Key.Date.ToShortDateString()), datasets, width, height);
-      
-      return lineChartViewModel;
+      return new LineChartViewModel(kvpList.Select(x => x.Key.Date.ToShortDateString()), datasets, width, height);
     }
   }
 }
