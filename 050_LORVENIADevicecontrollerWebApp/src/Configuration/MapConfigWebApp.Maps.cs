@@ -297,7 +297,7 @@ public static partial class MapConfigWebApp
             .ForMember(dest => dest.Scope, opt => opt.Ignore())
             .ForMember(dest => dest.MandantToken, opt => opt.Ignore());
 
-        // InterfaceDisplayName is view-only. The reverse map at 303 copies every matching member.
+        // InterfaceDisplayName is view-only. The reverse map below copies every matching member.
         cfg.CreateMap<NetworkMonitorModel, NetzwerkMonitorViewModel>()
             .ForMember(dest => dest.InterfaceDisplayName, opt => opt.Ignore());
 
@@ -422,7 +422,7 @@ public static partial class MapConfigWebApp
         cfg.CreateMap<NameserverViewModel, LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.NameserverModel>();
 
         // The business model has no audit members, so they are ignored on the view side. The
-        // reverse map at 399 needs nothing ignored.
+        // reverse map above needs nothing ignored.
         cfg.CreateMap<LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.NameserverModel, NameserverViewModel>()
             .ForMember(dest => dest.Id, opt => opt.Ignore())
             .ForMember(dest => dest.LastChange, opt => opt.Ignore())
