@@ -269,9 +269,9 @@ public class HardwareGeraeteController : Controller
         {
             var scanResultModels = _HardwareService.HardwareScan();
 
-            var hardQrvareDefinitionModels = _HardwareDefinitionService.GetAll();
+            var hardwareDefinitionModels = _HardwareDefinitionService.GetAll();
 
-            var hwScanViewModel = HardwareGeraeteScanResultUebersichtViewModel.Create(profilId, scanResultModels, hardQrvareDefinitionModels);
+            var hwScanViewModel = HardwareGeraeteScanResultUebersichtViewModel.Create(profilId, scanResultModels, hardwareDefinitionModels);
 
             return View(hwScanViewModel);
         }
