@@ -185,9 +185,8 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         {
             try
             {
-                var model = sendEventsDataModels as List<DataHub.Service.TService.NSwag.DataHubSendEventsDataModel>;
                 var client = _ClientFactoryService.CreateDataHubV2TServiceClient(dataHubService.ConnectionUrl, authPrincipalModel, isDisabledSslCertificateValidation);
-                client.SendEvents(fromIdentityToken, messageType.Name, model, authPrincipalModel.MandantToken, notificationExcludeConnectionId);
+                client.SendEvents(fromIdentityToken, messageType.Name, sendEventsDataModels, authPrincipalModel.MandantToken, notificationExcludeConnectionId);
             }
             catch (DataHub.Service.TService.NSwag.ApiException e)
             {
@@ -214,11 +213,10 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         {
             try
             {
-                var model = sendEventsDataModels as List<DataHub.Service.NSwag.DataHubSendEventsDataModel>;
                 var client = _ClientFactoryService.CreateDataHubV2Client(dataHubService.ConnectionUrl, authPrincipalModel, isDisabledSslCertificateValidation);
 #pragma warning disable CS0612 // Typ oder Element ist veraltet
                 // The V2 send returns counts that the code below checks against what was sent.
-                DataHub.Service.NSwag.DataHubV2ResponseSendEvents response = client.SendEventsV2(fromIdentityToken, messageType.Name, model, authPrincipalModel.MandantToken, notificationExcludeConnectionId);
+                DataHub.Service.NSwag.DataHubV2ResponseSendEvents response = client.SendEventsV2(fromIdentityToken, messageType.Name, sendEventsDataModels, authPrincipalModel.MandantToken, notificationExcludeConnectionId);
 #pragma warning restore CS0612 // Typ oder Element ist veraltet
 
                 // A null response counts as a failed hub, not as success.
@@ -357,9 +355,8 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         {
             try
             {
-                var model = sendEventsDataModels as List<DataHub.Service.TService.NSwag.DataHubSendMessagesDataModel>;
                 var client = _ClientFactoryService.CreateDataHubV2TServiceClient(dataHubService.ConnectionUrl, authPrincipalModel, isDisabledSslCertificateValidation);
-                client.SendMessages(toIdentityToken, messageType.Name, model, authPrincipalModel.MandantToken);
+                client.SendMessages(toIdentityToken, messageType.Name, sendEventsDataModels, authPrincipalModel.MandantToken);
             }
             catch (Exception e)
             {
@@ -384,11 +381,10 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         {
             try
             {
-                var model = sendEventsDataModels as List<DataHub.Service.NSwag.DataHubSendMessagesDataModel>;
                 var client = _ClientFactoryService.CreateDataHubV2Client(dataHubService.ConnectionUrl, authPrincipalModel, isDisabledSslCertificateValidation);
 
 #pragma warning disable CS0612 // Typ oder Element ist veraltet
-                DataHub.Service.NSwag.DataHubV2ResponseSendMessages response = client.SendMessagesV2(toIdentityToken, messageType.Name, model, authPrincipalModel.MandantToken);
+                DataHub.Service.NSwag.DataHubV2ResponseSendMessages response = client.SendMessagesV2(toIdentityToken, messageType.Name, sendEventsDataModels, authPrincipalModel.MandantToken);
 #pragma warning restore CS0612 // Typ oder Element ist veraltet
 
                 if (response == null)

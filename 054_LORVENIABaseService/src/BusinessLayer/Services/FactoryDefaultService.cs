@@ -191,7 +191,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
 
 				try
 				{
-					((IFactoryDefaultService)_TuercontrollerFactoryDefaultService).SetDeviceToFactoryDefault();
+					_TuercontrollerFactoryDefaultService.SetDeviceToFactoryDefault();
 				}
 				catch (Exception e)
 				{
@@ -207,7 +207,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
 
 				try
 				{
-					((IFactoryDefaultService)_ZeiterfassungscontrollerFactoryDefaultService).SetDeviceToFactoryDefault();
+					_ZeiterfassungscontrollerFactoryDefaultService.SetDeviceToFactoryDefault();
 				}
 				catch (Exception e)
 				{
@@ -292,13 +292,13 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             {
                 if (_DeviceIdentityService.IsTCAvailable())
                 {
-                    List<FactoryDefaultResetPreconditionModel> tuerconPreconditions = ((IFactoryDefaultService)_TuercontrollerFactoryDefaultService).GetFactoryDefaultResetPreconditions();
+                    List<FactoryDefaultResetPreconditionModel> tuerconPreconditions = _TuercontrollerFactoryDefaultService.GetFactoryDefaultResetPreconditions();
                     preconditions.AddRange(tuerconPreconditions);
                 }
 
                 if (_DeviceIdentityService.IsZTAvailable())
                 {
-                    List<FactoryDefaultResetPreconditionModel> zeiterfassungcontrollerPreconditions = ((IFactoryDefaultService)_ZeiterfassungscontrollerFactoryDefaultService).GetFactoryDefaultResetPreconditions();
+                    List<FactoryDefaultResetPreconditionModel> zeiterfassungcontrollerPreconditions = _ZeiterfassungscontrollerFactoryDefaultService.GetFactoryDefaultResetPreconditions();
                     preconditions.AddRange(zeiterfassungcontrollerPreconditions);
                 }
 

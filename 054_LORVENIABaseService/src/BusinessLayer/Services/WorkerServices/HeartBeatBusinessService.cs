@@ -605,7 +605,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
 
 			// Null properties are left out of the JSON. The send time is taken when the model is
 			// wrapped here, not when the heartbeat values were collected.
-			T dataHubSendModel = (T)(object)DataHubBusinessService.CreateDataHubSendDataModel<T>(JsonConvert.SerializeObject(sendModel, jsonSettings), DateTimeOffset.Now);
+			T dataHubSendModel = DataHubBusinessService.CreateDataHubSendDataModel<T>(JsonConvert.SerializeObject(sendModel, jsonSettings), DateTimeOffset.Now);
 			var dataHubSendModels = new List<T> { dataHubSendModel };
 			return dataHubSendModels;
 		}

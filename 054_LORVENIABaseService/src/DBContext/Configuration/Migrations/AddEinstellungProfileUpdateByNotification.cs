@@ -31,7 +31,7 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
             migrationBuilder.InsertData(
 	            table: "TAB_EINSTELLUNG",
 	            columns: new[] { "ID", "S_COMMENT", "DefaultIsEnabled", "DefaultWert", "IsEnabled", "IsRequired", "S_LASTCHANGE", "S_LASTMODIFIER", "S_MANDANTTOKEN","Name", "Scope", "Wert" },
-	            values: new object[] { new Guid("dff79194-a504-499b-bfcf-c2d9b03ddc7f"), null, true, null, true, false, new DateTime(2022, 4, 19, 0, 0, 0, 0, DateTimeKind.Unspecified), "EinstellungSeedData", null, "UpdateProfileByNotification", (int)0, null });
+	            values: new object[] { new Guid("dff79194-a504-499b-bfcf-c2d9b03ddc7f"), null, true, null, true, false, new DateTime(2022, 4, 19, 0, 0, 0, 0, DateTimeKind.Unspecified), "EinstellungSeedData", null, "UpdateProfileByNotification", 0, null });
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
