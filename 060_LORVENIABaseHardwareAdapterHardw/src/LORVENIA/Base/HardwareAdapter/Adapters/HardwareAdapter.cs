@@ -1561,7 +1561,7 @@ namespace LORVENIA.Base.HardwareAdapter.Adapters
                 {
                     // If the configuration fails, the sensor is stopped and the exception makes
                     // StartModules stop the device library too.
-                    bool rcc = this.FingerprintSetKonfiguration((ModuleConfigurationHalModel)moduleConfigurationHalModel);
+                    bool rcc = this.FingerprintSetKonfiguration(moduleConfigurationHalModel);
                     if (!rcc)
                     {
                         FingerprintStopModule();
