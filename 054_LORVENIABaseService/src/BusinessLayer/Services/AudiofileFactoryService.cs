@@ -208,8 +208,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         private string GenerateHashFilename(string inputText)
         {
             string hashText = RENBETIX.Core.BusinessLayer.HashHelper.CreateMD5Hash(inputText);
-            string filename = _AudiofileConvertService.GetFilename(hashText);
-            return filename;
+            return _AudiofileConvertService.GetFilename(hashText);
         }
     }
 }

@@ -352,8 +352,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             // "..._LORVENIA__.dmp".
             var deviceIdentity = _SystemInfoService.GetSystemInfo()?.DeviceIdentity;
             // The pattern puts day before month. Blanks are stripped so the name has no spaces.
-            var path = $"{DateTime.Now.ToString("yyyyddMM_HHmmss")}_LORVENIA_{deviceIdentity?.DeviceType}_{deviceIdentity?.SerialNumber}{_MemoryDumpFileExtension}".Replace(" ", string.Empty);
-            return path;
+            return $"{DateTime.Now.ToString("yyyyddMM_HHmmss")}_LORVENIA_{deviceIdentity?.DeviceType}_{deviceIdentity?.SerialNumber}{_MemoryDumpFileExtension}".Replace(" ", string.Empty);
         }
 
         /// <summary>
@@ -369,8 +368,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             }
 
             var plainTextBytes = Encoding.UTF8.GetBytes(path);
-            var result = Convert.ToBase64String(plainTextBytes);
-            return result;
+            return Convert.ToBase64String(plainTextBytes);
         }
 
         /// <summary>
@@ -387,8 +385,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
             }
 
             var base64EncodedBytes = Convert.FromBase64String(pathBase64);
-            var result = Encoding.UTF8.GetString(base64EncodedBytes);
-            return result;
+            return Encoding.UTF8.GetString(base64EncodedBytes);
         }
 
         /// <summary>

@@ -78,8 +78,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
         {
             lock (_lockFile)
             {
-                var result = File.Exists(_MobileEnabledFilePath);
-                return result;
+                return File.Exists(_MobileEnabledFilePath);
             }
         }
 

@@ -67,8 +67,7 @@ namespace LORVENIA.Base.Service.PersistenceLayer.Services
 
         public string GetZeitserver()
         {
-            var zeitserver = this.ReadZeitserverFile();
-            return zeitserver;
+            return this.ReadZeitserverFile();
         }
 
         /// <summary>

@@ -45,8 +45,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.DatabaseMaintenance
 
 			try
 			{
-				DatabaseRepairResultModel result = InternalRepairDatabase(databaseName);
-				return result;
+				return InternalRepairDatabase(databaseName);
 			}
 			catch (Exception ex)
 			{

@@ -80,8 +80,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Handlers.ZutrittskontrolleManagmen
             // A new client is built for each call, from the device's service URL and the caller's
             // principal.
             var clientService = this._ZkmClientFactoryService.CreateZutrittkontrolleManagementClient(registerDeviceModel.ServiceUrl, authPrincipalModel);
-            var zkmToken = clientService.AddExternalTokenForTuercontroller(registerDeviceModel.ZkmTuercontrollerToken, externalToken);
-            return zkmToken;
+            return clientService.AddExternalTokenForTuercontroller(registerDeviceModel.ZkmTuercontrollerToken, externalToken);
         }
     }
 

@@ -585,14 +585,12 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
 			if (RegisterDeviceModel.RegisterDeviceState == EnumRegisterDeviceState.Registered)
 			{
 				var dataHubSendDataModels_TService = CreateDataHubSendEventsDataModels<DataHubSendEventsDataModel_TService>(sendModel, jsonSettings);
-				var result_TService = SendEventsToDataHubV2(cancellationToken, dataHubSendDataModels_TService, eventModelType, out var usedDataHubService_TService, false);
-				return result_TService;
+				return SendEventsToDataHubV2(cancellationToken, dataHubSendDataModels_TService, eventModelType, out var usedDataHubService_TService, false);
 			}
 			else
 			{
 				var dataHubSendDataModels = CreateDataHubSendEventsDataModels<DataHubSendEventsDataModel>(sendModel, jsonSettings);
-				var result = SendEventsToDataHubV2(cancellationToken, dataHubSendDataModels, eventModelType, out var usedDataHubService, false);
-				return result;
+				return SendEventsToDataHubV2(cancellationToken, dataHubSendDataModels, eventModelType, out var usedDataHubService, false);
 			}
 		}
 
@@ -606,8 +604,7 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services.WorkerServices
 			// Null properties are left out of the JSON. The send time is taken when the model is
 			// wrapped here, not when the heartbeat values were collected.
 			T dataHubSendModel = DataHubBusinessService.CreateDataHubSendDataModel<T>(JsonConvert.SerializeObject(sendModel, jsonSettings), DateTimeOffset.Now);
-			var dataHubSendModels = new List<T> { dataHubSendModel };
-			return dataHubSendModels;
+			return new List<T> { dataHubSendModel };
 		}
 		[Obsolete]
 		protected override int SendEventsToDataHub<T>(T[] eventsToSend, AuthPrincipalModel authPrincipalModel, IdmServiceModel[] dataHubServices, CancellationToken cancellationToken)
