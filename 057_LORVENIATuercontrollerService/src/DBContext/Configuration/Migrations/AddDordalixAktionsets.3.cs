@@ -1,8 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-
-namespace LORVENIA.Tuercontroller.Service.DBContext.Configuration.Migrations
-{
-    public partial class AddDordalixAktionsets : Migration
-    {
-    }
-}
