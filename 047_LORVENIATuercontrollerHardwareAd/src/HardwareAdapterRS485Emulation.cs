@@ -64,8 +64,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
 					},
 				}
 			};
-			var config = CreateStartModuleConfigurationModel(geraeteListe);
-			_ModuleConfigurationHalModel = config;
+			_ModuleConfigurationHalModel = CreateStartModuleConfigurationModel(geraeteListe);
 		}
 
 		/// <summary>

@@ -160,8 +160,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
                 {
                     return null;
                 }
-                var person = _Mapper.Map<GALSALIXPersonModel>(dbGALSALIXPerson);
-                return person;
+                return _Mapper.Map<GALSALIXPersonModel>(dbGALSALIXPerson);
             }
         }
 

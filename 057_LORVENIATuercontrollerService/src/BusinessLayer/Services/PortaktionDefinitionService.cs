@@ -36,8 +36,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services
 			// The mapping must finish before the context is disposed, since the set is only
 			// enumerated when the mapper reads it.
 			IEnumerable<DBPortaktionDefinitionModel> actions = ctx.TAB_PORTAKTIONDEFINITION;
-			var result = _Mapper.Map<PortaktionDefinition[]>(actions);
-			return result;
+			return _Mapper.Map<PortaktionDefinition[]>(actions);
 		}
 
 		#endregion

@@ -59,8 +59,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services.ClientServices
             if (zkmServiceModel == null)
                 throw new NullReferenceException($"Service with ZKServiceCategoryToken: {_ZKServiceCategoryToken} for Mandant {authPrincipalModel.MandantToken} is missing");
 
-            var result = CreateZutrittkontrolleManagementClient(zkmServiceModel.ConnectionUrl, authPrincipalModel.AuthToken, authPrincipalModel.IsJWT);
-            return result;
+            return CreateZutrittkontrolleManagementClient(zkmServiceModel.ConnectionUrl, authPrincipalModel.AuthToken, authPrincipalModel.IsJWT);
         }
 
         /// <summary>

@@ -56,8 +56,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services.ClientServices
             if (_ZutrittskontrolleManagementClient == null)
                 throw new ArgumentNullException(nameof(_ZutrittskontrolleManagementClient));
 
-            ZkmTuercontrollerModel result = _ZutrittskontrolleManagementClient.GetTuercontrollerV2(tuercontrollerToken);
-            return result;
+            return _ZutrittskontrolleManagementClient.GetTuercontrollerV2(tuercontrollerToken);
         }
 
         /// <summary>

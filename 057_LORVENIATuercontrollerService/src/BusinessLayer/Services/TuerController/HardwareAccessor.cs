@@ -139,8 +139,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController
 
             // The adapter type needs a public constructor that takes these three services in this
             // order; otherwise Activator throws MissingMethodException.
-            var hardwareAdapter = (IHardwareAdapter) Activator.CreateInstance(typeHardwareAdapter, _transponderEinstellungenService, _EreignisModelFactory, _SystemconfigGetHandler)!;
-            return hardwareAdapter;
+            return (IHardwareAdapter) Activator.CreateInstance(typeHardwareAdapter, _transponderEinstellungenService, _EreignisModelFactory, _SystemconfigGetHandler)!;
         }
 
         /// <summary>
@@ -159,8 +158,7 @@ namespace LORVENIA.Tuercontroller.Service.BusinessLayer.Services.TuerController
                 throw new ArgumentNullException   ( nameof(systemconfigGetHandler));
 
 
-            var hardwareAdapter = (IHardwareAdapter) Activator.CreateInstance(typeHardwareAdapter, transponderEinstellungenService, ereignisModelFactory, systemconfigGetHandler)!;
-            return hardwareAdapter;
+            return (IHardwareAdapter) Activator.CreateInstance(typeHardwareAdapter, transponderEinstellungenService, ereignisModelFactory, systemconfigGetHandler)!;
         }
 
 
