@@ -38,7 +38,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
 
 			// Every bus number gets the same single device at address 2, so with two buses the
 			// emulation reports two identical devices, one per bus.
-			var m1 = new DeviceInfoHalModel
+			var deviceInfo = new DeviceInfoHalModel
 			{
 				Address = 2,
 				HasKeyboard = false,
@@ -46,7 +46,7 @@ namespace LORVENIA.Tuercontroller.HardwareAdapter.RS485.Adapter
 				ReaderType = ReaderHalTypeEnum.MifareDesfireEV1,
 				Quality = 70,
 			};
-			binfo.Devices = [m1];
+			binfo.Devices = [deviceInfo];
 			return binfo;
 		}
 
