@@ -51,7 +51,7 @@ public class ModulPortAktionDefinitionService : IModulPortAktionDefinitionServic
                 RefPortBeschreibungModulPortDefinition = result.ModulportAktionDef_ModulportDef.ModulportDef.PortBeschreibung,
                 RefIdGeraeteDefinition = result.ModulportAktionDef_ModulportDef.ModulportDef.RefIdGeraeteDefinition,
                 RefNamePortAktionDefinition = result.PortaktionDef.Name,
-                RefNrPortAktionDefinition = (EnumPortAktionTyp)result.PortaktionDef.Nr,
+                RefNrPortAktionDefinition = result.PortaktionDef.Nr,
                 ModulAktionTyp = result.ModulportAktionDef_ModulportDef.ModulportAktionDef.ModulAktionTyp,
             }).FirstOrDefault();
         }
@@ -111,7 +111,7 @@ public class ModulPortAktionDefinitionService : IModulPortAktionDefinitionServic
                         RefPortBeschreibungModulPortDefinition = result.Join3.ModulportAktionDef_ModulportDef.ModulportDef.PortBeschreibung,
                         RefIdGeraeteDefinition = result.Join3.ModulportAktionDef_ModulportDef.ModulportDef.RefIdGeraeteDefinition,
                         RefNamePortAktionDefinition = result.Join3.PortaktionDef.Name,
-                        RefNrPortAktionDefinition = (EnumPortAktionTyp)result.Join3.PortaktionDef.Nr,
+                        RefNrPortAktionDefinition = result.Join3.PortaktionDef.Nr,
                         ModulAktionTyp = result.Join3.ModulportAktionDef_ModulportDef.ModulportAktionDef.ModulAktionTyp,
                     }));
         }
@@ -179,7 +179,7 @@ public class ModulPortAktionDefinitionService : IModulPortAktionDefinitionServic
                 RefPortBeschreibungModulPortDefinition = result.ModulportAktionDef_ModulportDef.ModulportDef.PortBeschreibung,
                 RefIdGeraeteDefinition = result.ModulportAktionDef_ModulportDef.ModulportDef.RefIdGeraeteDefinition,
                 RefNamePortAktionDefinition = result.PortaktionDef.Name,
-                RefNrPortAktionDefinition = (EnumPortAktionTyp)result.PortaktionDef.Nr,
+                RefNrPortAktionDefinition = result.PortaktionDef.Nr,
                 ModulAktionTyp = result.ModulportAktionDef_ModulportDef.ModulportAktionDef.ModulAktionTyp,
             }).ToArray();
         }
