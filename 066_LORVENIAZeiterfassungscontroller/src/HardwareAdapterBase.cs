@@ -1,71 +1,77 @@
-using System;
-using System.Collections.Generic;
-using LORVENIA.Base.Service.Extensions;
+using AutoMapper;
+using LORVENIA.Base.HardwareAdapter.Adapters;
+using LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces;
+using LORVENIA.Base.Service.BusinessLayer.Interfaces;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces;
-using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Enums;
+using LORVENIA.Zeiterfassungscontroller.Service.HardwareAbstractionLayer.Interfaces;
+using System;
+using System.Drawing;
+using LORVENIA.Base.Service.Extensions;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Handlers;
+using LORVENIA.Interfaces.HardwareLayer.Interfaces;
+using IHardwareAdapter = LORVENIA.Zeiterfassungscontroller.Service.HardwareAbstractionLayer.Interfaces.IHardwareAdapter;
+using LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Model;
+using static LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums.InformationTypeEnum;
+using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
+using System.Collections.Concurrent;
 
 namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Adapter;
 
-public abstract partial class HardwareAdapterBase
+public abstract partial class HardwareAdapterBase : Base.HardwareAdapter.Adapters.HardwareAdapter, IHardwareAdapter
 {
-    /// <summary>
-    /// Implementations receive a copy of the caller's list, so they may keep or change it without
-    /// touching the caller's data.
-    /// </summary>
-    protected abstract bool OnShowPage(List<KeyValuePair<string, string>> contentValues, string formName);
+    #region Properties
 
     /// <summary>
-    /// Checks its arguments, copies the content list and hands both to OnShowPage; the result of
-    /// OnShowPage is passed back unchanged.
+    /// Prefix used by the base adapter when it builds addresses.
     /// </summary>
-    public bool ShowPage(List<KeyValuePair<string, string>> contentValues, string formName)
+    protected override string AddressPrefix => "ZT";
+
+    #endregion
+
+    #region Attributes
+
+    /// <summary>
+    /// Static, so every new instance replaces the configuration and device identity service for all
+    /// instances. The last one built wins.
+    /// </summary>
+    protected static IModelConfiguration _Configuration;
+
+    protected static IDeviceIdentityService _DeviceIdentityService;
+    protected readonly IEinstellungService _EinstellungService;
+    protected readonly IHardwareParameterService _HardwareParameterService;
+
+    #endregion
+
+    #region Constructor(s)
+
+    /// <summary>
+    /// All four dependencies kept here are required. Null throws before any field is set, although
+    /// the base constructor has already run.
+    /// </summary>
+    public HardwareAdapterBase(IModelConfiguration configuration,
+                               ITransponderEinstellungenService transponderEinstellungenService,
+                               IDeviceIdentityService deviceIdentityService,
+                               IEreignisModelFactory ereignisModelFactory,
+                               IEinstellungService einstellungService,
+                               IHardwareParameterService hardwareParameterService,
+                               ISystemconfigGetHandler systemconfigGetHandler)
+        : base(transponderEinstellungenService, ereignisModelFactory, systemconfigGetHandler)
     {
-        if (contentValues == null)
-        {
-            throw new ArgumentNullException(nameof(contentValues));
-        }
-
-        // An empty form name is rejected the same way as null, so implementations always get a
-        // non-empty name.
-        if (string.IsNullOrEmpty(formName))
-        {
-            throw new ArgumentNullException(nameof(formName));
-        }
-
-        _logger.LORVENIADebug("HardwareAdapter ShowPage '{0}' ...", formName);
-        // The copy is shallow, but KeyValuePair is a struct of strings, so nothing the
-        // implementation does can alter the caller's entries.
-        var newList = new List<KeyValuePair<string, string>>(contentValues);
-        var result = OnShowPage(newList, formName);
-        _logger.LORVENIADebug("HardwareAdapter ShowPage '{0}' completed Result '{1}'", formName, result.ToString());
-
-        return result;
+        _Configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
+        _DeviceIdentityService = deviceIdentityService ?? throw new ArgumentNullException(nameof(deviceIdentityService));
+        _EinstellungService = einstellungService ?? throw new ArgumentNullException(nameof(einstellungService));
+        _HardwareParameterService = hardwareParameterService ?? throw new ArgumentNullException(nameof(hardwareParameterService));
     }
 
-    /// <summary>
-    /// Setzen von spezifischen Eigenschaften zu der aktuell geladenen Seite
-    /// </summary>
-    public bool SetPageProperty(string propertyName, string propertyValue)
-    {
-        // Whitespace-only names count as missing here, unlike ShowPage's form name, which accepts
-        // whitespace.
-        if (string.IsNullOrWhiteSpace(propertyName))
-        {
-            throw new ArgumentNullException(nameof(propertyName));
-        }
+    #endregion
 
-        // A null value becomes an empty string, so implementations never see null.
-        propertyValue ??= string.Empty;
-
-        return OnSetPageProperty(propertyName, propertyValue);
-    }
+    #region Public Method(s)
 
     /// <summary>
-    /// Default accepts every property and reports success; adapters whose display has no page
-    /// properties need not override it.
+    /// Pixel size of the terminal display, supplied by each concrete adapter.
     /// </summary>
-    protected virtual bool OnSetPageProperty(string propertyName, string propertyValue)
-    {
-        return true;
-    }
+    public abstract Size GetDisplayResolution();
+
+    #endregion
 }
