@@ -318,13 +318,11 @@ namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Simulator.Adapter {
             string content;
             try {
                 if (!File.Exists(_mobilfunkConfigSimFile)) {
-                    var defaultConfig = default(T);
-                    return defaultConfig;
+                    return default(T);
                 }
                 content = File.ReadAllText(_mobilfunkConfigSimFile, Encoding.UTF8);
                 if (string.IsNullOrWhiteSpace(content)) {
-                    var defaultConfig = default(T);
-                    return defaultConfig;
+                    return default(T);
                 }
                 return JsonConvert.DeserializeObject<T>(content);
             }
