@@ -92,9 +92,7 @@ public class ZTEventModel_Profile : Profile
 		}
 
 		// Uses the same shared options as serialization so property names and formats round-trip.
-		var result = JsonSerializer.Deserialize<List<ZTEventValueModel>>(src, MapConfigBaseService.JSonSerializerOptions);
-
-		return result;
+		return JsonSerializer.Deserialize<List<ZTEventValueModel>>(src, MapConfigBaseService.JSonSerializerOptions);
 	}
 
 
@@ -105,8 +103,6 @@ public class ZTEventModel_Profile : Profile
 			return null;
 		}
 
-		var result = JsonSerializer.Serialize(src, MapConfigBaseService.JSonSerializerOptions);
-
-		return result;
+		return JsonSerializer.Serialize(src, MapConfigBaseService.JSonSerializerOptions);
 	}
 }

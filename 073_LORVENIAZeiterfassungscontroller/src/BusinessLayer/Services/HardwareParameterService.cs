@@ -53,8 +53,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
             // The table is mapped as a whole, so every row is loaded. The result is an empty
             // array, not null, when the table holds no rows.
             var displayProfileList = dbContext.TAB_HARDWAREPARAMETER;
-            var result = _Mapper.Map<HardwareParameterModel[]>(displayProfileList);
-            return result;
+            return _Mapper.Map<HardwareParameterModel[]>(displayProfileList);
         }
 
         public HardwareParameterModel Edit(HardwareParameterModel hardwareParameterModel)

@@ -88,8 +88,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
             // The request values are mapped onto the model loaded by id, so fields that are not in
             // the request keep their stored values.
             var entity = _Mapper.Map(editRequestModel, userInterfaceModel);
-            var result = InternalEdit(entity);
-            return result;
+            return InternalEdit(entity);
 
         }
 
@@ -109,8 +108,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
             var entity = _Mapper.Map<UserInterfaceStyleParameterModel>(databaseModel);
             entity.ActiveColorCorporateDesign = editRequestModel.PrimaryColorCD;
             entity.ThirdColorCorporateDesign = editRequestModel.SecondaryColorCD;
-            var result = InternalEdit(entity);
-            return result;
+            return InternalEdit(entity);
         }
 
         public void Reset(Guid userInterfaceParameterId)

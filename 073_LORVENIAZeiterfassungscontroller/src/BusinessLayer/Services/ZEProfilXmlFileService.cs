@@ -77,8 +77,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
         {
           return null;
         }
-        byte[] fileContent = File.ReadAllBytes(_filePath);
-        return fileContent;
+        return File.ReadAllBytes(_filePath);
       }
     }
 

@@ -482,8 +482,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
             // Only ASCII letters, digits, '_', '.' and '#' survive. Each run of other characters
             // is removed, not replaced. For example "Kommen/Gehen (1)" becomes "KommenGehen1".
             string escapePattern = @"[^a-zA-Z0-9_.#]+";
-            string result = Regex.Replace(buttonId, escapePattern, string.Empty, RegexOptions.Compiled);
-            return result;
+            return Regex.Replace(buttonId, escapePattern, string.Empty, RegexOptions.Compiled);
         }
 
         /// <summary>

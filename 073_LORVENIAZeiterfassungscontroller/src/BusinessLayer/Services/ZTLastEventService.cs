@@ -114,8 +114,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
                     connection.Open();
                     try
                     {
-                        var models = GetAllLastEvents(connection);
-                        return models;
+                        return GetAllLastEvents(connection);
                     }
                     finally
                     {

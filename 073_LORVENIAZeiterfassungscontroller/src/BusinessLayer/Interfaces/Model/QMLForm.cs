@@ -278,9 +278,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Mod
         return default(T);
       }
 
-      T resultValue = (T)Convert.ChangeType(value, typeof(T));
-
-      return resultValue;
+      return (T)Convert.ChangeType(value, typeof(T));
     }
 
     internal void HandleEvent(EreignisBaseModel arg)
@@ -552,9 +550,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Mod
 
     protected MitarbeiterIdentityModel GetMitarbeiter(string identmedium, EnumPortEreignisTyp ereignisTypesEnum)
     {
-      var mitarbeiterIdentityModel = CurrentBaseService.GetMitarbeiterIdentityByIdentmedium(identmedium, ereignisTypesEnum);
-
-      return mitarbeiterIdentityModel;
+      return CurrentBaseService.GetMitarbeiterIdentityByIdentmedium(identmedium, ereignisTypesEnum);
     }
 
     protected ZTLastEventModel GetLastEvent(LORVENIA.Interfaces.BusinessLayer.Interfaces.Models.ZT.ZTEventModel eventModel)

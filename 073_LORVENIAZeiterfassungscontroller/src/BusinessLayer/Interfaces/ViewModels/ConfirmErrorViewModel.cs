@@ -18,8 +18,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Interfaces.Vie
         displayMessage = ZTResourceModelText.QML_Message_EreignisDefaultText;
       }
 
-      var ret = new ConfirmErrorViewModel { IsError = isError, DisplayMessage = displayMessage, IsRelaisSucceeded = isRelaisSchaltungSucceeded, ZTEventModel = saveEventModel };
-      return ret;
+      return new ConfirmErrorViewModel { IsError = isError, DisplayMessage = displayMessage, IsRelaisSucceeded = isRelaisSchaltungSucceeded, ZTEventModel = saveEventModel };
     }
   }
 }

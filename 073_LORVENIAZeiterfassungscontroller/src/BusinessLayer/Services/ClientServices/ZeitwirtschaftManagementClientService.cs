@@ -72,8 +72,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Clien
         throw new ArgumentNullException(nameof(_ZeitwirtschaftManagementClient));
       }
 
-      var zwmZeiterfassungsgeraet = _ZeitwirtschaftManagementClient.GetZeiterfassungsgeraetV2(zeiterfassungsgeraetToken);
-      return zwmZeiterfassungsgeraet;
+      return _ZeitwirtschaftManagementClient.GetZeiterfassungsgeraetV2(zeiterfassungsgeraetToken);
     }
 
     public static IZWMZeiterfassungsgeraetModel GetTServiceZeiterfassungsgeraetPlaceholder()
@@ -117,8 +116,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Clien
         throw new ArgumentNullException(nameof(_ZeitwirtschaftManagementClient));
       }
 
-      var response = _ZeitwirtschaftManagementClient.AddMATForZeiterfassungsgeraetV2(zeiterfassungsgeraetToken, mandantAccessToken, externalToken);
-      return response;
+      return _ZeitwirtschaftManagementClient.AddMATForZeiterfassungsgeraetV2(zeiterfassungsgeraetToken, mandantAccessToken, externalToken);
     }
 
 
@@ -147,8 +145,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Clien
         throw new ArgumentNullException(nameof(_ZeitwirtschaftManagementClient));
       }
 
-      var response = _ZeitwirtschaftManagementClient.AddExternalTokenForZeiterfassungsgeraetV2(zeiterfassungsgeraetToken, externalToken, variant);
-      return response;
+      return _ZeitwirtschaftManagementClient.AddExternalTokenForZeiterfassungsgeraetV2(zeiterfassungsgeraetToken, externalToken, variant);
     }
 
     /// <summary>

@@ -791,8 +791,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 
 			// Reads the list that was last loaded; messages saved after that are not visible until
 			// the next Init.
-			var messages = _MessageModels.Where(m => m.RefIdMitarbeiter == refIdMitarbeiter).ToArray();
-			return messages;
+			return _MessageModels.Where(m => m.RefIdMitarbeiter == refIdMitarbeiter).ToArray();
 		}
 
 		/// <summary>
@@ -1426,8 +1425,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 				var client = _IdmClientFactoryService.CreateDataHubWebAppClient(dataHubWebAppUrl, authPrincipalModel, isDisabledSslCertificateValidation);
 				try
 				{
-					var result = await client.GetLastBookingsV2Async(authPrincipalModel.MandantToken, searchLastBooking, personTokens).ConfigureAwait(false);
-					return result;
+					return await client.GetLastBookingsV2Async(authPrincipalModel.MandantToken, searchLastBooking, personTokens).ConfigureAwait(false);
 				}
 				catch (DataHubApiException dhex) when (dhex.StatusCode == HttpStatusCode.NotFound)
 				{
@@ -1436,8 +1434,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 
 					try
 					{
-						var result = await client.GetLastBookingsAsync(authPrincipalModel.MandantToken, searchLastBooking, personTokens).ConfigureAwait(false);
-						return result;
+						return await client.GetLastBookingsAsync(authPrincipalModel.MandantToken, searchLastBooking, personTokens).ConfigureAwait(false);
 					}
 					catch (DataHubApiException dhex2) when (dhex2.StatusCode == HttpStatusCode.Unauthorized)
 					{
@@ -1466,8 +1463,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 				var client = _IdmClientFactoryService.CreateDataHubWebAppTServiceClient(dataHubWebAppUrl, authPrincipalModel, isDisabledSslCertificateValidation);
 				try
 				{
-					var result = await client.GetLastBookingsV2Async(authPrincipalModel.MandantToken, searchLastBooking, personTokens).ConfigureAwait(false);
-					return result;
+					return await client.GetLastBookingsV2Async(authPrincipalModel.MandantToken, searchLastBooking, personTokens).ConfigureAwait(false);
 				}
 				catch (DataHubApiException dhex) when (dhex.StatusCode == HttpStatusCode.NotFound)
 				{
@@ -1476,8 +1472,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services.Worke
 
 					try
 					{
-						var result = await client.GetLastBookingsAsync(authPrincipalModel.MandantToken, searchLastBooking, personTokens).ConfigureAwait(false);
-						return result;
+						return await client.GetLastBookingsAsync(authPrincipalModel.MandantToken, searchLastBooking, personTokens).ConfigureAwait(false);
 					}
 					catch (DataHubApiException dhex2) when (dhex2.StatusCode == HttpStatusCode.Unauthorized)
 					{
