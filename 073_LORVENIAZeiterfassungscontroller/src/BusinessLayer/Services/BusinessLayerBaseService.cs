@@ -613,13 +613,13 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.BusinessLayer.Services
                     while (items.MoveNext())
                     {
                         var valueModel = items.Current;
-                        var xx = new ZTEventValueModel() { BuchungValue = valueModel, Value = valueModel.DefaultValue };
+                        var eventValueModel = new ZTEventValueModel() { BuchungValue = valueModel, Value = valueModel.DefaultValue };
                         var index = result.EventValuesV2.FindIndex(e => { return e.BuchungValue.Name.Equals(valueModel.Name, StringComparison.OrdinalIgnoreCase); });
                         if (index >= 0)
                         {
                             result.EventValuesV2.RemoveAt(index);
                         }
-                        result.EventValuesV2.Add(xx);
+                        result.EventValuesV2.Add(eventValueModel);
                     }
                 }
             }
