@@ -494,9 +494,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Handlers
             #endregion
 
             // isInit is true, so the header is written and the record starts at offset 0.
-            MifareDesfireCardModel mifareDesfireCardDataModel = InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, true);
-
-            return mifareDesfireCardDataModel;
+            return InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, true);
         }
 
         /// <summary>
@@ -512,9 +510,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Handlers
 
             // isInit is true here as well, so a no-access init still writes a full header from
             // offset 0.
-            MifareDesfireCardModel mifareDesfireCardDataModel = InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, true);
-
-            return mifareDesfireCardDataModel;
+            return InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, true);
         }
         #endregion Init
 
@@ -538,9 +534,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Handlers
 
             // isInit is false, so no header is produced and only the body is written, from offset
             // 7.
-            MifareDesfireCardModel mifareDesfireCardDataModel = InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, false);
-
-            return mifareDesfireCardDataModel;
+            return InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, false);
         }
 
         /// <summary>
@@ -555,9 +549,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Handlers
             #endregion
 
             // With isInit false, KeyID is not parsed and is not range-checked for this model.
-            MifareDesfireCardModel mifareDesfireCardDataModel = InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, false);
-
-            return mifareDesfireCardDataModel;
+            return InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, false);
         }
         #endregion Update
 
@@ -585,9 +577,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Handlers
 
             // The lock record is an init record with a full header from offset 0, so the raised
             // key generation is written to the card.
-            MifareDesfireCardModel mifareDesfireCardDataModel = InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, true);
-
-            return mifareDesfireCardDataModel;
+            return InternalCreate(csnHex, aesKeyHex, authorizationSegmentUuZModel, true);
         }
         #endregion
 
