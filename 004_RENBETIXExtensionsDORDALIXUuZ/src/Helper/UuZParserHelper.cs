@@ -588,9 +588,9 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Helper
         {
             // There are 16 slots of 2 bytes in the 32-byte field. Unused slots stay zero, and an
             // empty array returns 32 zero bytes.
-            if (doorIds.Length > 16)
+            if (doorIds.Length > GlobalUuZConsts.MaxCountDoorIds)
             {
-                throw new ArgumentOutOfRangeException($"max number of doorIds = 16");
+                throw new ArgumentOutOfRangeException($"max number of doorIds = {GlobalUuZConsts.MaxCountDoorIds}");
             }
             // Max and Min throw on an empty sequence, so the range checks run only when at least
             // one id exists.
@@ -623,9 +623,9 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Helper
         {
             // 256 is the number of bits in 32 bytes. Duplicates pass this count check and simply
             // set the same bit again.
-            if (doorGroups.Length > 256)
+            if (doorGroups.Length > GlobalUuZConsts.MaxCountGoupIds)
             {
-                throw new ArgumentOutOfRangeException($"max number of doorGroups = 256");
+                throw new ArgumentOutOfRangeException($"max number of doorGroups = {GlobalUuZConsts.MaxCountGoupIds}");
             }
             if (doorGroups.Length != 0)
             {
@@ -670,7 +670,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Helper
                 return new byte[33];
             }
             // There are 16 entries of 2 bytes after the count byte, which gives the 33-byte total.
-            if (holidays.Count() > 16)
+            if (holidays.Count() > GlobalUuZConsts.HolidaysListMaxLength)
             {
                 throw new ArgumentOutOfRangeException($"range for number of holidays is {GlobalUuZConsts.HolidaysListMinLength} to {GlobalUuZConsts.HolidaysListMaxLength}");
             }
@@ -701,7 +701,7 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Helper
             {
                 return new byte[33];
             }
-            if (holidays.Count() > 16)
+            if (holidays.Count() > GlobalUuZConsts.HolidaysListMaxLength)
             {
                 throw new ArgumentOutOfRangeException($"range for number of holidays is {GlobalUuZConsts.HolidaysListMinLength} to {GlobalUuZConsts.HolidaysListMaxLength}");
             }
