@@ -531,14 +531,14 @@ namespace RENBETIX.Extensions.DORDALIX.UuZ.Helper
             var ifFunkt = (int)userCardFunc;
             // Only the lowest 8 bits of the enum value are kept. Bit 4 is then overwritten with
             // alwaysValid, so any functionality value that uses bit 4 loses it.
-            var bitArray = new BitArray(new[] { ifFunkt });
-            var bitArray2 = new BitArray(8);
-            for (int j = 0; j < bitArray2.Length; j++)
+            var functionalityBits = new BitArray(new[] { ifFunkt });
+            var specialFunctionBits = new BitArray(8);
+            for (int j = 0; j < specialFunctionBits.Length; j++)
             {
-                bitArray2[j] = bitArray[j];
+                specialFunctionBits[j] = functionalityBits[j];
             }
-            bitArray2[4] = alwaysValid;
-            return ByteHelper.ConvertBitArrayOfLength8_ToByte(bitArray2);
+            specialFunctionBits[4] = alwaysValid;
+            return ByteHelper.ConvertBitArrayOfLength8_ToByte(specialFunctionBits);
         }
         private static byte[] ParseTimeZoneInfoToTimeZoneBytes(EnumDayMask dayMask, string zeitVon, string zeitBis)
         {
