@@ -474,22 +474,22 @@ public static class BerechtigungsprofilDokument
         /// </summary>
         private static XDocument CreateXDocument(Berechtigungsprofil profil)
         {
-            var attr1 = GetVersionAttribute("Version", profil.Version);
-            var attr2 = GetAvailableRegionsAttribute("AvailableRegions", profil.AvailableRegions, attr1.Value);
-            var attrDeviceName = GetDeviceNameAttribute("Name", profil.Name, attr1.Value);
-            var attrStandort = GetStandortAttribute("Standort", profil.Standort, attr1.Value);
-            var attrServerZeitzone = GetServerZeitzoneAttribute("ServerZeitzone", profil.ServerZeitzone, attr1.Value);
+            var attrVersion = GetVersionAttribute("Version", profil.Version);
+            var attrAvailableRegions = GetAvailableRegionsAttribute("AvailableRegions", profil.AvailableRegions, attrVersion.Value);
+            var attrDeviceName = GetDeviceNameAttribute("Name", profil.Name, attrVersion.Value);
+            var attrStandort = GetStandortAttribute("Standort", profil.Standort, attrVersion.Value);
+            var attrServerZeitzone = GetServerZeitzoneAttribute("ServerZeitzone", profil.ServerZeitzone, attrVersion.Value);
             
             // The Version attribute, with its "8.0" fallback, is the version that every child
             // helper below uses to decide which names and attributes to emit.
             XDocument xDocument = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
                     new XElement("Berechtigungsprofil",
-                        attr1,
-                        attr2,
-                        CreateXEingaenge(profil.Eingaenge, attr1.Value),
-                        CreateXEingangGruppen(profil.EingangGruppen, attr1.Value),
-                        CreateXPersonen(profil.Personen, attr1.Value),
-                        CreateXKalender(profil.Kalender, attr1.Value),
+                        attrVersion,
+                        attrAvailableRegions,
+                        CreateXEingaenge(profil.Eingaenge, attrVersion.Value),
+                        CreateXEingangGruppen(profil.EingangGruppen, attrVersion.Value),
+                        CreateXPersonen(profil.Personen, attrVersion.Value),
+                        CreateXKalender(profil.Kalender, attrVersion.Value),
                         attrDeviceName,
                         attrStandort,
                         attrServerZeitzone
@@ -1335,11 +1335,11 @@ public static class BerechtigungsprofilDokument
                     attribute = xPersonen[i].Attribute("Name");
                     person.Name = attribute?.Value.ToString();
 
-                    var attr2 = xPersonen[i].Attribute("Region");
+                    var attrRegion = xPersonen[i].Attribute("Region");
                     person.Region = null;
-                    if (attr2 != null)
+                    if (attrRegion != null)
                     {
-                        person.Region = attr2.Value.ToString();
+                        person.Region = attrRegion.Value.ToString();
                     }
                     person.PersonenZeitRegeln.AddRange(GetPersonZeitRegelnFromXPerson(xPersonen[i], version));
                     person.IdentMedien.AddRange(GetIdentMedienFromXPerson(xPersonen[i]));
