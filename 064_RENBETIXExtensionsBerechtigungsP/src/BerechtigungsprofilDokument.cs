@@ -482,7 +482,7 @@ public static class BerechtigungsprofilDokument
             
             // The Version attribute, with its "8.0" fallback, is the version that every child
             // helper below uses to decide which names and attributes to emit.
-            XDocument xDocument = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
+            return new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
                     new XElement("Berechtigungsprofil",
                         attrVersion,
                         attrAvailableRegions,
@@ -495,8 +495,6 @@ public static class BerechtigungsprofilDokument
                         attrServerZeitzone
                     )
                 );
-
-            return xDocument;
         }
 
         /// <summary>
@@ -511,7 +509,7 @@ public static class BerechtigungsprofilDokument
             // content in a different list order gives identical XML.
             var orderedEingaenge = eingaenge.OrderBy(e => e.Token);
 
-            XElement xEingaenge = new XElement("Eingaenge",
+            return new XElement("Eingaenge",
                                     (from eingang in orderedEingaenge
                                      select new XElement("Eingang",
                                                     new XAttribute("GlobalName", eingang.GlobalName),
@@ -525,8 +523,6 @@ public static class BerechtigungsprofilDokument
                                                 )
                                      )
                                   );
-
-            return xEingaenge;
         }
 
         /// <summary>
@@ -558,12 +554,10 @@ public static class BerechtigungsprofilDokument
 
             var orderedPersonen = personen.OrderBy(p => p.Token);
 
-            XElement xPersonen = new XElement("Personen",
+            return new XElement("Personen",
                                 (from person in orderedPersonen
                                  select CreateXPerson(person, version))
                                 );
-
-            return xPersonen;
         }
 
         /// <summary>
@@ -643,7 +637,7 @@ public static class BerechtigungsprofilDokument
             // the same format.
             var orderedKalender = kalender.OrderBy(k => k.Datum).ThenBy(k => k.SondertagesTyp);
 
-            XElement xKalender = new XElement("Kalender",
+            return new XElement("Kalender",
                                     (from sondertag in orderedKalender
                                      select new XElement("Sondertag",
                                                         new XAttribute("SondertagTyp", (int)sondertag.SondertagesTyp),
@@ -652,8 +646,6 @@ public static class BerechtigungsprofilDokument
                                                         )
                                      )
                                   );
-
-            return xKalender;
         }
 
         /// <summary>
@@ -670,7 +662,7 @@ public static class BerechtigungsprofilDokument
 
             var orderedEingangGruppen = eingangGruppen.OrderBy(eg => eg.Token);
 
-            XElement xEingangGruppen = new XElement("EingangGruppen",
+            return new XElement("EingangGruppen",
                                     (from eingangGruppe in orderedEingangGruppen
                                      select (eingangGruppe.RefEingangTokens.Count > 0)
                                                         ? new XElement("EingangGruppe",
@@ -683,8 +675,6 @@ public static class BerechtigungsprofilDokument
                                                         : null
                                      )
                                   );
-
-            return xEingangGruppen;
         }
 
             #region validate Eingaenge
