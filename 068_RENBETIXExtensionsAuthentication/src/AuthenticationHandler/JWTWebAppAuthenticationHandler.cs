@@ -59,9 +59,9 @@ namespace RENBETIX.Extensions.Authentication.AuthenticationHandler
         {
             // The logon URL is used as a prefix and the encoded current URL is appended after it,
             // so that URL must end where a return address is expected.
-            var aut = _authenticationClient.GetAuthenticationLogonUrlV2();
+            var logonUrl = _authenticationClient.GetAuthenticationLogonUrlV2();
             var url = HttpUtility.UrlEncode(Context.Request.GetEncodedUrl());
-            var redirectUrl = aut + url;
+            var redirectUrl = logonUrl + url;
 
             Context.Response.Redirect(redirectUrl);
             return Task.CompletedTask;

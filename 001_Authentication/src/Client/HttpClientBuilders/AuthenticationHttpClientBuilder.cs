@@ -17,10 +17,10 @@ namespace Authentication.Client.HttpClientBuilders
                 // Resolved on each customization, so the registry's current URL is used when a
                 // client is created.
                 var resolver = serviceProvider.GetRequiredService<IServiceCacheResolveService>();
-                var c = resolver.ResolveService(ServiceTokenEnum.AuthenticationService);
+                var authenticationService = resolver.ResolveService(ServiceTokenEnum.AuthenticationService);
                 // Only the base address is overridden; the rest of the configuration passes
                 // through unchanged.
-                configuration.BaseAddress = c.ConnectionUrl;
+                configuration.BaseAddress = authenticationService.ConnectionUrl;
                 return configuration;
             };
         }
