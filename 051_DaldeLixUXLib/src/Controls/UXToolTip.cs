@@ -68,7 +68,7 @@ namespace DaldeLix.UXLib.Controls
       if (text == null)
         return null;
       List<string> stringList = new List<string>();
-      string str;
+      string wrappedText;
       // Text with no spaces or newlines is cut into fixed chunks, e.g. 250 characters at 100 give
       // 100, 100, 50.
       if (!text.Contains(" ") && !text.Contains("\n"))
@@ -81,26 +81,26 @@ namespace DaldeLix.UXLib.Controls
         foreach (string input in text.Split('\n'))
         {
           string[] strArray = input.Split(' ');
-          string str1 = "";
-          foreach (string str2 in strArray)
+          string line = "";
+          foreach (string word in strArray)
           {
             // A single word longer than the limit still stays whole on its own line; when the
             // first word already exceeds it an empty line is emitted first.
-            if ((str1 + str2).Length > maxCharacters)
+            if ((line + word).Length > maxCharacters)
             {
-              stringList.Add(str1.Trim());
-              str1 = "";
+              stringList.Add(line.Trim());
+              line = "";
             }
-            str1 += string.Format("{0} ", (object) str2);
+            line += string.Format("{0} ", (object) word);
           }
-          if (str1.Length > 0)
-            stringList.Add(str1.Trim());
+          if (line.Length > 0)
+            stringList.Add(line.Trim());
         }
       }
-      str = string.Empty;
-      foreach (string str3 in stringList)
-        str = str + str3 + "\n";
-      return str;
+      wrappedText = string.Empty;
+      foreach (string wrappedLine in stringList)
+        wrappedText = wrappedText + wrappedLine + "\n";
+      return wrappedText;
     }
   }
 }

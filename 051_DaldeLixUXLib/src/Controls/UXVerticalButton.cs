@@ -71,13 +71,13 @@ namespace DaldeLix.UXLib.Controls
       this.PaintBackground(pevent);
       SizeF sizeF = pevent.Graphics.MeasureString(this.Text, this.Font);
       // Horizontal start for the rotated text, centering its height inside the padded width.
-      int num1 = (this.Width + this.Padding.Left - this.Padding.Right) / 2 - (int) sizeF.Height / 2;
+      int textLeft = (this.Width + this.Padding.Left - this.Padding.Right) / 2 - (int) sizeF.Height / 2;
       // Text drawn at -90 degrees runs upward, so the origin sits one text width plus 10 pixels
       // down to keep it inside the control.
-      float num2 = (float) ((double) sizeF.Width + 10.0);
+      float textTop = (float) ((double) sizeF.Width + 10.0);
       using (SolidBrush solidBrush = new SolidBrush(this.ForeColor))
       {
-        pevent.Graphics.TranslateTransform((float) num1, num2);
+        pevent.Graphics.TranslateTransform((float) textLeft, textTop);
         // Rotating after translating makes the string read bottom to top from the new origin.
         pevent.Graphics.RotateTransform(-90f);
         pevent.Graphics.DrawString(this.Text, this.Font, (Brush) solidBrush, 0.0f, 0.0f);
@@ -92,7 +92,7 @@ namespace DaldeLix.UXLib.Controls
         // Undoes the transforms in reverse order so the divider line below uses normal
         // coordinates.
         pevent.Graphics.RotateTransform(90f);
-        pevent.Graphics.TranslateTransform((float) -num1, -num2);
+        pevent.Graphics.TranslateTransform((float) -textLeft, -textTop);
       }
       using (Pen pen = new Pen(UXStyleGuides.LeftNavDividerColor))
         pevent.Graphics.DrawLine(pen, this.Width - 1, 0, this.Width - 1, this.Height);
