@@ -16,36 +16,36 @@ namespace DaldeLix.UXLib.Controls
     /// Empty rather than null so the value equals the DefaultValue and the designer does not
     /// serialize it.
     /// </summary>
-    public UXToolStripMenuItem() => this.AutomationId = (object) string.Empty;
+    public UXToolStripMenuItem() => this.AutomationId = string.Empty;
 
     public UXToolStripMenuItem(Image image)
       : base(image)
     {
-      this.AutomationId = (object) string.Empty;
+      this.AutomationId = string.Empty;
     }
 
     public UXToolStripMenuItem(string text)
       : base(text)
     {
-      this.AutomationId = (object) string.Empty;
+      this.AutomationId = string.Empty;
     }
 
     public UXToolStripMenuItem(string text, Image image)
       : base(text, image)
     {
-      this.AutomationId = (object) string.Empty;
+      this.AutomationId = string.Empty;
     }
 
     public UXToolStripMenuItem(string text, Image image, EventHandler onClick)
       : base(text, image, onClick)
     {
-      this.AutomationId = (object) string.Empty;
+      this.AutomationId = string.Empty;
     }
 
     public UXToolStripMenuItem(string text, Image image, EventHandler onClick, string name)
       : base(text, image, onClick, name)
     {
-      this.AutomationId = (object) string.Empty;
+      this.AutomationId = string.Empty;
     }
 
     [Bindable(true)]

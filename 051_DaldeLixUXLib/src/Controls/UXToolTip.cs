@@ -20,7 +20,7 @@ namespace DaldeLix.UXLib.Controls
     {
       // Tooltips stay visible for 15 seconds.
       this.AutoPopDelay = 15000;
-      this.AutomationId = (object) string.Empty;
+      this.AutomationId = string.Empty;
       this.caption = string.Empty;
       this.wordWrapLength = 100;
     }
@@ -91,7 +91,7 @@ namespace DaldeLix.UXLib.Controls
               stringList.Add(line.Trim());
               line = "";
             }
-            line += string.Format("{0} ", (object) word);
+            line += string.Format("{0} ", word);
           }
           if (line.Length > 0)
             stringList.Add(line.Trim());

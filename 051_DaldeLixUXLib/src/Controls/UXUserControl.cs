@@ -15,7 +15,7 @@ namespace DaldeLix.UXLib.Controls
     {
       this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
       base.Font = UXStyleGuides.ControlFont;
-      this.AutomationId = (object) string.Empty;
+      this.AutomationId = string.Empty;
     }
 
     [Bindable(true)]

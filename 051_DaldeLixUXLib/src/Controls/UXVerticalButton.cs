@@ -20,7 +20,7 @@ namespace DaldeLix.UXLib.Controls
     /// <summary>
     /// Alpha 255 written explicitly; equivalent to the three-argument form.
     /// </summary>
-    private static readonly Color disabledTextColor = Color.FromArgb((int) byte.MaxValue, 221, 221, 221);
+    private static readonly Color disabledTextColor = Color.FromArgb(byte.MaxValue, 221, 221, 221);
 
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -74,13 +74,13 @@ namespace DaldeLix.UXLib.Controls
       int textLeft = (this.Width + this.Padding.Left - this.Padding.Right) / 2 - (int) sizeF.Height / 2;
       // Text drawn at -90 degrees runs upward, so the origin sits one text width plus 10 pixels
       // down to keep it inside the control.
-      float textTop = (float) ((double) sizeF.Width + 10.0);
+      float textTop = (float) (sizeF.Width + 10.0);
       using (SolidBrush solidBrush = new SolidBrush(this.ForeColor))
       {
-        pevent.Graphics.TranslateTransform((float) textLeft, textTop);
+        pevent.Graphics.TranslateTransform(textLeft, textTop);
         // Rotating after translating makes the string read bottom to top from the new origin.
         pevent.Graphics.RotateTransform(-90f);
-        pevent.Graphics.DrawString(this.Text, this.Font, (Brush) solidBrush, 0.0f, 0.0f);
+        pevent.Graphics.DrawString(this.Text, this.Font, solidBrush, 0.0f, 0.0f);
         if (this.Focused && this.ShowFocusCues)
         {
           // Focus box is in rotated coordinates, so it surrounds the text, inflated by 3 pixels on
@@ -92,7 +92,7 @@ namespace DaldeLix.UXLib.Controls
         // Undoes the transforms in reverse order so the divider line below uses normal
         // coordinates.
         pevent.Graphics.RotateTransform(90f);
-        pevent.Graphics.TranslateTransform((float) -textLeft, -textTop);
+        pevent.Graphics.TranslateTransform(-textLeft, -textTop);
       }
       using (Pen pen = new Pen(UXStyleGuides.LeftNavDividerColor))
         pevent.Graphics.DrawLine(pen, this.Width - 1, 0, this.Width - 1, this.Height);
