@@ -80,8 +80,7 @@ namespace DaldeLix.Common
                 documentToSign.DocumentElement.AppendChild(documentToSign.ImportNode(xmlDigitalSignature, true));
             }
 
-            string signedXmlString = documentToSign.OuterXml;
-            return signedXmlString;
+            return documentToSign.OuterXml;
         }
     }
 }

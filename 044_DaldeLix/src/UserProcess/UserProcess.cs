@@ -301,8 +301,7 @@ namespace DaldeLix.UserProcess
             uint? activeUserSessionId = Platform.Instance.GetActiveUserSessionId();
 
             //  "{980701BC-A3EC-4E20-831F-C42C7379F3C1}-1"
-            string newMutexName = string.Format("{0}-{1}", retval, activeUserSessionId);
-            return newMutexName;
+            return string.Format("{0}-{1}", retval, activeUserSessionId);
         }
 
         // ReSharper disable once InconsistentNaming

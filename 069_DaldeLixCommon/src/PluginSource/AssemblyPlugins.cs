@@ -85,8 +85,7 @@ namespace DaldeLix.Common.PluginSource
         protected override IEnumerable<FileInfo> GetAssemblies()
         {
             // Always exactly one file, built from a path IsValid has already checked.
-            var r = new List<FileInfo> { new FileInfo(_data.AssemblyFilePath) };
-            return r;
+            return new List<FileInfo> { new FileInfo(_data.AssemblyFilePath) };
         }
 
         private readonly AssemblyPluginsData _data;
