@@ -182,25 +182,25 @@ public class UXPanel2 : Control
         if (showVertScrollBar)
         {
             vScrollBar.Location = new Point(Width - UXStyleGuides.UXVScrollBarArrowWidth, 0);
-            int num = Height;
+            int barHeight = Height;
             if (showHorzScrollBar)
             {
-                num -= UXStyleGuides.UXHScrollBarArrowHeight;
+                barHeight -= UXStyleGuides.UXHScrollBarArrowHeight;
             }
 
-            vScrollBar.Size = new Size(UXStyleGuides.UXVScrollBarArrowWidth, num);
+            vScrollBar.Size = new Size(UXStyleGuides.UXVScrollBarArrowWidth, barHeight);
         }
 
         if (showHorzScrollBar)
         {
             hScrollBar.Location = new Point(0, Height - UXStyleGuides.UXHScrollBarArrowHeight);
-            int num = Width;
+            int barWidth = Width;
             if (showVertScrollBar)
             {
-                num -= UXStyleGuides.UXVScrollBarArrowWidth;
+                barWidth -= UXStyleGuides.UXVScrollBarArrowWidth;
             }
 
-            hScrollBar.Size = new Size(num, UXStyleGuides.UXHScrollBarArrowHeight);
+            hScrollBar.Size = new Size(barWidth, UXStyleGuides.UXHScrollBarArrowHeight);
         }
 
         // Visibility is set last, after the range and layout are already updated.
@@ -223,19 +223,19 @@ public class UXPanel2 : Control
     /// </summary>
     private void OnHorzScrollBarScroll(object sender, ScrollEventArgs e)
     {
-        int num = e.OldValue - e.NewValue;
-        if (num != 0)
+        int offset = e.OldValue - e.NewValue;
+        if (offset != 0)
         {
-            OffsetControls(num, 0);
+            OffsetControls(offset, 0);
         }
     }
 
     private void OnVertScrollBarScroll(object sender, ScrollEventArgs e)
     {
-        int num = e.OldValue - e.NewValue;
-        if (num != 0)
+        int offset = e.OldValue - e.NewValue;
+        if (offset != 0)
         {
-            OffsetControls(0, num);
+            OffsetControls(0, offset);
         }
     }
 

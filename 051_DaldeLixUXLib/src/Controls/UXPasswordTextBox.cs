@@ -386,10 +386,10 @@ public class UXPasswordTextBox : UXUserControl
         {
             // Two pixels cover the 1-pixel border above and below, plus padding, and 5 pixels for
             // the strength bar. A 23-pixel inner box gives a height of 30.
-            int num = 2 + Padding.Top + Padding.Bottom + 5;
+            int extraHeight = 2 + Padding.Top + Padding.Bottom + 5;
             Size preferredSize = ctlTextBox.GetPreferredSize(proposedSize);
             // Only the height is preferred; the width stays as currently set.
-            return new Size(Width, preferredSize.Height + num);
+            return new Size(Width, preferredSize.Height + extraHeight);
         }
 
         return proposedSize;
@@ -417,31 +417,31 @@ public class UXPasswordTextBox : UXUserControl
             bool drawStrengthBar = ShowStrengthBar && Text.Length > 0 && PasswordStrength != UXPasswordTextBoxStrength.None;
             // The bottom 5 pixels are always kept for the strength bar and left out of the
             // bordered box above it.
-            int num = base.ClientSize.Height - 5;
+            int boxHeight = base.ClientSize.Height - 5;
             using (SolidBrush brush = new SolidBrush(BackColor))
             {
-                e.Graphics.FillRectangle(brush, new Rectangle(0, 0, base.ClientSize.Width, num));
+                e.Graphics.FillRectangle(brush, new Rectangle(0, 0, base.ClientSize.Width, boxHeight));
             }
 
             if (drawStrengthBar)
             {
-                using (SolidBrush brush2 = new SolidBrush(GetStrengthColor()))
+                using (SolidBrush strengthBrush = new SolidBrush(GetStrengthColor()))
                 {
-                    e.Graphics.FillRectangle(brush2, new Rectangle(0, num, base.ClientSize.Width, 5));
+                    e.Graphics.FillRectangle(strengthBrush, new Rectangle(0, boxHeight, base.ClientSize.Width, 5));
                 }
 
-                using (SolidBrush brush3 = new SolidBrush(borderColor))
+                using (SolidBrush borderBrush = new SolidBrush(borderColor))
                 {
-                    e.Graphics.FillRectangle(brush3, new Rectangle(0, num, 1, 5));
-                    e.Graphics.FillRectangle(brush3, new Rectangle(base.ClientSize.Width - 1, num, 1, 5));
-                    e.Graphics.FillRectangle(brush3, new Rectangle(0, num + 5 - 1, base.ClientSize.Width, 1));
+                    e.Graphics.FillRectangle(borderBrush, new Rectangle(0, boxHeight, 1, 5));
+                    e.Graphics.FillRectangle(borderBrush, new Rectangle(base.ClientSize.Width - 1, boxHeight, 1, 5));
+                    e.Graphics.FillRectangle(borderBrush, new Rectangle(0, boxHeight + 5 - 1, base.ClientSize.Width, 1));
                 }
             }
 
             using (Pen pen = new Pen(borderColor, 1f))
             {
                 pen.Alignment = PenAlignment.Inset;
-                e.Graphics.DrawRectangle(pen, 0, 0, base.Width - 1, num - 1);
+                e.Graphics.DrawRectangle(pen, 0, 0, base.Width - 1, boxHeight - 1);
             }
         }
     }

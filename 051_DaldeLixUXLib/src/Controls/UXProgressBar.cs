@@ -130,12 +130,12 @@ public class UXProgressBar : ProgressBar
         PaintBackground(e);
         // Fill width scales with progress: Value 30 in a 0 to 100 range on a 200-pixel client
         // gives 60 pixels. A zero span with Value above Minimum would divide by zero.
-        int num = base.Value - base.Minimum == 0
+        int fillWidth = base.Value - base.Minimum == 0
             ? 0
             : base.ClientRectangle.Width * (base.Value - base.Minimum) / (base.Maximum - base.Minimum);
         using (SolidBrush brush = new SolidBrush(base.Enabled ? BarColorNormal : BarColorDisabled))
         {
-            e.Graphics.FillRectangle(brush, new Rectangle(0, 0, num, base.ClientRectangle.Height));
+            e.Graphics.FillRectangle(brush, new Rectangle(0, 0, fillWidth, base.ClientRectangle.Height));
         }
     }
 

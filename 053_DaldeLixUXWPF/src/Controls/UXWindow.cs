@@ -851,8 +851,8 @@ namespace DaldeLix.UX.WPF.Controls
         {
             // The value is clamped to 0 to 1 before the cubic 3t² − 2t³ is applied, so it stays
             // within 0 to 1 outside the edges as well.
-            double num = Math.Clamp((val - edge0) / (edge1 - edge0), 0, 1);
-            return num * num * (3 - 2 * num);
+            double t = Math.Clamp((val - edge0) / (edge1 - edge0), 0, 1);
+            return t * t * (3 - 2 * t);
         }
 
         #region IDisposable Support
