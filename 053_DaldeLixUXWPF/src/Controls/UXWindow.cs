@@ -830,8 +830,8 @@ namespace DaldeLix.UX.WPF.Controls
                     color = layer.Blend(layer.Color, noiseValue, color);
                 }
 
-                double yUv = (pos.y / (double)256);
-                double xUv = (pos.x / (double)256);
+                double yUv = (pos.y / (double)IMAGE_SIZE);
+                double xUv = (pos.x / (double)IMAGE_SIZE);
 
                 var v = new Vector(xUv - 0.5, yUv - 0.5);
                 // SmoothStep runs with edge0 greater than edge1, which reverses it. The result is
