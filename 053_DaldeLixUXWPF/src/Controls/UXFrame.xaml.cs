@@ -359,7 +359,7 @@ public class UXFrame : Frame, IUXFrameIconUpdate, IUXFrame
 
   public object? InfoButtonClickCommandParameter
   {
-    get { return (object) (GetValue(UXFrame.InfoButtonClickCommandParameterProperty)); }
+    get { return GetValue(UXFrame.InfoButtonClickCommandParameterProperty); }
     set { SetValue(UXFrame.InfoButtonClickCommandParameterProperty, value); }
   }
 

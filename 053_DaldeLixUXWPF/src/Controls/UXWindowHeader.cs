@@ -261,7 +261,7 @@ namespace DaldeLix.UX.WPF.Controls
 
 		public object HelpButtonCommandParameter
 		{
-			get { return (object)GetValue(HelpButtonCommandParameterProperty); }
+			get { return GetValue(HelpButtonCommandParameterProperty); }
 			set { SetValue(HelpButtonCommandParameterProperty, value); }
 		}
 		public static readonly DependencyProperty HelpButtonCommandParameterProperty =
@@ -278,7 +278,7 @@ namespace DaldeLix.UX.WPF.Controls
 
 		public object SettingsButtonCommandParameter
 		{
-			get { return (object)GetValue(SettingsButtonCommandParameterProperty); }
+			get { return GetValue(SettingsButtonCommandParameterProperty); }
 			set { SetValue(SettingsButtonCommandParameterProperty, value); }
 		}
 		public static readonly DependencyProperty SettingsButtonCommandParameterProperty =
