@@ -239,7 +239,7 @@ namespace DaldeLix.Plugin.DeviceManager
                     this._cancellationTokenSource = new CancellationTokenSource();
                 }
 
-                ((IPluginManagerExposer)this.Agent).PluginManager.PluginsStarted += this.PluginManagerOnPluginsStarted;
+                this.Agent.PluginManager.PluginsStarted += this.PluginManagerOnPluginsStarted;
                 // State goes Starting, then Running, and Running is set only after the base start
                 // succeeds. Any exception resets the state to Stopped and is rethrown to the
                 // framework.
@@ -411,7 +411,7 @@ namespace DaldeLix.Plugin.DeviceManager
                     // Register the remote device
                     registration = builder.Build(
                         this.ServiceTag,
-                        this._sissPlugin ?? (ISecureDataStorageAsync)this._secureStorage,
+                        this._sissPlugin ?? this._secureStorage,
                         this._certificateStore,
                         this.GetDeviceProperties(context),
                         communicationProvider,
@@ -811,7 +811,7 @@ namespace DaldeLix.Plugin.DeviceManager
                 return;
             }
 
-            this._sissPlugin = ((IPluginManagerExposer)this.Agent).PluginManager.FindPluginByType<IPublicSecureDataStorageAsync>(PluginResolution.ByRequiredType) as IPublicSecureDataStorageAsync;
+            this._sissPlugin = this.Agent.PluginManager.FindPluginByType<IPublicSecureDataStorageAsync>(PluginResolution.ByRequiredType);
             // The condition handler is subscribed and the current condition read only when the
             // plugin supports condition notifications. Otherwise _sissPluginCondition stays null
             // and CheckSecureStoragePlugin rejects calls.

@@ -368,7 +368,7 @@ namespace DaldeLix.Agent
                     log?.Verbose("user process is not running in active session {0}", activeSessionId);
 
                     // remove any connections before starting process
-                    userServiceHost.RemoveClient((uint)activeSessionId);
+                    userServiceHost.RemoveClient(activeSessionId);
 
                     if (StartUserProcess(out process) == false)
                     {
@@ -670,7 +670,7 @@ namespace DaldeLix.Agent
 
                 using (new FileLock(filePath))
                 {
-                    if (false == ((IPluginManagerExposer)agent).PluginManager.IsAssemblySignedAndTrusted(filePath, true))
+                    if (false == agent.PluginManager.IsAssemblySignedAndTrusted(filePath, true))
                     {
                         log?.Error("File " + Path.GetFileName(filePath) + " is not trusted.");
                         return ret;

@@ -421,7 +421,7 @@ namespace DaldeLix.UXLib.Console
 
         private IFrameworkPlugin CreatePlugin(Type type)
         {
-            return (IFrameworkPlugin)Activator.CreateInstance(type, (IConsole)this);
+            return (IFrameworkPlugin)Activator.CreateInstance(type, this);
         }
 
         private IEnumerable<IConsolePagePlugin> AllPages()
