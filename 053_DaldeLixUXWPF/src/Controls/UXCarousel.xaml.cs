@@ -386,7 +386,7 @@ namespace DaldeLix.UX.WPF.Controls
         private void UXCarousel_CollectionChanged(object sender, NotifyCollectionChangedEventArgs args)
         {
             PrepareCarouselElements();
-            var carouselPanel = ((FrameworkTemplate)this.Template).FindName("partItemPanel", this) as UXCarouselPanel;
+            var carouselPanel = this.Template.FindName("partItemPanel", this) as UXCarouselPanel;
             carouselPanel?.InvalidateArrange();
         }
 
