@@ -440,9 +440,7 @@ namespace DaldeLix.Plugin.Communication.Rest
                 }
             }
 
-            var result = ExecuteResult<TResponseData, TServerErrorResoponse>(response);
-
-            return result;
+            return ExecuteResult<TResponseData, TServerErrorResoponse>(response);
         }
 
         private static ExecuteResult<TResponseData, TServerErrorResoponse> ExecuteResult<TResponseData, TServerErrorResoponse>(IRestResponse<TResponseData> response) where TResponseData : class, new()
