@@ -100,7 +100,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
 
         /// <summary>
         /// 43200 s is 12 hours; the minimum of 3600 s is 1 hour and the maximum of 172800 s is 48
-        /// hours. The TimeSpan fields below repeat these limits and must be kept in step.
+        /// hours. The TimeSpan fields below hold the same limits.
         /// </summary>
         public const int DefaultTimeToWaitBetweenAttributeSweepsInSeconds = 43200;
 
@@ -108,17 +108,17 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
 
         public const int MaximumTimeToWaitBetweenAttributeSweepsInSeconds = 172800;
 
-        private readonly TimeSpan _timeToWaitBetweenAttributeReadsMax = TimeSpan.FromMilliseconds(2000);
+        private readonly TimeSpan _timeToWaitBetweenAttributeReadsMax = TimeSpan.FromMilliseconds(MaximumTimeToWaitBetweenAttributeReadsInMilliseconds);
 
-        private readonly TimeSpan _timeToWaitBetweenAttributeReadsMin = TimeSpan.FromMilliseconds(0);
+        private readonly TimeSpan _timeToWaitBetweenAttributeReadsMin = TimeSpan.FromMilliseconds(MinimumTimeToWaitBetweenAttributeReadsInMilliseconds);
 
-        private readonly TimeSpan _timeToWaitBetweenAttributeReadsDefault = TimeSpan.FromMilliseconds(1);
+        private readonly TimeSpan _timeToWaitBetweenAttributeReadsDefault = TimeSpan.FromMilliseconds(DefaultTimeToWaitBetweenAttributeReadsInMilliseconds);
 
-        private readonly TimeSpan _timeToWaitBetweenAttributeSweepsMax = TimeSpan.FromSeconds(172800.0);
+        private readonly TimeSpan _timeToWaitBetweenAttributeSweepsMax = TimeSpan.FromSeconds(MaximumTimeToWaitBetweenAttributeSweepsInSeconds);
 
-        private readonly TimeSpan _timeToWaitBetweenAttributeSweepsMin = TimeSpan.FromSeconds(3600.0);
+        private readonly TimeSpan _timeToWaitBetweenAttributeSweepsMin = TimeSpan.FromSeconds(MinimumTimeToWaitBetweenAttributeSweepsInSeconds);
 
-        private readonly TimeSpan _timeToWaitBetweenAttributeSweepsDefault = TimeSpan.FromSeconds(43200.0);
+        private readonly TimeSpan _timeToWaitBetweenAttributeSweepsDefault = TimeSpan.FromSeconds(DefaultTimeToWaitBetweenAttributeSweepsInSeconds);
 
         /// <summary>
         /// The delay between single attribute reads ranges from 0 to 2000 ms, with a default of 1
@@ -706,13 +706,13 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                     }
                     // All queues must be open before the scan task starts, because the thread
                     // reads the attribute and full PLDM queues as soon as it runs.
-                    _eventDALog = CreateEventQueue(allowCreate: true, 4096, "BIOSEventSigningKey2", 1024, _biosEventsQueueId, "BIOS Events2", _biosEventCapturePolicy.BiosEventLogRetentionPeriodInDays, _windowsEventLogger);
+                    _eventDALog = CreateEventQueue(allowCreate: true, BiosEventsQueueKeyLength, EventBiosEventsQueueKeyName, BiosEventsQueueRecordLength, _biosEventsQueueId, BiosEventsQueueName, _biosEventCapturePolicy.BiosEventLogRetentionPeriodInDays, _windowsEventLogger);
                     // Legacy queues are opened with allowCreate false so that no new legacy log is
                     // made. They are opened but are not read or written by the scan loop.
-                    _eventDALogLegacy = CreateEventQueue(allowCreate: false, 1024, "BIOSEventSigningKey", 512, _biosEventsQueueIdLegacy, "BIOS Events", _biosEventCapturePolicy.BiosEventLogRetentionPeriodInDays, _windowsEventLogger);
-                    _attributeDALog = CreateEventQueue(allowCreate: true, 4096, "BIOSAttributeSigningKey2", 1024, _biosAttributesQueueId, "BIOS Attributes2", _biosEventCapturePolicy.BiosAttributesLogRetentionPeriodInDays, _windowsEventLogger);
-                    _attributeDALogLegacy = CreateEventQueue(allowCreate: false, 1024, "BIOSAttributeSigningKey", 512, _biosAttributesQueueIdLegacy, "BIOS Attributes", _biosEventCapturePolicy.BiosAttributesLogRetentionPeriodInDays, _windowsEventLogger);
-                    _fullPldmEventLog = CreateEventQueue(allowCreate: true, 4096, "PLDMEventSigningKey", 4096, _fullPldmEventsQueueId, "BIOS PLDM Events", _biosEventCapturePolicy.FullPldmEventLogRetentionPeriodInDays, _windowsEventLogger);
+                    _eventDALogLegacy = CreateEventQueue(allowCreate: false, BiosEventsQueueKeyLengthLegacy, EventBiosEventsQueueKeyNameLegacy, BiosEventsQueueRecordLengthLegacy, _biosEventsQueueIdLegacy, BiosEventsQueueNameLegacy, _biosEventCapturePolicy.BiosEventLogRetentionPeriodInDays, _windowsEventLogger);
+                    _attributeDALog = CreateEventQueue(allowCreate: true, BiosAttributesQueueKeyLength, BiosAttributesQueueKeyName, BiosAttributesQueueRecordLength, _biosAttributesQueueId, BiosAttributesQueueName, _biosEventCapturePolicy.BiosAttributesLogRetentionPeriodInDays, _windowsEventLogger);
+                    _attributeDALogLegacy = CreateEventQueue(allowCreate: false, BiosAttributesQueueKeyLengthLegacy, BiosAttributesQueueKeyNameLegacy, BiosAttributesQueueRecordLengthLegacy, _biosAttributesQueueIdLegacy, BiosAttributesQueueNameLegacy, _biosEventCapturePolicy.BiosAttributesLogRetentionPeriodInDays, _windowsEventLogger);
+                    _fullPldmEventLog = CreateEventQueue(allowCreate: true, FullPldmBiosEventsQueueKeyLength, FullPldmBiosEventsQueueKeyName, FullPldmBiosEventsQueueRecordLength, _fullPldmEventsQueueId, FullPldmBiosEventsQueueName, _biosEventCapturePolicy.FullPldmEventLogRetentionPeriodInDays, _windowsEventLogger);
                     StartSynthesisTask();
                     // The result of the first primary action is reported before the plugin is
                     // marked Running.
@@ -743,13 +743,13 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         }
 
         /// <summary>
-        /// Restarts a faulted scan task up to two times. The third fault stops retrying. The
-        /// literal 3 matches MaxSynthesisFaultCount. The count is never reset, so the limit applies
-        /// over the life of the plugin, not to consecutive faults.
+        /// Restarts a faulted scan task up to two times. The third fault stops retrying. The count
+        /// is never reset, so the limit applies over the life of the plugin, not to consecutive
+        /// faults.
         /// </summary>
         private void EventFaultedFunc(ITaskWrapper arg1, CancellationToken arg2)
         {
-            if (++_synthesizeTaskFaultCount >= 3)
+            if (++_synthesizeTaskFaultCount >= MaxSynthesisFaultCount)
             {
                 base.LogHelper?.LogError($"Event synthesis task failed {_synthesizeTaskFaultCount} times, max retries achieved not retrying");
             }
