@@ -270,10 +270,10 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         // Records store a numeric token, and it is mapped back to the attribute
                         // name that the collectors use as their key. States keyed by name and by
                         // token would never match.
-                        string text2 = PldmAttributeNameMap.NameForCode((BIOSGeneratedEventCode)biosAttributePldmIntegerRecord.Token);
+                        string attributeName = PldmAttributeNameMap.NameForCode((BIOSGeneratedEventCode)biosAttributePldmIntegerRecord.Token);
                         PldmConsolidatedValue pldmConsolidatedValue = new PldmConsolidatedValue
                         {
-                            AttributeName = text2,
+                            AttributeName = attributeName,
                             AttributeType = PldmAttributeType.BiosInteger,
                             IntegerValue = biosAttributePldmIntegerRecord.Value
                         };
@@ -282,40 +282,40 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         // logged and skipped.
                         pldmConsolidatedValue.Validate();
                         IPldmConsolidatedValue item = pldmConsolidatedValue;
-                        dictionary[text2] = item;
-                        base.LogHelper?.LogVerbose($"PLDM Integer Attribute Event {text2} = {biosAttributePldmIntegerRecord.Value}");
+                        dictionary[attributeName] = item;
+                        base.LogHelper?.LogVerbose($"PLDM Integer Attribute Event {attributeName} = {biosAttributePldmIntegerRecord.Value}");
                     }
                     else if (eventData is BiosAttributePldmEnumRecord biosAttributePldmEnumRecord)
                     {
-                        string text3 = PldmAttributeNameMap.NameForCode((BIOSGeneratedEventCode)biosAttributePldmEnumRecord.Token);
+                        string attributeName = PldmAttributeNameMap.NameForCode((BIOSGeneratedEventCode)biosAttributePldmEnumRecord.Token);
                         // Enumeration values are stored as one comma-joined string and split back
                         // into a list here. For example, "A,B" becomes ["A", "B"]. A value that
                         // itself contains a comma would come back as extra entries.
                         string[] enumValues = biosAttributePldmEnumRecord.Value.Split(',');
-                        PldmConsolidatedValue pldmConsolidatedValue2 = new PldmConsolidatedValue
+                        PldmConsolidatedValue pldmConsolidatedValue = new PldmConsolidatedValue
                         {
-                            AttributeName = text3,
+                            AttributeName = attributeName,
                             AttributeType = PldmAttributeType.BiosEnumeration,
                             EnumerationValues = new List<string>(enumValues)
                         };
-                        pldmConsolidatedValue2.Validate();
-                        IPldmConsolidatedValue item2 = pldmConsolidatedValue2;
-                        dictionary[text3] = item2;
-                        base.LogHelper?.LogVerbose("PLDM Enumeration Attribute Event " + text3 + " = " + biosAttributePldmEnumRecord.Value);
+                        pldmConsolidatedValue.Validate();
+                        IPldmConsolidatedValue item2 = pldmConsolidatedValue;
+                        dictionary[attributeName] = item2;
+                        base.LogHelper?.LogVerbose("PLDM Enumeration Attribute Event " + attributeName + " = " + biosAttributePldmEnumRecord.Value);
                     }
                     else if (eventData is BiosAttributePldmStringRecord biosAttributePldmStringRecord)
                     {
-                        string text5 = PldmAttributeNameMap.NameForCode((BIOSGeneratedEventCode)biosAttributePldmStringRecord.Token);
-                        PldmConsolidatedValue pldmConsolidatedValue3 = new PldmConsolidatedValue
+                        string attributeName = PldmAttributeNameMap.NameForCode((BIOSGeneratedEventCode)biosAttributePldmStringRecord.Token);
+                        PldmConsolidatedValue pldmConsolidatedValue = new PldmConsolidatedValue
                         {
-                            AttributeName = text5,
+                            AttributeName = attributeName,
                             AttributeType = PldmAttributeType.BiosString,
                             StringValue = biosAttributePldmStringRecord.Value
                         };
-                        pldmConsolidatedValue3.Validate();
-                        IPldmConsolidatedValue item3 = pldmConsolidatedValue3;
-                        dictionary[text5] = item3;
-                        base.LogHelper?.LogVerbose("PLDM String Attribute Event " + text5 + " = " + biosAttributePldmStringRecord.Value);
+                        pldmConsolidatedValue.Validate();
+                        IPldmConsolidatedValue item3 = pldmConsolidatedValue;
+                        dictionary[attributeName] = item3;
+                        base.LogHelper?.LogVerbose("PLDM String Attribute Event " + attributeName + " = " + biosAttributePldmStringRecord.Value);
                     }
                     }
                     catch (Exception ex)
@@ -384,9 +384,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                 base.LogHelper?.LogException($"Failed to read registry value while determining {GetMethodNameOfFunc(func)} due to security settings", ex);
                 return false;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                base.LogHelper?.LogException("Failed to read registry value while determining " + GetMethodNameOfFunc(func) + " due to unknown reason", ex2);
+                base.LogHelper?.LogException("Failed to read registry value while determining " + GetMethodNameOfFunc(func) + " due to unknown reason", ex);
                 return false;
             }
         }
@@ -431,7 +431,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                 eventLoggingChangeHandler,
                 attributeLoggingChangeHandler
             };
-            IEnumerable<IAttributeChangeHandler> enumerable = list;
+            IEnumerable<IAttributeChangeHandler> changeHandlers = list;
             if (AttributePlugin == null)
             {
                 AttributePlugin = AcquireInterfaceForBiosAttribute();
@@ -510,9 +510,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         }
                         // Each handler receives the PLDM state and then the token state. The
                         // handlers get both overloads on the same pass.
-                        foreach (IAttributeChangeHandler item3 in enumerable)
+                        foreach (IAttributeChangeHandler changeHandler in changeHandlers)
                         {
-                            item3.AttributesChanged(pldmState);
+                            changeHandler.AttributesChanged(pldmState);
                         }
                         IDictionary<ushort, ushort> eventDetailsState = AttributeStateCollector.GetCurrentState(this, threadCancellationToken);
                         if (threadCancellationToken.IsCancellationRequested)
@@ -520,9 +520,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                             base.LogHelper?.LogVerbose("Cancelled BIOS attribute collection");
                             continue;
                         }
-                        foreach (IAttributeChangeHandler item4 in enumerable)
+                        foreach (IAttributeChangeHandler changeHandler in changeHandlers)
                         {
-                            item4.AttributesChanged(eventDetailsState);
+                            changeHandler.AttributesChanged(eventDetailsState);
                         }
                         base.PrimaryAction.PrimaryActionCompleted(out PrimaryActionStatus _);
                         // The report detail is the list of updated events serialized as JSON, with
@@ -726,9 +726,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
             {
                 RaiseException("Could not initialize: " + ex.Message, null);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                RaiseException(ex2);
+                RaiseException(ex);
             }
         }
 
@@ -747,7 +747,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         /// is never reset, so the limit applies over the life of the plugin, not to consecutive
         /// faults.
         /// </summary>
-        private void EventFaultedFunc(ITaskWrapper arg1, CancellationToken arg2)
+        private void EventFaultedFunc(ITaskWrapper faultedTask, CancellationToken cancellationToken)
         {
             if (++_synthesizeTaskFaultCount >= MaxSynthesisFaultCount)
             {

@@ -183,29 +183,29 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
                 _logHelper.LogException(Resources.CveVerification + " Caught platform error exception", ex);
                 return new CveVerificationResult(VerificationResult.PlatformUnsupported, DateTime.UtcNow);
             }
-            catch (UnrecognizedImageIdException ex2)
+            catch (UnrecognizedImageIdException ex)
             {
-                _logHelper.LogException(Resources.CveVerification + " Caught unrecognized image id exception", ex2);
+                _logHelper.LogException(Resources.CveVerification + " Caught unrecognized image id exception", ex);
                 return new CveVerificationResult(VerificationResult.PlatformUnsupported, DateTime.UtcNow);
             }
-            catch (ServerResponseErrorException ex3)
+            catch (ServerResponseErrorException ex)
             {
-                string text = Resources.MEVErrorPrefix;
-                switch (ex3.ErrorKind)
+                string reason = Resources.MEVErrorPrefix;
+                switch (ex.ErrorKind)
                 {
                     case ServerResponseErrorKind.PlatformNotSupported:
-                        text += Resources.UnsupportedPlatform;
-                        _logHelper.LogError(Resources.CveVerification + " " + text);
+                        reason += Resources.UnsupportedPlatform;
+                        _logHelper.LogError(Resources.CveVerification + " " + reason);
                         return new CveVerificationResult(VerificationResult.PlatformUnsupported, DateTime.UtcNow);
 
                     case ServerResponseErrorKind.VersionNotSupported:
-                        text += Resources.UnsupportedVersion;
-                        _logHelper.LogError(Resources.CveVerification + " " + text);
+                        reason += Resources.UnsupportedVersion;
+                        _logHelper.LogError(Resources.CveVerification + " " + reason);
                         return new CveVerificationResult(VerificationResult.PlatformUnsupported, DateTime.UtcNow);
 
                     case ServerResponseErrorKind.None:
                         {
-                            HttpStatusCode? statusCode = ex3.ResponseError?.StatusCode;
+                            HttpStatusCode? statusCode = ex.ResponseError?.StatusCode;
                             if (statusCode.HasValue)
                             {
                                 switch (statusCode.GetValueOrDefault())
@@ -215,8 +215,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
                                     // PlatformUnsupported kind.
                                     case HttpStatusCode.OK:
                                     case HttpStatusCode.NoContent:
-                                        text += Resources.UnsupportedPlatform;
-                                        _logHelper.LogError(Resources.CveVerification + " " + text);
+                                        reason += Resources.UnsupportedPlatform;
+                                        _logHelper.LogError(Resources.CveVerification + " " + reason);
                                         return new CveVerificationResult(VerificationResult.PlatformUnsupported, DateTime.UtcNow);
 
                                     // An Accepted status arrives as an error response but is
@@ -224,43 +224,43 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
                                     // log takes the "accepted" branch of BuildLogMessage instead
                                     // of writing a JSON file.
                                     case HttpStatusCode.Accepted:
-                                        text = Resources.Accepted;
-                                        _logHelper.LogInfo(Resources.CveVerification + " " + text);
+                                        reason = Resources.Accepted;
+                                        _logHelper.LogInfo(Resources.CveVerification + " " + reason);
                                         return new CveVerificationResult(VerificationResult.Success, DateTime.UtcNow);
 
                                     case HttpStatusCode.NotFound:
-                                        text += Resources.NetworkError;
-                                        _logHelper.LogError(Resources.CveVerification + " " + text);
+                                        reason += Resources.NetworkError;
+                                        _logHelper.LogError(Resources.CveVerification + " " + reason);
                                         // Only NotFound starts the network retry; the inner
                                         // exception is passed as a WebException, or as null when
                                         // it is some other type.
-                                        _primaryActionNetworkRetry.HandleNetworkRetry(ex3.InnerException as WebException);
+                                        _primaryActionNetworkRetry.HandleNetworkRetry(ex.InnerException as WebException);
                                         return new CveVerificationResult(VerificationResult.NetworkConnectionError, DateTime.UtcNow);
 
                                     case HttpStatusCode.InternalServerError:
-                                        text += Resources.InternalServerError;
-                                        _logHelper.LogError(Resources.CveVerification + " " + text);
+                                        reason += Resources.InternalServerError;
+                                        _logHelper.LogError(Resources.CveVerification + " " + reason);
                                         return new CveVerificationResult(VerificationResult.ServerInternalError, DateTime.UtcNow);
                                 }
                             }
-                            text += Resources.UnknownError;
-                            _logHelper.LogError(Resources.CveVerification + " " + text);
+                            reason += Resources.UnknownError;
+                            _logHelper.LogError(Resources.CveVerification + " " + reason);
                             // Reached when the status is missing or not one of the mapped codes;
                             // the log records absent fields as code 0, an empty description and
                             // internal error 0, so a null ResponseError still logs without
                             // throwing.
-                            _logHelper.LogException($"{Resources.CveVerification} Caught server response error exception (server response code: {ex3.ResponseError?.StatusCode ?? ((HttpStatusCode)0)}, description: {ex3.ResponseError?.Description ?? string.Empty}, internal error: {ex3.ResponseError?.InternalError ?? 0})", ex3);
+                            _logHelper.LogException($"{Resources.CveVerification} Caught server response error exception (server response code: {ex.ResponseError?.StatusCode ?? ((HttpStatusCode)0)}, description: {ex.ResponseError?.Description ?? string.Empty}, internal error: {ex.ResponseError?.InternalError ?? 0})", ex);
                             return new CveVerificationResult(VerificationResult.Failed, DateTime.UtcNow);
                         }
                 }
                 // Any ServerResponseErrorKind not handled above falls through to a plain failure.
                 return new CveVerificationResult(VerificationResult.Failed, DateTime.UtcNow);
             }
-            catch (Exception ex4)
+            catch (Exception ex)
             {
                 // Any other exception, including one from the catch blocks above, ends as Failed,
                 // so this method does not throw.
-                _logHelper.LogException($"{Resources.CveVerification} Caught unknown exception", ex4);
+                _logHelper.LogException($"{Resources.CveVerification} Caught unknown exception", ex);
                 return new CveVerificationResult(VerificationResult.Failed, DateTime.UtcNow);
             }
         }
@@ -286,11 +286,11 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
             }
             catch (Exception ex)
             {
-                ServerResponseErrorException ex2 = ex as ServerResponseErrorException;
+                ServerResponseErrorException serverResponseError = ex as ServerResponseErrorException;
                 // Skips logging only for an ErrorResponse with status Accepted, because the caller
                 // turns that case into success; every other exception is logged here and then
                 // rethrown unchanged for the caller to classify.
-                if (ex2 == null || ex2.ErrorKind != ServerResponseErrorKind.None || ex2.ResponseError?.StatusCode != HttpStatusCode.Accepted)
+                if (serverResponseError == null || serverResponseError.ErrorKind != ServerResponseErrorKind.None || serverResponseError.ResponseError?.StatusCode != HttpStatusCode.Accepted)
                 {
                     _logHelper.LogException("Error retrieving CVE information and latest BIOS version", ex);
                 }
@@ -313,21 +313,21 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
         {
             // Fixed invariant culture and a 12-hour pattern keep the header the same on every
             // locale, for example "03/07/2024 02:05 PM".
-            string text = string.Format(CultureInfo.InvariantCulture, Resources.CveEventLogMessageHeader, serviceTag, timeStamp.ToString("MM/dd/yyyy hh:mm tt", CultureInfo.InvariantCulture));
+            string message = string.Format(CultureInfo.InvariantCulture, Resources.CveEventLogMessageHeader, serviceTag, timeStamp.ToString("MM/dd/yyyy hh:mm tt", CultureInfo.InvariantCulture));
             CveVerificationPayload cveVerificationPayload = validationResponse?.Payload;
             if (validationResponse != null)
             {
                 // Counts only entries with a non-empty DsaId; for example, three entries with one
                 // blank id give 2. A null payload or a null list gives 0, but the file is still
                 // written.
-                int num = 0;
+                int dsaCount = 0;
                 if (cveVerificationPayload != null && cveVerificationPayload.DsaInfos != null)
                 {
                     for (int i = 0; i < cveVerificationPayload.DsaInfos.Count; i++)
                     {
                         if (!string.IsNullOrEmpty(cveVerificationPayload.DsaInfos[i].DsaId))
                         {
-                            num++;
+                            dsaCount++;
                         }
                     }
                 }
@@ -338,8 +338,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
                 _writeJsonBlobResult.WriteJsonResult(Resources.CveVerification, validationResponse.ToIndentedString(), PluginGuid.ToString());
                 // The file path is read after the write so the event message names the file just
                 // produced.
-                string text2 = "-----\n" + _writeJsonBlobResult.JsonResultFilePath;
-                text += string.Format(CultureInfo.InvariantCulture, Resources.CveEventLogMessageSuccess, num, text2);
+                string jsonDataFileLogEntry = "-----\n" + _writeJsonBlobResult.JsonResultFilePath;
+                message += string.Format(CultureInfo.InvariantCulture, Resources.CveEventLogMessageSuccess, dsaCount, jsonDataFileLogEntry);
             }
             else
             {
@@ -348,24 +348,24 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
                 switch (verificationResult)
                 {
                     case VerificationResult.Success:
-                        text += Resources.CveEventLogMessageAccepted;
+                        message += Resources.CveEventLogMessageAccepted;
                         break;
                     case VerificationResult.PlatformUnsupported:
-                        text += Resources.CveEventLogMessagePlatformUnsupported;
+                        message += Resources.CveEventLogMessagePlatformUnsupported;
                         break;
                     case VerificationResult.NetworkConnectionError:
-                        text += Resources.CveEventLogMessageNetworkConnectionError;
+                        message += Resources.CveEventLogMessageNetworkConnectionError;
                         break;
                     case VerificationResult.ServerInternalError:
-                        text += Resources.CveEventLogMessageServerInternalError;
+                        message += Resources.CveEventLogMessageServerInternalError;
                         break;
                     default:
-                        text += Resources.CveEventLogMessageUnknownError;
+                        message += Resources.CveEventLogMessageUnknownError;
                         break;
                 }
             }
 
-            return text;
+            return message;
         }
 
         /// <summary>
