@@ -79,8 +79,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification
             _componentInspector = componentInspector ?? throw new ArgumentNullException(nameof(componentInspector));
             // Create is called once here, and ServiceTag is read from that one object each time an
             // event is written.
-            ISystemInformationFactory systemInformationFactory1 = systemInformationFactory ?? throw new ArgumentNullException(nameof(systemInformationFactory));
-            _systemInformation = systemInformationFactory1.Create();
+            _systemInformation = (systemInformationFactory ?? throw new ArgumentNullException(nameof(systemInformationFactory))).Create();
             _windowsEventLogger = windowsEventLogger ?? throw new ArgumentNullException(nameof(windowsEventLogger));
 
             // The data source is created here, but it is only registered with the provider in

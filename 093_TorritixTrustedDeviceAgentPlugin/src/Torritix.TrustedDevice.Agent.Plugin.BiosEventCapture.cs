@@ -281,8 +281,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                         // A stored record that fails validation throws here, and the record is
                         // logged and skipped.
                         pldmConsolidatedValue.Validate();
-                        IPldmConsolidatedValue item = pldmConsolidatedValue;
-                        dictionary[attributeName] = item;
+                        dictionary[attributeName] = pldmConsolidatedValue;
                         base.LogHelper?.LogVerbose($"PLDM Integer Attribute Event {attributeName} = {biosAttributePldmIntegerRecord.Value}");
                     }
                     else if (eventData is BiosAttributePldmEnumRecord biosAttributePldmEnumRecord)
@@ -299,8 +298,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                             EnumerationValues = new List<string>(enumValues)
                         };
                         pldmConsolidatedValue.Validate();
-                        IPldmConsolidatedValue item2 = pldmConsolidatedValue;
-                        dictionary[attributeName] = item2;
+                        dictionary[attributeName] = pldmConsolidatedValue;
                         base.LogHelper?.LogVerbose("PLDM Enumeration Attribute Event " + attributeName + " = " + biosAttributePldmEnumRecord.Value);
                     }
                     else if (eventData is BiosAttributePldmStringRecord biosAttributePldmStringRecord)
@@ -313,8 +311,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
                             StringValue = biosAttributePldmStringRecord.Value
                         };
                         pldmConsolidatedValue.Validate();
-                        IPldmConsolidatedValue item3 = pldmConsolidatedValue;
-                        dictionary[attributeName] = item3;
+                        dictionary[attributeName] = pldmConsolidatedValue;
                         base.LogHelper?.LogVerbose("PLDM String Attribute Event " + attributeName + " = " + biosAttributePldmStringRecord.Value);
                     }
                     }
@@ -426,12 +423,11 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
             };
             // The full PLDM handler is not in this list. It is fed separately, only with the full
             // PLDM state.
-            List<IAttributeChangeHandler> list = new List<IAttributeChangeHandler>
+            IEnumerable<IAttributeChangeHandler> changeHandlers = new List<IAttributeChangeHandler>
             {
                 eventLoggingChangeHandler,
                 attributeLoggingChangeHandler
             };
-            IEnumerable<IAttributeChangeHandler> changeHandlers = list;
             if (AttributePlugin == null)
             {
                 AttributePlugin = AcquireInterfaceForBiosAttribute();

@@ -64,10 +64,9 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
                 throw new ArgumentNullException("policy");
             }
             this._cancellationToken = cancellationToken;
-            ISystemInformationFactory systemInformationFactory2 = systemInformationFactory ?? throw new ArgumentNullException("systemInformationFactory");
             // System information is created once here, so the service tag and image id stay fixed
             // for the life of this object.
-            this._systemInformation = systemInformationFactory2.Create();
+            this._systemInformation = (systemInformationFactory ?? throw new ArgumentNullException("systemInformationFactory")).Create();
             this._windowsEventLogger = windowsEventLogger ?? throw new ArgumentNullException("windowsEventLogger");
             this._cveVerificationDataSource = new CveVerificationDataSource(logHelper);
             // These fields are readonly and still unset at this point in the constructor, so both
