@@ -549,7 +549,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         /// and does not initialize secure storage.
         /// </summary>
         public BiosEventCapturePlugin(IAgent agent, ILogHelper logHelper, ISecureStorage secureStorage, IRegistryKeyFactory registryKeyFactory)
-            : base(agent, new Guid("C7BD74F0-52B2-4DD4-9356-A893A2700BE3"), logHelper, "BIOSEVTC", (ITaskFactory?)null)
+            : base(agent, new Guid("C7BD74F0-52B2-4DD4-9356-A893A2700BE3"), logHelper, "BIOSEVTC", null)
         {
             base.LogHelper = logHelper;
             _secureStorage = secureStorage;
@@ -588,7 +588,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BiosEventCapture
         /// XML key file.
         /// </summary>
         public BiosEventCapturePlugin(IAgent agent)
-            : base(agent, new Guid("C7BD74F0-52B2-4DD4-9356-A893A2700BE3"), (ILogHelper?)null, "BIOSEVTC", (ITaskFactory?)null)
+            : base(agent, new Guid("C7BD74F0-52B2-4DD4-9356-A893A2700BE3"), null, "BIOSEVTC", null)
         {
             string fileVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
             base.PluginInfo = new DaldeLix.Common.AgentPluginInfo

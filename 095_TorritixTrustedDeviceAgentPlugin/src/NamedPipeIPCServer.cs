@@ -53,7 +53,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.IPCServer
         private readonly IPCLogic _logic;
 
         public NamedPipeIPCServer(IAgent agent)
-            : base(agent, new Guid(PluginId), (ILogHelper)null, PluginLogId, (ITaskFactory)null)
+            : base(agent, new Guid(PluginId), null, PluginLogId, null)
         {
             // The reported version comes from the assembly file version, while PluginApiVersion
             // keeps the fixed attribute value "1.0".
