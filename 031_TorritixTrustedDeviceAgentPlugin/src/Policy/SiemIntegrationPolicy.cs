@@ -331,16 +331,14 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SIEMIntegration.Policy
 			{
 				logHelper.LogInfo($"{repository} repository is configured with a transient retry interval" +
 					$" ({policy.TransientRetryIntervalInMinutes}) below policy minimum ({MinimumIntervalInMinutes}). Using default.");
-				// The retry defaults of 5 and 60 minutes are fixed here, not taken from named
-				// constants.
-				policy.TransientRetryIntervalInMinutes = 5;
+				policy.TransientRetryIntervalInMinutes = SiemIntegrationRepositoryRetryPolicy.DefaultTransientRetryIntervalInMinutes;
 			}
 
 			if (policy.RetryIntervalInMinutes < MinimumIntervalInMinutes)
 			{
 				logHelper.LogInfo($"{repository} repository is configured with a retry interval" +
 					$" ({policy.RetryIntervalInMinutes}) below policy minimum ({MinimumIntervalInMinutes}). Using default.");
-				policy.RetryIntervalInMinutes = 60;
+				policy.RetryIntervalInMinutes = SiemIntegrationRepositoryRetryPolicy.DefaultRetryIntervalInMinutes;
 			}
 		}
 
