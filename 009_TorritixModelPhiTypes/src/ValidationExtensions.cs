@@ -52,9 +52,9 @@ namespace Torritix.Model.Phi.Types
                 }
                 // The upper TopK bound is inclusive: 32064 passes and 32065 fails, even though the
                 // message says "less than".
-                if (config.TopK.Value > 32064)
+                if (config.TopK.Value > Constants.PhiVocabularySize)
                 {
-                    return ValidationResult.FromError(new InvalidInputException($"TopK must be less than {32064}"));
+                    return ValidationResult.FromError(new InvalidInputException($"TopK must be less than {Constants.PhiVocabularySize}"));
                 }
             }
 
@@ -191,9 +191,9 @@ namespace Torritix.Model.Phi.Types
                     return ValidationResult.FromError(new InvalidInputException("TopK must be greater than 1."));
                 }
                 // Inclusive bound: 32064 passes.
-                if (config.TopK.Value > 32064)
+                if (config.TopK.Value > Constants.PhiVocabularySize)
                 {
-                    return ValidationResult.FromError(new InvalidInputException($"TopK must be less than {32064}"));
+                    return ValidationResult.FromError(new InvalidInputException($"TopK must be less than {Constants.PhiVocabularySize}"));
                 }
             }
 
