@@ -43,7 +43,7 @@ namespace Torritix.TrustedDevice.IPC
             IEnhancedDeviceManagerCustom deviceManager,
             IRegistryInformation registryInformation,
             string description = "Primary Action",
-            int maxIpcQueueSize = 50) : base(plugin, taskFactory, networkRetry, networkRetryPolicy, description, maxIpcQueueSize)
+            int maxIpcQueueSize = DefaultIpcQueueSize) : base(plugin, taskFactory, networkRetry, networkRetryPolicy, description, maxIpcQueueSize)
         {
             _serverCommunication = serverCommunication ?? throw new ArgumentNullException(nameof(serverCommunication));
             _deviceManager = deviceManager ?? throw new ArgumentNullException(nameof(deviceManager));

@@ -27,7 +27,7 @@ namespace Torritix.TrustedDevice.IPC
             INetworkRetry networkRetry,
             INetworkRetryPolicy networkRetryPolicy,
             string description = "Primary Action",
-            int maxIpcQueueSize = 50) : base(plugin, taskFactory, description, maxIpcQueueSize)
+            int maxIpcQueueSize = DefaultIpcQueueSize) : base(plugin, taskFactory, description, maxIpcQueueSize)
         {
             _networkRetry = networkRetry ?? throw new ArgumentNullException(nameof(networkRetry));
             _networkRetryPolicy = networkRetryPolicy ?? throw new ArgumentNullException(nameof(networkRetryPolicy));
