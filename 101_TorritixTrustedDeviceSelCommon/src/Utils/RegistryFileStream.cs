@@ -205,7 +205,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
                 _ => throw new ArgumentOutOfRangeException(nameof(origin)),
             };
             // Positions run from 0 to 16 MB - 1, the same bound as MaxChunks * ChunkSize.
-            if (newPosition < 0 || newPosition >= 4096 * ChunkSize  ) 
+            if (newPosition < 0 || newPosition >= MaxChunks * ChunkSize  ) 
                 throw new ArgumentOutOfRangeException(nameof(offset));
 
             _position = newPosition;
