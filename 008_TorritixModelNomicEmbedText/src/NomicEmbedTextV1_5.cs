@@ -602,7 +602,7 @@ public class NomicEmbedTextV1_5 : BaseModel
 
     private IOnnxRuntimeProvider FindRuntimeProvider(IAgent agent)
     {
-        return ((IPluginManagerExposer)agent).PluginManager.FindPluginByType<IOnnxRuntimeProvider>(PluginResolution.PreferInstalled);
+        return agent.PluginManager.FindPluginByType<IOnnxRuntimeProvider>(PluginResolution.PreferInstalled);
     }
 
     #endregion

@@ -167,7 +167,7 @@ public class RunModelProxy<TInput, TOutput> : DispatchProxy
             await (constraintSpec switch
             {
                 null => _implementation!.LoadModelAsync(ct.Value),
-                _ => _implementation!.LoadModelAsync((ConstraintSpec)constraintSpec, ct.Value)
+                _ => _implementation!.LoadModelAsync(constraintSpec, ct.Value)
             });
         }
 
@@ -181,7 +181,7 @@ public class RunModelProxy<TInput, TOutput> : DispatchProxy
             return constraintSpec switch
             {
                 null => await _implementation!.IsLoadedAsync(ct.Value),
-                _ => await _implementation!.IsLoadedAsync((ConstraintSpec)constraintSpec, ct.Value)
+                _ => await _implementation!.IsLoadedAsync(constraintSpec, ct.Value)
             };
         }
 
@@ -526,7 +526,7 @@ public class RunModelProxy<TInput, TOutput> : DispatchProxy
             {
                 // Errors are swallowed because this runs from an event handler whose task nobody
                 // awaits.
-                _log?.Warning((string)$"An error occurred while checking remote condition: {e}");
+                _log?.Warning($"An error occurred while checking remote condition: {e}");
             }
         }
     }

@@ -64,7 +64,7 @@ namespace Torritix.ModelManagement.Framework.PluginUtilities
         {
             _agent = agent;
             Type groupType = GetType();
-            Log = ((ILogFactory)_agent).CreateLogger(logId ?? groupType.Name, groupType);
+            Log = _agent.CreateLogger(logId ?? groupType.Name, groupType);
 
             // The concrete group type must carry PluginAttribute, and its Id must parse as a Guid,
             // or construction throws and no plugin info exists.
@@ -137,7 +137,7 @@ namespace Torritix.ModelManagement.Framework.PluginUtilities
         {
             // All proxies are queried at once. One faulted query faults the whole call.
             ModelPluginInfo[] infos = await Task.WhenAll(
-                _proxies.Select(p => ((IModelPluginDescription)p).GetModelPluginInfoAsync(ct).AsTask()).ToList());
+                _proxies.Select(p => p.GetModelPluginInfoAsync(ct).AsTask()).ToList());
 
             // Several proxies may report the same PluginId, so duplicates are removed here.
             return infos.Select(r => r.PluginId).Distinct().ToList();
@@ -149,7 +149,7 @@ namespace Torritix.ModelManagement.Framework.PluginUtilities
             // matching PluginId wins.
             foreach (IModelProxy proxy in _proxies)
             {
-                if ((await ((IModelPluginDescription)proxy).GetModelPluginInfoAsync(ct)).PluginId == pluginId)
+                if ((await proxy.GetModelPluginInfoAsync(ct)).PluginId == pluginId)
                 {
                     return proxy;
                 }
