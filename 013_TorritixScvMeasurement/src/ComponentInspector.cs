@@ -390,8 +390,7 @@ public class ComponentInspector : IComponentInspector, IDisposable
     {
         byte[] pubKeyBytes = _tpm.GetDdid(false);
 
-        string result = _scvCertHelper.BuildCsr(processedMeasurements, pubKeyBytes);
-        return result;
+        return _scvCertHelper.BuildCsr(processedMeasurements, pubKeyBytes);
     }
 
     /// <summary>

@@ -335,8 +335,7 @@ namespace Torritix.TrustedDevice.LocalConsole.Common
             // The channel is stored before the call, so a channel whose registration throws is
             // still closed by Dispose.
             _channelList.Add(wcfCallback as IClientChannel);
-            bool retVal = wcfCallback.RegisterForStatusNotification();
-            return retVal;
+            return wcfCallback.RegisterForStatusNotification();
         }
 
         /// <summary>

@@ -456,14 +456,12 @@ public class JsonToolOutputProcessor : IOutputProcessor
     /// </summary>
     public async Task<List<ProcessedOutput>> ExtractPartitionsAsync(IEnumerable<string> tokenStream, CancellationToken ct)
     {
-        var toolCalls = await ProcessStreamAsync(tokenStream, ct).ToListAsync(ct);
-        return toolCalls;
+        return await ProcessStreamAsync(tokenStream, ct).ToListAsync(ct);
     }
 
     public async Task<List<ProcessedOutput>> ExtractPartitionsAsync(IAsyncEnumerable<string> tokenStream, CancellationToken ct)
     {
-        var toolCalls = await ProcessStreamAsync(tokenStream, ct).ToListAsync(ct);
-        return toolCalls;
+        return await ProcessStreamAsync(tokenStream, ct).ToListAsync(ct);
     }
 
     public async IAsyncEnumerable<ProcessedOutput> ProcessStreamAsync(

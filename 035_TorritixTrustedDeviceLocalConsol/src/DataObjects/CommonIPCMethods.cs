@@ -27,21 +27,18 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.DataObjects
 
             // Each check is looked up by its fixed GUID; a null or malformed JsonData makes
             // deserialization return null or throw to the caller.
-            var response = JsonConvert.DeserializeObject<BiosVerification>(ipcServiceClientCommon.GetLastStatus(new Guid("4345CBAD-0910-48C1-B822-901A809A5590")).JsonData);
-            return response;
+            return JsonConvert.DeserializeObject<BiosVerification>(ipcServiceClientCommon.GetLastStatus(new Guid("4345CBAD-0910-48C1-B822-901A809A5590")).JsonData);
         }
 
         public IntelMEV GetLastStatusIntelME()
         {
-            var response = JsonConvert.DeserializeObject<IntelMEV>(ipcServiceClientCommon.GetLastStatus(new Guid("CB18BDDF-94DD-44E1-84CB-69912CBBC9A3")).JsonData);
-            return response;
+            return JsonConvert.DeserializeObject<IntelMEV>(ipcServiceClientCommon.GetLastStatus(new Guid("CB18BDDF-94DD-44E1-84CB-69912CBBC9A3")).JsonData);
 
         }
         public SecurityScore GetLastStatusSecurityScore()
         {
 
-            var response = JsonConvert.DeserializeObject<SecurityScore>(ipcServiceClientCommon.GetLastStatus(new Guid("D2BD5C2D-3869-4EB7-8723-9E17DFD6A79C")).JsonData);
-            return response;
+            return JsonConvert.DeserializeObject<SecurityScore>(ipcServiceClientCommon.GetLastStatus(new Guid("D2BD5C2D-3869-4EB7-8723-9E17DFD6A79C")).JsonData);
         }
 
         /// <summary>
@@ -72,8 +69,7 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.DataObjects
 
             dataRetrievalParameters.ContentType = TelemetryContentType.Content;
             dataRetrievalParameters.DataSource = TelemetryDataSource.ORTDS;
-            var response = ipcServiceClientCommon.GetTelemetryData(dataRetrievalParameters);
-            return response;
+            return ipcServiceClientCommon.GetTelemetryData(dataRetrievalParameters);
         }
 
         public string PerformPrimaryAction(Guid PerformActionID)
