@@ -863,11 +863,11 @@ namespace Torritix.Scv.Measurement {
                 var cred = new IdObject(integrityHmacBytes, cipherChallengeBytes);
 
                 // Start an auth session with a policy
-                var tree2 = Tpm.GetPolicy(true);
+                var treeRk = Tpm.GetPolicy(true);
                 authSession = this.Tpm2.StartAuthSessionEx(TpmSe.Policy, rkPublic.nameAlg);
                 // Runs the "Activate" branch of the same tree the registration key was created
                 // with.
-                authSession.RunPolicy(this.Tpm2, tree2, "Activate");
+                authSession.RunPolicy(this.Tpm2, treeRk, "Activate");
 
                 var treeEk = new PolicyTree(ekPublic.nameAlg);
                 // The EK's policy is met with PolicySecret on the endorsement hierarchy.

@@ -464,8 +464,8 @@ where TOutput : class, IOutput
     
             try
             {
-                var condition1 = await condition.CurrentConditionAsync();
-                if (condition1 is not PluginUnavailableCondition)
+                var currentCondition = await condition.CurrentConditionAsync();
+                if (currentCondition is not PluginUnavailableCondition)
                 {
                     return;
                 }

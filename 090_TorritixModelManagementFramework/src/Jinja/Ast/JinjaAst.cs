@@ -453,18 +453,18 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
         private static bool Contains(RenderContext context, object? container, object? item)
         {
             // For strings, check if substring is contained
-            if (container is string s1 && item is string s2)
+            if (container is string text && item is string substring)
             {
                 // Substring test is ordinal and case-sensitive.
-                return s1.Contains(s2);
+                return text.Contains(substring);
             }
 
             // For dictionaries, check if key is in the dictionary
             // The 'in' operator for dictionaries checks keys, not values
-            if (container is System.Collections.Generic.IDictionary<string, object> indo && item is string s3)
+            if (container is System.Collections.Generic.IDictionary<string, object> indo && item is string key)
             {
                 // For dictionaries 'in' tests keys, never values.
-                if (indo.ContainsKey(s3))
+                if (indo.ContainsKey(key))
                 {
                     return true;
                 }
@@ -475,7 +475,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
                     foreach (var dictKey in indo.Keys)
                     {
                         var renamedKey = context.Environment.Configuration.VariableRenamer.Rename(dictKey);
-                        if (string.Equals(renamedKey, s3, StringComparison.OrdinalIgnoreCase))
+                        if (string.Equals(renamedKey, key, StringComparison.OrdinalIgnoreCase))
                         {
                             return true;
                         }
@@ -483,15 +483,15 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
                 }
                 return false;
             }
-            else if (container is System.Collections.IDictionary ido && item is string s4)
+            else if (container is System.Collections.IDictionary ido && item is string nonGenericKey)
             {
                 // Non-generic IDictionary
-                return ido.Contains(s4);
+                return ido.Contains(nonGenericKey);
             }
 
             // Check objects with properties/attributes
             // Check if the attribute name exists as a property or field on the object
-            if (container is not null && item is string s5)
+            if (container is not null && item is string memberName)
             {
                 var type = container.GetType();
                 // Only plain objects are probed for members; strings and collections fall through
@@ -505,7 +505,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
                         // Check properties with renamed comparison
                         var properties = type.GetProperties(BindingFlags.Instance | BindingFlags.Public);
                         var hasRenamedProperty = properties.Any(p => p.CanRead &&
-                            string.Equals(context.Environment.Configuration.VariableRenamer.Rename(p.Name), s5, StringComparison.OrdinalIgnoreCase));
+                            string.Equals(context.Environment.Configuration.VariableRenamer.Rename(p.Name), memberName, StringComparison.OrdinalIgnoreCase));
                         if (hasRenamedProperty)
                         {
                             return true;
@@ -514,7 +514,7 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
                         // Check fields with renamed comparison
                         var fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public);
                         var hasRenamedField = fields.Any(f => string.Equals(
-                            context.Environment.Configuration.VariableRenamer.Rename(f.Name), s5, StringComparison.OrdinalIgnoreCase));
+                            context.Environment.Configuration.VariableRenamer.Rename(f.Name), memberName, StringComparison.OrdinalIgnoreCase));
                         if (hasRenamedField)
                         {
                             return true;
@@ -523,13 +523,13 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Ast
                     else
                     {
                         // Check exact case match
-                        var property = type.GetProperty(s5, BindingFlags.Instance | BindingFlags.Public);
+                        var property = type.GetProperty(memberName, BindingFlags.Instance | BindingFlags.Public);
                         if (property != null && property.CanRead)
                         {
                             return true;
                         }
 
-                        var field = type.GetField(s5, BindingFlags.Instance | BindingFlags.Public);
+                        var field = type.GetField(memberName, BindingFlags.Instance | BindingFlags.Public);
                         if (field != null)
                         {
                             return true;
