@@ -241,15 +241,15 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
         /// <returns>Decrupted data</returns>
         public byte[] Decrypt(byte[] data, RSAEncryptionPadding padding)
         {
-            byte[] z = null;
+            byte[] decryptedData = null;
             using (RSA rsa = new RSACryptoServiceProvider())
             {
                 // All parameters are imported, so the private fields must be populated.
                 rsa.ImportParameters(this.RSAParameters);
-                z = rsa.Decrypt(data, padding);
+                decryptedData = rsa.Decrypt(data, padding);
             }
 
-            return z;
+            return decryptedData;
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
         public bool VerifyHash(byte[] hash, byte[] signature, HashAlgorithmName hashAlg, RSASignaturePadding padding)
         {
 
-            bool z = false;
+            bool isValid = false;
             // This is the same length rule as SignHash, checked before any import.
             if (hash.Length >= this.Modulus.Length)
             {
@@ -303,10 +303,10 @@ namespace Torritix.TrustedDevice.Sel.Common.Cryptography
                 // it is not disposed (that would wipe this key).
                 var k = this.GetPublic();
                 rsa.ImportParameters(k.RSAParameters);
-                z = rsa.VerifyHash(hash, signature, hashAlg, padding);
+                isValid = rsa.VerifyHash(hash, signature, hashAlg, padding);
             }
 
-            return z;
+            return isValid;
         }
 
         /// <summary>
