@@ -52,8 +52,6 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
         {
             try
             {
-                // The input: its Id, RefIdEingangDefinition and RefIdProfilTuerController are used
-                // below.
                 var eingang = _EingangService.Get(idEingang);
 
                 var eingangDefinition = _EingangDefinitionService.Get(eingang.RefIdEingangDefinition);
