@@ -25,12 +25,14 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 		private static readonly ILog _logger = LogManager.GetLogger(Assembly.GetEntryAssembly(), GlobalConst.LoggerNameWebApp)!;
 
 		private readonly IMemoryDumpService _MemoryDumpService = null!;
+		private readonly IModelConfiguration _ModelConfiguration = null!;
 
 
 		public MemoryDumpController()
 		{
 			_MemoryDumpService = UnityConfigWebApp.GetConfiguredContainer().Resolve<IMemoryDumpService>();
 			if (_MemoryDumpService == null) throw new ArgumentNullException(nameof(_MemoryDumpService));
+			_ModelConfiguration = UnityConfigWebApp.GetConfiguredContainer().Resolve<IModelConfiguration>();
 		}
 
 
@@ -191,7 +193,9 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
 			{
 				if (string.IsNullOrEmpty(filePathBase64)) throw new ArgumentNullException(nameof(filePathBase64));
 
-				var filePath = MemoryDumpService.ConvertFromBase64String(filePathBase64);
+				// only the dumps and zips of the memory dump folder are served
+				var filePath = Path.GetFullPath(MemoryDumpService.ConvertFromBase64String(filePathBase64)!);
+				if (!filePath.StartsWith(Path.Combine(Path.GetFullPath(_ModelConfiguration.CaptureDirPath), "memorydump") + Path.DirectorySeparatorChar, StringComparison.Ordinal)) throw new ArgumentException("path is not located in the memory dump directory", nameof(filePathBase64));
 				var stream = new System.IO.FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
 				return File(stream, "application/octet-stream", Path.GetFileName(filePath)); // returns a FileStreamResult
 			}
