@@ -547,10 +547,10 @@ namespace LORVENIA.Base.Service.BusinessLayer.Services
                         _DownloadDumpResultModel = new MemoryDumpResultModel { IsCompleted = false };
                         try
                         {
-                            var dumpFilePath = GetDumpFilePathFromBase64String(filePathBase64);
-                            _logger.LORVENIADebug("MemoryDumpService.StartDownloadDump '{0}' ...", dumpFilePath);
                             try
                             {
+                                var dumpFilePath = GetDumpFilePathFromBase64String(filePathBase64);
+                                _logger.LORVENIADebug("MemoryDumpService.StartDownloadDump '{0}' ...", dumpFilePath);
                                 // The whole dumps folder is zipped, not only the chosen file.
                                 _DownloadDumpResultModel.FilePathBase64 = CreateZipFromDirectory(dumpFilePath);
                                 _logger.LORVENIADebug("MemoryDumpService.StartDownloadDump '{0}' completed", dumpFilePath);
