@@ -17,6 +17,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Authorization
 
         public static void SetValue(HttpResponse response, string authToken)
         {
+            AuthFilterAttribute._LastActionDateTimes[authToken] = System.DateTime.Now;
             response.Cookies.Append(CookieName, authToken, new CookieOptions
             {
                 HttpOnly = true,

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.AspNetCore.Routing;
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using Unity;
 
@@ -91,7 +92,6 @@ namespace LORVENIA.Devicecontroller.WebApp.Authorization
 
             if (ActionName == LoginAction && ControllerName == LoginController)
             {
-                _LastActionDateTime = DateTime.Now;
                 return;
             }
 
@@ -134,23 +134,20 @@ namespace LORVENIA.Devicecontroller.WebApp.Authorization
 
         #region AuthorizeUser
 
-        protected static DateTime _LastActionDateTime = DateTime.Now;
+        // letzte Aktion je Anmeldung (Auth-Cookie); AuthCookie.SetValue setzt sie bei der Anmeldung
+        internal static readonly ConcurrentDictionary<string, DateTime> _LastActionDateTimes = new ConcurrentDictionary<string, DateTime>();
 
         protected bool AuthorizeUser<T>(T filterContext) where T : FilterContext
         {
-            // prüfe letzten ActionTimeout
-            if (DateTime.Now > _LastActionDateTime.AddMinutes(_MaxMinutesAfterLastAction))
+            var AuthCookieContent = AuthCookie.GetValue(filterContext.HttpContext.Request);
+            // prüfe letzten ActionTimeout dieser Anmeldung
+            if (AuthCookieContent != null && _LastActionDateTimes.TryGetValue(AuthCookieContent, out var LastActionDateTime) && DateTime.Now > LastActionDateTime.AddMinutes(_MaxMinutesAfterLastAction))
             {
                 AuthCookie.RemoveValue(filterContext.HttpContext.Request, filterContext.HttpContext.Response);
                 Redirect2LoginPage(filterContext);
                 return false;
             }
-            else
-            {
-                _LastActionDateTime = DateTime.Now;
-            }
 
-            var AuthCookieContent = AuthCookie.GetValue(filterContext.HttpContext.Request);
             if (string.IsNullOrEmpty(AuthCookieContent))
             {
                 Redirect2LoginPage(filterContext);
@@ -176,6 +173,7 @@ namespace LORVENIA.Devicecontroller.WebApp.Authorization
 
                 // set new Principal in Context
                 filterContext.HttpContext.User = NewPrincipal;
+                _LastActionDateTimes[AuthCookieContent] = DateTime.Now;
             }
             return true;
         }
