@@ -7,6 +7,7 @@ using Newtonsoft.Json;
 using System;
 using System.IO;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Text;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Data;
@@ -58,13 +59,13 @@ public class MobilfunkMccMncSeedData : IEntityTypeConfiguration<DBMobilfunkMccMn
 
             if (seedData != null)
             {
-                // Id and LastChange are given new values on every call, so each time the model is
-                // built the seed data differs. Every migration added afterwards will therefore
-                // delete and re-insert all of these rows.
+                // Id is derived from the row's MCC and MNC and LastChange is the date of the seeding
+                // migration, so every build of the model gives the same seed data and migrations
+                // added afterwards leave these rows alone.
                 foreach (var seedItem in seedData)
                 {
-                    seedItem.Id = Guid.NewGuid();
-                    seedItem.LastChange = DateTime.Now;
+                    seedItem.Id = new Guid(MD5.HashData(Encoding.UTF8.GetBytes(seedItem.MobileCountryCode + "/" + seedItem.MobileNetworkCode)));
+                    seedItem.LastChange = new DateTime(2022, 2, 23);
                     seedItem.LastModifier = "MobilfunkMccMncSeedData";
                 }
             }

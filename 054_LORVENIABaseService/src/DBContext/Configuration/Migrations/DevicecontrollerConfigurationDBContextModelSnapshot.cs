@@ -4,6 +4,7 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using System;
+using System.Linq;
 
 namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 {
@@ -556,8 +557,8 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
                         });
                 });
 
-            // This entity declares no key and no table mapping, unlike the other entities in this
-            // snapshot.
+            // The rows come from Resources/mcc-mnc-table.json, with the keys and date that
+            // AddSeedData_MobilfunkMCCMNC inserted them with.
             modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBMobilfunkMccMncModel", b =>
                 {
                     b.Property<Guid>("Id")
@@ -569,25 +570,50 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
                         .HasColumnType("TEXT")
                         .HasColumnName("S_COMMENT");
 
-                    b.Property<string>("EndRange")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("ENDRANGE");
+                    b.Property<string>("Country")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
 
-                    b.Property<string>("Mcc")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("MCC");
+                    b.Property<string>("CountryCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
 
-                    b.Property<string>("Mnc")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("MNC");
+                    b.Property<string>("Iso")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
 
-                    b.Property<string>("Operator")
+                    b.Property<DateTime>("LastChange")
                         .HasColumnType("TEXT")
-                        .HasColumnName("OPERATOR");
+                        .HasColumnName("S_LASTCHANGE");
 
-                    b.Property<string>("StartRange")
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
                         .HasColumnType("TEXT")
-                        .HasColumnName("STARTRANGE");
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("MobileCountryCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MobileNetworkCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Network")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_MOBILFUNK_MCCMNC");
+
+                    b.HasData((new Data.MobilfunkMccMncSeedData().CreateSeedData() ?? Array.Empty<DBModels.DBMobilfunkMccMncModel>())
+                        .Select(r => new { r.Id, r.Comment, r.Country, r.CountryCode, r.Iso, r.LastChange, r.LastModifier, r.MandantToken, r.MobileCountryCode, r.MobileNetworkCode, r.Network })
+                        .ToArray());
                 });
 
             // This table has no seed row, so the password reset state starts out empty.

@@ -1,0 +1,34 @@
+using LORVENIA.Base.Service.DBContext.Configuration;
+using LORVENIA.Base.Service.DBContext.Configuration.DBModels;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Migrations.Operations;
+
+namespace Security.Tests.BaseService
+{
+    /// <summary>
+    /// The mobile network rows (TAB_MOBILFUNK_MCCMNC, seeded from Resources/mcc-mnc-table.json) as the configuration
+    /// database's migrations describe them.
+    /// </summary>
+    public class MobilfunkMccMncMigrationTests
+    {
+        private static DevicecontrollerConfigurationDBContext CreateContext() =>
+            new(new DbContextOptionsBuilder<DevicecontrollerConfigurationDBContext>().UseSqlite("Data Source=:memory:").Options);
+
+        [Fact]
+        public void NextMigration_LeavesTheSeededMobileNetworkRowsAlone()
+        {
+            using var db = CreateContext();
+            var snapshot = db.GetService<IMigrationsAssembly>().ModelSnapshot!.Model;
+            snapshot = db.GetService<IModelRuntimeInitializer>().Initialize(snapshot, designTime: true, validationLogger: null);
+            var model = db.GetService<IDesignTimeModel>().Model;
+            Assert.NotEmpty(model.FindEntityType(typeof(DBMobilfunkMccMncModel))!.GetSeedData());
+
+            // What a migration added now would contain: nothing for the mobile network table.
+            var operations = db.GetService<IMigrationsModelDiffer>().GetDifferences(snapshot.GetRelationalModel(), model.GetRelationalModel());
+            Assert.DoesNotContain(operations, o => o is ITableMigrationOperation t && t.Table == "TAB_MOBILFUNK_MCCMNC"
+                || o is RenameTableOperation r && r.NewName == "TAB_MOBILFUNK_MCCMNC");
+        }
+    }
+}
