@@ -2,6 +2,7 @@ using LORVENIA.Base.Service.DBContext.Configuration;
 using LORVENIA.Base.Service.DBContext.Configuration.DBModels;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Migrations.Operations;
 
