@@ -31,5 +31,21 @@ namespace Security.Tests.BaseService
             Assert.DoesNotContain(operations, o => o is ITableMigrationOperation t && t.Table == "TAB_MOBILFUNK_MCCMNC"
                 || o is RenameTableOperation r && r.NewName == "TAB_MOBILFUNK_MCCMNC");
         }
+
+        [Theory]
+        [InlineData("20220923061311_AddTabSystem_DeviceName_Standort")]
+        public void TargetModel_MapsTheMobileNetworkRowsAsTheTableIs(string migrationId)
+        {
+            using var db = CreateContext();
+            var assembly = db.GetService<IMigrationsAssembly>();
+            var entity = assembly.CreateMigration(assembly.Migrations[migrationId], db.Database.ProviderName!)
+                .TargetModel!.FindEntityType(typeof(DBMobilfunkMccMncModel).FullName!)!;
+            var live = db.Model.FindEntityType(typeof(DBMobilfunkMccMncModel))!;
+
+            // Rows are told apart by their own ID, not by the country they belong to.
+            Assert.Equal("TAB_MOBILFUNK_MCCMNC", entity.GetTableName());
+            Assert.Equal(new[] { "ID" }, entity.FindPrimaryKey()!.Properties.Select(p => p.GetColumnName()));
+            Assert.Equal(live.GetProperties().Select(p => p.GetColumnName()).Order(), entity.GetProperties().Select(p => p.GetColumnName()).Order());
+        }
     }
 }
