@@ -34,6 +34,7 @@ namespace Security.Tests.BaseService
 
         [Theory]
         [InlineData("20220923061311_AddTabSystem_DeviceName_Standort")]
+        [InlineData("20230118130745_AddEinstellungAutoSendSystemreport")]
         public void TargetModel_MapsTheMobileNetworkRowsAsTheTableIs(string migrationId)
         {
             using var db = CreateContext();
