@@ -35,6 +35,9 @@ namespace Security.Tests.BaseService
         [Theory]
         [InlineData("20220923061311_AddTabSystem_DeviceName_Standort")]
         [InlineData("20230118130745_AddEinstellungAutoSendSystemreport")]
+        [InlineData("20230703065107_AddTabPasswortStatus")]
+        [InlineData("20260610105451_RemoveEinstellungBookingEventHistory")]
+        [InlineData("20260923115032_AddEinstellungenSystemServices")]
         public void TargetModel_MapsTheMobileNetworkRowsAsTheTableIs(string migrationId)
         {
             using var db = CreateContext();

@@ -556,34 +556,29 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
                         });
                 });
 
-            // This table has a composite key of MCC and MNC. Both are nullable ints, but they are
-            // key columns and must hold values for every row. The entity has no ToTable call, so
-            // its table name comes from the EF convention.
+            // The mobile network rows, keyed by their own ID.
             modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBMobilfunkMccMncModel", b =>
                 {
-                    b.Property<int?>("MCC")
-                        .HasColumnType("INTEGER")
-                        .HasColumnName("MCC");
-
-                    b.Property<int?>("MNC")
-                        .HasColumnType("INTEGER")
-                        .HasColumnName("MNC");
-
-                    b.Property<string>("Broadband")
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
                         .HasColumnType("TEXT")
-                        .HasColumnName("BROADBAND");
+                        .HasColumnName("ID");
+
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<string>("Country")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
 
                     b.Property<string>("CountryCode")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("COUNTRY_CODE");
+                        .IsRequired()
+                        .HasColumnType("TEXT");
 
-                    b.Property<string>("CountryCodeNumeric")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("COUNTRY_CODE_NUMERIC");
-
-                    b.Property<string>("CountryInformation")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("COUNTRY_INFORMATION");
+                    b.Property<string>("Iso")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
 
                     b.Property<DateTime>("LastChange")
                         .HasColumnType("TEXT")
@@ -598,39 +593,21 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
                         .HasColumnType("TEXT")
                         .HasColumnName("S_MANDANTTOKEN");
 
+                    b.Property<string>("MobileCountryCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MobileNetworkCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
                     b.Property<string>("Network")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("NETWORK");
+                        .IsRequired()
+                        .HasColumnType("TEXT");
 
-                    b.Property<string>("NetworkBrand")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("NETWORK_BRAND");
+                    b.HasKey("Id");
 
-                    b.Property<string>("NetworkCode")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("NETWORK_CODE");
-
-                    b.Property<string>("NetworkOperator")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("NETWORK_OPERATOR");
-
-                    b.Property<string>("NetworkStatus")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("NETWORK_STATUS");
-
-                    b.Property<string>("NetworkType")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("NETWORK_TYPE");
-
-                    b.Property<string>("OtherInformation")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("OTHER_INFORMATION");
-
-                    b.Property<string>("RoamingCountries")
-                        .HasColumnType("TEXT")
-                        .HasColumnName("ROAMING_COUNTRIES");
-
-                    b.HasKey("MCC", "MNC");
+                    b.ToTable("TAB_MOBILFUNK_MCCMNC");
                 });
 
             // This table has no seed row, so code that reads the last admin reset must handle an

@@ -258,9 +258,55 @@ namespace LORVENIA.Base.Service.DBContext.Configuration.Migrations
 
             modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBMobilfunkMccMncModel", b =>
                 {
-                    b.HasNoKey();
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("ID");
 
-                    b.ToTable("TAB_MOBILFUNK_MCC_MNC");
+                    b.Property<string>("Comment")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_COMMENT");
+
+                    b.Property<string>("Country")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("CountryCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Iso")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<DateTime>("LastChange")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTCHANGE");
+
+                    b.Property<string>("LastModifier")
+                        .IsRequired()
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_LASTMODIFIER");
+
+                    b.Property<string>("MandantToken")
+                        .HasColumnType("TEXT")
+                        .HasColumnName("S_MANDANTTOKEN");
+
+                    b.Property<string>("MobileCountryCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("MobileNetworkCode")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("Network")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("TAB_MOBILFUNK_MCCMNC");
                 });
 
             modelBuilder.Entity("LORVENIA.Base.Service.DBContext.Configuration.DBModels.DBPasswortStatusModel", b =>
