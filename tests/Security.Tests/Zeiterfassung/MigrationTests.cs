@@ -6,6 +6,8 @@ using LORVENIA.Base.Service.DBContext.Base;
 using LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Security.Tests.Zeiterfassung
 {
@@ -36,6 +38,26 @@ namespace Security.Tests.Zeiterfassung
             var diffs = expected.Keys.SelectMany(t => expected[t].Except(actual[t]).Select(c => $"{t}: model {c}")
                 .Concat(actual[t].Except(expected[t]).Select(c => $"{t}: migrated {c}"))).ToList();
             Assert.True(diffs.Count == 0, string.Join("\n", diffs));
+        }
+
+        [Fact]
+        public void RollbackOfTheIdentityToken_GivesEachLastEventItsEmployeeBack()
+        {
+            using var db = Create(Path.Combine(Directory.CreateTempSubdirectory("zt-mig").FullName, "down.sqlite"));
+            var migrator = db.GetService<IMigrator>();
+            migrator.Migrate("20220215094628_AddTAB_LastEvent_IdentityToken");
+            db.Database.ExecuteSqlRaw("""
+                INSERT INTO TAB_MITARBEITER (ID, PersonToken, IsActive, S_LASTCHANGE) VALUES
+                    ('A0000000-0000-0000-0000-000000000001', 'P-ANNA', 1, '2022-02-15'), ('B0000000-0000-0000-0000-000000000002', 'P-BEN', 1, '2022-02-15');
+                INSERT INTO TAB_LASTEVENTS (ID, IdentityToken, IdentityTokenType, Zeitstempel, BuchungTyp, S_LASTCHANGE) VALUES
+                    ('E0000000-0000-0000-0000-000000000001', 'P-ANNA', 1, '2022-02-15 08:00:00+01:00', 1, '2022-02-15'),
+                    ('E0000000-0000-0000-0000-000000000002', 'P-BEN', 1, '2022-02-15 08:05:00+01:00', 1, '2022-02-15');
+                """);
+
+            migrator.Migrate("20220131125340_AddGiltVonBis");
+
+            Assert.Equal(new[] { "E0000000-0000-0000-0000-000000000001 A0000000-0000-0000-0000-000000000001", "E0000000-0000-0000-0000-000000000002 B0000000-0000-0000-0000-000000000002" },
+                db.Database.SqlQueryRaw<string>("SELECT ID || ' ' || RefIdMitarbeiter AS Value FROM TAB_LASTEVENTS ORDER BY ID").ToList());
         }
 
         private static ZeiterfassungscontrollerDBContext Create(string file)

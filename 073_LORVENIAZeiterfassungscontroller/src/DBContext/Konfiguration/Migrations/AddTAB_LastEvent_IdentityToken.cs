@@ -76,9 +76,8 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
         }
 
         /// <summary>
-        /// Reverses the schema change only. IdentityToken and IdentityTokenType are dropped without
-        /// being turned back into employee references, so the old link from event to employee is
-        /// not restored.
+        /// Reverses the schema change. Each person token is turned back into the reference of the
+        /// employee who carries it before IdentityToken and IdentityTokenType are dropped.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
@@ -89,14 +88,20 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                 "TAB_LASTEVENTS");
 
             // The column is non-nullable, so existing rows need a default value. Every row
-            // receives the same value, which means the unique index added at the end can only be
-            // created when the table holds at most one row.
+            // receives the same value first; the update below gives each row its own.
             migrationBuilder.AddColumn<Guid>(
                 "RefIdMitarbeiter",
                 "TAB_LASTEVENTS",
                 "TEXT",
                 nullable: false,
                 defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+
+            // A row takes the ID of the employee whose person token it holds; a row whose token
+            // names no employee keeps its own ID, so the values stay distinct.
+            migrationBuilder.Sql(@"
+                UPDATE TAB_LASTEVENTS SET RefIdMitarbeiter = COALESCE(
+                    (SELECT m.ID FROM TAB_MITARBEITER m WHERE TAB_LASTEVENTS.IdentityTokenType = 1 AND m.PersonToken = TAB_LASTEVENTS.IdentityToken), ID);
+                ");
 
             migrationBuilder.DropColumn(
                 "IdentityToken",
@@ -107,8 +112,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                 "TAB_LASTEVENTS");
 
             // This index restores one last event per employee. It relies on RefIdMitarbeiter
-            // values being distinct, which the default value above does not give for more than one
-            // row.
+            // values being distinct, which the update above gives.
             migrationBuilder.CreateIndex(
                 "UQ_TAB_LASTEVENTS_REFIDMITARBITER",
                 "TAB_LASTEVENTS",
