@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using LORVENIA.Base.Service.DBContext.Base;
 using LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration;
+using LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.DBModels;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -58,6 +59,21 @@ namespace Security.Tests.Zeiterfassung
 
             Assert.Equal(new[] { "E0000000-0000-0000-0000-000000000001 A0000000-0000-0000-0000-000000000001", "E0000000-0000-0000-0000-000000000002 B0000000-0000-0000-0000-000000000002" },
                 db.Database.SqlQueryRaw<string>("SELECT ID || ' ' || RefIdMitarbeiter AS Value FROM TAB_LASTEVENTS ORDER BY ID").ToList());
+        }
+
+        [Fact]
+        public void UpdateTabBuchungAktion_TargetModelHoldsTheActionsItsUpWrites()
+        {
+            using var db = Create(Path.Combine(Directory.CreateTempSubdirectory("zt-mig").FullName, "seed.sqlite"));
+            db.GetService<IMigrator>().Migrate("20210201094459_UpdateTabBuchungAktion");
+            var written = db.Database.SqlQueryRaw<string>(
+                "SELECT lower(ID) || ' ' || AnzeigeName || ' ' || IconId || ' ' || Sortierung || ' ' || SortierungSpalte || ' ' || SortierungZeile AS Value FROM TAB_BUCHUNGAKTIONEN").ToList();
+
+            var migrations = db.GetService<IMigrationsAssembly>();
+            var migration = migrations.CreateMigration(migrations.Migrations["20210201094459_UpdateTabBuchungAktion"], db.Database.ProviderName!);
+            var recorded = migration.TargetModel!.FindEntityType(typeof(DBBuchungAktionModel).FullName!)!.GetSeedData()
+                .Select(r => $"{r["Id"]} {r["AnzeigeName"]} {r["IconId"]} {r["Sortierung"]} {r["SortierungSpalte"]} {r["SortierungZeile"]}");
+            Assert.Equal(recorded.OrderBy(r => r), written.OrderBy(r => r));
         }
 
         private static ZeiterfassungscontrollerDBContext Create(string file)

@@ -214,8 +214,8 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
 
         /// <summary>
         /// Snapshot of the model that EF Core compares against when the next migration is
-        /// generated. The seed values recorded here for TAB_BUCHUNGAKTIONEN are what the next
-        /// migration diffs against, not the rows Up writes.
+        /// generated. The seed values recorded here for TAB_BUCHUNGAKTIONEN are the rows Up writes,
+        /// which the next migration diffs against.
         /// </summary>
         protected override void BuildTargetModel(ModelBuilder modelBuilder)
         {
@@ -223,9 +223,9 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
             modelBuilder
                 .HasAnnotation("ProductVersion", "3.1.9");
 
-            // The fourteen seed rows below carry the IDs inserted by Up together with the IconId
-            // values listed here. If this model and the database disagree, a later generated
-            // migration emits UpdateData for the differing columns.
+            // The eight seed rows below carry the IDs and values inserted by Up. If this model and
+            // the database disagree, a later generated migration emits UpdateData for the
+            // differing columns.
             modelBuilder.Entity("LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.DBModels.DBBuchungAktionModel", b =>
                 {
                     // The key is a Guid stored as TEXT in SQLite. ValueGeneratedOnAdd lets EF Core
@@ -291,7 +291,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                         {
                             Id = new Guid("fac29c6d-6fca-4a41-b66b-e2b4fd6b216a"),
                             AnzeigeName = "Kommen",
-                            IconId = "Kommen",
+                            IconId = "action_kommen",
                             Kategorie = "KommenGehen",
                             LastChange = new DateTime(2021, 1, 5, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             LastModifier = "Initial",
@@ -305,7 +305,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                         {
                             Id = new Guid("cbc3b259-e13d-428c-b5b9-75745eafdbfc"),
                             AnzeigeName = "Gehen",
-                            IconId = "Gehen",
+                            IconId = "action_gehen",
                             Kategorie = "KommenGehen",
                             LastChange = new DateTime(2021, 1, 5, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             LastModifier = "Initial",
@@ -319,7 +319,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                         {
                             Id = new Guid("95d85945-7b19-4acb-93d4-73661ecbc5ae"),
                             AnzeigeName = "Pausenbeginn",
-                            IconId = "Pausenbeginn",
+                            IconId = "action_pause_beginn",
                             Kategorie = "Pause",
                             LastChange = new DateTime(2021, 1, 5, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             LastModifier = "Initial",
@@ -333,7 +333,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                         {
                             Id = new Guid("f3d173e6-dde1-40a2-8f5d-24714696c924"),
                             AnzeigeName = "Pausenende",
-                            IconId = "Pausenende",
+                            IconId = "action_pause_ende",
                             Kategorie = "Pause",
                             LastChange = new DateTime(2021, 1, 5, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             LastModifier = "Initial",
@@ -346,28 +346,28 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                         new
                         {
                             Id = new Guid("f950f8ba-5e77-4bd1-82b9-f516bef54a9e"),
-                            AnzeigeName = "Dienstgang Beginn",
-                            IconId = "Dienstbeginn",
+                            AnzeigeName = "Dienstbeginn",
+                            IconId = "action_dienstgang_beginn",
                             Kategorie = "Dienstgang",
                             LastChange = new DateTime(2021, 1, 5, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             LastModifier = "Initial",
                             Name = "Dienstgang Beginn",
-                            Sortierung = 5,
-                            SortierungSpalte = 1,
+                            Sortierung = 6,
+                            SortierungSpalte = 2,
                             SortierungZeile = 3,
                             Type = "8"
                         },
                         new
                         {
                             Id = new Guid("99dcc4bb-ef56-4665-9248-7b81ce4b70f7"),
-                            AnzeigeName = "Dienstgang Ende",
-                            IconId = "Dienstende",
+                            AnzeigeName = "Dienstende",
+                            IconId = "action_dienstgang_ende",
                             Kategorie = "Dienstgang",
                             LastChange = new DateTime(2021, 1, 5, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             LastModifier = "Initial",
                             Name = "Dienstgang Ende",
-                            Sortierung = 6,
-                            SortierungSpalte = 2,
+                            Sortierung = 5,
+                            SortierungSpalte = 1,
                             SortierungZeile = 3,
                             Type = "4"
                         },
@@ -375,7 +375,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                         {
                             Id = new Guid("d97cf855-8b3e-420f-9358-a856be679684"),
                             AnzeigeName = "F1",
-                            IconId = "Beginn",
+                            IconId = "action_beginn",
                             Kategorie = "Bereitschaft",
                             LastChange = new DateTime(2021, 1, 5, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             LastModifier = "Initial",
@@ -389,7 +389,7 @@ namespace LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.Migr
                         {
                             Id = new Guid("7d930e7f-794e-4f80-84ad-c4c411f87137"),
                             AnzeigeName = "F2",
-                            IconId = "Ende",
+                            IconId = "action_ende",
                             Kategorie = "Bereitschaft",
                             LastChange = new DateTime(2021, 1, 5, 0, 0, 0, 0, DateTimeKind.Unspecified),
                             LastModifier = "Initial",
