@@ -231,10 +231,6 @@ namespace LORVENIA.Zeiterfassungscontroller.HardwareAdapter.Simulator.Adapter {
             }
 
             try {
-                // Destination is lower-cased to match the file names, which the helper copies in
-                // lower case.
-                destDirectoryPath = destDirectoryPath.ToLower(); //to clone the directory structure as the files have been copied in lowercase.
-
                 int countCopied = DirectoryCopyHelper.DirectoryCopy(srcDirectoryPath, destDirectoryPath, false, keepDirectoryStructure, true);
                 _logger.LORVENIATraceFormat("CopyDirectory '{0}' to '{1}': {2} files copied.", srcDirectoryPath, destDirectoryPath, countCopied.ToString());
             }

@@ -33,9 +33,6 @@ public static class CopyDirectoryZTHelper
 
 		try
 		{
-			// The destination path is lower-cased before copying, so the created directories and
-			// the logged path use lower case.
-			destDirectoryPath = destDirectoryPath.ToLower();
 			var result = DirectoryCopyHelper.DirectoryCopy(srcDirectoryPath, destDirectoryPath, true, keepDirectoryStructure, true);
 			_logger.LORVENIATraceFormat("CopyDirectory '{0}' to '{1}': {2} files copied.", srcDirectoryPath, destDirectoryPath, result.ToString());
 			return result;
