@@ -197,9 +197,9 @@ namespace DaldeLix.Agent
         }
 
         /// <summary>
-        /// uint.MaxValue means no active session and is ignored. The index is read under the lock
-        /// but used again later without it, so the RemoveAt below relies on the list not changing
-        /// in between.
+        /// uint.MaxValue means no active session and is ignored. The entry is looked up under the
+        /// lock and removed by itself later, as the helper's exit handler may have removed it or
+        /// changed the list in between.
         /// </summary>
         public void StopUserProcess(uint sessionId)
         {
@@ -259,7 +259,7 @@ namespace DaldeLix.Agent
 
                     lock (syncObject)
                     {
-                        sessions.RemoveAt(idx);
+                        sessions.Remove(session);
                     }
                 }
             }

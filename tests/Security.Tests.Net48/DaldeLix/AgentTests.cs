@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using DaldeLix.Agent;
 using DaldeLix.Common;
@@ -120,6 +121,34 @@ namespace Security.Tests.Net48.DaldeLixFramework
                     }
 
                     Assert.Equal((int)UserRequest.DisplayMessageBox + ":", reply);
+                    agent.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void StoppingTheUserProcessOfASessionEndsItWithoutError()
+        {
+            using (var testbed = new AgentTestbed())
+            {
+                testbed.BuildPlugin(sign: true);
+                var bin = AppDomain.CurrentDomain.BaseDirectory;
+                testbed.Sign(Path.Combine(bin, "DaldeLix.exe"));
+                testbed.Sign(Path.Combine(bin, "IPCLib.dll"));
+                testbed.TrustAsPublisher();
+
+                var config = Config(testbed, PluginLoaderType.LoadAllStartAll);
+                config.UserProcessExecutable = "DaldeLix.exe";
+                using (var agent = new Agent(config))
+                {
+                    agent.Start();
+                    Assert.True(agent.SendUserProcessRequest(UserProcessRequest.PluginAsyncMsg, new UserProcessRequestData(UserProcessConstants.BaseUserProcessPluginID, (int)UserRequest.CloseMessageBox)));
+                    var host = (IAgentUserServiceHost)typeof(Agent).GetField("userServiceHost", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(agent);
+
+                    // the user process exits on the stop signal, and its exit handler drops its session too
+                    host.StopUserProcess();
+
+                    Assert.True(WaitFor(() => !agent.IsUserProcessRunning));
                     agent.Stop();
                 }
             }
