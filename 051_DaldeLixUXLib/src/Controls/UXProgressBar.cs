@@ -46,9 +46,6 @@ public class UXProgressBar : ProgressBar
         SetStyle(ControlStyles.DoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.SupportsTransparentBackColor | ControlStyles.UserPaint, value: true);
         DoubleBuffered = true;
         Scheme = scheme;
-        // Cleared after Scheme has already filled it, so the animated frames stay unused until
-        // Scheme is set again.
-        backImages = null;
     }
 
     public Color BarColorNormal
