@@ -309,8 +309,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification
 
             if (_windowsEventLogger != null)
             {
-                // Only the null and error branches change eventType. So 1, 0 and any other value
-                // are all written under SCVPass and differ only in message text.
+                // Only a verification value of 1 is written under SCVPass; 0 and any other value
+                // are written under SCVNotPerformedError, the null case under SCVNotPerformedUnsupported.
                 EventId eventType = EventId.SCVPass;
 
                 switch (statusCode)
@@ -330,6 +330,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification
                                 _logHelper.LogInfo("Writing Windows Event Log entry for SCV failure");
                                 _writeJsonBlobResult.WriteJsonResult(Resources.SCVLogText, scvResult?.ScvMeasurementsResponse.ToIndentedString(), PluginGuid.ToString());
                                 resultMessage = Resources.SCVFailure + "\n\n--------------\n" + _writeJsonBlobResult.JsonResultFilePath;
+                                eventType = EventId.SCVNotPerformedError;
                                 break;
                             case null:
                                 _logHelper.LogInfo("Writing Windows Event Log entry for SCV not supported due to missing registration flags");
@@ -340,6 +341,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification
                                 _logHelper.LogInfo($"Writing Windows Event Log entry for SCV unknown state {scvResult?.ScvMeasurementsResponse?.Payload?.VerificationResult}");
                                 _writeJsonBlobResult.WriteJsonResult(Resources.SCVLogText, scvResult?.ScvMeasurementsResponse.ToIndentedString(), PluginGuid.ToString());
                                 resultMessage = Resources.SCVUnknownError + "\n\n--------------\n" + _writeJsonBlobResult.JsonResultFilePath;
+                                eventType = EventId.SCVNotPerformedError;
                                 break;
                         }
                         break;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IdentityModel.Tokens.Jwt;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -45,11 +46,13 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
             IssuePlatformCertificate("SCVTAG1", expected);
             Assert.Equal(VerificationResult.Trusted, Verify("SCVTAG1", out var trusted));
             Assert.Equal(1, trusted.ScvMeasurementsResponse.Payload.VerificationResult);
+            Assert.Equal(nameof(EventId.SCVPass), LastScvEventId());
 
             expected.Memory[0].Serial = "OTHERSERIAL";
             IssuePlatformCertificate("SCVTAG1", expected);
             Assert.Equal(VerificationResult.Untrusted, Verify("SCVTAG1", out var untrusted));
             Assert.Contains("OTHERSERIAL", untrusted.ScvMeasurementsResponse.Payload.Details);
+            Assert.Equal(nameof(EventId.SCVNotPerformedError), LastScvEventId());
         }
 
         [Fact]
@@ -70,6 +73,10 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
             result = CreateLogic(serviceTag, out _).PerformSecuredComponentVerification();
             return result.VerificationResultCode;
         }
+
+        /// <summary>The event id (name) of the latest SCV entry in the test's event log folder.</summary>
+        private string LastScvEventId() =>
+            File.ReadAllLines(Path.Combine(_fixture.Root, "events", EventLogSource.PresAgent + ".log")).Last().Split('\t')[2];
 
         private static MeasuredComponents Measure()
         {
