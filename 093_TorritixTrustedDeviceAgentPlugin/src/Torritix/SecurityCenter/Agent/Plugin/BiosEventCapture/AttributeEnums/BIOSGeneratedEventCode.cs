@@ -82,10 +82,6 @@ namespace Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums
         PLDM_ClearTorritixRmtLog = 1023,
         PLDM_ChasIntrusion = 1024,
         PLDM_ChassisIntrusionReset = 1025,
-        /// <summary>
-        /// This code has no entry in the type map, so GetDataType throws for it, and GetRecordType
-        /// falls through to BiosEventRecord.
-        /// </summary>
         PLDM_ChassisDoorState = 1026,
     }
 }

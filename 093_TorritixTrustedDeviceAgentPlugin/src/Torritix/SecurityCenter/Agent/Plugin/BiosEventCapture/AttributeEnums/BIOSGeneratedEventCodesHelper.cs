@@ -84,6 +84,7 @@ namespace Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums
             { BIOSGeneratedEventCode.PLDM_ClearTorritixRmtLog, typeof(string) },
             { BIOSGeneratedEventCode.PLDM_ChasIntrusion, typeof(string) },
             { BIOSGeneratedEventCode.PLDM_ChassisIntrusionReset, typeof(string) },
+            { BIOSGeneratedEventCode.PLDM_ChassisDoorState, typeof(string) },
         };
 
         /// <summary>
@@ -140,6 +141,7 @@ namespace Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums
                 case BIOSGeneratedEventCode.PLDM_ClearTorritixRmtLog:
                 case BIOSGeneratedEventCode.PLDM_ChasIntrusion:
                 case BIOSGeneratedEventCode.PLDM_ChassisIntrusionReset:
+                case BIOSGeneratedEventCode.PLDM_ChassisDoorState:
                     return typeof(PldmEnumerationEventRecord);
                 // Codes that come from firmware variables, plus ClearBIOSLogs, use the variable
                 // record. Every other non-PLDM code, Unknown included, falls to the default.
@@ -148,8 +150,7 @@ namespace Torritix.SecurityCenter.Agent.Plugin.BiosEventCapture.AttributeEnums
                 case BIOSGeneratedEventCode.ClearBIOSLogs:
                 case BIOSGeneratedEventCode.AdminPasswordState:
                     return typeof(BiosVariableEventRecord);
-                // PLDM_ChassisDoorState and any newly added code end up here unless they are
-                // listed above.
+                // Any newly added code ends up here unless it is listed above.
                 default:
                     return typeof(BiosEventRecord);
             }
