@@ -91,6 +91,7 @@ public class PromptTemplatingTests
     [InlineData("a\n{% if true %}b\n{% endif -%}\nc|{% for m in messages %}{{ m.role }}\n{% endfor -%}\n!|{% macro f() %}x\n{% endmacro -%}\n{{ f() }}", "a\nb\nc|system\nuser\nassistant\n!|x\n")]
     [InlineData("{% for n in numbers %}{% if loop.changed(n > 1) %}{{ n }}{% endif %}{% endfor %}", "12")]
     [InlineData("{{ messages | sort(attribute='role') | map(attribute='content') | join(',') }}", "Yo,Sys,Hi")]
+    [InlineData("{% macro f(a, b=0) %}{{ a | join('-') }}/{{ b }}{% endmacro %}{{ f([1, 2], 3) }}|{{ f(a=[3, 4, 5]) }}|{{ tool.get('x', {'y': 2, 'z': 3}).z }}", "1-2/3|3-4-5/0|3")]
     public void TheHelpersChatTemplatesUseWork(string template, string expected)
     {
         var context = new Dictionary<string, object>

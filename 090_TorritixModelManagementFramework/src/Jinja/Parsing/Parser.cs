@@ -605,7 +605,8 @@ namespace Torritix.ModelManagement.Framework.PromptTemplating.Jinja.Parsing
                 var token = Current();
                 if (token == null) break;
                 
-                if (token.Type == TokenType.LeftParen) depth++;
+                if (token.Type == TokenType.LeftParen || token.Type == TokenType.LeftBracket || token.Type == TokenType.LeftBrace) depth++;
+                else if (token.Type == TokenType.RightBracket || token.Type == TokenType.RightBrace) depth--;
                 else if (token.Type == TokenType.RightParen) 
                 {
                     depth--;
