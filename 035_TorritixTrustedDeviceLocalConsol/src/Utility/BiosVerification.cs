@@ -54,6 +54,6 @@ namespace Torritix.TrustedDevice.LocalConsole.Common.Utility
         public string ApiUrl { get; set; }
         public string BiosVersion { get; set; }
         public string ImageId { get; set; }
-        public DateTime CorrelationId { get; set; }
+        public string CorrelationId { get; set; }
     }
 }
