@@ -214,10 +214,6 @@ public class TuercontrollerConfigurationDBContext : DbContext
                 return;
               }
             }
-
-            // The temp table is dropped only after a row has been read, so an empty table is kept
-            // and logged as an error.
-            DropTable(connection, "TAB_VERSCHLUESSELUNG_RSA_TEMP");
           }
         }
         finally
@@ -243,6 +239,15 @@ public class TuercontrollerConfigurationDBContext : DbContext
       }
 
       devicecontrollerDBContextHelperService.MigrateVerschluesselungRsa(databaseDirectoryPath, keyRsaModel);
+
+      // The temp table is dropped only once the base service took its row, so an empty table or a
+      // failed migration keeps it for the next start.
+      using (var connection = (SqliteConnection)Database.GetDbConnection())
+      {
+        connection.Open();
+        DropTable(connection, "TAB_VERSCHLUESSELUNG_RSA_TEMP");
+      }
+
       _logger.Info("Migration CopyRsaSettingsFromTuercontrollerToBaseService finished");
     }
     catch (Exception ex)
