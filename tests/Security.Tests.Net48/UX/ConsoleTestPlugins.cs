@@ -48,13 +48,15 @@ namespace Security.Tests.Net48.UX
 
     /// <summary>
     /// The agent side of the console's IPC client (put in place through IpcServiceClientCommon.UseMock): it
-    /// answers the last status of every action and records the actions performed.
+    /// answers the last status of every action (its JSON data can be set) and records the actions performed.
     /// </summary>
     internal sealed class FakeIpcClient : IIpcServiceClientCommon
     {
         public event EventHandler<IpcStatus> StatusNotification;
 
         public List<Guid> PerformedActions { get; } = new List<Guid>();
+
+        public string LastStatusJson { get; set; } = "{\"Result\":\"Passed\"}";
 
         public TimeSpan IpcRetryInterval { get; set; }
 
@@ -65,7 +67,7 @@ namespace Security.Tests.Net48.UX
             MessageType = IpcStatusType.Completed,
             Message = "Last check passed",
             DateTimeReported = new DateTime(2026, 12, 13, 10, 0, 0),
-            JsonData = "{\"Result\":\"Passed\"}"
+            JsonData = LastStatusJson
         };
 
         public IpcStatus PerformPrimaryAction(Guid pluginGuid)
