@@ -232,8 +232,6 @@ namespace Torritix.Scv.Measurement {
         /// <param name="validation">The validation.</param>
         /// <returns>A new digest with the nonce added. Null if unable to add nonce to digest.</returns>
         public byte[] AddNonce(byte[] digest, byte[] nonce, out TkHashcheck validation) {
-            // A null digest from a failed GetDigest also lands here, so that failure reaches
-            // CreateSignedDigest callers as ArgumentNullException rather than a null return.
             if (digest is null) {
                 throw new ArgumentNullException(nameof(digest));
             }
@@ -380,10 +378,11 @@ namespace Torritix.Scv.Measurement {
             // Hash the data
             digest = this.GetDigest(data, out TkHashcheck validation);
 
-            // Add the nonce to the data
-            digest = this.AddNonce(digest, nonce, out TkHashcheck evidence);
-            // A null ticket means hashing with the nonce failed, so signing is skipped and null
-            // returned.
+            // Add the nonce to the data; a failed hash leaves no digest to add it to
+            TkHashcheck evidence = null;
+            digest = digest is null ? null : this.AddNonce(digest, nonce, out evidence);
+            // A null ticket means hashing the data or the nonce failed, so signing is skipped and
+            // null returned.
             if (evidence != null) {
                 // Sign the data digest with the nonce
                 signature = this.SignDigest(signHandle, authSession, digest, evidence);

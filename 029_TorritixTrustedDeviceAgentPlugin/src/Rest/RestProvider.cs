@@ -273,7 +273,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.SecuredComponentVerification.Rest
         #region Verify
         /// <summary>
         /// Unlike the challenge, the CSR and nonce decoding happen outside the try, so bad base64
-        /// or an empty CSR throws to the caller instead of becoming a response.
+        /// throws to the caller instead of becoming a response.
         /// </summary>
         private void VerifyRequest(string bearerToken, IComponentInspector componentInspector, string tenantCertificate, string nonce, IScvDataInfo scvResult, out IServerResponse serverResponse)
         {

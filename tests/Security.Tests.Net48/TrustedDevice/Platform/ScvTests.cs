@@ -68,6 +68,16 @@ namespace Security.Tests.Net48.TrustedDevice.Platform
             Assert.Null(second.ScvCsr);
         }
 
+        [Fact]
+        public void Empty_data_gives_no_signed_digest()
+        {
+            using (var inspector = Inspector())
+            {
+                Assert.Null(inspector.CreateSignedDigest(new byte[0], new byte[16], out var digest));
+                Assert.Null(digest);
+            }
+        }
+
         private VerificationResult Verify(string serviceTag, out IScvDataInfo result)
         {
             result = CreateLogic(serviceTag, out _).PerformSecuredComponentVerification();
