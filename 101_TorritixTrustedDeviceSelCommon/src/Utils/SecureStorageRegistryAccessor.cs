@@ -218,8 +218,9 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
             catch (Exception ex) {
                 _logger?.LogException("DeleteDirectoryKey: Exception occurred attempting to delete up " + directoryName, ex);
             }
-            // Clean up open key
-            openKeys.Remove(registryDirPath);
+            // Clean up the open keys of the directory's files, which hold the deleted store
+            foreach (string key in openKeys.Keys.Where(k => k.StartsWith(registryDirPath + @"\", StringComparison.OrdinalIgnoreCase)).ToList())
+                openKeys.Remove(key);
         }
 
         /// <summary>

@@ -125,6 +125,23 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
         }
 
         [Fact]
+        public void FileCreatedAgainAfterItsFolderWasDeletedKeepsItsData()
+        {
+            var folder = System.IO.Path.Combine(Torritix.TrustedDevice.Common.Constants.SecureLogConfig.EventLogFolder, QueueName);
+            var file = System.IO.Path.Combine(folder, "stream.bin");
+            using (var accessor = new SecureStorageRegistryAccessor())
+            {
+                accessor.CreateKey(file);
+                accessor.DeleteDirectoryKey(folder);
+
+                accessor.CreateKey(file);
+                accessor.SetValue(file, "chunk_0", new byte[] { 1 });
+                Assert.Equal(new byte[] { 1 }, accessor.GetValue(file, "chunk_0"));
+                accessor.DeleteDirectoryKey(folder);
+            }
+        }
+
+        [Fact]
         public void EqualEventsAreOneInASet()
         {
             var time = DateTime.UtcNow;
