@@ -438,7 +438,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
         }
 
         /// <summary>
-        /// Write errors are logged and swallowed, so callers cannot tell that a write failed.
+        /// Write errors are logged and passed on, so callers can tell that a write failed.
         /// </summary>
         public void SetValue(string filePath, string valueName, byte[] data)
         {
@@ -469,6 +469,7 @@ namespace Torritix.TrustedDevice.Sel.Common.Utils
             catch(Exception ex)
             {
                 _logger?.LogException("SetValue: Exception occurred attempting to write data to " + filePath, ex);
+                throw;
             }
         }
 

@@ -142,6 +142,17 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
         }
 
         [Fact]
+        public void WriteToAFileWhoseFolderWasDeletedFails()
+        {
+            var folder = System.IO.Path.Combine(Torritix.TrustedDevice.Common.Constants.SecureLogConfig.EventLogFolder, QueueName);
+            using (var stream = RegistryFileStream.Open(System.IO.Path.Combine(folder, "stream.bin"), System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite, null))
+            {
+                RegistryFileStream.DirectoryDelete(folder, null);
+                Assert.ThrowsAny<Exception>(() => stream.Write(new byte[] { 1 }, 0, 1));
+            }
+        }
+
+        [Fact]
         public void EqualEventsAreOneInASet()
         {
             var time = DateTime.UtcNow;
