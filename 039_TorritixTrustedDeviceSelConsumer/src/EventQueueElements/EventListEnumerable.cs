@@ -71,14 +71,11 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
         /// <returns>A <see cref="T:System.Collections.Generic.IEnumerator`1"/> that can be used to iterate through the collection.</returns>
         public IEnumerator<IEventData> GetEnumerator()
         {
-            // Stream-based instances create a single enumerator and return it to every caller, so
-            // all callers share its position and its stream.
+            // Stream-based instances give each caller its own enumerator over the shared stream,
+            // which each reads whole; the latest one is kept for Dispose.
             if (_eventStream != null)
             {
-                if (_currentEnumerator == null)
-                {
-                    _currentEnumerator = new EventListEnumerator(_queueId, _eventStream, _eventStreamRecordLength);
-                }
+                _currentEnumerator = new EventListEnumerator(_queueId, _eventStream, _eventStreamRecordLength);
                 return _currentEnumerator;
             }
             if (_events != null)
@@ -111,8 +108,7 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
         {
             if (disposing)
             {
-                // The stream is disposed before the enumerator that shares it. Both Dispose paths
-                // tolerate a stream that is already disposed.
+                // The stream is disposed here only; the enumerators that share it leave it open.
                 if (_eventStream != null)
                 {
                     _eventStream.Dispose();

@@ -56,9 +56,8 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
         /// <param name="disposing">True Indicates non-finalize Dispose call.</param>
         protected virtual void Dispose( bool disposing)
         {
-            // This stream is the one passed in, which the creating EventListEnumerable also holds;
-            // disposing a Stream more than once is allowed.
-            _eventStream?.Dispose();
+            // This stream is the one passed in, which the creating EventListEnumerable holds for
+            // its other enumerators and disposes itself.
             _eventStream = null;
             _events?.Dispose();
             _events = null;
@@ -162,7 +161,12 @@ namespace Torritix.TrustedDevice.Sel.Consumer.EventQueueElements
             // A length above int.MaxValue turns negative here and is then rejected by
             // GetEventBytes.
             int recordLength = (int)_eventStreamRecordLength;
-            byte[] allBytes = GetEventBytes(_eventStream, recordLength);
+            byte[] allBytes;
+            // Enumerators of one EventListEnumerable share its stream, so one reads it at a time.
+            lock (_eventStream)
+            {
+                allBytes = GetEventBytes(_eventStream, recordLength);
+            }
             try
             {
                 // Bytes short of a full record are ignored. For example, 1000 bytes with 96-byte

@@ -153,6 +153,16 @@ namespace Security.Tests.Net48.TrustedDevice.EventLog
         }
 
         [Fact]
+        public void TwoLoopsAtOnceOverOneEventStreamEachSeeEveryEvent()
+        {
+            var records = new ushort[] { 7, 8 }.SelectMany(id => new RawEventData(DateTime.Now, EventSeverity.Information, 1, id, null).Serialize()).ToArray();
+            using (var events = new Torritix.TrustedDevice.Sel.Consumer.EventQueueElements.EventListEnumerable(QueueId, new System.IO.MemoryStream(records), RawEventData.RecordSize))
+            {
+                Assert.Equal(new[] { "7=7", "8=8" }, events.Zip(events, (a, b) => a.MessageId + "=" + b.MessageId).ToArray());
+            }
+        }
+
+        [Fact]
         public void EqualEventsAreOneInASet()
         {
             var time = DateTime.UtcNow;
