@@ -549,8 +549,9 @@ public class JsonToolOutputProcessor : IOutputProcessor
     {
         _buffer.Append(token);
 
-        // Handle pure JSON tool call detection if enabled
-        if (_usePureJsonToolCalls && (_stateMachine.State == State.Initial || _stateMachine.State == State.Content))
+        // Handle pure JSON tool call detection if enabled, but not while a possible marker is held
+        // back in multi-token mode, so that held text keeps its place
+        if (_usePureJsonToolCalls && _multiTokenBuffer.Length == 0 && (_stateMachine.State == State.Initial || _stateMachine.State == State.Content))
         {
             // Accumulate tokens for JSON detection
             _jsonBuffer.Append(token);
@@ -625,17 +626,22 @@ public class JsonToolOutputProcessor : IOutputProcessor
             // Safety valve to prevent unbounded accumulation
             if (jsonString.Length > 4096 || (trimmedJson.Length > 0 && trimmedJson[0] != '{'))
             {
-                // This is definitely not JSON, output and clear buffer
-                if (_stateMachine.State == State.Initial)
-                    await _stateMachine.FireAsync(Trigger.ContentStart);
-                    
-                await _channel.Writer.WriteAsync(new ProcessedOutput.ContentOutput(jsonString), ct);
+                // This is definitely not JSON: output the text held before this token and clear
+                // the buffer; the token itself goes on to the marker handling below
+                var heldText = jsonString.Substring(0, jsonString.Length - token.Length);
                 _jsonBuffer.Clear();
+                if (heldText.Length > 0)
+                {
+                    if (_stateMachine.State == State.Initial)
+                        await _stateMachine.FireAsync(Trigger.ContentStart);
+
+                    await _channel.Writer.WriteAsync(new ProcessedOutput.ContentOutput(heldText), ct);
+                }
             }
-            
-            // In Initial or Content with this mode on, every token ends here, so the marker
-            // handling below is not reached for this token.
-            return; // Skip regular processing while collecting JSON
+            else
+            {
+                return; // Skip regular processing while collecting JSON
+            }
         }
 
         // Handle multi-token condition matching if enabled

@@ -163,6 +163,17 @@ public class PromptTemplatingTests
             .ExtractPartitionsAsync(xml, CancellationToken.None));
     }
 
+    [Fact]
+    public async Task PureJsonToolCallsLeaveTheThinkAndToolMarkersInForce()
+    {
+        string[] tokens = ["<think>", "hmm", "</think>", "\n", "Sure", "<tool_call>", "{\"name\": \"now\", \"arguments\": {}}", "</tool_call>", "{\"name\": \"later\", \"arguments\": {}}"];
+        ProcessedOutput[] expected = [new ProcessedOutput.ThinkOutput("<think>"), new ProcessedOutput.ThinkOutput("hmm"), new ProcessedOutput.ThinkOutput("</think>"),
+            new ProcessedOutput.ContentOutput("\n"), new ProcessedOutput.ContentOutput("Sure"), new ProcessedOutput.ToolCallOutput("now", "{}"), new ProcessedOutput.ToolCallOutput("later", "{}")];
+
+        Assert.Equal(expected, await JsonToolOutputProcessor.Builder.WithDefaultThinkStartAndStopConditions().WithDefaultToolStartAndStopConditions()
+            .WithDefaultNameKeyPattern().WithDefaultArgumentsKeyPattern().WithPureJsonToolCalls().Build().ExtractPartitionsAsync(tokens, CancellationToken.None));
+    }
+
     private static async IAsyncEnumerable<string> AnswerThatFailsWhileThinking()
     {
         yield return "<think>";
