@@ -339,9 +339,9 @@ namespace DaldeLix.Plugin.Communication.Rest
                 }
                 else
                 {
-                    // When serializeToJson is false the body is ToString() of the object. A stream
-                    // argument therefore sends its type name, not its content.
-                    requestString = bodyObject.ToString();
+                    // When serializeToJson is false the body is the stream's content, or ToString()
+                    // of any other object.
+                    requestString = bodyObject is Stream stream ? new StreamReader(stream).ReadToEnd() : bodyObject.ToString();
                 }
 
                 // The header is set as application/json even on the gzip path, where the body

@@ -16,11 +16,13 @@ using DaldeLix.Common.Factories;
 using DaldeLix.Common.PluginConditions;
 using DaldeLix.Common.PluginSource;
 using DaldeLix.Plugin.Communication.Interfaces;
+using DaldeLix.Plugin.Communication.Rest;
 using DaldeLix.Plugin.DeviceManager.Common.Helpers;
 using DaldeLix.Plugin.DeviceManager.Interfaces;
 using DaldeLix.Plugin.SecureStorage.Interfaces;
 using DaldeLix.Security;
 using Newtonsoft.Json.Linq;
+using RestSharp;
 using Tpm2Lib;
 
 namespace Security.Tests.Net48.DeviceRegistration
@@ -421,6 +423,38 @@ namespace Security.Tests.Net48.DeviceRegistration
             // The CA issued the server's certificate, but the chain Mono hands over holds the server certificate
             // alone (the handshake leaves the self-signed CA out, and it is not trusted here)
             Assert.Equal(string.Empty, plugin.GetJwt(_server.Url, _paths, new List<string> { SubjectPublicKeyInfoHashes.Hash(_server.Ca) }).Result);
+        }
+
+        [Fact]
+        public void StreamBodyIsSentAsItsContentWhenNotSerializedToJson()
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:6310/");
+            listener.Start();
+            try
+            {
+                var received = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    var body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    var reply = Encoding.UTF8.GetBytes("{}");
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                    return body;
+                });
+                var provider = new RestServiceProvider(null, null, new Uri("http://127.0.0.1:6310/"));
+                using (var stream = new MemoryStream(Encoding.UTF8.GetBytes("{\"serviceTag\":\"" + ServiceTag + "\"}")))
+                {
+                    provider.ExecutePostWithDefaultErrorData<Dictionary<string, object>, Stream>(new RestRequest("devicesvc/api/v1/upload"), stream, null, false);
+                }
+
+                Assert.Equal("{\"serviceTag\":\"" + ServiceTag + "\"}", received.Result);
+            }
+            finally
+            {
+                listener.Close();
+            }
         }
 
         public void Dispose()
