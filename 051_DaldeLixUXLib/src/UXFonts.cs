@@ -18,20 +18,21 @@ namespace DaldeLix.UXLib
     public sealed class UXFonts : IDisposable
     {
         /// <summary>
-        /// The font collection is static, so it outlives any instance and is shared by every
-        /// caller.
+        /// The font collection is static and shared by every caller; each new instance loads the
+        /// fonts into a new one.
         /// </summary>
-        private static readonly PrivateFontCollection fontCollection = new PrivateFontCollection();
+        private static PrivateFontCollection fontCollection;
         private static readonly object instanceLock = new object();
         private static readonly List<IntPtr> fontMemory = new List<IntPtr>();
         private static UXFonts instance;
 
         /// <summary>
-        /// Loads the embedded regular and bold faces of both families once, on first use of
-        /// Instance.
+        /// Loads the embedded regular and bold faces of both families into a new collection, on
+        /// first use of Instance.
         /// </summary>
         private UXFonts()
         {
+            fontCollection = new PrivateFontCollection();
             InstallFont(Resources.fontMuseoForTorritix_Regular);
             InstallFont(Resources.fontMuseoSansForTorritix_Regular);
             InstallFont(Resources.fontMuseoForTorritix_Bold);
@@ -50,8 +51,7 @@ namespace DaldeLix.UXLib
         }
 
         /// <summary>
-        /// Disposing the shared static collection affects every later GetFont call, because
-        /// Instance still returns the same object.
+        /// Disposes the shared collection; the next use of Instance creates a new instance.
         /// </summary>
         public void Dispose()
         {
@@ -66,6 +66,7 @@ namespace DaldeLix.UXLib
                     Marshal.FreeCoTaskMem(memFont);
                 }
                 fontMemory.Clear();
+                instance = null;
             }
         }
 
