@@ -71,8 +71,15 @@ namespace LORVENIA.Devicecontroller.WebApp.Controllers
             }
             catch (BusinessLayerException ex)
             {
+                // The reset failed: the stopped controller lifecycle runs again.
+                _DeviceControllerLifecycle.Start();
                 ModelState.AddModelError("", ex.Message);
                 return View(vm);
+            }
+            catch
+            {
+                _DeviceControllerLifecycle.Start();
+                throw;
             }
         }
 

@@ -128,6 +128,20 @@ namespace Security.Tests.WebApp
             Assert.Contains("set_weekly_reboot", File.ReadAllText(HelperLog));
             Assert.Contains("value=\"03:30\"", (await browser.Get("/Reboot")).Body);
         }
+
+        [Fact]
+        public async Task A_factory_reset_that_its_preconditions_refuse_leaves_the_time_recording_running()
+        {
+            var browser = await app.LoggedIn();
+            const string setTime = "/SystemzeitEinstellung/EditDatumZeit";
+            // a clock set by hand asks for a restart, which the reset's preconditions refuse
+            await browser.Submit("/SystemzeitEinstellung", setTime, new() { ["ManuellDatumZeit"] = DateTime.Now.ToString("yyyy-MM-ddTHH:mm") });
+
+            var reset = await browser.Submit(await browser.Get("/SystemzeitEinstellung"), setTime, new() { ["IsAdmin"] = "true" }, "/ResetFactoryDefault");
+
+            Assert.Equal(HttpStatusCode.InternalServerError, reset.Status);
+            Assert.Contains("Der Zeiterfassungsdienst läuft</p>", WebUtility.HtmlDecode((await browser.Get("/HardwareZT")).Body));
+        }
     }
 
     /// <summary>Cloud registration (RegisterDevice, 054 DeviceRegisterService) over the sign-in of the cloud stand-in.</summary>
