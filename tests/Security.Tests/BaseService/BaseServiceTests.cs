@@ -144,6 +144,31 @@ namespace Security.Tests.BaseService
         }
 
         [Fact]
+        public void Speedtest_DownloadReportsTheSizeOfTheDataTheDataHubReturned()
+        {
+            // Registration as the web page does it, with the user's sign-in at the cloud.
+            var jwt = fixture.Cloud.SignInUser();
+            var user = new JwtSecurityTokenHandler().ReadJwtToken(jwt).GetAuthenticationModel();
+            var principal = new AuthPrincipalModel(jwt, true, user.UserName, user.MandantToken, user.MandantKurzname);
+            var register = fixture.Resolve<IDeviceRegisterService>();
+            var model = register.CreateRegisterDeviceModelForIdm(fixture.Cloud.BaseUrl, principal);
+            model.ZwmZeiterfassungsgeraetToken = "ZT-1";
+            model.RegisterDeviceState = EnumRegisterDeviceState.IdmUriEntered;
+            Assert.NotNull(register.Register(model, principal));
+
+            var speedtest = fixture.Resolve<ISpeedtestService>();
+            speedtest.StartTest(speedtest.GetDataHubServices().Select(s => s.ServiceToken).ToArray());
+            for (var i = 0; i < 240 && speedtest.GetResult()?.IsCompleted != true; i++)
+                Thread.Sleep(500);
+
+            var download = Assert.Single(speedtest.GetResult().SpeedtestResults).SpeedtestDownloadResult;
+            Assert.True(download.IsSucceeded, download.Message);
+            // The test message the DataHub stand-in holds and hands back.
+            var message = Assert.Single(fixture.Cloud.State<DataHubState>().Query(false, "SpeedtestModel", BaseServiceFixture.SerialNumber, null, null, null, null));
+            Assert.Equal(message.Data.Length, download.SizeBytes);
+        }
+
+        [Fact]
         public void DataHubSync_StartedWithTheSystem_SendsTheStoredEventsOfARegisteredDeviceAndMarksThemSent()
         {
             var sync = fixture.Resolve<IDataHubEventBusinessService>();

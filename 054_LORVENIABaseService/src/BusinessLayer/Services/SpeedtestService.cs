@@ -446,21 +446,18 @@ public class SpeedtestService : ISpeedtestService
                 // call.
                 stopWatch.Start();
 
+                //set size after downloaded data from DataHub: the length of the message data it returned.
                 if (RegisterDeviceModel.RegisterDeviceState == EnumRegisterDeviceState.Secondary)
                 {
-                    GetSpeedtestModelFromDataHubV2<DataHub.Service.TService.NSwag.DataModel>(cancellationToken,
-                    deviceAuthenticationModel.AuthPrincipalModel, speedtestModelType, dataHubService);
+                    downloadResultModel.SizeBytes = GetSpeedtestModelFromDataHubV2<DataHub.Service.TService.NSwag.DataModel>(cancellationToken,
+                    deviceAuthenticationModel.AuthPrincipalModel, speedtestModelType, dataHubService).Data?.Length ?? 0;
                 }
                 else {
 
-                    GetSpeedtestModelFromDataHubV2<DataHub.Service.NSwag.DataModel>(cancellationToken,
-                        deviceAuthenticationModel.AuthPrincipalModel, speedtestModelType, dataHubService);
+                    downloadResultModel.SizeBytes = GetSpeedtestModelFromDataHubV2<DataHub.Service.NSwag.DataModel>(cancellationToken,
+                        deviceAuthenticationModel.AuthPrincipalModel, speedtestModelType, dataHubService).Data?.Length ?? 0;
                 }
 
-
-                //set size after downloaded data from DataHub. 
-                //speedtestModel.Data.Length is 0 because DataHub return only meta data for given limit of events.
-                downloadResultModel.SizeBytes = _TestSizeByte;
 
                 downloadResultModel.Message = ModelTextBaseService.SpeedtestService_StartTest_Message_TestDownload_Success_Display;
                 downloadResultModel.IsSucceeded = true;
@@ -553,7 +550,7 @@ public class SpeedtestService : ISpeedtestService
         }
     }
 
-    private void GetSpeedtestModelFromDataHubV2<T>(CancellationToken cancellationToken,
+    private T GetSpeedtestModelFromDataHubV2<T>(CancellationToken cancellationToken,
         AuthPrincipalModel authPrincipalModel, Type getModelType, IdmServiceModel dataHubService) where T : IDataHubModel
     {
         if (authPrincipalModel == null)
@@ -577,7 +574,7 @@ public class SpeedtestService : ISpeedtestService
         // queries from 09:00.
         DateTimeOffset fromDateTimeOffset = _LastSended.AddHours(-1);
 
-        IDataHubModel dataHubModel =
+        T dataHubModel =
             _DataHubBusinessService.GetLatestMessageFromAllDataHubs<T>(authPrincipalModel,
                 sendToDataHubs, getModelType, fromDateTimeOffset, nameof(SpeedtestService), cancellationToken);
 
@@ -585,6 +582,8 @@ public class SpeedtestService : ISpeedtestService
         {
             throw new BusinessLayerException("No data found");
         }
+
+        return dataHubModel;
     }
 
     #endregion Methods - Private
