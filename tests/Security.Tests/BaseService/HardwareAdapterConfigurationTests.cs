@@ -1,7 +1,11 @@
+using LORVENIA.Base.HardwareAdapter.Adapters;
+using LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Interfaces.Models;
 using LORVENIA.Base.HardwareAdapter.HardwareAbstractionLayer.Simulator.Libraries;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces;
 using LORVENIA.Interfaces.BusinessLayer.Interfaces.Models;
 using LORVENIA.Interfaces.HardwareLayer.Interfaces;
+using LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums;
+using LORVENIA.Interfaces.HardwareLayer.Interfaces.Models;
 using Security.Tests.Berechtigung;
 using Unity;
 
@@ -21,6 +25,21 @@ namespace Security.Tests.BaseService
             LORVENIA.Base.HardwareAdapter.Configuration.UnityConfig.RegisterTypes(container);
 
             Assert.IsType<HardwareWLanSimulatorLibrary>(container.Resolve<IHardwareWLanLibrary>());
+        }
+
+        /// <summary>
+        /// The hardware key of subtype 1071 (Schließen, HardwareKey_Key1_2) is the close key, not the fingerprint
+        /// enrolment of the touch keys.
+        /// </summary>
+        [Fact]
+        public void HardwareCloseKeyIsReportedAsCloseKey()
+        {
+            var factory = new EreignisModelFactory(Fake<ITransponderEinstellungenService>.Create());
+
+            var key = factory.CreateEreignisModel(new EventHalModel { EreignisTyp = 21, EreignisSubTyp = 1071, BusNr = 1, ModulAdresse = 1, Data = "hardware" },
+                Array.Empty<TransponderEinstellungenModel>(), ".");
+
+            Assert.Equal(EreignisTasteTypesEnum.Schliessen, Assert.IsType<EreignisTasteModel>(key).TastenTyp);
         }
     }
 }

@@ -445,7 +445,7 @@ namespace LORVENIA.Base.HardwareAdapter.Adapters
                     result = EreignisTasteTypesEnum.Anlegen;
                     break;
                 case 1071:   // Schließen
-                    result = EreignisTasteTypesEnum.EnrollFinger;
+                    result = EreignisTasteTypesEnum.Schliessen;
                     break;
                 case 1066:   // Parken
                     result = EreignisTasteTypesEnum.Parken;

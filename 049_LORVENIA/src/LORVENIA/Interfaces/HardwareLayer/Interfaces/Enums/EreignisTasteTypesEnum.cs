@@ -67,6 +67,7 @@ namespace LORVENIA.Interfaces.HardwareLayer.Interfaces.Enums
         Parken = 114,
         Oeffnen = 115,
         Tastatur = 116,
+        Schliessen = 117,
         //Tasten der Terminal-Masken
         Nein = 1000,
         Taste0 = 1001,
