@@ -50,7 +50,7 @@ namespace ZK.Client
         }
 
         /// <summary>
-        /// This constructor takes no mapper, so _Mapper stays null on this path.
+        /// This constructor takes no mapper, so it builds one from the client's own delete-all profile.
         /// </summary>
         [Obsolete("Use Constructor with Http Client instead")]
         public BesuchClient(Uri connectionZKService, HttpClient httpClient, string authenticationToken, bool isJWT)
@@ -67,6 +67,7 @@ namespace ZK.Client
                 AuthenticationToken = authenticationToken,
                 IsJwt = isJWT,
             };
+            this._Mapper = new MapperConfiguration(cfg => cfg.AddProfile<MappingProfiles.Besuch.BesuchDeleteAllRequestApiModelProfile>()).CreateMapper();
         }
 
         #endregion

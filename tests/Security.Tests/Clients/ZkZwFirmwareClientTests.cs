@@ -1,3 +1,4 @@
+using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using CloudServices.Zk;
@@ -35,6 +36,29 @@ namespace Security.Tests.Clients
             using var publicKey = RSA.Create();
             publicKey.FromXmlString(zk.GetRsaPublicKey());
             Assert.True(publicKey.VerifyData(profile, signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
+        }
+
+        /// <summary>Answers every request with 200 and keeps the address and body of the last one.</summary>
+        private sealed class RecordingHandler : HttpMessageHandler
+        {
+            public (string Url, string Body) Last;
+
+            protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                Last = (request.RequestUri.ToString(), await request.Content.ReadAsStringAsync(cancellationToken));
+                return new HttpResponseMessage(System.Net.HttpStatusCode.OK);
+            }
+        }
+
+        [Fact]
+        public async Task OldVisitsAreDeletedThroughTheUrlAndTokenClient()
+        {
+            var handler = new RecordingHandler();
+            var besuch = new BesuchClient(cloud.BaseUri, new HttpClient(handler), "token", true);
+
+            await besuch.DeleteAsync(new() { AelterAls = new DateTimeOffset(2024, 5, 1, 10, 0, 0, TimeSpan.FromHours(2)) }, CancellationToken.None);
+
+            Assert.Equal((cloud.BaseUrl + "api/Besuch/DeleteAll", "{\"AelterAls\":\"2024-05-01T10:00:00\"}"), handler.Last);
         }
 
         [Fact]
