@@ -533,6 +533,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.MEVerification
             // A null check is needed here, because the first GetPolicy call runs during
             // initialization before the core logic may exist.
             _coreLogic?.UpdatePolicy(retrievedPolicy);
+            (PrimaryAction as IPrimaryActionNetworkRetry)?.UpdatePolicy(_policy);
 
             LogHelper.LogInfo($"Policy update has completed");
         }

@@ -1099,6 +1099,7 @@ namespace Torritix.TrustedDevice.Agent.Plugin.BIOS
 
             LogHelper.LogInfo("Successfully retrieved policy");
             _policy = retrievedPolicy;
+            (PrimaryAction as IPrimaryActionNetworkRetry)?.UpdatePolicy(_policy);
 
             _policy.LogPolicyValues(LogHelper);
             LogHelper.LogInfo("Policy update has completed");

@@ -68,8 +68,8 @@ namespace Torritix.TrustedDevice.Agent.Plugin.CveVerification
             // overwrites the field after this constructor has run.
             _cveNetworkRetry ??= new NetworkRetry(NetworkMonitor.Instance, this.LogHelper, TagName);
             _policy = new CveVerificationPolicy();
-            // The policy object passed here is the initial default; later reloads replace _policy
-            // but not this reference.
+            // The policy object passed here is the initial default; GetPolicy hands each loaded
+            // policy on to the primary action.
             this.PrimaryAction = new PrimaryActionNetworkRetry(this, this.TaskFactory, _cveNetworkRetry, _policy, TagName, 50);
             this.LogHelper.LogInfo("CveVerificationPlugin - (end)");
         }
@@ -372,8 +372,9 @@ public override void StopPlugin()
                 _policy = newPolicy;
                 _policy.LogPolicyValues(this.LogHelper);
                 // The core logic is null when this runs from InitializePlugin, because it is
-                // created afterwards and given _policy directly.
+                // created afterwards, so the primary action is given the policy here as well.
                 _cveCoreLogic?.UpdatePolicy(newPolicy);
+                (this.PrimaryAction as IPrimaryActionNetworkRetry)?.UpdatePolicy(_policy);
 
                 this.LogHelper.LogInfo("Policy update has completed");
                 return true;

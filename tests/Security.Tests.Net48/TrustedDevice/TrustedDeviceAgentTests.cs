@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
@@ -22,6 +23,7 @@ using Torritix.TrustedDevice.Common.CommandLine;
 using Torritix.TrustedDevice.Common.Constants;
 using Torritix.TrustedDevice.Common.DataObjects;
 using Torritix.TrustedDevice.Common.Enums;
+using Torritix.TrustedDevice.Common.Interfaces;
 using Torritix.TrustedDevice.SecureEventLog.Interfaces;
 using Torritix.TrustedDevice.Sel.Interfaces;
 
@@ -110,6 +112,30 @@ namespace Security.Tests.Net48.TrustedDevice
                 Assert.True(WaitFor(() => AgentEventLog("TorritixTrustedDevice").Contains("ME verification for service tag " + TrustedDeviceFixture.ServiceTag)),
                     "no ME verification");
                 Assert.Equal(ManagerState.Active, manager.GetManagerState());
+            });
+        }
+
+        [Fact]
+        public void TheCveVerificationRetriesAfterANetworkFailureAsItsPolicySays()
+        {
+            var policy = "<?xml version=\"1.0\"?><PolicyGroups>" +
+                         "<CveVerificationPolicy encoding=\"json\">{\"DelayedStartupInMinutes\":600,\"WaitMillisecondsAfterReconnect\":60000}</CveVerificationPolicy></PolicyGroups>";
+            var files = new[]
+            {
+                "Torritix.TrustedDevice.Agent.Plugin.PolicyProxy.dll", "Torritix.TrustedDevice.Agent.Plugin.DataAggregator.dll",
+                "Torritix.TrustedDevice.Agent.Plugin.BIOSServer.dll", "Torritix.TrustedDevice.Agent.Plugin.CveVerification.dll"
+            };
+            RunAgent(policy, new Guid[0], files, agent =>
+            {
+                var cve = (TrustedDevicePluginBase)agent.FindPluginByGuid(new Guid(CveVerificationId));
+                Assert.True(WaitFor(() => cve.GetManagerState() == ManagerState.Active), $"CVE verification: {cve.GetManagerState()}");
+
+                ((IPrimaryActionNetworkRetry)cve.PrimaryAction).HandleNetworkRetry(new WebException("refused", WebExceptionStatus.ConnectFailure));
+                var log = Path.Combine(agent.AgentConfig.LogDirectory, agent.AgentConfig.LogPrefixName + ".log");
+                using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    Assert.Contains("CVE Verification: retrying in 60000 ms", reader.ReadToEnd());
+                }
             });
         }
 
