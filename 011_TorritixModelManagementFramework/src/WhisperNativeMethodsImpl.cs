@@ -214,8 +214,8 @@ internal class WhisperNativeMethodsImpl : IWhisperNativeMethods
     private delegate int DSetBeginSuppressTokens(nint modelHandle, long[] tokens, int numTokens);
     private delegate int DFreeBeginSuppressTokens(nint result);
     /// <summary>
-    /// This takes the buffer and count as inputs, not as out parameters, so the native side fills
-    /// memory that the caller supplies.
+    /// The native side hands back its own buffer and count as out parameters; FreeSuppressTokens
+    /// releases the buffer.
     /// </summary>
     private delegate int DGetSuppressTokens(nint modelHandle, out nint tokens, out int numTokens);
     private delegate int DSetSuppressTokens(nint modelHandle, long[] tokens, int numTokens);
@@ -337,7 +337,7 @@ internal class WhisperNativeMethodsImpl : IWhisperNativeMethods
         => VerifySuccess(_FreeBeginSuppressTokens.Invoke(result), "An error occurred while calling FreeBeginSuppressTokens");
 
     /// <summary>
-    /// tokens must point to caller-owned memory with room for numTokens values.
+    /// tokens receives native memory holding numTokens values, released by FreeSuppressTokens.
     /// </summary>
     public int GetSuppressTokens(nint modelHandle, out nint tokens, out int numTokens)
         => VerifySuccess(_GetSuppressTokens.Invoke(modelHandle, out tokens, out numTokens), "An error occurred while calling GetSuppressTokens");

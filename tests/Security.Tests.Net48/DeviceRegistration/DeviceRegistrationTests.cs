@@ -428,8 +428,9 @@ namespace Security.Tests.Net48.DeviceRegistration
         [Fact]
         public void StreamBodyIsSentAsItsContentWhenNotSerializedToJson()
         {
+            var url = $"http://127.0.0.1:{RegistrationServerFixture.FreePort()}/";
             var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:6310/");
+            listener.Prefixes.Add(url);
             listener.Start();
             try
             {
@@ -443,7 +444,7 @@ namespace Security.Tests.Net48.DeviceRegistration
                     context.Response.Close();
                     return body;
                 });
-                var provider = new RestServiceProvider(null, null, new Uri("http://127.0.0.1:6310/"));
+                var provider = new RestServiceProvider(null, null, new Uri(url));
                 using (var stream = new MemoryStream(Encoding.UTF8.GetBytes("{\"serviceTag\":\"" + ServiceTag + "\"}")))
                 {
                     provider.ExecutePostWithDefaultErrorData<Dictionary<string, object>, Stream>(new RestRequest("devicesvc/api/v1/upload"), stream, null, false);
