@@ -143,10 +143,9 @@ namespace Security.Tests.BaseService
             Assert.Contains(get.GetAllForPersonToken("P-7", 10, false, null, null, true), e => e.Id == stored.Id);
         }
 
-        [Fact]
-        public void Speedtest_DownloadReportsTheSizeOfTheDataTheDataHubReturned()
+        /// <summary>Registration as the web page does it, with the user's sign-in at the cloud.</summary>
+        private void RegisterAtTheCloud()
         {
-            // Registration as the web page does it, with the user's sign-in at the cloud.
             var jwt = fixture.Cloud.SignInUser();
             var user = new JwtSecurityTokenHandler().ReadJwtToken(jwt).GetAuthenticationModel();
             var principal = new AuthPrincipalModel(jwt, true, user.UserName, user.MandantToken, user.MandantKurzname);
@@ -155,6 +154,12 @@ namespace Security.Tests.BaseService
             model.ZwmZeiterfassungsgeraetToken = "ZT-1";
             model.RegisterDeviceState = EnumRegisterDeviceState.IdmUriEntered;
             Assert.NotNull(register.Register(model, principal));
+        }
+
+        [Fact]
+        public void Speedtest_DownloadReportsTheSizeOfTheDataTheDataHubReturned()
+        {
+            RegisterAtTheCloud();
 
             var speedtest = fixture.Resolve<ISpeedtestService>();
             speedtest.StartTest(speedtest.GetDataHubServices().Select(s => s.ServiceToken).ToArray());
@@ -175,15 +180,7 @@ namespace Security.Tests.BaseService
             // An unregistered device has nowhere to send to.
             Assert.Throws<BusinessLayerException>(() => sync.ForceSyncBuchungen());
 
-            // Registration as the web page does it, with the user's sign-in at the cloud.
-            var jwt = fixture.Cloud.SignInUser();
-            var user = new JwtSecurityTokenHandler().ReadJwtToken(jwt).GetAuthenticationModel();
-            var principal = new AuthPrincipalModel(jwt, true, user.UserName, user.MandantToken, user.MandantKurzname);
-            var register = fixture.Resolve<IDeviceRegisterService>();
-            var model = register.CreateRegisterDeviceModelForIdm(fixture.Cloud.BaseUrl, principal);
-            model.ZwmZeiterfassungsgeraetToken = "ZT-1";
-            model.RegisterDeviceState = EnumRegisterDeviceState.IdmUriEntered;
-            Assert.NotNull(register.Register(model, principal));
+            RegisterAtTheCloud();
 
             var stored = fixture.Resolve<IEnrollFingerEventAddHandler>().Add(new EnrollFingerEventModel
             {
