@@ -8,7 +8,7 @@ using LORVENIA.Zeiterfassungscontroller.Service.DBContext.Konfiguration.DBModels
 
 namespace LORVENIA.Zeiterfassungscontroller.Service.Configuration;
 
-public static class MapConfig
+public static partial class MapConfig
 {
     /// <summary>
     /// Builds a new configuration on each call; every member of a destination type is either mapped
